@@ -1,0 +1,23 @@
+using UnityEngine;
+
+
+/// <summary>
+/// 제료 슬롯 데이터
+/// </summary>
+public class ItemSlotData : IReuseCellData
+{
+    public int m_Index;
+    public ItemInfo m_pItemInfo;
+    public int m_iItemTblId;
+    public MercenaryInfo m_pMercenaryInfo;
+    public int m_iMercenaryTblId;
+
+    /// <summary>
+    /// Index is the member IReuseCellData exposes; it reads and writes m_Index directly.
+    /// </summary>
+    public int Index
+    {
+        get { return m_Index; }
+        set { m_Index = value; }
+    }
+}
