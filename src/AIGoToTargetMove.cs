@@ -95,7 +95,7 @@ public class AIGoToTargetMove : BTreeState
 			{
 				return BRunStatus.Failure;
 			}
-			if (enemy.targetingType == AIType.ALWAYS)
+			if (enemy.targetingType == EnemyTargeting.ALWAYS)
 			{
 				// ALWAYS-targeting monsters give up once they stray beyond sight range from the
 				// start. Squared values are compared, so a range of 10 allows 100.

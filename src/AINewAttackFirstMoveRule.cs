@@ -81,7 +81,7 @@ public class AINewAttackFirstMoveRule : AINewAttackMoveRule
                 return BRunStatus.Failure;
             }
 
-            if (goEnemy.targetingType == AggroType.NONAGGRO)
+            if (goEnemy.targetingType == EnemyTargeting.NONAGGRO)
             {
                 Vector3 fDist = vStartPos - _tOwner.position;
 

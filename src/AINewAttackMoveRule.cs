@@ -101,7 +101,7 @@ public class AINewAttackMoveRule : AINewTargetAttack
                 return BRunStatus.Failure;
             }
 
-            if (goEnemy.targetingType == AggroType.NONAGGRO)
+            if (goEnemy.targetingType == EnemyTargeting.NONAGGRO)
             {
                 // The leash compares squared lengths to avoid a square root. With nSightRange 10,
                 // it fails once the owner is more than 10 units from its start (squared length

@@ -231,7 +231,7 @@ public class AccountInfoPopup : BaseUI
 
             LobbyUIController.Inst.showOkCancelQuestion(message, (sel) =>
             {
-                if (sel == QuestionBox.Select.Ok)
+                if (sel == QuestionBox.Select.Positive)
                     RequestCreateNickName();
             });
         }

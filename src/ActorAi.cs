@@ -3,10 +3,7 @@ using System.Collections;
 using System.Text;
 using System;
 using BTree;
-using BTree.Base;
-using BTree.Interface;
 using BTree.Actions;
-using BTree.Composites;
 using System.Collections.Generic;
 
 public class ActorAi : ActorSkill

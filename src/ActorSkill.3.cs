@@ -995,7 +995,7 @@ public partial class ActorSkill	: Actor
             // second clip's scaled length.
             F1S1 p = new F1S1();
             p.s = this.GuardSKill.AnimClipThird.name;
-            p.f = base._AnimationSecond(this.GuardSKill.AnimClipSecond.length, this.GuardSKill.AnimationSpeed);
+            p.f = _AnimationSecond(this.GuardSKill.AnimClipSecond.length, this.GuardSKill.AnimationSpeed);
             
 			this._SwitchCoroutine(CO_SKILL_ANI, p, true);
 		}
@@ -1044,7 +1044,7 @@ public partial class ActorSkill	: Actor
 		{
             F1S1 p = new F1S1();
             p.s = this.GuardSKill.AnimClipThird.name;
-            p.f = base._AnimationSecond(this.GuardSKill.AnimClipThird.length, this.GuardSKill.AnimationSpeed);
+            p.f = _AnimationSecond(this.GuardSKill.AnimClipThird.length, this.GuardSKill.AnimationSpeed);
             
 			this._SwitchCoroutine(CO_SKILL_ANI, p, true);
 		}

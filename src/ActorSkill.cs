@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using ProudSrc;
 using LitJson;
 
 public partial class ActorSkill : Actor
@@ -40,7 +39,7 @@ public partial class ActorSkill : Actor
     public SkillInfoTarget _mbSkillInfoTarget = null;
     public SkillContext SkillContext = null;
     NavMeshHit hit;
-    public AttackIntervalSetting IntervalSetting = null;
+    public AttackIntervalSetting IntervalSetting;
     DotInfo dotInfo = new DotInfo();
     public AroundHelping helper;
     protected List<int> lsRandomIndex = new List<int>();
@@ -209,21 +208,21 @@ public partial class ActorSkill : Actor
                 Effect.transform.position = pos;
                 if (_tTarget)
                 {
-                    Vector3 effectPos = _tTarget.position;
+                    Vector3 hitPos = _tTarget.position;
                     Transform targetPosCenter = _tTarget.FindChild("ExtraPosition/Position_Center");
                     if (targetPosCenter)
                     {
-                        effectPos = targetPosCenter.position;
+                        hitPos = targetPosCenter.position;
                     }
                     // This is the squared distance, so 100 and 25 stand for 10 and 5 units. A
                     // target 7 units away (49) gets the effect on its center. A target 3 units
                     // away (9) gets the effect at pos2. At exactly 5 units (25) or at 10 units or
                     // more, the effect stays at pos.
-                    float dis = (transform.position - effectPos).sqrMagnitude;
+                    float dis = (transform.position - hitPos).sqrMagnitude;
 
                     if (dis < 100 && dis > 25)//한계치
                     {
-                        Effect.transform.position = effectPos;
+                        Effect.transform.position = hitPos;
                     }
                     else if (dis < 25)//거의 타겟과 가깝다
                     {
@@ -259,19 +258,19 @@ public partial class ActorSkill : Actor
                 Vector3 EPos = info.gArrowrainPos.transform.position;
                 if (_tTarget)
                 {
-                    Vector3 effectPos = _tTarget.position;
+                    Vector3 hitPos = _tTarget.position;
                     Transform targetPosCenter = _tTarget.FindChild("ExtraPosition/Position_Center");
                     if (targetPosCenter)
                     {
-                        effectPos = targetPosCenter.position;
+                        hitPos = targetPosCenter.position;
                     }
                     // Squared distance again: the area moves onto the target center only when the
                     // target is within 10 units. Otherwise it stays at gArrowrainPos.
-                    float dis = (transform.position - effectPos).sqrMagnitude;
+                    float dis = (transform.position - hitPos).sqrMagnitude;
 
                     if (dis < 100)//한계치
                     {
-                        EPos = effectPos;
+                        EPos = hitPos;
                     }
                 }
                 Effect.transform.position = EPos;

@@ -1,4 +1,3 @@
-using FSM;
 using UnityEngine;
 
 /// <summary>

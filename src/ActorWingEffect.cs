@@ -1,5 +1,4 @@
 using UnityEngine;
-using FSM;
 
 /// <summary>
 /// Holds a wing effect object and fixed helm and armor item ids.

@@ -153,19 +153,14 @@ public class S2
 }
 
 [Serializable]
-public class T2
+public class T2 : Pair<Transform>
 {
-	public Transform t1;
-	public Transform t2;
-
 	public T2()
 	{
 	}
 
-	public T2(Transform t1, Transform t2)
+	public T2(Transform t1, Transform t2) : base(t1, t2)
 	{
-		this.t1 = t1;
-		this.t2 = t2;
 	}
 }
 
@@ -246,6 +241,451 @@ public class F2
 	{
 		this.f1 = f1;
 		this.f2 = f2;
+	}
+}
+
+[Serializable]
+public class B2
+{
+	public bool b1;
+	public bool b2;
+}
+
+[Serializable]
+public class F1B1
+{
+	public float f;
+	public bool b;
+}
+
+[Serializable]
+public class F1S1
+{
+	public float f;
+	public string s;
+}
+
+[Serializable]
+public class F2E1G2A1
+{
+	public float f1;
+	public float f2;
+	public ParticleSpaceType e;
+	public GameObject g1;
+	public GameObject g2;
+	public AudioClip a;
+}
+
+[Serializable]
+public class F2G2A1
+{
+	public float f1;
+	public float f2;
+	public GameObject g1;
+	public GameObject g2;
+	public AudioClip a;
+}
+
+[Serializable]
+public class F4
+{
+	public float f1;
+	public float f2;
+	public float f3;
+	public float f4;
+}
+
+[Serializable]
+public class I1B1
+{
+	public int i;
+	public bool b;
+}
+
+[Serializable]
+public class I1E1F3G2A1
+{
+	public int i;
+	public ParticleSpaceType e;
+	public float f1;
+	public float f2;
+	public float f3;
+	public GameObject g1;
+	public GameObject g2;
+	public AudioClip a;
+
+	public I1E1F3G2A1()
+	{
+	}
+
+	public I1E1F3G2A1(int i, ParticleSpaceType e, float f1, float f2, float f3, GameObject g1, GameObject g2, AudioClip a)
+	{
+		this.i = i;
+		this.e = e;
+		this.f1 = f1;
+		this.f2 = f2;
+		this.f3 = f3;
+		this.g1 = g1;
+		this.g2 = g2;
+		this.a = a;
+	}
+}
+
+[Serializable]
+public class I1E1G1A1
+{
+	public int i;
+	public SkillType eType;
+	public GameObject g;
+	public AudioClip a;
+}
+
+[Serializable]
+public class I1F1G2
+{
+	public int i;
+	public float f;
+	public GameObject g1;
+	public GameObject g2;
+}
+
+[Serializable]
+public class I1F1G2A1
+{
+	public int i;
+	public float f;
+	public GameObject g1;
+	public GameObject g2;
+	public AudioClip a;
+}
+
+[Serializable]
+public class I1F1Skill1
+{
+	public int i;
+	public float f;
+	public SkillInfo info;
+
+	public I1F1Skill1()
+	{
+	}
+
+	public I1F1Skill1(int i, float f, SkillInfo info)
+	{
+		this.i = i;
+		this.f = f;
+		this.info = info;
+	}
+}
+
+[Serializable]
+public class I1F2
+{
+	public int i;
+	public float f1;
+	public float f2;
+
+	public I1F2()
+	{
+	}
+
+	public I1F2(int i, float f1, float f2)
+	{
+		this.i = i;
+		this.f1 = f1;
+		this.f2 = f2;
+	}
+}
+
+[Serializable]
+public class I1F2G2B1
+{
+	public int i;
+	public float f1;
+	public float f2;
+	public GameObject g1;
+	public GameObject g2;
+	public bool b1;
+
+	public I1F2G2B1()
+	{
+	}
+
+	public I1F2G2B1(int i, float f1, float f2, GameObject g1, GameObject g2, bool b1)
+	{
+		this.i = i;
+		this.f1 = f1;
+		this.f2 = f2;
+		this.g1 = g1;
+		this.g2 = g2;
+		this.b1 = b1;
+	}
+}
+
+[Serializable]
+public class I1F2G4A2
+{
+	public int i;
+	public float f1;
+	public float f2;
+	public GameObject g1;
+	public GameObject g2;
+	public GameObject g3;
+	public GameObject g4;
+	public AudioClip a1;
+	public AudioClip a2;
+}
+
+[Serializable]
+public class I1F2V1
+{
+	public int i;
+	public float f1;
+	public float f2;
+	public Vector3 pos;
+}
+
+[Serializable]
+public class I1F3G2A1
+{
+	public int i;
+	public float f1;
+	public float f2;
+	public float f3;
+	public GameObject g1;
+	public GameObject g2;
+	public AudioClip a;
+}
+
+[Serializable]
+public class I1F3G3A1
+{
+	public int i;
+	public float f1;
+	public float f2;
+	public float f3;
+	public GameObject g1;
+	public GameObject g2;
+	public GameObject g3;
+	public AudioClip a;
+
+	public I1F3G3A1()
+	{
+	}
+
+	public I1F3G3A1(int i, float f1, float f2, float f3, GameObject g1, GameObject g2, GameObject g3, AudioClip a)
+	{
+		this.i = i;
+		this.f1 = f1;
+		this.f2 = f2;
+		this.f3 = f3;
+		this.g1 = g1;
+		this.g2 = g2;
+		this.g3 = g3;
+		this.a = a;
+	}
+}
+
+[Serializable]
+public class I1F4
+{
+	public int i;
+	public float f1;
+	public float f2;
+	public float f3;
+	public float f4;
+
+	public I1F4()
+	{
+	}
+
+	public I1F4(int i, float f1, float f2, float f3, float f4)
+	{
+		this.i = i;
+		this.f1 = f1;
+		this.f2 = f2;
+		this.f3 = f3;
+		this.f4 = f4;
+	}
+}
+
+[Serializable]
+public class I2
+{
+	public int i1;
+	public int i2;
+
+	public I2()
+	{
+	}
+
+	public I2(int i1, int i2)
+	{
+		this.i1 = i1;
+		this.i2 = i2;
+	}
+}
+
+[Serializable]
+public class I2B1
+{
+	public int i1;
+	public int i2;
+	public bool b;
+}
+
+[Serializable]
+public class I2F1
+{
+	public int i1;
+	public int i2;
+	public float f;
+}
+
+[Serializable]
+public class I2F1G4A2
+{
+	public int i;
+	public int i2;
+	public float f;
+	public GameObject g1;
+	public GameObject g2;
+	public GameObject g3;
+	public GameObject g4;
+	public AudioClip a1;
+	public AudioClip a2;
+}
+
+[Serializable]
+public class I2F3
+{
+	public int i1;
+	public int i2;
+	public float f1;
+	public float f2;
+	public float f3;
+}
+
+[Serializable]
+public class I2F3G3A1V2
+{
+	public int i1;
+	public int i2;
+	public float f1;
+	public float f2;
+	public float f3;
+	public GameObject g1;
+	public GameObject g2;
+	public GameObject g3;
+	public AudioClip a;
+	public Vector3 vEp;
+	public Vector3 vEp2;
+}
+
+[Serializable]
+public class I2G2
+{
+	public int i1;
+	public int i2;
+	public GameObject g1;
+	public GameObject g2;
+
+	public I2G2()
+	{
+	}
+
+	public I2G2(int i1, int i2, GameObject g1, GameObject g2)
+	{
+		this.i1 = i1;
+		this.i2 = i2;
+		this.g1 = g1;
+		this.g2 = g2;
+	}
+}
+
+[Serializable]
+public class I3
+{
+	public int i1;
+	public int i2;
+	public int i3;
+
+	public I3()
+	{
+	}
+
+	public I3(int i1, int i2, int i3)
+	{
+		this.i1 = i1;
+		this.i2 = i2;
+		this.i3 = i3;
+	}
+}
+
+[Serializable]
+public class I3B1
+{
+	public int i1;
+	public int i2;
+	public int i3;
+	public bool b;
+}
+
+[Serializable]
+public class I3F2
+{
+	public int i1;
+	public int i2;
+	public int i3;
+	public float f;
+	public float f2;
+}
+
+[Serializable]
+public class I3F2G3A1
+{
+	public int i1;
+	public int i2;
+	public int i3;
+	public float f1;
+	public float f2;
+	public GameObject g1;
+	public GameObject g2;
+	public GameObject g3;
+	public AudioClip a;
+
+	public I3F2G3A1()
+	{
+	}
+
+	public I3F2G3A1(int i1, int i2, int i3, float f1, float f2, GameObject g1, GameObject g2, GameObject g3, AudioClip a)
+	{
+		this.i1 = i1;
+		this.i2 = i2;
+		this.i3 = i3;
+		this.f1 = f1;
+		this.f2 = f2;
+		this.g1 = g1;
+		this.g2 = g2;
+		this.g3 = g3;
+		this.a = a;
+	}
+}
+
+[Serializable]
+public class Pair<T>
+{
+	public T t1;
+	public T t2;
+
+	public Pair()
+	{
+	}
+
+	public Pair(T t1, T t2)
+	{
+		this.t1 = t1;
+		this.t2 = t2;
 	}
 }
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using UI;
 
 /// <summary>
 /// Base for the game's scripts. It caches gameObject and transform, and subclasses put their setup

@@ -9,8 +9,8 @@ public abstract class BaseIngameUI : BaseBehaviour
     protected abstract void _OnPause();
     protected abstract void _OnResume();
 
-    protected abstract void SetGuardDamage(float ratio);
-    protected abstract void SetShieldTypeHpBar(bool isShieldType);
+    protected abstract void SetGuardDamage(I2F1 data);
+    protected abstract void SetShieldTypeHpBar(I2B1 data);
 
     protected ComboCalculation ComboCalculation;
 

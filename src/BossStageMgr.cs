@@ -76,7 +76,7 @@ public class BossStageMgr : CCoroutine
     public static string ReadScene(int tblid)
     {
         InfoMgr.PTR.UpdateTeamStats();
-        InfoMgr.PTR.LastUsedTeam = (int)PlayMode.GameMode.WORLDBOSS;
+        InfoMgr.PTR.LastUsedTeam = (int)GameMode.WORLDBOSS;
 
         StageTbl st = StageTblMgr.PTR.Find(tblid);
         if (st == null)
@@ -102,7 +102,7 @@ public class BossStageMgr : CCoroutine
         PlayMode setm = this.GetComponent<PlayMode>();
         if (setm == null)
             setm = goMine.AddComponent<PlayMode>();
-        PlayMode.Init(PlayMode.GameMode.WORLDBOSS);
+        PlayMode.Init(GameMode.WORLDBOSS);
 
         if (!CompareTag("StageMgr"))
             tag = "StageMgr";
@@ -1476,7 +1476,7 @@ public class BossStageMgr : CCoroutine
     }
     #endregion
 
-    public void SmAddDmg(CCoroutine.I3B1 data)
+    public void SmAddDmg(I3B1 data)
     {
         // i1 carries the actor type and i3 the amount. Only hero and mercenary damage updates the
         // transform gauge.

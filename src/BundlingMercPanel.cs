@@ -384,7 +384,7 @@ public class BundlingMercPanel : UIBase.MainPanel
 
         Networks.Log("CbRequestMercenarySell result : " + (eSE_TYPE)result);
 
-        if (result != (int)eSE_TYPE.E_SUCCESS)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             // On failure, the result code's enum name is used as the localization key for the
             // message.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using ProtocolBuffer;
 
 // - 문의 창 
 public class BuyQuestionBox : BaseAlert

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ThinksquirrelSoftware.Utilities;
 
 public class CameraFx
 {
@@ -14,6 +13,6 @@ public class CameraFx
 			_mbShake	= Camera.main.gameObject.AddComponent<_CameraShake>();
 		}
 		
-		CameraShake.Shake(2, Vector3.zero, new Vector3(0.4f, 0.4f, 0.4f), 0.1f, 50.0f, 0.2f, 0.0f, false);
+		_CameraShake.Shake(2, Vector3.zero, new Vector3(0.4f, 0.4f, 0.4f), 0.1f, 50.0f, 0.2f, 0.0f, false);
 	}
 }

@@ -100,7 +100,7 @@ public sealed class ChatMgr : MonoBehaviour
         Networks.Log("_CbLogonChat result : " + result);
 
         // ChannelNum is unboxed only on success, where it must hold an int.
-        if (result != (int)eSE_TYPE.eSE_SUCCESS)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             _sChatMessage = Localize.Get("msg_searching_chatting_server");
         }
@@ -149,7 +149,7 @@ public sealed class ChatMgr : MonoBehaviour
         // Hidden before the result check, so the loading indicator also goes away on errors.
         LobbyUIController.Inst.mLoading.hide();
 
-        if (result != (int)eSE_TYPE.eSE_SUCCESS)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             // The result enum's name is used as the localization key.
             string errorMsg = Localize.Get("" + (eSE_TYPE)result);
@@ -200,7 +200,7 @@ public sealed class ChatMgr : MonoBehaviour
 
         LobbyUIController.Inst.mLoading.hide();
 
-        if (result != (int)eSE_TYPE.eSE_SUCCESS)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             string errorMsg = Localize.Get("" + (eSE_TYPE)result);
             LobbyUIController.Inst.showMsgWithBtn(errorMsg, null);

@@ -488,7 +488,7 @@ public class ChattingPopup : BaseUI
     {
         Networks.Log("_CbResultChangeChannel result : " + result);
 		
-        if (result != (int)eSE_TYPE.eSE_SUCCESS)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             string errorMsg = Localize.Get("" + (eSE_TYPE)result);
             LobbyUIController.Inst.showMsgWithBtn(errorMsg, null);

@@ -363,7 +363,7 @@ public class CheatViewForDev : UIBase.MainPanel
     {
         LobbyUIController.Inst.mLoading.hide();
         Networks.Log(string.Format("_CbItemNew result : {0}", result));
-        if (result != (int)eSE_TYPE.SE_OK)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             string strTemp = Localize.Get(((eSE_TYPE)result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(strTemp, null);
@@ -393,7 +393,7 @@ public class CheatViewForDev : UIBase.MainPanel
     {
         LobbyUIController.Inst.mLoading.hide();
         Networks.Log(string.Format("_CbItemNew result : {0}", result));
-        if (result != (int)eSE_TYPE.SE_OK)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             string strTemp = Localize.Get(((eSE_TYPE)result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(strTemp, null);

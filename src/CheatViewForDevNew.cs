@@ -123,7 +123,7 @@ public class CheatViewForDevNew : UIBase.MainPanel
     {
         LobbyUIController.Inst.mLoading.hide();
         Networks.Log(string.Format("_CbItemNew result : {0}", result));
-        if (result != (int)eSE_TYPE.SE_OK)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             string strTemp = Localize.Get(((eSE_TYPE)result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(strTemp, null);

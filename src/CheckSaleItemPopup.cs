@@ -242,7 +242,7 @@ public class CheckSaleItemPopup : BaseUI
         _isSendOk = true;
 
         // 실패했을 경우
-        if (result != (int)eSE_TYPE.SE_OK)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             // ResultCodeMsg 얻기
             string message = Localize.Get(((eSE_TYPE)result).ToString());

@@ -47,7 +47,7 @@ public class FarmBattleRecord : SyriLix.JJPopupBase
     void cbRequestFarmPlunderLog(int result, Nettention.Proud.ByteArray packet)
     {
         Networks.Log(string.Format("_CbHeroInfo result : {0}", result));
-        if (result != (int)eSE_TYPE.SE_OK)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             string strTemp = Localize.Get(((eSE_TYPE)result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(strTemp, null);

@@ -96,7 +96,7 @@ public class FarmClearResultPopup : BaseBehaviour
         StageMgr.PTR._mbUiConnector.mLoading.hide();
         Networks.Log("_cbClearStage result : " + (eSE_TYPE)result);
 
-        if (result != (int)eSE_TYPE.OK)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             string msg = Networks.Msg.Get(((eSE_TYPE)result).ToString());
             // On an error the cached farm info is left as it was, and the button leads back to the

@@ -130,7 +130,7 @@ public class FriendsPopup : BaseUI
 
         Networks.Log("_CbResultRequestSocialPointGift result : " + result);
         LobbyUIController.Inst.mLoading.hide();
-        if (result != (int)eSE_TYPE.SUCCESS)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             string msg = Localize.Get(((eSE_TYPE)result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(msg, null);
@@ -189,14 +189,14 @@ public class FriendsPopup : BaseUI
         LobbyUIController.Inst.mLoading.hide();
 
         // An unknown nickname gets its own text instead of the generic text for the result code.
-        if (result == (int)eSE_TYPE.NO_USER_INFORMATION)
+        if (result == (int)eSE_TYPE.eSE_RequestFriendingFailed_UserLoadFailed)
         {
             string msg = Localize.Get("txt_unkown_user");
             LobbyUIController.Inst.showMsgWithBtn(msg, null);
             return;
         }
 
-        if (result != (int)eSE_TYPE.SUCCESS)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             string msg = Localize.Get(((eSE_TYPE)result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(msg, null);
@@ -253,7 +253,7 @@ public class FriendsPopup : BaseUI
     {
         LobbyUIController.Inst.mLoading.hide();
 
-        if (result == (int)eSE_TYPE.NO_USER_INFORMATION)
+        if (result == (int)eSE_TYPE.eSE_RecommendFriendFailed_CountZero)
         {
             string msg = Localize.Get(((eSE_TYPE)result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(msg, null);
@@ -333,7 +333,7 @@ public class FriendsPopup : BaseUI
         // Cleared before the result check, so the box is emptied on failure too.
         _inputNickName.value = string.Empty; // Contact이나 SNS친구 요청 결과도 AddFriends의 텍스트 박스 엔티티를 사용함
 
-        if (result != (int)eSE_TYPE.SUCCESS)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             string msg = Localize.Get(((eSE_TYPE)result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(msg, null);
@@ -484,7 +484,7 @@ public class FriendsPopup : BaseUI
     {
         LobbyUIController.Inst.mLoading.hide();
 
-        if (result != (int)eSE_TYPE.SUCCESS)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             string strMsg = Localize.Get(((eSE_TYPE)result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(strMsg, null);
@@ -611,7 +611,7 @@ public class FriendsPopup : BaseUI
     {
         LobbyUIController.Inst.mLoading.hide();
 
-        if (result != (int)eSE_TYPE.SUCCESS)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             string msg = Localize.Get(((eSE_TYPE)result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(msg, null);
@@ -682,7 +682,7 @@ public class FriendsPopup : BaseUI
                 string strMsgAcceptAll = Localize.Get("txt_ask_accept_all_request_friend");
                 LobbyUIController.Inst.showYesNoQuestion(strMsgAcceptAll, delegate (QuestionBox.Select sel)
                 {
-                    if (sel == QuestionBox.Select.Yes)
+                    if (sel == QuestionBox.Select.Positive)
                     {
                         RequestAcceptAll();
                     }
@@ -692,7 +692,7 @@ public class FriendsPopup : BaseUI
                 string strMsgRefuseAll = Localize.Get("txt_ask_refuse_all_request_friend");
                 LobbyUIController.Inst.showYesNoQuestion(strMsgRefuseAll, delegate (QuestionBox.Select sel)
                 {
-                    if (sel == QuestionBox.Select.Yes)
+                    if (sel == QuestionBox.Select.Positive)
                     {
                         RequestRefuseAll();
                     }

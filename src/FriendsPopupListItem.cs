@@ -106,7 +106,7 @@ public class FriendsPopupListItem : UIReuseScrollViewCell
                 // opens.
                 LobbyUIController.Inst.showYesNoQuestion(_srMsg1, (QuestionBox.Select sel) =>
                 {
-                    if (sel == QuestionBox.Select.YES)
+                    if (sel == QuestionBox.Select.Positive)
                     {
                         _cbRequest(_srNickName);
                     }
@@ -115,7 +115,7 @@ public class FriendsPopupListItem : UIReuseScrollViewCell
             case "btnAccept":
                 LobbyUIController.Inst.showYesNoQuestion(_srMsg1, (QuestionBox.Select sel) =>
                 {
-                    if (sel == QuestionBox.Select.YES)
+                    if (sel == QuestionBox.Select.Positive)
                     {
                         _cbAccept(_pFriendRequestInfo._Index);
                     }
@@ -124,7 +124,7 @@ public class FriendsPopupListItem : UIReuseScrollViewCell
             case "btnRefuse":
                 LobbyUIController.Inst.showYesNoQuestion(_srMsg2, (QuestionBox.Select sel) =>
                 {
-                    if (sel == QuestionBox.Select.YES)
+                    if (sel == QuestionBox.Select.Positive)
                     {
                         _cbRefuse(_pFriendRequestInfo._Index);
                     }

@@ -60,7 +60,7 @@ public class HelpPopup : JJPopupBase
 		_vecEvolveTerms.Add(new EvolveTerms(goTemp));
 
 		NoFadeBgTouchDestroy = true;
-		this.JJButtonEvent("btnOk");
+		this.JJButtonEvent("btnOk", UIEffectSound.NONE);
 	}
 
 	protected override void JJClickEvent(GameObject ButtonObj, UIEffectSound sound)

@@ -201,7 +201,7 @@ public class HeroEquipmentSummon : BaseUI
 
 				LobbyUIController.Inst.showYesNoQuestion(strQuestionTitle, 
 				delegate (QuestionBox.Select sel) {
-					if (sel == QuestionBox.Select.OK)
+					if (sel == QuestionBox.Select.Positive)
 					{
 						LobbyUIController.Inst.mLoading.show();
 						NetworkMain.Instance.Shop_RequestDrawHeroItem(1, _CbBuyResult);
@@ -223,7 +223,7 @@ public class HeroEquipmentSummon : BaseUI
 					strQuestionTitle = string.Format(strNeedRuby, _iMultipleDrawCost);
 				LobbyUIController.Inst.showYesNoQuestion(strQuestionTitle, 
 					delegate (QuestionBox.Select sel) {
-						if (sel == QuestionBox.Select.OK)
+						if (sel == QuestionBox.Select.Positive)
 						{
 							LobbyUIController.Inst.mLoading.show();
 							NetworkMain.Instance.Shop_RequestDrawHeroItem(2, _CbBuyResult);
@@ -244,7 +244,7 @@ public class HeroEquipmentSummon : BaseUI
 					strQuestionTitle = string.Format(strNeedRuby, _iVipDrawCost);
 				LobbyUIController.Inst.showYesNoQuestion(strQuestionTitle, 
 					delegate (QuestionBox.Select sel) {
-						if (sel == QuestionBox.Select.OK)
+						if (sel == QuestionBox.Select.Positive)
 						{
 							// This flag tells _CbBuyResult to read the extra daily-count byte that
 							// leads the packet.

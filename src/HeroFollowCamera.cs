@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using Shared;
 
 /// <summary>
 /// Follows the lead hero on a ground plane (y always zeroed), clamps the point to stage limits and

@@ -855,7 +855,7 @@ public class HeroInventory : BaseUI
         LobbyUIController.Inst.showYesNoQuestion(strMsg,
         (sel) =>
         {
-            if (sel == QuestionBox.Select.yes)
+            if (sel == QuestionBox.Select.Positive)
             {
                 LobbyUIController.Inst.mLoading.show();
                 NetworkMain.Instance.Item_RequestItemSell(itemInfo.iServerId, itemInfo.iCount, _CbItemSell);

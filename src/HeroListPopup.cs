@@ -52,7 +52,7 @@ public class HeroListPopup : JJPopupBase
 			_lsCard.Add(card);
 		}
 
-		this.JJButtonEvent("btnSelect");
+		this.JJButtonEvent("btnSelect", UIEffectSound.NONE);
 	}
 
 	public void show(int teamDeckType, System.Action<HeroInfo> cb1, System.Action cb2)
@@ -213,7 +213,7 @@ public class HeroListPopup : JJPopupBase
 		Networks.Log("CbRequestHeroChange result : " + result);
 		LobbyUIController.Inst.mLoading.hide();
 
-		if(result != (int)eSE_TYPE.SE_OK)
+		if(result != (int)eSE_TYPE.eSE_OK)
 		{
 			// The error code's enum name is the localization key. On failure the popup stays open.
 			string strErrorType = Localize.Get(((eSE_TYPE)result).ToString());
@@ -231,7 +231,7 @@ public class HeroListPopup : JJPopupBase
 		Networks.Log("CbRequestPVPHeroChange result : " + Result);
 		LobbyUIController.Inst.mLoading.hide();
 
-		if(Result != (int)eSE_TYPE.SE_OK)
+		if(Result != (int)eSE_TYPE.eSE_OK)
 		{
 			string strErrorType = Localize.Get(((eSE_TYPE)Result).ToString());
 			LobbyUIController.Inst.showMsgWithBtn(strErrorType, null);

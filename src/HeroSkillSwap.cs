@@ -399,7 +399,7 @@ public class HeroSkillSwap : BaseUI
 
 		Networks.Log ("cbSkillEquip2 result : " + result);
 
-		if (result != (int)eSE_TYPE.SE_NONE)
+		if (result != (int)eSE_TYPE.eSE_OK)
 		{
 			// The error text is localized by the name of the eSE_TYPE value.
 			string srErrorMessage	= Localize.Get (((eSE_TYPE)result).ToString ());

@@ -378,7 +378,7 @@ public class InfinityClearPanel : BaseBehaviour
     {
         InfinityStageMgr.PTR._mGui.mLoading.hide();
         Networks.Log("RequestInfinityPlayClear result : " + result);
-        if (result != (int)eSE_TYPE.OK)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             string msg = Localize.Get(((eSE_TYPE)result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(msg, null);

@@ -193,7 +193,7 @@ public class InvenView : UIRootInvenPanel.InvenChildPanel
 		_tfItemSlotPivot = Utils.GetGameObject(obj, "ItemInfo/ItemData/ItemSlotPivot").transform;
 		_pItemSlot = ItemSlot.GetObject(_tfItemSlotPivot, 1f);
 		_pItemSlot.SetDepth(10);
-		_pItemSlot.SetPossibleShowTooltip(visibility: false);
+		_pItemSlot.SetPossibleShowTooltip(isActive: false);
 		_lbItemLevel = Utils.GetGameObject(obj, "ItemInfo/ItemData/EquipItemLables/lbItemLevel").GetComponent<UILabel>();
 		_lbItemName = Utils.GetGameObject(obj, "ItemInfo/ItemData/EquipItemLables/lbItemName").GetComponent<UILabel>();
 		_lbItemType = Utils.GetGameObject(obj, "ItemInfo/ItemData/EquipItemLables/lbItemType").GetComponent<UILabel>();
@@ -914,7 +914,7 @@ public class InvenView : UIRootInvenPanel.InvenChildPanel
 				string txt = string.Format(Localize.Get("ask_sell_item"), str);
 				LobbyUIController.Inst.showYesNoQuestion(txt, delegate(QuestionBox.Select sel)
 				{
-					if (sel == QuestionBox.Select.Ok)
+					if (sel == QuestionBox.Select.Positive)
 					{
 						LobbyUIController.Inst.mLoading.show();
 						NetworkMain.Instance.Item_RequestItemSell(iServerId, iSellAmount, _CbItemSell);
@@ -973,7 +973,7 @@ public class InvenView : UIRootInvenPanel.InvenChildPanel
 			}
 			LobbyUIController.Inst.showYesNoQuestion(Localize.Get("ask_item_decompose"), delegate(QuestionBox.Select sel)
 			{
-				if (sel == QuestionBox.Select.Ok)
+				if (sel == QuestionBox.Select.Positive)
 				{
 					LobbyUIController.Inst.mLoading.show();
 					NetworkMain.Instance.Item_RequestItemDecomposition(_selectedItemInfo.iServerId, _CbItemDecompose);
@@ -1238,7 +1238,7 @@ public class InvenView : UIRootInvenPanel.InvenChildPanel
 		if (result != 0)
 		{
 			string text = Localize.Get(((eSE_TYPE)result).ToString());
-			LobbyUIController.Inst.showMsg(text, _isAutoHide: true);
+			LobbyUIController.Inst.showMsg(text, isTouchHide: true);
 			return;
 		}
 		Message message = new Message(packet);
@@ -1495,7 +1495,7 @@ public class InvenView : UIRootInvenPanel.InvenChildPanel
 		ItemSlot itemSlot = listItem.GetComponent<ItemSlot>();
 		itemSlot.SetSlotItem(lstShowingItem[idx]);
 		itemSlot.SetSlotScale(0.7f);
-		itemSlot.SetPossibleShowTooltip(visibility: false);
+		itemSlot.SetPossibleShowTooltip(isActive: false);
 		ItemInfo itemInfo = lstShowingItem[idx];
 		if (itemInfo == null)
 		{
@@ -1506,13 +1506,13 @@ public class InvenView : UIRootInvenPanel.InvenChildPanel
 		{
 			// Hero-equipped items are always dimmed and marked, in both normal and bulk-sale mode.
 			itemSlot.SetSelected(iSelectedIdx == idx);
-			itemSlot.SetActiveEquip(value: true);
-			itemSlot.SetActiveDimIcon(value: true);
+			itemSlot.SetActiveEquip(isActive: true);
+			itemSlot.SetActiveDimIcon(isActive: true);
 		}
 		else if (!_bIsSellingMode)
 		{
 			itemSlot.SetSelected(iSelectedIdx == idx);
-			itemSlot.SetActiveDimIcon(value: false, bButton: true);
+			itemSlot.SetActiveDimIcon(isActive: false, isBoxColiderActive: true);
 		}
 		else
 		{
@@ -1523,7 +1523,7 @@ public class InvenView : UIRootInvenPanel.InvenChildPanel
 				if (itemInfo.iServerId == lsSelectedItems[i].iServerId)
 				{
 					// Picked slots are numbered 1..n by their position in the bulk selection.
-					itemSlot.SetSelected(isSelected: true, i + 1);
+					itemSlot.SetSelected(selected: true, i + 1);
 					isPicked = true;
 					break;
 				}
@@ -1532,7 +1532,7 @@ public class InvenView : UIRootInvenPanel.InvenChildPanel
 			// picked, every unpicked slot is dimmed.
 			if (lsSelectedItems.Count >= 9 && !isPicked)
 			{
-				itemSlot.SetActiveDimIcon(value: true);
+				itemSlot.SetActiveDimIcon(isActive: true);
 			}
 		}
 		bool active = CheckNewItem(lstShowingItem[idx].iServerId);

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using SyriLix;
 using Nettention.Proud;
 using Epic;
-using KW;
 
 /// <summary>
 /// Popup where a main item and four same-grade, same-character materials are combined into the

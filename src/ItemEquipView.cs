@@ -439,7 +439,7 @@ public class ItemLvupView : UIRootInvenPanel.InvenChildPanel
 		Networks.Log(@"_CbItemLvup result : " + result);
 
 		LobbyUIController.Inst.mLoading.hide();
-		if (result != (int)eSE_TYPE.S_OK)
+		if (result != (int)eSE_TYPE.eSE_OK)
 		{
 			// On failure the eSE_TYPE name is used as the localization key for the message.
 			string strClientResult = Localize.Get(((eSE_TYPE)result).ToString());

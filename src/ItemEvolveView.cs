@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using RenlaVoProto;
 using Nettention.Proud;
 using System;
 using Epic;

@@ -58,8 +58,8 @@ public class ItemSellPopup : JJPopupBase
 		_spGoldIcon = Utils.GetGameObject(_lbTotalPrice.gameObject, "spIcon").GetComponent<UISprite>();
 		
 
-		this.JJButtonEvent("Buttons/btnMax");
-		this.JJButtonEvent("Buttons/btnOk");
+		this.JJButtonEvent("Buttons/btnMax", UIEffectSound.NONE);
+		this.JJButtonEvent("Buttons/btnOk", UIEffectSound.NONE);
 
 		GameObject goTemp = Utils.GetGameObject(obj, "Buttons/btnSub");
 		UIEventListener.Get(goTemp).onPress = OnPressButton;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using TABLE;
 
 /// <summary>
 /// A reusable scroll-view cell that can show an item, hero, mercenary, transformer or enemy. It

@@ -1,6 +1,4 @@
-using Data;
 using UnityEngine;
-using ktm;
 using Debug = UnityEngine.Debug;
 
 public class JoysticHandler : BaseBehaviour

@@ -786,7 +786,7 @@ public class LobbyUIController : BaseBehaviour, UIStackNamespace.IUIStackChanged
             // Outside a tutorial (group End or Max), back always works. During a tutorial it works
             // only while no tutorial panel is playing.
             if (TutorialMgr.PTR.GetTutorialGroup() == TutorialOrder.End ||
-                TutorialMgr.PTR.GetTutorialGroup() == TutorialOrder.Max)
+                TutorialMgr.PTR.GetTutorialGroup() == TutorialOrder.End)
             {
                 onBackPressed();
             }

@@ -21,6 +21,15 @@ public static class Localize
     private const string UI_TEXT = "localize";
     private const string FARM = "Farm";
     private const string SKILL_NAME = "SkillName";
+    /// <summary>
+    /// Column order of the languages in the localize file, as currentLangIdx counts them.
+    /// </summary>
+    public enum Lang
+    {
+        Kr = 0,
+        En,
+        Ch,
+    }
     public static int currentLangIdx;
     static string[] mLanguages;
     /// <summary>

@@ -6,7 +6,7 @@ using System.Linq;
 /// Shop list popup: builds one card per purchasable mercenary table, remembers the clicked card's
 /// table, and hands it to the trade popup.
 /// </summary>
-public class MahonShopPopup : JJPopupBase
+public class MahonShopPopup : SyriLix.JJPopupBase
 {
     // Client data
     List<MercenaryInfo> _vecMercInfos = new List<MercenaryInfo>();
@@ -32,7 +32,7 @@ public class MahonShopPopup : JJPopupBase
         // entry.
         _pMercCard = Utils.GetGameObject(_svList.gameObject, "Child/MercCard").AddComponent<MercCard>();
 
-        JJButtonEvent("btnSelect");
+        JJButtonEvent("btnSelect", UIEffectSound.NONE);
 
         _pSelectedMercTbl = null;
     }

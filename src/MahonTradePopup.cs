@@ -4,7 +4,7 @@ using UnityEngine;
 /// Lets the player choose how many of item 76 to spend, with press-and-hold repeat on add and sub,
 /// then requests the exchange for the table's evolution stone.
 /// </summary>
-public class MahonTradePopup : JJPopupBase
+public class MahonTradePopup : SyriLix.JJPopupBase
 {
     const float fMaxSpeed = 0.05f;
     const float fMinimumSpeed = 0.1f;
@@ -66,8 +66,8 @@ public class MahonTradePopup : JJPopupBase
         GameObject btnSub = Utils.GetGameObject(obj, "Buttons/btnSub");
         UIEventListener.Get(btnSub).onPress = OnPressButton;
 
-        JJButtonEvent("Buttons/btnMax");
-        JJButtonEvent("Buttons/btnUse");
+        JJButtonEvent("Buttons/btnMax", UIEffectSound.NONE);
+        JJButtonEvent("Buttons/btnUse", UIEffectSound.NONE);
 
         _goDimBtnAdd = Utils.GetGameObject(obj, "Buttons/btnAdd/spDim");
         _goDimBtnSub = Utils.GetGameObject(obj, "Buttons/btnSub/spDim");

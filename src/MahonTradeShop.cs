@@ -1,6 +1,5 @@
 using UnityEngine;
 using Nettention.Proud;
-using ProjectCommon;
 
 /// <summary>
 /// Trade shop panel with six slots bought with the MAHON_GOLD_DOT_10 item, a countdown to the next
@@ -173,7 +172,7 @@ public class MahonTradeShop : UIBase.MainPanel
         Networks.Log("_cbGetItemList result : " + Result);
         LobbyUIController.Inst.mLoading.hide();
 
-        if (Result != (int)eSE_TYPE.SE_OK)
+        if (Result != (int)eSE_TYPE.eSE_OK)
         {
             string msg = Localize.Get(((eSE_TYPE)Result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(msg, null);  
@@ -316,7 +315,7 @@ public class MahonTradeShop : UIBase.MainPanel
         Networks.Log("_CbTreasureResult result : " + Result);
         LobbyUIController.Inst.mLoading.hide();
 
-        if (Result != (int)eSE_TYPE.SE_OK)
+        if (Result != (int)eSE_TYPE.eSE_OK)
         {
             string msg = Localize.Get(((eSE_TYPE)Result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(msg, null);
@@ -420,7 +419,7 @@ public class MahonTradeShop : UIBase.MainPanel
         Networks.Log("_cbRefreshItemList result : " + Result);
         LobbyUIController.Inst.mLoading.hide();
 
-        if (Result != (int)eSE_TYPE.SE_OK)
+        if (Result != (int)eSE_TYPE.eSE_OK)
         {
             string msg = Localize.Get(((eSE_TYPE)Result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(msg, null);

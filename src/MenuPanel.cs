@@ -127,7 +127,7 @@ public class MenuPanel : UIBase.BaseSubPanel
 		UIKey pui = LobbyUIController.Inst.topKey;
 		switch(pui)
 		{
-			case UIKey.LobbyBase:
+			case UIKey.Home:
 				_lsButtons.Add( _btnTeam );
 				_lsButtons.Add( _btnHero );
 				_lsButtons.Add( _btnTranformer );

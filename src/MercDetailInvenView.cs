@@ -227,14 +227,14 @@ public class MercDetailInvenView : BaseBehaviour
                                                         {
                                                             switch (sel)
                                                             {
-                                                                case QuestionBox.Select.YES:
+                                                                case QuestionBox.Select.Positive:
                                                                     EquipItem(slot._pItemInfo);
                                                                     if (TutorialMgr.PTR.GetTutorialGroup() == TutorialOrder.Merc)
 																	{
 																		TutorialMgr.PTR.TutorialNextStep();
 																	}
                                                                     break;
-                                                                case QuestionBox.Select.NO:
+                                                                case QuestionBox.Select.Negative:
                                                                     break;
                                                             }
                                                         });

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using ObteVex;
 using UnityEngine;
 using Nettention.Proud;
 
@@ -1478,7 +1477,7 @@ public class MercDetailView : UIRootMercManagePanel.MercManageChildPanel
                 string msg = Localize.Get("msg_ask_change_mercenary");
                 LobbyUIController.Inst.showOkCancelQuestion(msg, (QuestionBox.Select sel) =>
                 {
-                    if (sel == QuestionBox.Select.Ok)
+                    if (sel == QuestionBox.Select.Positive)
                     {
                         RequestEnterTeamSlot(0, slotIndex, _mMercData.iServerId);
                     }
@@ -1498,7 +1497,7 @@ public class MercDetailView : UIRootMercManagePanel.MercManageChildPanel
                 string msg = Localize.Get("msg_ask_change_mercenary");
                 LobbyUIController.Inst.showOkCancelQuestion(msg, (QuestionBox.Select sel) =>
                 {
-                    if (sel == QuestionBox.Select.Ok)
+                    if (sel == QuestionBox.Select.Positive)
                     {
                         RequestEnterTeamSlot(0, slotIndex, _mMercData.iServerId);
                     }

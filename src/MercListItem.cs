@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Epic.eEventType;
 using UnityEngine;
 using Epic;
 using Nettention.Proud;

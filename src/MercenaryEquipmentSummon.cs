@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Nettention.Proud;
-using ProjectCommon;
 
 /// <summary>
 /// Equipment summon panel with single, ten-pull and VIP daily-limited draws paid in cash, each
@@ -189,7 +188,7 @@ public class MercenaryEquipmentSummon : BaseUI
                 msg = Localize.Get("msg_ask_using_ruby");
                 msg = string.Format("{0}{1}", _iOnceDrawCost, msg);
 				LobbyUIController.Inst.showYesNoQuestion(msg, (QuestionBox.Select sel) => {
-					if (sel == QuestionBox.Select.YES)
+					if (sel == QuestionBox.Select.Positive)
 					{
 						LobbyUIController.Inst.mLoading.show();
 						NetworkMain.Instance.Shop_RequestDrawMercenaryItem((int)eDRAW_TYPE.DT_Merc_Once_Hammer_Cash, _CbBuyResult);
@@ -212,7 +211,7 @@ public class MercenaryEquipmentSummon : BaseUI
 				msg = Localize.Get("msg_ask_using_ruby");
 				msg = string.Format("{0}{1}", _iMultipleDrawCost, msg);
 				LobbyUIController.Inst.showYesNoQuestion(msg, (QuestionBox.Select sel) => {
-					if (sel == QuestionBox.Select.YES)
+					if (sel == QuestionBox.Select.Positive)
 					{
 						LobbyUIController.Inst.mLoading.show();
 						NetworkMain.Instance.Shop_RequestDrawMercenaryItem((int)eDRAW_TYPE.DT_Merc_Ten_Hammer_Cash, _CbBuyResult);
@@ -235,7 +234,7 @@ public class MercenaryEquipmentSummon : BaseUI
                 msg = Localize.Get("msg_ask_using_ruby");
                 msg = string.Format("{0}{1}", _iVipDrawCost, msg);
 				LobbyUIController.Inst.showYesNoQuestion(msg, (QuestionBox.Select sel) => {
-					if (sel == QuestionBox.Select.YES)
+					if (sel == QuestionBox.Select.Positive)
 					{
 						// Tells _CbBuyResult to expect the VIP daily count byte at the head of the
 						// reply.
@@ -270,7 +269,7 @@ public class MercenaryEquipmentSummon : BaseUI
 		Networks.Log("_CbBuyResult result : " + result);
 		LobbyUIController.Inst.mLoading.hide();
 
-		if (result != (int)eSE_TYPE.SE_OK)
+		if (result != (int)eSE_TYPE.eSE_OK)
 		{
 			string errMsg = Localize.Get(((eSE_TYPE)result).ToString());
 			LobbyUIController.Inst.showMsgWithBtn(errMsg, null);  

@@ -52,8 +52,8 @@ public class MercenaryFusionPopup : SyriLix.JJPopupBase
 		m_arSkillUpgradeInfo[0].Load();
 		m_arSkillUpgradeInfo[1].Load();
 
-		JJButtonEvent("MercInfo/SkillUpgrades/SkillInfo1");
-		JJButtonEvent("MercInfo/SkillUpgrades/SkillInfo2");
+		JJButtonEvent("MercInfo/SkillUpgrades/SkillInfo1", UIEffectSound.NONE);
+		JJButtonEvent("MercInfo/SkillUpgrades/SkillInfo2", UIEffectSound.NONE);
 
 		m_arTgSkill[0] = Utils.GetGameObject(obj, "MercInfo/SkillUpgrades/SkillInfo1").GetComponent<UIToggle>();
 		m_arTgSkill[1] = Utils.GetGameObject(obj, "MercInfo/SkillUpgrades/SkillInfo2").GetComponent<UIToggle>();
@@ -69,11 +69,11 @@ public class MercenaryFusionPopup : SyriLix.JJPopupBase
 
 		GameObject btnShortCut = Utils.GetGameObject(obj, "MercList/Empty/btnShortcut");
 
-		JJButtonEvent("MercList/Empty/btnShortcut");
+		JJButtonEvent("MercList/Empty/btnShortcut", UIEffectSound.NONE);
 
 		GameObject pBtnFusion = Utils.GetGameObject(obj, "btnFusion");
 
-		JJButtonEvent("btnFusion");
+		JJButtonEvent("btnFusion", UIEffectSound.NONE);
 
 		GameObject effect1Pivot = Utils.GetGameObject(obj, "Effect1");
 		m_goLevelUpEffect1 = ResourceMgr.PTR.GetEffect("FX_UI_SkillLevelup_Mon", effect1Pivot);

@@ -265,7 +265,7 @@ public class MercenarySummon : BaseUI
                         name = string.Format( "{0}{1}", _iOnceDrawCost, name );
                         LobbyUIController.Inst.showYesNoQuestion(name,
                             delegate(QuestionBox.Select sel) {
-                                if (sel == QuestionBox.Select.Yes) {
+                                if (sel == QuestionBox.Select.Positive) {
                                     LobbyUIController.Inst.mLoading.show();
                                     NetworkMain.Instance.Shop_RequestDrawMercenary( (int)eServerReceiveType.INFORMATION_REQUEST_MERCENARY_GACHA_SINGLE, _CbBuyResult );
                                 }
@@ -285,7 +285,7 @@ public class MercenarySummon : BaseUI
                     name = string.Format( "{0}{1}", _iMultipleDrawCost, name );
                     LobbyUIController.Inst.showYesNoQuestion( name,
                         delegate(QuestionBox.Select sel) {
-                            if( sel == QuestionBox.Select.Yes ) {
+                            if( sel == QuestionBox.Select.Positive ) {
                                 NetworkMain.Instance.Shop_RequestDrawMercenary(
                                     (int)eServerReceiveType.INFORMATION_REQUEST_MERCENARY_GACHA_TEN, _CbBuyResult );
                             }
@@ -304,7 +304,7 @@ public class MercenarySummon : BaseUI
                     name = string.Format("{0}{1}", _iVipDrawCost, name);
                     LobbyUIController.Inst.showYesNoQuestion(name,
                         delegate(QuestionBox.Select sel) {
-                            if (sel == QuestionBox.Select.Yes) {
+                            if (sel == QuestionBox.Select.Positive) {
                                 // The flag is set only after Yes and before sending, because
                                 // _CbBuyResult uses it to pick the reply layout. A failed reply
                                 // clears it.

@@ -1,4 +1,5 @@
 using Epic;
+using GameEnum;
 using Nettention.Proud;
 using System;
 using System.Collections;
@@ -231,7 +232,7 @@ public class MissionListItem : UIReuseScrollViewCell
 		}
 		else
 		{
-			LobbyUIController.Inst.showMsgInKey("msg_cant_enter");
+			LobbyUIController.Inst.showMsgInKey("msg_cant_enter", true);
 		}
 	}
 
@@ -706,7 +707,7 @@ public class MissionPanel : BaseUI
 		// Hidden before the result check so it goes away on both success and error.
 		LobbyUIController.Inst.mLoading.hide();
 
-		if (result != (int)eSE_TYPE.ERR_NONE)
+		if (result != (int)eSE_TYPE.eSE_OK)
 		{
 			string strlog = Networks.Msg.Get(((eSE_TYPE)result).ToString());
 			LobbyUIController.Inst.showMsgWithBtn(strlog);
@@ -865,7 +866,7 @@ public class MissionPanel : BaseUI
 	{
 		Networks.Log("CbRequestUsePackegeItem result : " + ((eSE_TYPE)result).ToString());
 
-		if (result != (int)eSE_TYPE.ERR_NONE)
+		if (result != (int)eSE_TYPE.eSE_OK)
 		{
 			string strlog = Networks.Msg.Get(((eSE_TYPE)result).ToString());
 			LobbyUIController.Inst.showMsgWithBtn(strlog);

@@ -1,4 +1,3 @@
-using TownData;
 using UnityEngine;
 
 /// <summary>

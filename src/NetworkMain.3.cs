@@ -5,37 +5,7 @@ using UnityEngine;
 
 public partial class NetworkMain : MonoBehaviour
 {
-    /// <summary>
-    /// The stub receives server messages and the proxy sends requests. Every request in this class
-    /// goes to HostID.HostID_Server.
-    /// </summary>
-    private EpicHeroS2C.Stub m_S2CStub;
-    private EpicHeroC2S.Proxy m_C2SProxy;
-    /// <summary>
-    /// There is one callback field per request kind, so only one callback per kind can wait at a
-    /// time. A second request of the same kind, sent before the first reply, replaces the first
-    /// caller's callback.
-    /// </summary>
-    private NetworkMain.ReceiveEventRMI mCB_Exshop_MahonChange;
-    private NetworkMain.ReceiveEventRMI mCB_Exshop_ItemGetList;
-    private NetworkMain.ReceiveEventRMI mCB_Exshop_ItemRefreshList_CASH;
-    private NetworkMain.ReceiveEventRMI mCB_Exshop_ItemChange;
-    private NetworkMain.ReceiveEventRMI mCB_Exshop_StadiumGetList;
-    private NetworkMain.ReceiveEventRMI mCB_Exshop_StadiumRefreshList_CASH;
-    private NetworkMain.ReceiveEventRMI mCB_Exshop_StadiumChange;
-    private NetworkMain.ReceiveEventRMI mCB_Exshop_WorldbossGetList;
-    private NetworkMain.ReceiveEventRMI mCB_Exshop_WorldbossRefreshList_CASH;
-    private NetworkMain.ReceiveEventRMI mCB_Exshop_WorldbossChange;
-    private NetworkMain.ReceiveEventRMI mCB_Exshop_BuyCash;
-    private NetworkMain.ReceiveEventRMI mCB_Exshop_BuyCashConfirm;
-    private NetworkMain.ReceiveEventRMI mCB_Exshop_BuyGoldByCash;
-    private NetworkMain.ReceiveEventRMI mCB_Exshop_BuyStaminaByCash;
-    private NetworkMain.ReceiveEventRMI mCB_Exshop_VIPGiftBoxBuy;
-    private NetworkMain.ReceiveEventRMI mCB_Exshop_AllRoundMahonExchange;
 
-    //RMI_Exshop_Package
-    private NetworkMain.ReceiveEventObj mCB_Exshop_BuyPackage;
-    private NetworkMain.ReceiveEventObj mCB_Exshop_BuyPackageConfirm;
 
     /// <summary>
     /// Stores the callback before sending, so it is already in place if the reply comes back
@@ -220,22 +190,6 @@ public partial class NetworkMain : MonoBehaviour
 #endregion
 
     #region 복수 요청
-    /// <summary>
-    /// Fields set through Setup... methods are persistent notification callbacks. The others are
-    /// one-shot reply callbacks that the request methods set.
-    /// </summary>
-    private NetworkMain.ReceiveEventObjectOnly _cbNotifyRevengeInfo;
-    private NetworkMain.ReceiveEventRMI _cbFarmRecord;
-    private NetworkMain.ReceiveEventRMI _cbPlunderList;
-    private NetworkMain.ReceiveEventRMI _cbFarmStart;
-    private NetworkMain.ReceiveEventRMI _cbFarmComplete;
-    private NetworkMain.ReceiveEventNone _cbNotifyFarmTimeComplete;
-    private NetworkMain.ReceiveEventRMI _cbFarmPlunderStart;
-    private NetworkMain.ReceiveEventRMI _cbFarmPlunderResult;
-    private NetworkMain.ReceiveEventRMI _cbFarmBuyPlunderAttackCnt;
-    private NetworkMain.ReceiveEventRMI _cbRevengeStart;
-    private NetworkMain.ReceiveEventRMI _cbRevengeResult;
-    private NetworkMain.ReceiveEventRMI _cbPlunderLog;
 
     /// <summary>
     /// Hooks the farm, plunder and revenge handlers into m_S2CStub. m_S2CStub must be assigned
@@ -512,24 +466,6 @@ public partial class NetworkMain : MonoBehaviour
 
 
     #region 친구 요청
-    //RMI_S2C
-    private NetworkMain.ReceiveEventObjectOnly _cbNotifyFriendAdd;
-    private NetworkMain.ReceiveEventObjectOnly _cbNotifyFriendRequestList;
-    private NetworkMain.ReceiveEventObj _cbNotifyFriendRemove;
-    private NetworkMain.ReceiveEventRMI _cbNotifyFriendInfomation;
-    private NetworkMain.ReceiveEventObjectOnly _cbNotifyFriendConnectInfo;
-    //RMI__List
-    private NetworkMain.ReceiveEventObj _cbReplyFriendList;
-    //RMI__Friending
-    private NetworkMain.ReceiveEvent _cbReplyFriending;
-    //RMI__RecommendFriends
-    private NetworkMain.ReceiveEventRMI _cbReplyRecommendFriends;
-    //RMI__Friending_Reject
-    private NetworkMain.ReceiveEventObj _cbReplyFriendingReject;
-    //RMI__SearchUser
-    private NetworkMain.ReceiveEventRMI _cbReplySearchUserByNick;
-    private NetworkMain.ReceiveEventObjectOnly _cbNotifySocialPointGift;
-    private NetworkMain.ReceiveEventRMI _cbReplySocialPointGift;
 
     /// <summary>
     /// 친구 등록/새로운 친구신청 등록/친구 취소 

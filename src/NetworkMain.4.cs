@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Nettention.Proud;
-using Network;
-using UnityEngine.UI;
 using System.Timers;
 
 
@@ -461,6 +459,160 @@ public partial class NetworkMain : MonoBehaviour
 
         this.m_C2SProxy.RequestPvpTime(HostID.HostID_Server, RmiContext.ReliableSend);
         Debug.Log("NetworkMain - Pvp_RequestSendResult()");
+    }
+    #endregion
+
+    #region Worldboss - Process
+    /// <summary>
+    /// Connects the world boss replies and the event-open notice, in the same way as the pvp ones.
+    /// </summary>
+    private void Worldboss_Initialize()
+    {
+        this.m_S2CStub.ReplyWorldUserBossGetBaseInfo = (HostID remote, RmiContext rmiContext, int _result, WorldUserBossInfo UserBossInfo) =>
+        {
+            if (this.mCB_Worldboss_UserGetBaseInfo != null)
+            {
+                this.mCB_Worldboss_UserGetBaseInfo(_result, UserBossInfo);
+                mCB_Worldboss_UserGetBaseInfo = null;
+            }
+            return true;
+        };
+
+        this.m_S2CStub.ReplyWorldUserBossGetBattleLog = (HostID remote, RmiContext rmiContext, int _result, List<WorldUserBossLog> vecLog) =>
+        {
+            if (this.mCB_Worldboss_UserGetBattleLog != null)
+            {
+                this.mCB_Worldboss_UserGetBattleLog(_result, vecLog);
+                mCB_Worldboss_UserGetBattleLog = null;
+            }
+            return true;
+        };
+
+        this.m_S2CStub.ReplyWorldUserBossPlayStart = (HostID remote, RmiContext rmiContext, int _result, ByteArray Packet) =>
+        {
+            if (this.mCB_Worldboss_UserGetBattleInfo != null)
+            {
+                this.mCB_Worldboss_UserGetBattleInfo(_result, Packet);
+                mCB_Worldboss_UserGetBattleInfo = null;
+            }
+            return true;
+        };
+
+        this.m_S2CStub.ReplyWorldUserBossClear = (HostID remote, RmiContext rmiContext, int _result, ByteArray Packet) =>
+        {
+            if (this.mCB_Worldboss_UserSetResult != null)
+            {
+                this.mCB_Worldboss_UserSetResult(_result, Packet);
+                mCB_Worldboss_UserSetResult = null;
+            }
+            return true;
+        };
+
+        // A server push: the callback stays registered, like the pvp-open one.
+        this.m_S2CStub.NotifyWorldUserBossEventOpen = (HostID remote, RmiContext rmiContext, bool bOpen) =>
+        {
+            Debug.Log("Received NotifyWorldUserBossEventOpen - isOpen:" + bOpen.ToString());
+            if (mCB_NotifyWorldBossOpen != null)
+            {
+                this.mCB_NotifyWorldBossOpen(bOpen);
+            }
+            return true;
+        };
+
+        this.m_S2CStub.ReplyWorldUserBossTime = (HostID remote, RmiContext rmiContext, int _result, ByteArray Packet) =>
+        {
+            if (this.mCB_Pvp_WorldBossOpenTime != null)
+            {
+                this.mCB_Pvp_WorldBossOpenTime(_result, Packet);
+                mCB_Pvp_WorldBossOpenTime = null;
+            }
+            return true;
+        };
+
+        this.m_S2CStub.ReplyWorldUserBossRankList = (HostID remote, RmiContext rmiContext, int _result, ByteArray Packet) =>
+        {
+            if (this.mCB_WorldBoss_RankList != null)
+            {
+                this.mCB_WorldBoss_RankList(_result, Packet);
+                mCB_WorldBoss_RankList = null;
+            }
+            return true;
+        };
+
+        this.m_S2CStub.ReplyWorldUserBossGetRankReward = (HostID remote, RmiContext rmiContext, int _result, ByteArray Packet) =>
+        {
+            if (this.mCB_WorldBoss_GetRankReward != null)
+            {
+                this.mCB_WorldBoss_GetRankReward(_result, Packet);
+                mCB_WorldBoss_GetRankReward = null;
+            }
+            return true;
+        };
+
+        Debug.Log("NetworkMain :: Worldboss_Initialize");
+    }
+
+    public void Worldboss_UserGetBaseInfo(ReceiveEventObj _cb)
+    {
+        mCB_Worldboss_UserGetBaseInfo = _cb;
+        this.m_C2SProxy.RequestWorldUserBossGetBaseInfo(HostID.HostID_Server, RmiContext.ReliableSend);
+        Debug.Log("NetworkMain - Worldboss_UserGetBaseInfo()");
+    }
+
+    public void Worldboss_UserGetBattleLog(ReceiveEventObj _cb)
+    {
+        mCB_Worldboss_UserGetBattleLog = _cb;
+        this.m_C2SProxy.RequestWorldUserBossGetBattleLog(HostID.HostID_Server, RmiContext.ReliableSend);
+        Debug.Log("NetworkMain - Worldboss_UserGetBattleLog()");
+    }
+
+    /// <summary>
+    /// The battle info is the play-start reply.
+    /// </summary>
+    public void Worldboss_UserGetBattleInfo(ReceiveEventRMI _cb)
+    {
+        mCB_Worldboss_UserGetBattleInfo = _cb;
+        this.m_C2SProxy.RequestWorldUserBossPlayStart(HostID.HostID_Server, RmiContext.ReliableSend);
+        Debug.Log("NetworkMain - Worldboss_UserGetBattleInfo()");
+    }
+
+    public void Worldboss_UserSetResult(int Damage, ReceiveEventRMI _cb)
+    {
+        mCB_Worldboss_UserSetResult = _cb;
+        this.m_C2SProxy.RequestWorldUserBossClear(HostID.HostID_Server, RmiContext.ReliableSend, Damage);
+        Debug.Log("NetworkMain - Worldboss_UserSetResult() damage=" + Damage);
+    }
+
+    public void Worldboss_RequestEventOpen()
+    {
+        this.m_C2SProxy.RequestWorldUserBossEventOpen(HostID.HostID_Server, RmiContext.ReliableSend);
+        Debug.Log("NetworkMain - Worldboss_RequestEventOpen()");
+    }
+
+    public void WorldBossOpenCallBack(ReceiveEventObjectOnly _cb)
+    {
+        mCB_NotifyWorldBossOpen = _cb;
+    }
+
+    public void Worldboss_UserRequestTime(ReceiveEventRMI _cb)
+    {
+        mCB_Pvp_WorldBossOpenTime = _cb;
+        this.m_C2SProxy.RequestWorldUserBossTime(HostID.HostID_Server, RmiContext.ReliableSend);
+        Debug.Log("NetworkMain - Worldboss_UserRequestTime()");
+    }
+
+    public void WorldBoss_RankList(ReceiveEventRMI _cb, int iStartRank)
+    {
+        mCB_WorldBoss_RankList = _cb;
+        this.m_C2SProxy.RequestWorldUserBossRankList(HostID.HostID_Server, RmiContext.ReliableSend, iStartRank);
+        Debug.Log("NetworkMain - WorldBoss_RankList() rank=" + iStartRank);
+    }
+
+    public void WorldBoss_GetRankReward(ReceiveEventRMI _cb)
+    {
+        mCB_WorldBoss_GetRankReward = _cb;
+        this.m_C2SProxy.RequestWorldUserBossGetRankReward(HostID.HostID_Server, RmiContext.ReliableSend);
+        Debug.Log("NetworkMain - WorldBoss_GetRankReward()");
     }
     #endregion
 

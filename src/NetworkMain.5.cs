@@ -774,5 +774,122 @@ public partial class NetworkMain : MonoBehaviour
         m_C2SProxy.RequestLogin(HostID.HostID_Server, RmiContext.SecureReliableSend, id, pw);
         Debug.Log("NetworkMain - User_RequestLoginWithIdPw() id=" + HostID.HostID_Server);
     }
+
+    public void User_RequestGooglePlusLogin(string AuthCode, ReceiveEventObj cb)
+    {
+        mCB_User_Login = cb;
+        m_C2SProxy.RequestGooglePlusLogin(HostID.HostID_Server, RmiContext.SecureReliableSend, AuthCode);
+        Debug.Log("NetworkMain - User_RequestGooglePlusLogin()");
+    }
+
+    public void User_RequestGuestLogin(string DeviceInfo, string GuestID, ReceiveEventObj cb)
+    {
+        mCB_User_Login = cb;
+        m_C2SProxy.RequsetGuestLogin(HostID.HostID_Server, RmiContext.SecureReliableSend, DeviceInfo, GuestID);
+        Debug.Log("NetworkMain - User_RequestGuestLogin()");
+    }
+
+    /// <summary>
+    /// A successful sign-up also logs in, so the reply answers cbLogin as well as cbRegister.
+    /// </summary>
+    public void User_RequestRegisterUser(string id, string pw, int OsType, ReceiveEventObj cbLogin, ReceiveEvent cbRegister)
+    {
+        mCB_User_Login = cbLogin;
+        mCB_User_RegisterUser = cbRegister;
+        m_C2SProxy.RequestUserNew(HostID.HostID_Server, RmiContext.SecureReliableSend, id, pw, OsType);
+        Debug.Log("NetworkMain - User_RequestRegisterUser() id=" + id);
+    }
+
+    public void User_RequestRegisterGuest(string DeviceInfo, int OsType, ReceiveEventObj cbLogin, ReceiveEvent cbRegister)
+    {
+        mCB_User_Login = cbLogin;
+        mCB_User_RegisterUser = cbRegister;
+        m_C2SProxy.RequestUserNewGuest(HostID.HostID_Server, RmiContext.SecureReliableSend, DeviceInfo, OsType);
+        Debug.Log("NetworkMain - User_RequestRegisterGuest()");
+    }
+
+    public void User_RequestCreateNick(string Nick, ReceiveEvent cb)
+    {
+        mCB_User_NickName = cb;
+        m_C2SProxy.RequestCreateNick(HostID.HostID_Server, RmiContext.ReliableSend, Nick);
+        Debug.Log("NetworkMain - User_RequestCreateNick() nick=" + Nick);
+    }
+
+    public void User_RequestChangeNick(string Nick, ReceiveEventRMI cb)
+    {
+        mCB_User_NickChange = cb;
+        m_C2SProxy.RequestChangeNick(HostID.HostID_Server, RmiContext.ReliableSend, Nick);
+        Debug.Log("NetworkMain - User_RequestChangeNick() nick=" + Nick);
+    }
+
+    public void User_RequestChangeNickCheck(string Nick, ReceiveEventObj cb)
+    {
+        mCB_User_NickChangeCheck = cb;
+        m_C2SProxy.RequestChangeNickCheck(HostID.HostID_Server, RmiContext.ReliableSend, Nick);
+        Debug.Log("NetworkMain - User_RequestChangeNickCheck() nick=" + Nick);
+    }
+
+    public void BaseInfo_RequestUpdateGreetings(string Greetings, ReceiveEventRMI cb)
+    {
+        m_CB_BaseInfo_RequestGreeings = cb;
+        m_C2SProxy.RequestGreetings(HostID.HostID_Server, RmiContext.ReliableSend, Greetings);
+        Debug.Log("NetworkMain - BaseInfo_RequestUpdateGreetings()");
+    }
+
+    public void User_RequestAccountTransfer(string id, string pw, ReceiveEvent cb)
+    {
+        m_CB_User_Transfer = cb;
+        m_C2SProxy.RequestAccountTransfer(HostID.HostID_Server, RmiContext.SecureReliableSend, id, pw);
+        Debug.Log("NetworkMain - User_RequestAccountTransfer() id=" + id);
+    }
+
+    public void User_RequestAccountTransferToGoogle(string AuthCode, ReceiveEventObj cb)
+    {
+        m_CB_User_TransferToGoogle = cb;
+        m_C2SProxy.RequestAccountTransferToGoogle(HostID.HostID_Server, RmiContext.SecureReliableSend, AuthCode);
+        Debug.Log("NetworkMain - User_RequestAccountTransferToGoogle()");
+    }
+
+    public void User_RequestDropOut(ReceiveEvent cb)
+    {
+        m_CB_User_DropOut = cb;
+        m_C2SProxy.RequestAccountDropOut(HostID.HostID_Server, RmiContext.ReliableSend);
+        Debug.Log("NetworkMain - User_RequestDropOut()");
+    }
+
+    public void RequestReceivePost(int PostIdx, ReceiveEventRMI cb)
+    {
+        mCB_ReceivePost = cb;
+        m_C2SProxy.RequestReceivePost(HostID.HostID_Server, RmiContext.ReliableSend, PostIdx);
+        Debug.Log("NetworkMain - RequestReceivePost() idx=" + PostIdx);
+    }
+
+    public void RequestAllReceivePost(ReceiveEventRMI cb)
+    {
+        mCB_AllReceivePost = cb;
+        m_C2SProxy.RequestAllReceivePost(HostID.HostID_Server, RmiContext.ReliableSend);
+        Debug.Log("NetworkMain - RequestAllReceivePost()");
+    }
+
+    public void RequestUsePackageItem(int PackageIdx, ReceiveEventRMI cb)
+    {
+        m_CB_UsePackageItem = cb;
+        m_C2SProxy.RequestUsePackageItem(HostID.HostID_Server, RmiContext.ReliableSend, PackageIdx);
+        Debug.Log("NetworkMain - RequestUsePackageItem() idx=" + PackageIdx);
+    }
+
+    public void RequestUsePlayPoint(bool IsVIP, ReceiveEventRMI cb)
+    {
+        m_CB_User_UsePlayPoint = cb;
+        m_C2SProxy.RequestUsePlayPoint(HostID.HostID_Server, RmiContext.ReliableSend, IsVIP);
+        Debug.Log("NetworkMain - RequestUsePlayPoint() VIP=" + IsVIP);
+    }
+
+    /// <summary>
+    /// Persistent push callbacks: they stay set until replaced, and null drops the push.
+    /// </summary>
+    public void SetupPostCallback(ReceiveEventObjectOnly cb) { mCB_OnNotifyPost = cb; }
+    public void SetupAllClientKickCallback(ReceiveEventObj cb) { m_CB_OnNotifyAllClientKick = cb; }
+    public void SetupAllClientNotifyCallback(ReceiveEventObj cb) { m_CB_OnNotifyAllClientNotify = cb; }
     #endregion
 }

@@ -12,6 +12,30 @@ public partial class NetworkMain : MonoBehaviour
     const int VER_MINOR = 7;
     const int VER_BUILD = 00; 
 
+    /// <summary>
+    /// Reply callbacks: the result code, then the payload in the form each reply carries.
+    /// </summary>
+    public delegate void ReceiveEvent(int Result);
+    public delegate void ReceiveEventObj(int Result, object Packet);
+    public delegate void ReceiveEventRMI(int Result, ByteArray Packet);
+    public delegate void ReceiveEventObjectOnly(object Packet);
+    public delegate void ReceiveEventNone();
+    public delegate void ReceiveEventHeroNew(int Result, int TotalCash, object Packet);
+    public delegate void ReceiveEventChatting(int Result, string Sender, string Message);
+    public delegate void ReceiveEventWisper(int Result, string Sender, string Receiver, string Message);
+    public delegate void ReceiveEventBasic(int Result, string Message);
+
+    /// <summary>
+    /// Each value is the game server's port. The numbers follow the DB types of GetDbType
+    /// (Service 1, Eve 2, Adam 3).
+    /// </summary>
+    public enum ServerType
+    {
+        Service = 20001,
+        Eve     = 20002,
+        Adam    = 20003,
+    }
+
     static NetworkMain m_Instance = null;
     public static NetworkMain Instance
 	{
@@ -296,11 +320,12 @@ public partial class NetworkMain : MonoBehaviour
         // uses Adam regardless of the inspector setting.
         eServerType = ServerType.Adam;
 
-        m_strServerAddress  = "203.0.113.10";
+        // EPIC_SERVER_ADDRESS and EPIC_SERVER_PORT point the client at another server.
+        m_strServerAddress  = Environment.GetEnvironmentVariable("EPIC_SERVER_ADDRESS") ?? "203.0.113.10";
         // The enum value of the server type doubles as the port number, so renumbering ServerType
         // changes which port is used. It is later cast to ushort, so values must stay within 0 to
         // 65535.
-        m_iServerPort       = (int)eServerType;
+        m_iServerPort       = int.TryParse(Environment.GetEnvironmentVariable("EPIC_SERVER_PORT"), out int port) ? port : (int)eServerType;
 
         m_IsInitialized     = false;
 

@@ -4,7 +4,6 @@ using System.Net.Sockets;
 using System.Net.NetworkInformation;
 using LitJson;
 using Nettention.Proud;
-using ICSharpCode.SharpZipLib.Zip;
 
 public class Networks
 {

@@ -164,7 +164,7 @@ public class NormalTradeShop : UIBase.MainPanel
 		
 		LobbyUIController.Inst.mLoading.hide();
 
-		if ((eSE_TYPE)Result != eSE_TYPE.SE_NONE)
+		if ((eSE_TYPE)Result != eSE_TYPE.eSE_OK)
 		{
 			string strText = Localize.Get(((eSE_TYPE)Result).ToString());
 			LobbyUIController.Inst.showMsgWithBtn(strText);
@@ -324,7 +324,7 @@ public class NormalTradeShop : UIBase.MainPanel
 		// The purchase sound plays before the result check, so it also plays on failure.
 		SoundSpeaker.Inst.Play ("Sound/UI/sound_buy_item");
 		
-		if ((eSE_TYPE)Result != eSE_TYPE.SE_NONE)
+		if ((eSE_TYPE)Result != eSE_TYPE.eSE_OK)
 		{
 			string strText = Localize.Get(((eSE_TYPE)Result).ToString());
 			LobbyUIController.Inst.showMsgWithBtn(strText);
@@ -479,7 +479,7 @@ public class NormalTradeShop : UIBase.MainPanel
 		
 		LobbyUIController.Inst.mLoading.hide();
 
-		if ((eSE_TYPE)Result != eSE_TYPE.SE_NONE)
+		if ((eSE_TYPE)Result != eSE_TYPE.eSE_OK)
 		{
 			string strText = Localize.Get(((eSE_TYPE)Result).ToString());
 			LobbyUIController.Inst.showMsgWithBtn(strText);

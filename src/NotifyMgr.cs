@@ -1,5 +1,4 @@
 using UnityEngine;
-using Packet;
 using Nettention.Proud;
 
 /// <summary>

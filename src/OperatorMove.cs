@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -364,7 +363,7 @@ public class OperatorMove : CAnimation
 
     void OnTriggerEnter(Collider c)
     {
-        Dbg.Warning(DbgCat.OPERATOR, c.gameObject.name);
+        Dbg.Warning(Dbg.Flag.OPERATOR, c.gameObject.name);
 
         if (rectInfo == null ) 
             return;

@@ -1,6 +1,4 @@
 using UnityEngine;
-using GameEnum;
-using JsonFx.Json;
 using LitJson;
 
 /// <summary>

@@ -72,7 +72,7 @@ public class PVPTradeShop : UIBase.MainPanel
         _pMoveNotice = Utils.GetGameObject(obj, "MoveNotice").GetComponent<MoveNotice>();
     }
 
-    public override void onTopRegistered(UIBase.UIKey topPanel)
+    public override void onTopRegistered(UIKey topPanel)
     {
         base.onTopRegistered(topPanel);
 
@@ -178,7 +178,7 @@ public class PVPTradeShop : UIBase.MainPanel
 
         Networks.Log("_cbGetItemList result : " + Result);
         LobbyUIController.Inst.mLoading.hide();
-        if (Result != (int)eSE_TYPE.SE_OK)
+        if (Result != (int)eSE_TYPE.eSE_OK)
         {
             string strCloseErrorMsg = Localize.Get(((eSE_TYPE)Result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(strCloseErrorMsg);
@@ -339,7 +339,7 @@ public class PVPTradeShop : UIBase.MainPanel
 
         Networks.Log("_CbTreasureResult result : " + Result);
         LobbyUIController.Inst.mLoading.hide();
-        if (Result != (int)eSE_TYPE.SE_OK)
+        if (Result != (int)eSE_TYPE.eSE_OK)
         {
             string strCloseErrorMsg = Localize.Get(((eSE_TYPE)Result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(strCloseErrorMsg);
@@ -519,7 +519,7 @@ public class PVPTradeShop : UIBase.MainPanel
 
         Networks.Log("_cbRefreshItemList result : " + Result);
         LobbyUIController.Inst.mLoading.hide();
-        if (Result != (int)eSE_TYPE.SE_OK)
+        if (Result != (int)eSE_TYPE.eSE_OK)
         {
             string strCloseErrorMsg = Localize.Get(((eSE_TYPE)Result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(strCloseErrorMsg);

@@ -177,7 +177,7 @@ public class PostListItem : UIReuseScrollViewCell
         LobbyUIController.Inst.mLoading.hide();
 
         // 우편기한 없음
-        if (result == (int)eSE_TYPE.E_POST_NOT_EXIST_MAIL)
+        if (result == (int)eSE_TYPE.eSE_ReceivePostFailed_Expired)
         {
             PostMgr.PTR.RemovePost(_pPostData._ServerID);
             string msg = Localize.Get("txt_expiration_date");
@@ -185,7 +185,7 @@ public class PostListItem : UIReuseScrollViewCell
             return;
         }
 
-        if (result != (int)eSE_TYPE.Success)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             // The error enum's name doubles as the localization key.
             string msg = Localize.Get( ((eSE_TYPE)result).ToString());

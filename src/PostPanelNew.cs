@@ -202,13 +202,13 @@ public class PostPanelNew : BaseUI
         _isSendOk = true;
 
         // 우편기한 없음
-        if (result == (int)eSE_TYPE.E_POST_NOT_EXIST_MAIL)
+        if (result == (int)eSE_TYPE.eSE_ReceivePostFailed_Expired)
         {
             PostMgr.PTR.RemovePost(_iPostServerId);
             return;
         }
 
-        if (result != (int)eSE_TYPE.Success)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             string msg = Localize.Get(((eSE_TYPE)result).ToString());
             return;
@@ -236,7 +236,7 @@ public class PostPanelNew : BaseUI
 
         _isSendOk = true;
 
-        if (result == (int)eSE_TYPE.E_POST_NOT_EXIST_MAIL)
+        if (result == (int)eSE_TYPE.eSE_ReceivePostFailed_Expired)
         {
             string msg = Localize.Get(((eSE_TYPE)result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(msg);
@@ -245,7 +245,7 @@ public class PostPanelNew : BaseUI
         }
 
 
-        if (result != (int)eSE_TYPE.Success)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             string msg = Localize.Get(((eSE_TYPE)result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(msg);

@@ -113,7 +113,7 @@ public class PurchaseInvenSlotPopup : SyriLix.JJPopupBase
 
 		LobbyUIController.Inst.mLoading.hide();
 
-		if( Result != (int)eSE_TYPE.SUCCESS )
+		if( Result != (int)eSE_TYPE.eSE_OK )
 		{
 			// Error text is looked up by the eSE_TYPE name of the result.
 			string msg = Localize.Get( ( ( eSE_TYPE )Result ).ToString() );

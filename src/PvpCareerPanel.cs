@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using UnifyModule;
 
 /// <summary>
 /// Popup with the player's own PvP team (hero, transformer, two mercenaries) and their win/loss

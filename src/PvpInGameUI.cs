@@ -3,7 +3,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Proud;
 
 /// <summary>
 /// PvP인게임 씬 UI관리

@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System;
 using System.Collections.Generic;
-using Smartfoxserializer.Smartfoxserializables;
-using Proud;
 
 /// <summary>
 /// In-match HUD showing the countdown clock, both team bars and the change panel for the player's

@@ -190,7 +190,7 @@ public class PvpMatchListWidget : MonoBehaviour {
 		LobbyUIController.Inst.mLoading.hide();
 
 		// On failure, the error enum's name is used as the localization key for the message.
-		if (result != (int)eSE_TYPE.ST_OK)
+		if (result != (int)eSE_TYPE.eSE_OK)
 		{
 			string sError = Localize.Get(((eSE_TYPE)result).ToString());
 			LobbyUIController.Inst.showMsgWithBtn(sError, null);

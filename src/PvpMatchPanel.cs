@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ProtocolEnum;
 
 /// <summary>
 /// Lobby panel that lists ranked PvP opponents. Each Grid child becomes a PvpMatchListWidget row.

@@ -227,7 +227,7 @@ public class PvpPanelNew : UIBase.MainPanel
 
         LobbyUIController.Inst.mLoading.hide();
 
-        if (Result != (int)eSE_TYPE.SE_NO_ERROR)
+        if (Result != (int)eSE_TYPE.eSE_OK)
         {
             string stemp = Localize.Get(((eSE_TYPE)Result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(stemp, null);
@@ -290,7 +290,7 @@ public class PvpPanelNew : UIBase.MainPanel
 
         LobbyUIController.Inst.mLoading.hide();
 
-        if (result != (int)eSE_TYPE.SE_NO_ERROR)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             string sCommand = Localize.Get(((eSE_TYPE)result).ToString());
             // A failed match list leaves nothing to pick from, so the message's button returns to
@@ -358,7 +358,7 @@ public class PvpPanelNew : UIBase.MainPanel
     {
         LobbyUIController.Inst.mLoading.hide();
 
-        if (result != (int)eSE_TYPE.SE_NO_ERROR)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             string sCommand = Localize.Get(((eSE_TYPE)result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(sCommand);
@@ -575,7 +575,7 @@ public class PvpPanelNew : UIBase.MainPanel
 
         Networks.Log("_CbBaseInfo result : " + result);
 
-        if (result != (int)eSE_TYPE.SE_NO_ERROR)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             string s = Localize.Get(((eSE_TYPE)result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(s);
@@ -702,7 +702,7 @@ public class PvpPanelNew : UIBase.MainPanel
     {
         LobbyUIController.Inst.mLoading.hide();
 
-        if (result != (int)eSE_TYPE.SE_NO_ERROR)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             string stemp = Localize.Get(((eSE_TYPE)result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(stemp);
@@ -761,7 +761,7 @@ public class PvpPanelNew : UIBase.MainPanel
     {
         LobbyUIController.Inst.mLoading.hide();
 
-        if (result != (int)eSE_TYPE.SE_NO_ERROR)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             string stemp = Localize.Get(((eSE_TYPE)result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(stemp);

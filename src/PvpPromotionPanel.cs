@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using UnifyModule;
 
 /// <summary>
 /// Promotion popup. Show activates it and scales in the "Objects" root, while Close only

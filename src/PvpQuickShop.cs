@@ -1,4 +1,3 @@
-using GameShop;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -103,7 +103,7 @@ public class PvpRankingPopup : SyriLix.JJPopupBase
 
         LobbyUIController.Inst.mLoading.hide();
 
-        if (result != (int)eSE_TYPE.SE_NO_ERROR)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             string stemp = Localize.Get(((eSE_TYPE)result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(stemp, null);

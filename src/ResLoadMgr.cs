@@ -40,7 +40,68 @@ public sealed class ResLoadMgr
             _Mgr = null;
     }
 
-    public void Init() { }
+    /// <summary>
+    /// Loads every table from TblBytes/ and logs how many rows each holds.
+    /// </summary>
+    public void Init()
+    {
+        AiTypeTblMgr.PTR.Init(); Debug.Log("TblBytes/AiType: " + AiTypeTblMgr.PTR.LISTS.Count + " rows");
+        AttendanceTblMgr.PTR.Init(); Debug.Log("TblBytes/Attendance: " + AttendanceTblMgr.PTR.LISTS.Count + " rows");
+        DefineTblMgr.PTR.Init(); Debug.Log("TblBytes/Define: " + DefineTblMgr.PTR.LISTS.Count + " rows");
+        DrawHeroItemTblMgr.PTR.Init(); Debug.Log("TblBytes/DrawHeroItem: " + DrawHeroItemTblMgr.PTR.LISTS.Count + " rows");
+        DrawMercenaryItemTblMgr.PTR.Init(); Debug.Log("TblBytes/DrawMercenaryItem: " + DrawMercenaryItemTblMgr.PTR.LISTS.Count + " rows");
+        DrawRulesTblMgr.PTR.Init(); Debug.Log("TblBytes/DrawRules: " + DrawRulesTblMgr.PTR.LISTS.Count + " rows");
+        EnemyTblMgr.PTR.Init(); Debug.Log("TblBytes/Enemy: " + EnemyTblMgr.PTR.LISTS.Count + " rows");
+        EquipmentGrowTblMgr.PTR.Init(); Debug.Log("TblBytes/EquipmentGrow: " + EquipmentGrowTblMgr.PTR.LISTS.Count + " rows");
+        ExpTblMgr.PTR.Init(); Debug.Log("TblBytes/Exp: " + ExpTblMgr.PTR.LISTS.Count + " rows");
+        ExpMercenaryTblMgr.PTR.Init(); Debug.Log("TblBytes/ExpMercenary: " + ExpMercenaryTblMgr.PTR.LISTS.Count + " rows");
+        FarmMapDataTblMgr.PTR.Init(); Debug.Log("TblBytes/FarmMapData: " + FarmMapDataTblMgr.PTR.LISTS.Count + " rows");
+        FarmMonsterDataTblMgr.PTR.Init(); Debug.Log("TblBytes/FarmMonsterData: " + FarmMonsterDataTblMgr.PTR.LISTS.Count + " rows");
+        GrowVariableTblMgr.PTR.Init(); Debug.Log("TblBytes/GrowVariable: " + GrowVariableTblMgr.PTR.LISTS.Count + " rows");
+        HeroTblMgr.PTR.Init(); Debug.Log("TblBytes/Hero: " + HeroTblMgr.PTR.LISTS.Count + " rows");
+        InfinityPointRewardTblMgr.PTR.Init(); Debug.Log("TblBytes/InfinityPointReward: " + InfinityPointRewardTblMgr.PTR.LISTS.Count + " rows");
+        InfinityRankingRewardTblMgr.PTR.Init(); Debug.Log("TblBytes/InfinityRankingReward: " + InfinityRankingRewardTblMgr.PTR.LISTS.Count + " rows");
+        InfinityRewardTblMgr.PTR.Init(); Debug.Log("TblBytes/InfinityReward: " + InfinityRewardTblMgr.PTR.LISTS.Count + " rows");
+        InfinitySpawnInfoTblMgr.PTR.Init(); Debug.Log("TblBytes/InfinitySpawnInfo: " + InfinitySpawnInfoTblMgr.PTR.LISTS.Count + " rows");
+        ItemTblMgr.PTR.Init(); Debug.Log("TblBytes/Item: " + ItemTblMgr.PTR.LISTS.Count + " rows");
+        ItemExchangeShopTblMgr.PTR.Init(); Debug.Log("TblBytes/ItemExchangeShop: " + ItemExchangeShopTblMgr.PTR.LISTS.Count + " rows");
+        ItemGrowTblMgr.PTR.Init(); Debug.Log("TblBytes/ItemGrow: " + ItemGrowTblMgr.PTR.LISTS.Count + " rows");
+        ItemLevelTblMgr.PTR.Init(); Debug.Log("TblBytes/ItemLevel: " + ItemLevelTblMgr.PTR.LISTS.Count + " rows");
+        LoadingTblMgr.PTR.Init(); Debug.Log("TblBytes/Loading: " + LoadingTblMgr.PTR.LISTS.Count + " rows");
+        MercenaryTblMgr.PTR.Init(); Debug.Log("TblBytes/Mercenary: " + MercenaryTblMgr.PTR.LISTS.Count + " rows");
+        MercenaryEquipmentGrowTblMgr.PTR.Init(); Debug.Log("TblBytes/MercenaryEquipmentGrow: " + MercenaryEquipmentGrowTblMgr.PTR.LISTS.Count + " rows");
+        MercenaryGrowTblMgr.PTR.Init(); Debug.Log("TblBytes/MercenaryGrow: " + MercenaryGrowTblMgr.PTR.LISTS.Count + " rows");
+        MercenarySkillLevelTblMgr.PTR.Init(); Debug.Log("TblBytes/MercenarySkillLevel: " + MercenarySkillLevelTblMgr.PTR.LISTS.Count + " rows");
+        Mission_QuestTblMgr.PTR.Init(); Debug.Log("TblBytes/Mission_Quest: " + Mission_QuestTblMgr.PTR.LISTS.Count + " rows");
+        OperatorTblMgr.PTR.Init(); Debug.Log("TblBytes/Operator: " + OperatorTblMgr.PTR.LISTS.Count + " rows");
+        OperatorRewardTblMgr.PTR.Init(); Debug.Log("TblBytes/OperatorReward: " + OperatorRewardTblMgr.PTR.LISTS.Count + " rows");
+        PackageItemTblMgr.PTR.Init(); Debug.Log("TblBytes/PackageItem: " + PackageItemTblMgr.PTR.LISTS.Count + " rows");
+        PostTempleteTblMgr.PTR.Init(); Debug.Log("TblBytes/PostTemplete: " + PostTempleteTblMgr.PTR.LISTS.Count + " rows");
+        PvpTblMgr.PTR.Init(); Debug.Log("TblBytes/Pvp: " + PvpTblMgr.PTR.LISTS.Count + " rows");
+        PvpExchangeShopTblMgr.PTR.Init(); Debug.Log("TblBytes/PvpExchangeShop: " + PvpExchangeShopTblMgr.PTR.LISTS.Count + " rows");
+        PvpRewardTblMgr.PTR.Init(); Debug.Log("TblBytes/PvpReward: " + PvpRewardTblMgr.PTR.LISTS.Count + " rows");
+        RandomEnemyTblMgr.PTR.Init(); Debug.Log("TblBytes/RandomEnemy: " + RandomEnemyTblMgr.PTR.LISTS.Count + " rows");
+        ShopTblMgr.PTR.Init(); Debug.Log("TblBytes/Shop: " + ShopTblMgr.PTR.LISTS.Count + " rows");
+        ShopRefreshCostTblMgr.PTR.Init(); Debug.Log("TblBytes/ShopRefreshCost: " + ShopRefreshCostTblMgr.PTR.LISTS.Count + " rows");
+        SkillTblMgr.PTR.Init(); Debug.Log("TblBytes/Skill: " + SkillTblMgr.PTR.LISTS.Count + " rows");
+        SkillEffectTblMgr.PTR.Init(); Debug.Log("TblBytes/SkillEffect: " + SkillEffectTblMgr.PTR.LISTS.Count + " rows");
+        SkillLevelTblMgr.PTR.Init(); Debug.Log("TblBytes/SkillLevel: " + SkillLevelTblMgr.PTR.LISTS.Count + " rows");
+        SoulExchangeShopTblMgr.PTR.Init(); Debug.Log("TblBytes/SoulExchangeShop: " + SoulExchangeShopTblMgr.PTR.LISTS.Count + " rows");
+        SoundTblMgr.PTR.Init(); Debug.Log("TblBytes/Sound: " + SoundTblMgr.PTR.LISTS.Count + " rows");
+        StageTblMgr.PTR.Init(); Debug.Log("TblBytes/Stage: " + StageTblMgr.PTR.LISTS.Count + " rows");
+        StageRewardTblMgr.PTR.Init(); Debug.Log("TblBytes/StageReward: " + StageRewardTblMgr.PTR.LISTS.Count + " rows");
+        StageTreasureRewardTblMgr.PTR.Init(); Debug.Log("TblBytes/StageTreasureReward: " + StageTreasureRewardTblMgr.PTR.LISTS.Count + " rows");
+        TeamAbilityTblMgr.PTR.Init(); Debug.Log("TblBytes/TeamAbility: " + TeamAbilityTblMgr.PTR.LISTS.Count + " rows");
+        TotalShopTblMgr.PTR.Init(); Debug.Log("TblBytes/TotalShop: " + TotalShopTblMgr.PTR.LISTS.Count + " rows");
+        TransformerTblMgr.PTR.Init(); Debug.Log("TblBytes/Transformer: " + TransformerTblMgr.PTR.LISTS.Count + " rows");
+        TransformerGrowTblMgr.PTR.Init(); Debug.Log("TblBytes/TransformerGrow: " + TransformerGrowTblMgr.PTR.LISTS.Count + " rows");
+        TutorialTblMgr.PTR.Init(); Debug.Log("TblBytes/Tutorial: " + TutorialTblMgr.PTR.LISTS.Count + " rows");
+        VIPGiftBoxTblMgr.PTR.Init(); Debug.Log("TblBytes/VIPGiftBox: " + VIPGiftBoxTblMgr.PTR.LISTS.Count + " rows");
+        VipTblMgr.PTR.Init(); Debug.Log("TblBytes/Vip: " + VipTblMgr.PTR.LISTS.Count + " rows");
+        WorldBossTblMgr.PTR.Init(); Debug.Log("TblBytes/WorldBoss: " + WorldBossTblMgr.PTR.LISTS.Count + " rows");
+        WorldBossExchangeShopTblMgr.PTR.Init(); Debug.Log("TblBytes/WorldBossExchangeShop: " + WorldBossExchangeShopTblMgr.PTR.LISTS.Count + " rows");
+        WorldBossRewardTblMgr.PTR.Init(); Debug.Log("TblBytes/WorldBossReward: " + WorldBossRewardTblMgr.PTR.LISTS.Count + " rows");
+    }
 
     public void Clear()
     {

@@ -70,7 +70,7 @@ public class SkillInfo
     public int iComboBeginFrame;
     public int iComboEndFrame;
     /// <summary>
-    /// When bCombo is set, only NOMAL puts the skill in the starting combo list. Other orders are
+    /// When bCombo is set, only COMBO_FIRST puts the skill in the starting combo list. Other orders are
     /// keyed by id at first and enter the combo list only when ComboOrderChange picks them.
     /// </summary>
     public eCOMBO_ORDER eComboOrder;

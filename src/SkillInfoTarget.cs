@@ -48,7 +48,7 @@ public class SkillInfoTarget : BaseBehaviour
         for (int i = 0; i < ls.Count; ++i)
         {
             SkillInfo info = ls[i];
-            if (info.bCombo == true && info.eComboOrder == eCOMBO_ORDER.NOMAL)
+            if (info.bCombo == true && info.eComboOrder == eCOMBO_ORDER.COMBO_FIRST)
             {
                 _lsCombos.Add(i);
             }

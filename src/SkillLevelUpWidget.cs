@@ -138,7 +138,7 @@ public class SkillLevelUpWidget : BaseBehaviour
 		// Hidden before the result check, so the loading screen also closes on error.
 		LobbyUIController.Inst.mLoading.hide();
 		
-		if(result != (int)eSE_TYPE.SE_NONE )
+		if(result != (int)eSE_TYPE.eSE_OK )
 		{
 			var _ErrorMessage = Localize.Get(((eSE_TYPE)result).ToString());
 			LobbyUIController.Inst.showMsgWithBtn(_ErrorMessage, null);

@@ -1,8 +1,4 @@
 using UnityEngine;
-using Holoville.HOTween;
-using Holoville.HOTween.Core;
-using ProtoBuf;
-using ClientCommon;
 
 public class StageDpsUpdator : MonoBehaviour {
 

@@ -1,8 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using ProtoBuf;
-using ClientCommon;
 
 /// <summary>
 /// Portrait for one party slot: health, skill and shield gauges, death mask, and buff icon

@@ -1,6 +1,3 @@
-using DeviceSetting.BattleMode;
-using ExitGames.Client.Photon;
-using ProudNet;
 using System;
 using System.Collections;
 using System.Collections.Generic;

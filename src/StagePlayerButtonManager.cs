@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using SERVERDATAHANDLER;
 
 /// <summary>
 /// 게임플레이할때 좌상단 UI.

@@ -1,6 +1,4 @@
 using UnityEngine;
-using PROTOCOL;
-using PROTOCOL.GAME.REQ.Item;
 
 /// <summary>
 /// Main team-management panel. Inst points at the most recently created instance; the other panels

@@ -1,5 +1,4 @@
 using UnityEngine;
-using PROTOCOL;
 
 /// <summary>
 /// 3D preview of the story team on the Home screen. It also receives drag events from the name

@@ -62,7 +62,7 @@ public class TempLobbyScroller : ScrollDetector
         base.onHorizontalScrolled(delta);
 
         // 로비에서 정지
-        if (LobbyUIController.Inst.topKey != UIKey.Main)
+        if (LobbyUIController.Inst.topKey != UIKey.Home)
             return;
 
         Vector3 pos = mainScrollCamera.camera.transform.localPosition;

@@ -1,3 +1,808 @@
+public enum ActionDetail
+{
+    DETAIL_HP_DOWN,
+    DETAIL_HP_UP,
+    DETAIL_DSKILL,
+}
+
+public enum ActionMoveRule
+{
+    MOVERULE_TARGET,
+    MOVERULE_DISTARGET,
+}
+
+public enum ActionStep
+{
+    STEP_NONE,
+    STEP_FIRST,
+    STEP_SECOND,
+    STEP_REPEAT,
+}
+
+public enum ActorType
+{
+    NONE,
+    HERO,
+    MERCENARY,
+    TRANSFORMER,
+    MON,
+}
+
+public enum AniSetExSound
+{
+    TYPE_ANI_START,
+    TYPE_ANI_LOOP,
+    TYPE_ANI_END,
+}
+
+public enum AtkSkillType
+{
+    PHYSICS,
+    MAGIC,
+}
+
+public enum AttackAction
+{
+    ACTION_ATK,
+    ACTION_ASKILL,
+    ACTION_BSKILL,
+    ACTION_DSKILL,
+    ACTION_HSKILL,
+    ACTION_MSKILL,
+}
+
+public enum AttackTarget
+{
+    ATTACK_NONE,
+    ATTACK_NEAR,
+    ATTACK_DISTANT,
+    ATTACK_HPMIN,
+    ATTACK_HPMAX,
+    ATTACK_BOSS,
+    ATTACK_ATKME,
+    ATTACK_ATKPC,
+    ATTACK_PCATK,
+}
+
+public enum AttackTargetDetail
+{
+    TARGET_NONE,
+    TARGET_BOSS,
+    TARGET_HERO_HP_DOWN,
+    TARGET_ME_HP_DOWN,
+}
+
+public enum BandiFace
+{
+    NORMAL,
+    JOKE,
+    THINK,
+    WINK,
+}
+
+public enum BandiTooltipType
+{
+    TYPE_MISSION,
+    TYPE_POST,
+    TYPE_FRIEND,
+    TYPE_INVENTORY,
+    TYPE_MERCENARY,
+    TYPE_COUPON,
+    TYPE_WHISPER_CHAT,
+}
+
+public enum BossStageCameraAni
+{
+    CAMERA_ANI_SHAKE_SS,
+    CAMERA_ANI_SHAKE_S,
+    CAMERA_ANI_SHAKE_M,
+    CAMERA_ANI_SHAKE_L,
+}
+
+public enum CColType
+{
+    CCT_PATTERNCOLLIDERTRIGGER,
+    CCT_DEATHTRIGGER,
+}
+
+public enum COLLIDERTYPE
+{
+    COLL_PLAYERBODY,
+    COLL_MERCENARYBODY,
+    COLL_ENEMYBODY,
+    COLL_PLAYERPROJECTILE,
+    COLL_PLAYER_MULTIHITROJECTILE,
+    COLL_PETPROJECTILE,
+    COLL_ENEMYPROJECTILE,
+}
+
+public enum CTriggerType
+{
+    ENTER,
+    STAY,
+    EXIT,
+    CTT_ENTER = ENTER,
+}
+
+public enum CameraAniType
+{
+    CAMERA_SHACK_SS,
+    CAMERA_SHACK_S,
+    CAMERA_SHACK_M,
+    CAMERA_SHACK_L,
+}
+
+public enum CameraShakeType
+{
+}
+
+public enum CheckAddItemType
+{
+    PVP = 3,
+}
+
+public enum DbgCat
+{
+    OPERATOR,
+}
+
+public enum DbgWorker
+{
+    ALL,
+}
+
+public enum DotType
+{
+    DOT_TYPE_DAMAGE,
+    DOT_TYPE_FIRE,
+    DOT_TYPE_POISON,
+    DOT_TYPE_HEAL,
+}
+
+public enum EPRINT_FLAG
+{
+    BRADARIA,
+}
+
+public enum E_ItemKind
+{
+    EQUIP_HERO = 1,
+    EQUIP_MERC = 2,
+    ITEM_GOLD = 66,
+    ITEM_RUBY = 67,
+    CHARACTER_MATERIAL = 98,
+    ITEM_BOX = 99,
+    BATTLE_SHOE = 100,
+}
+
+public enum E_TreasureType
+{
+    POINT_GOLD = 1,
+    POINT_RUBY = 2,
+    POINT_ITEM = 3,
+}
+
+public enum EnemySerch
+{
+    NONE,
+    ENEMY_METER,
+    ENEMY_STEP,
+}
+
+public enum EnemyTargeting
+{
+    ALWAYS,
+    NONAGGRO,
+    TARGETING_DAMEGE,
+}
+
+public enum EquipGrade
+{
+}
+
+public enum GRADE
+{
+    B_GRADE = 1,
+    A_GRADE,
+    S_GRADE,
+    SS_GRADE,
+    SSS_GRADE,
+}
+
+public enum GameMode
+{
+    NONE,
+    OUT_GAME,
+    STAGE,
+    PVP,
+    WORLDBOSS,
+    INFINITY_D,
+    FARM,
+    BATTLE_TUTORIAL,
+}
+
+public enum GroundTarget
+{
+    UP,
+    DOWN,
+    LEFT,
+    RIGHT,
+}
+
+public enum HeroClass
+{
+    CLASS_NONE,
+    CLASS_NOO,
+    CLASS_COON,
+    CLASS_XIANA,
+}
+
+public enum HeroType
+{
+    Noo = 1,
+    Coon = 2,
+    Xiana = 3,
+}
+
+public enum ITEM_ENCHANT
+{
+    SECOND_ENCHANT = 2,
+    THIRD_ENCHANT,
+    FOURTH_ENCHANT,
+    FIFTH_ENCHANT,
+    SIXTH_ENCHANT,
+}
+
+public enum InvenType
+{
+    INVEN_TYPE_STADIUM = 1,
+}
+
+public enum ItemCategory
+{
+    NONE = 0,
+    ARMOR = 1,
+    HELM = 2,
+    SWORD = 3,
+    SHIELD = 4,
+    WING,
+    ACCESSORY,
+    JEWEL1,
+    JEWEL2,
+    BOW = 9,
+    STICK = 10,
+    BOOTS = 11,
+    MATERIAL = 98,
+    PIECE = 99,
+    ETC = 100,
+}
+
+public enum ItemDivision
+{
+    eArmor = 1,
+    eWeapon = 3,
+    eMercSub,
+    eMercNote,
+    eMercBook,
+    eMercTablet,
+    eMercFruit,
+}
+
+public enum ItemEvolveWeight
+{
+    None,
+    One,
+    Two,
+    Three,
+    Four,
+    Five,
+}
+
+public enum ItemParts
+{
+    NONE,
+    ARMOR,
+    HELMET,
+    WEAPON,
+    SHIELD,
+}
+
+public enum ItemQuality
+{
+    WHITE = 1,
+    GREEN,
+    BLUE,
+    PURPLE,
+    ORANGE,
+}
+
+public enum ItemRewardTblId
+{
+    PVP_EXCHANGE_COUPON_ID,
+}
+
+public enum ItemWearable
+{
+    HERO = 1,
+    MERCENARY = 2,
+}
+
+public enum LAYER
+{
+    MON,
+    P_MON,
+}
+
+public enum Language
+{
+    Korean,
+    English,
+    Chinese,
+}
+
+public enum LayerType
+{
+    Default = 0,
+    Actor = 8,
+    Monster,
+    BgEffect,
+    SkillColor,
+    SkillDirection,
+    SkillFxFront,
+    ATKCOLLIDER,
+    H_ATKCOLLIDER,
+    H_OTHER_ATKCOLLIDER,
+    M_ATKCOLLIDER,
+    M_OTHER_ATKCOLLIDER,
+    TARGET_COLLIDER,
+    OBSTACLE_EFFECT_COLLIDER,
+    BOSSCHANGE,
+}
+
+public enum MercenaryIndex
+{
+    NONE = -1,
+    FIRST = 0,
+    SECOND = 1,
+}
+
+public enum MercenaryItemCategory
+{
+    Armor = 1,
+    Helm = 2,
+    Weapon = 3,
+    Boots = 11,
+}
+
+public enum MissionStateType
+{
+    Impossible,
+    prograss,
+    Complete,
+    Cleared,
+    Reward,
+    GoToMission,
+}
+
+public enum MissionType
+{
+    DIS,
+    DAI,
+    WEK,
+    MON,
+    REP,
+    EVNT,
+}
+
+public enum MonType
+{
+    NONE,
+    MON,
+    BOSS,
+    RANDOM_MON,
+    SUMMONS_MON,
+}
+
+public enum MoneyType
+{
+    GOLD,
+    CASH,
+    MAHON,
+}
+
+public enum MsgLevel
+{
+    TRACE,
+}
+
+public enum NetVersions
+{
+    UNKNOWN,
+    NET10_CS10_VS2002,
+    NET11_CS11_VS2003,
+    NET20_CS20_VS2005,
+    NET35_CS30_VS2008,
+    NET40_CS40_VS2010,
+    NET45_CS50_VS2012,
+}
+
+public enum ParticleSpaceType
+{
+    WORLD,
+    LOCAL,
+    TARGET_WORLD,
+    TARGET_LOCAL,
+}
+
+public enum PartsNew
+{
+    Invalid = 0,
+    Armor = 1,
+    Helem = 2,
+    Weapone = 3,
+    Shield = 4,
+}
+
+public enum PathPosition
+{
+    NONE,
+    POS_FRONT,
+    POS_SAME,
+    POS_BACK,
+}
+
+public enum Pathfinding
+{
+    NONE,
+    PATH_NONE,
+    PATH_HRCOPY,
+    PATH_MONDIS,
+    PATH_ESP,
+    PATH_BREAKTH,
+}
+
+public enum PotionType
+{
+    NONE = 0,
+    Small = 1,
+    Medium = 2,
+    Max = 3,
+    ExpSmall = 4,
+    ExpMedium = 5,
+    ExpMax = 6,
+}
+
+public enum PropertyType
+{
+    PROPERTY_NONE,
+    PROPERTY_INT,
+    PROPERTY_DEF,
+    PROPERTY_CRI_DMG,
+}
+
+public enum PvPType
+{
+    BEST,
+}
+
+public enum PvpActorType
+{
+    NONE,
+    MY_HERO,
+    MY_MERCENARY1,
+    MY_MERCENARY2,
+    MY_TRANSFORMER,
+    OTHER_HERO,
+    OTHER_MERCENARY1,
+    OTHER_MERCENARY2,
+    OTHER_TRANSFORMER,
+}
+
+public enum PvpRankType
+{
+    RANK_7 = 7,
+}
+
+public enum PvpResult
+{
+    NONE,
+    WIN,
+    LOSE,
+    TIME_OVER,
+}
+
+public enum PvpSquadType
+{
+    NONE,
+    ATTACK,
+    DEFENSE,
+    BALANCE,
+}
+
+public enum PvpTeam
+{
+    My_Team,
+    Enemy_Team,
+}
+
+public enum RespawnType
+{
+    NONE,
+    TIME,
+    MONCOUNT,
+    HEROMOVE,
+    HEROHP,
+    MERCENARYHP,
+    TARGETMOVE,
+    TARGETHP,
+    TARGETREMOVE,
+    TARGETAPPEAR,
+    TARGETDIEAPPEAR,
+    BOSSMONAPPEAR,
+    TANSFORMERAPPEAR,
+}
+
+public enum SelectedMerc
+{
+    NONE,
+}
+
+public enum SkillButtonType
+{
+    Invalid,
+    Attack,
+    SkillMain,
+    Skill1,
+    Skill2,
+    Skill3,
+    Skill4,
+    Skill5,
+    Transformer,
+}
+
+public enum SkillCameraInOut
+{
+    SKILL_CAMERA_NONE,
+    SKILL_CAMERA_IN,
+    SKILL_CAMERA_OUT,
+    SKILL_CAMERA_IN_OUT,
+    SKILL_CAMERA_OUT_IN,
+}
+
+public enum SkillTarget
+{
+    USER,
+    TARGET,
+    ALL,
+}
+
+public enum SkillType
+{
+    CHANGE = 0,
+    GENERED_SKILL,
+    GENERED_ULTIMATE,
+    SELECT_SKILL,
+    SELECT_ULTIMATE,
+    MAX,
+    NONE,
+    ARROWRAIN,
+    ASHOT,
+    BHIT,
+    BUFF,
+    CHAR_GING,
+    CHAR_GING_SHOT,
+    DASH,
+    DEBUFF,
+    DEEP_IMPACT,
+    DOT,
+    DRIVE,
+    FINAL_DESTINATION,
+    GRAVITY,
+    GROUND_TARGET,
+    GTSHOT,
+    GUARD,
+    HEAL,
+    LHIT,
+    LIFT_MOVE,
+    MSHOT,
+    PASHOT,
+    RHIT,
+    ROLL,
+    SHIELD,
+    SHOT,
+    SPE,
+    SUMMONS,
+    TARGET_TRANSFORM,
+    TELEPORT,
+    TRSHOT,
+}
+
+public enum SoundType
+{
+    BGM,
+    EFFECT,
+}
+
+public enum StageUseState
+{
+    Disable,
+    Open,
+    Used,
+}
+
+public enum TeamType
+{
+    NORMAL_DEFAULT_0 = 0,
+    PVP = 1,
+}
+
+public enum eCASH_ACTION_TYPE
+{
+    ACTION_TYPE_ITEM = 1,
+    ACTION_TYPE_MERCENARY = 2,
+}
+
+public enum eCONTENTS_TYPE
+{
+    ITEM = 1,
+    MERCENARY = 2,
+}
+
+public enum eCashItemIndex
+{
+    Gold = 66,
+}
+
+public enum eDRAW_TYPE
+{
+    DT_Merc_Once_Hammer_Cash = 1,
+    DT_Merc_Ten_Hammer_Cash,
+    DT_Merc_Once_VipHammer_Cash,
+}
+
+public enum eGACHA_TYPE
+{
+    GACHA_ITEM = 1,
+    GACHA_MERCENARY = 2,
+}
+
+public enum eGradeType
+{
+    SP,
+}
+
+public enum eHERO_TABLE_ID
+{
+    NOO = 1,
+    COON = 2,
+}
+
+public enum eITEM
+{
+    GOLD = 66,
+    RUBY = 67,
+    EXP,
+    WORLDBOSS,
+}
+
+public enum eITEMINFO_GRADE
+{
+    ItemInfo_Grade_D = 1,
+    ItemInfo_Grade_C,
+    ItemInfo_Grade_B,
+    ItemInfo_Grade_A,
+    ItemInfo_Grade_S,
+}
+
+public enum eITEM_INFO_TYPE
+{
+    ItemInfo_Manual_Enchant,
+    ItemInfo_CantTouch,
+    ItemInfo_JangShin_Altar_Stone,
+    ItemInfo_Refine,
+}
+
+public enum eITEM_TYPE
+{
+    ITEM_TYPE_Item = 1,
+    ITEM_TYPE_Mercenary = 2,
+    Epic_Equipment_Token = 70,
+    MAHON_GOLD_DOT_10 = 72,
+}
+
+public enum eItemType
+{
+    ITEM = 1,
+    MERCENARY = 2,
+}
+
+public enum eMERCENARY_RESULT
+{
+    MERCENARY_OPEN,
+    MERCENARY_STOCKING,
+}
+
+public enum eMercClass
+{
+    ATTACK = 1,
+    MAGIC,
+    DFENCE,
+    SUPPORT,
+    DEBUFF,
+    HEAL,
+}
+
+public enum eMercGetWay
+{
+    PURCHASE,
+}
+
+public enum ePLAYER_TUTORIAL_KIND
+{
+    PLAYER_KIND_MERCENARY,
+}
+
+public enum eRESULT
+{
+    R_OK,
+}
+
+public enum eResult
+{
+    DRAW_RESULT_ITEM,
+    DRAW_RESULT_MERCENARY,
+    DRAW_RESULT_ITEM_ON,
+    DRAW_RESULT_ITEM_OFF,
+}
+
+public enum eSLOT_FLAG
+{
+    NOT_EQUIP,
+    BATTLE = 3,
+}
+
+public enum eSP_STAGE
+{
+    Worldboss = 9001,
+}
+
+public enum eServerReceiveType
+{
+    INFORMATION_REQUEST_MERCENARY_GACHA_SINGLE,
+    INFORMATION_REQUEST_MERCENARY_GACHA_TEN,
+    INFORMATION_REQUEST_MERCENARY_GACHA_VIP,
+    INFORMATION_REQUEST_MERCENARY_REGEN_TUTORIAL,
+}
+
+public enum eShopItemType
+{
+    Item = 1,
+    Mercenary = 2,
+}
+
+public enum eSpecialDungeonType
+{
+    XP,
+    HARDXP,
+}
+
+public enum eSpecialItemKind
+{
+    SK_SiegeItem = 70,
+    SK_EquipmentPiece = 71,
+    SK_SoulStone,
+}
+
+public enum eTEAM_TYPE
+{
+    PVP = 2,
+}
+
+public enum eValueFlag
+{
+    EXIST = 1,
+}
+
 public enum StateType
 {
     NONE = 0,

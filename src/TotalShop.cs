@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 
-using TblConst;
 using UnityEngine;
 
 
@@ -248,7 +247,7 @@ public class TotalShop : UIBase.MainPanel
 
         LobbyUIController.Inst.mLoading.hide();
 
-        if (result != (int)eSE_TYPE.SUCCESS)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             // The error code's enum name doubles as the localization key.
             string msg = Localize.Get(((eSE_TYPE)result).ToString());
@@ -609,7 +608,7 @@ public class TotalShop : UIBase.MainPanel
 
         Networks.Log("CbRequestBuyGold: " + result);
 
-        if (result != (int)eSE_TYPE.SUCCESS)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             string msg = Localize.Get(((eSE_TYPE)result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(msg, null);
@@ -651,7 +650,7 @@ public class TotalShop : UIBase.MainPanel
 
         Networks.Log("CbRequestBuyStamina: " + result);
 
-        if (result != (int)eSE_TYPE.SUCCESS)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             string msg = Localize.Get(((eSE_TYPE)result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(msg, null);
@@ -848,7 +847,7 @@ public class TotalShop : UIBase.MainPanel
 
         LobbyUIController.Inst.mLoading.hide();
 
-        if (result != (int)eSE_TYPE.SUCCESS)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             string msg = Localize.Get(((eSE_TYPE)result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(msg, null);
@@ -950,7 +949,7 @@ public class TotalShop : UIBase.MainPanel
 
         LobbyUIController.Inst.mLoading.hide();
 
-        if (result != (int)eSE_TYPE.SUCCESS)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             string msg = Localize.Get(((eSE_TYPE)result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(msg, null);
@@ -1366,7 +1365,7 @@ public class TotalShop : UIBase.MainPanel
 
         LobbyUIController.Inst.mLoading.hide();
 
-        if (result != (int)eSE_TYPE.SUCCESS)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             string msg = Localize.Get(((eSE_TYPE)result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(msg, null);

@@ -1,6 +1,3 @@
-using AssemblyCSharp;
-using GameMessage;
-using GameMessage.Private;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -269,7 +266,7 @@ public class TransformerDetailNew : UIBase.MainPanel
             // A next id of 0 means there is no further grade.
             if(_pTbl.iinfo_next_id == 0)
             {
-                LobbyUIController.Inst.showMsgInKey("msg_notice_max_grade");
+                LobbyUIController.Inst.showMsgInKey("msg_notice_max_grade", true);
             }
             else
             {
@@ -288,7 +285,7 @@ public class TransformerDetailNew : UIBase.MainPanel
             // Enchant level is capped at 5.
             if(_pInfo.iEnchantLv >= 5)
             {
-                LobbyUIController.Inst.showMsgInKey("msg_notice_max_enchant");
+                LobbyUIController.Inst.showMsgInKey("msg_notice_max_enchant", true);
             }
             else
             {

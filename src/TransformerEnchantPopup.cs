@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Epic;
 using SyriLix;
-using JJDailyQuest;
 using Nettention.Proud;
 
 /// <summary>
@@ -301,7 +300,7 @@ public class TransformerEnchantPopup : JJPopupBase
 
 		// Any non-default result only hides loading and shows the localized error text, if there
 		// is one. Inventory and level stay untouched.
-		if (result != (int)eSE_TYPE.RELAY_VALUE_DEFAULT)
+		if (result != (int)eSE_TYPE.eSE_OK)
 		{
 			var errorstring = Localize.Get(((eSE_TYPE)result).ToString());
 			if (errorstring != null)

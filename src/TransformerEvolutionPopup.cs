@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Epic;
 using SyriLix;
-using JJDailyQuest;
 using Nettention.Proud;
 
 /// <summary>
@@ -220,7 +219,7 @@ public class TransformerEvolutionPopup : JJPopupBase
 		int before_iPatk = stats.pBase.iPatk;
 		int before_iMatk = stats.pBase.iMatk;
 
-		stats = _pTransformerInfo.GetPureAttackStats(_pTransformerTbl.iinfo_next_id);
+		stats = _pTransformerInfo.GetPureAttackStats(_pTransformerTbl.iinfo_next_id, 0);
 		int after_iPatk = stats.pBase.iPatk;
 		int after_iMatk = stats.pBase.iMatk;
 
@@ -268,7 +267,7 @@ public class TransformerEvolutionPopup : JJPopupBase
 		Networks.Log("_CbEvolveTransMe result : " + ((eSE_TYPE)result));
 		LobbyUIController.Inst.mLoading.hide();
 
-		if (result != (int)eSE_TYPE.RELAY_VALUE_DEFAULT)
+		if (result != (int)eSE_TYPE.eSE_OK)
 		{
 			var errorstring = Networks.Msg.Get(((eSE_TYPE)result).ToString());
 			if (errorstring != null)

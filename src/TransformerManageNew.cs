@@ -356,7 +356,7 @@ public class TransformerManageNew : MainPanel
         InfoMgr.PTR.UpdateTopbar();
 
         TransformerInfo newInfo;
-        Marshaler.Read(msg, out newInfo);
+        Epic.Marshaler.Read(msg, out newInfo);
         InfoMgr.PTR.AddTransformerInfo(newInfo);
         InfoMgr.PTR._dicTransformerInfos.Values.ToList().Sort(SortTransform);
         ObjectUtils.SetActive(_goTransformerUnlockPopup, false);

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using PROTOCOL;
 
 /// <summary>
 /// Farm tutorial: tells the server it started, then steps through layers 0–21 in order.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using PROTOCOL;
 
 /// <summary>
 /// Hero tutorial. The layered walkthrough is gated on a mission state, and the world map guide

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using PROTOCOL;
 
 public class TutorialMerc : TutorialController
 {

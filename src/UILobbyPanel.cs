@@ -111,7 +111,7 @@ public class UILobbyPanel : UIBase.MainPanel {
     /// </summary>
     void LateUpdate()
     {
-        if (LobbyUIController.Inst.topKey != UIKey.Main)
+        if (LobbyUIController.Inst.topKey != UIKey.Home)
             return;
 
         if (_tfBandiCollider != null && _goBandi != null)

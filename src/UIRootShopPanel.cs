@@ -1,14 +1,9 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-using EResultCode = SimpleSummonResult.EResultCode;
 
 
-using Join = Networks.Join;
-using UserAssign = Networks.UserAssign;
 
-using FloorInfo = Networks.Server.GameRelatedInfo.FloorInfo;
-using UserData = Networks.Server.PlayerServerData.UserData;
 /// <summary>
 /// Root shop panel that keeps a stack of child shop panels keyed by ShopUIKey.
 /// </summary>
@@ -21,7 +16,7 @@ public class UIRootShopPanel : UIBase.SubStackMainPanel<UIRootShopPanel.ShopUIKe
         base.onCreate();
     }
 
-    public override void onAddStack(UIBase.UIKey topPanel)
+    public override void onAddStack(UIKey topPanel)
 	{
 		base.onAddStack(topPanel);
 		// When another panel is pushed over the shop, every child view is hidden.
@@ -29,7 +24,7 @@ public class UIRootShopPanel : UIBase.SubStackMainPanel<UIRootShopPanel.ShopUIKe
 			kv.Value.hide();
 	}
 
-	public override void onTopRegistered(UIBase.UIKey topKey)
+	public override void onTopRegistered(UIKey topKey)
 	{
 		base.onTopRegistered(topKey);
 
@@ -38,7 +33,7 @@ public class UIRootShopPanel : UIBase.SubStackMainPanel<UIRootShopPanel.ShopUIKe
 			this.mStackController.topValue.onTopRegistered(this.mStackController.topKey);
 	}
 
-	public override void onTopReleased(UIBase.UIKey topKey)
+	public override void onTopReleased(UIKey topKey)
 	{
 		base.onTopReleased(topKey);
 
@@ -46,7 +41,7 @@ public class UIRootShopPanel : UIBase.SubStackMainPanel<UIRootShopPanel.ShopUIKe
 			this.mStackController.topValue.onTopReleased(this.mStackController.topKey);
 	}
 
-	public override void onPopStack(UIBase.UIKey topPanel)
+	public override void onPopStack(UIKey topPanel)
 	{
 		base.onPopStack(topPanel);
 
@@ -242,7 +237,7 @@ public class UIRootShopPanel : UIBase.SubStackMainPanel<UIRootShopPanel.ShopUIKe
 			return true;
 
         if (useNotify == true)
-            LobbyUIController.Inst.showMsgInKey("msg_not_enough_gold");
+            LobbyUIController.Inst.showMsgInKey("msg_not_enough_gold", true);
 
 		return false;
 	}
@@ -261,7 +256,7 @@ public class UIRootShopPanel : UIBase.SubStackMainPanel<UIRootShopPanel.ShopUIKe
 			return true;
 
         if (useNotify == true)
-            LobbyUIController.Inst.showMsgInKey("msg_not_enough_ruby");
+            LobbyUIController.Inst.showMsgInKey("msg_not_enough_ruby", true);
 
         return false;
 	}

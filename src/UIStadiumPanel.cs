@@ -1,4 +1,3 @@
-using GameDatabase.DBModel;
 using UnityEngine;
 
 /// <summary>
@@ -110,7 +109,7 @@ public class UIStadiumPanel : UIBase.MainPanel
 		_pInfiniteDungeonButton.LoadObject (go);
     }
 
-    public override void onTopRegistered(UIBase.UIKey topPanel)
+    public override void onTopRegistered(UIKey topPanel)
     {
         // Buttons are refreshed every time this panel becomes the top panel, so a level gained
         // since the last visit shows up here.
@@ -134,7 +133,7 @@ public class UIStadiumPanel : UIBase.MainPanel
                 }
                 if (CheckPvpOpen() == true)
                 {
-                    mUIController.setUI(UIBase.UIKey.pvpNew, UIBase.StackOption.HideBackStack);
+                    mUIController.setUI(UIKey.pvpNew, UIBase.StackOption.HideBackStack);
                 }
                 break;
 
@@ -145,7 +144,7 @@ public class UIStadiumPanel : UIBase.MainPanel
                     {
                         TutorialMgr.PTR.TutorialNextStep();
                     }
-                    UIRootWbPersonal root =  mUIController.setUI<UIRootWbPersonal>(UIBase.UIKey.Worldboss, UIBase.StackOption.HideBackStack);
+                    UIRootWbPersonal root =  mUIController.setUI<UIRootWbPersonal>(UIKey.Worldboss, UIBase.StackOption.HideBackStack);
                     // Opens the world boss root, then clears its inner stack down to the Select
                     // screen.
                     root.setUI(UIRootWbPersonal.WbStack.Select, UIBase.StackOption.ClearStack);
@@ -155,7 +154,7 @@ public class UIStadiumPanel : UIBase.MainPanel
 
             case "btnDailyDungeon":
                 // No level or open check is made here; the level limit only dims the button.
-                mUIController.setUI(UIBase.UIKey.LobbyDailyDungeon, UIBase.StackOption.HideBackStack);
+                mUIController.setUI(UIKey.LobbyDailyDungeon, UIBase.StackOption.HideBackStack);
                 break;
 
             case "btnInfiniteDungeon":
@@ -163,7 +162,7 @@ public class UIStadiumPanel : UIBase.MainPanel
                 {
                     TutorialMgr.PTR.TutorialNextStep();
                 }
-                mUIController.setUI(UIBase.UIKey.INFINITY_DUNGEON, UIBase.StackOption.HideBackStack);
+                mUIController.setUI(UIKey.INFINITY_DUNGEON, UIBase.StackOption.HideBackStack);
                 break;
         }
     }
@@ -286,14 +285,14 @@ public class UIStadiumPanel : UIBase.MainPanel
             // Answering OK opens team management and also advances the PVP tutorial step.
             LobbyUIController.Inst.showOkCancelQuestion(text, (QuestionBox.Select sel) =>
             {
-                if (sel == QuestionBox.Select.OK)
+                if (sel == QuestionBox.Select.Positive)
                 {
                     // 파티 관리로 이동
                     if (TutorialMgr.PTR.GetTutorialGroup() == TutorialOrder.PVP)
                     {
                         TutorialMgr.PTR.TutorialNextStep();
                     }
-                    LobbyUIController.Inst.setUI(UIBase.UIKey.Team, UIBase.StackOption.HideBackStack);
+                    LobbyUIController.Inst.setUI(UIKey.Team, UIBase.StackOption.HideBackStack);
                 }
             });
             return false;

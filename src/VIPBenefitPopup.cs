@@ -597,7 +597,7 @@ public class VIPBenefitPopup : SyriLix.JJPopupBase
 		Networks.Log("CbRequestBuyVIPGiftBox: " + result);
 		LobbyUIController.Inst.mLoading.hide();
 
-		if(result != (int)eSE_TYPE.SE_NONE)
+		if(result != (int)eSE_TYPE.eSE_OK)
 		{
 			string msgerr = Localize.Get(((eSE_TYPE)result).ToString());
 			LobbyUIController.Inst.showMsgWithBtn(msgerr, null);

@@ -190,7 +190,7 @@ public class VipLevelUpPopup : SyriLix.JJPopupBase
 
 		LobbyUIController.Inst.mLoading.hide();
 
-		if(result != (int)eSE_TYPE.SE_NONE)
+		if(result != (int)eSE_TYPE.eSE_OK)
 		{
 			string msg = Localize.Get(((eSE_TYPE)result).ToString());
 			LobbyUIController.Inst.showMsgWithBtn(msg, null);

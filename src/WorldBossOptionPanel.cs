@@ -72,7 +72,7 @@ public class WorldBossOptionPanel : WorldBossInGameUI.WorldBossChildPanel
     void ReturnToLobby(QuestionBox.Select select)
     {
         // Only Ok leaves for the lobby. Cancel keeps the pause menu open.
-        if (select == QuestionBox.Select.Ok)
+        if (select == QuestionBox.Select.Positive)
         {
             ReturnLobby();
         }

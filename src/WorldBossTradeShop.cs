@@ -187,7 +187,7 @@ public class WorldBossTradeShop : UIBase.MainPanel
 
         LobbyUIController.Inst.mLoading.hide();
 
-        if (Result != (int)eSE_TYPE.eError_NONE)
+        if (Result != (int)eSE_TYPE.eSE_OK)
         {
             string sMessage = Localize.Get("" + (eSE_TYPE)Result);
             LobbyUIController.Inst.showMsgWithBtn(sMessage);
@@ -355,7 +355,7 @@ public class WorldBossTradeShop : UIBase.MainPanel
         Networks.Log("_CbTreasureResult result : " + Result);
         LobbyUIController.Inst.mLoading.hide();
 
-        if (Result != (int)eSE_TYPE.eError_NONE)
+        if (Result != (int)eSE_TYPE.eSE_OK)
         {
             string sMessage = Localize.Get("" + (eSE_TYPE)Result);
             LobbyUIController.Inst.showMsgWithBtn(sMessage);
@@ -521,7 +521,7 @@ public class WorldBossTradeShop : UIBase.MainPanel
 
         LobbyUIController.Inst.mLoading.hide();
 
-        if (Result != (int)eSE_TYPE.eError_NONE)
+        if (Result != (int)eSE_TYPE.eSE_OK)
         {
             string sMessage = Localize.Get("" + (eSE_TYPE)Result);
             LobbyUIController.Inst.showMsgWithBtn(sMessage);

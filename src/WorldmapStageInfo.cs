@@ -601,7 +601,7 @@ public class WorldmapStageInfo : UIBase.MainPanel
 
         LobbyUIController.Inst.mLoading.hide();
 
-        if( result != (int)eSE_TYPE.C_NONE )
+        if( result != (int)eSE_TYPE.eSE_OK )
         {
             string strMsg = Networks.Msg.Get(((eSE_TYPE)result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(strMsg, null);

@@ -145,7 +145,13 @@ namespace Epic
 		
 		public static void Write( Nettention.Proud.Message Msg, List<HeroInfo> Data)
 		{
+			byte ListCount = ( byte )Data.Count;
+			Msg.Write( ListCount );
 			
+			foreach ( HeroInfo tempInfo in Data )
+			{
+				Write( Msg, tempInfo );
+			}
 		}
 
 		/// <summary>
@@ -168,7 +174,21 @@ namespace Epic
 		
 		public static void Write( Nettention.Proud.Message Msg, HeroInfo Data)
 		{
-		
+			Msg.Write( Data.pEquip.iHelm );
+			Msg.Write( Data.pEquip.iArmor );
+			Msg.Write( Data.pEquip.iWeaponL );
+			Msg.Write( Data.pEquip.iWeaponR );
+			Msg.Write( Data.iTableId );
+			Msg.Write( Data.iLv );
+			Msg.Write( Data.iExp );
+			Msg.Write( Data.iAtkSkillId );
+			Msg.Write( Data.iSkill1Id );
+			Msg.Write( Data.iSkill2Id );
+			Msg.Write( Data.iSkill3Id );
+			Msg.Write( Data.iSkill4Id );
+			Msg.Write( Data.iSkill5Id );
+			Msg.Write( Data.iPassive1Id );
+			Msg.Write( Data.iPassive2Id );
 		}
 		
 		public static void Read( Nettention.Proud.Message Msg, out HeroInfo Data )
@@ -199,7 +219,23 @@ namespace Epic
 		
 		public static void Write( Nettention.Proud.Message Msg, ItemInfo Data)
 		{
-		
+			Msg.Write( Data.iServerId );
+			Msg.Write( Data.iTableID );
+			Msg.Write( Data.iCount );
+
+			short tempLv = ( short )Data.iLv; Msg.Write( tempLv );
+			byte tempEnchant = ( byte )Data.iEnchant; Msg.Write( tempEnchant );
+			byte tempIsNew = ( byte )Data.iIsNew; Msg.Write( tempIsNew );
+
+			int tempGrowId = ( int )Data.iGrowID; Msg.Write( tempGrowId );
+			int tempHP = ( int )Data.iHP; Msg.Write( tempHP );
+			int tempAtkPhy = ( int )Data.iAttack_Physical; Msg.Write( tempAtkPhy );
+			int tempAtkMagic = ( int )Data.iAttack_Magic; Msg.Write( tempAtkMagic );
+			int tempDefPhy = ( int )Data.iDefense_Physical; Msg.Write( tempDefPhy );
+			int tempDefMagic = ( int )Data.iDefense_Magic; Msg.Write( tempDefMagic );
+			float tempDodge = ( float )Data.fDodge; Msg.Write( tempDodge );
+			float tempCritRate = ( float )Data.fCritical_Rate; Msg.Write( tempCritRate );
+			float tempCritDmg = ( float )Data.fCritical_Damage; Msg.Write( tempCritDmg );
 		}
 		
 		public static void Read( Nettention.Proud.Message Msg, out ItemInfo Data )
@@ -245,7 +281,13 @@ namespace Epic
 		
 		public static void Write( Nettention.Proud.Message Msg, List< ItemInfo > vecItems )
 		{
-		
+			byte ListCount = ( byte )vecItems.Count;
+			Msg.Write( ListCount );
+			
+			foreach ( ItemInfo tempInfo in vecItems )
+			{
+				Write( Msg, tempInfo );
+			}
 		}
 		
 		public static void Read( Nettention.Proud.Message Msg, out List< ItemInfo > vecItems )
@@ -263,7 +305,19 @@ namespace Epic
 		
 		public static void Write( Nettention.Proud.Message Msg, PvPRankInfo Data )
 		{
-		
+			Msg.Write( Data.iRank );
+			Msg.Write( Data.iTotalRank );
+			Msg.Write( Data.srAccount );
+			Msg.Write( Data.iWin );
+			Msg.Write( Data.iLose );
+			Msg.Write( Data.iHeroTblId );
+			Msg.Write( Data.iTransTblId );
+			Msg.Write( Data.iMercTblId1 );
+			Msg.Write( Data.iMercTblId2 );
+			Msg.Write( Data.iTeamScore );
+			Msg.Write( Data.iLoseChanged );
+
+			byte temp = ( byte )Data.eSquadType; Msg.Write( temp );
 		}
 		
 		public static void Read( Nettention.Proud.Message Msg, out PvPRankInfo Data )
@@ -289,6 +343,13 @@ namespace Epic
 		
 		public static void Write( Nettention.Proud.Message Msg, List<PvPRankInfo> Data )
 		{
+			byte ListCount = ( byte )Data.Count;
+			Msg.Write( ListCount );
+			
+			foreach ( PvPRankInfo tempInfo in Data )
+			{
+				Write( Msg, tempInfo );
+			}
 		}
 
 		public static void Read( Nettention.Proud.Message Msg, out List< PvPRankInfo > Data )
@@ -307,6 +368,46 @@ namespace Epic
 		
 		public static void Write( Nettention.Proud.Message Msg, AccountInfo Data )
 		{
+			short tempShort;
+			int tempInt;
+
+			tempInt = ( int )Data.iAccountLv;
+			Msg.Write( tempInt );
+			
+			Msg.Write( Data.iAccountExp );
+			Msg.Write( Data.iGold );
+			Msg.Write( Data.iCash );
+			
+			tempShort = ( short )Data.iStamina;
+			Msg.Write( tempShort );
+			
+			tempShort = ( short )Data.iPVPStamina;
+			Msg.Write( tempShort );
+			
+			tempInt = ( int )Data.iPlayPoint;
+			Msg.Write( tempInt );
+			
+			Msg.Write( Data.iPower );
+			Msg.Write( Data.iRepHero );
+			Msg.Write( Data.sGreetings );
+
+			Timer timer = Timer.PTR;
+			
+			// Mirrors Read: with no Timer the record ends here, without the recovery times and
+			// inventory limits.
+			if( timer == null )
+			{
+				Debug.Log( "timer is not existed." );
+				return;
+			}
+			else
+			{
+				Msg.Write( Timer.PTR._iStaminaRecoveryTime );
+				Msg.Write( Timer.PTR._iPvpStaminaRecoveryTime );
+			}
+			
+			Msg.Write( Data.iItemInventoryMax );
+			Msg.Write( Data.iMerInventoryMax );
 		}
 
 		public static void Read( Nettention.Proud.Message Msg, out AccountInfo Data )
@@ -364,7 +465,13 @@ namespace Epic
 		/// </summary>
 		public static void Write( Nettention.Proud.Message Msg, List<TeamInfo> vecData)
 		{
-		
+			byte ListCount = ( byte )vecData.Count;
+			Msg.Write( ListCount );
+			
+			foreach ( TeamInfo tempInfo in vecData )
+			{
+				Write( Msg, tempInfo );
+			}
 		}
 		
 		public static void Read( Nettention.Proud.Message Msg, out List< TeamInfo > vecData )
@@ -388,7 +495,17 @@ namespace Epic
 		/// </summary>
 		public static void Write( Nettention.Proud.Message Msg, TeamInfo Data)
 		{
-		
+			byte tempByte = ( byte )Data.iIndex; Msg.Write( tempByte );
+			
+			Msg.Write( Data.iHero );
+			Msg.Write( Data.iTransformer );
+
+			Msg.Write( Data.lsMercenary[0] );
+			Msg.Write( Data.lsMercenary[1] );
+
+			Msg.Write( Data.lsTeamBuff[0] );
+			Msg.Write( Data.lsTeamBuff[1] );
+			Msg.Write( Data.lsTeamBuff[2] );
 		}
 		
 		public static void Read( Nettention.Proud.Message Msg, out TeamInfo Data )
@@ -419,7 +536,27 @@ namespace Epic
 		/// </summary>
 		public static void Write( Nettention.Proud.Message Msg, MercenaryInfo Data)
 		{
+			Msg.Write( Data.iServerId );
+			Msg.Write( Data.iTableId );
 
+			Msg.Write( ( byte )Data.iGrade );
+			Msg.Write( Data.iBaseId );
+			Msg.Write( ( byte )Data.iEnchantLv );
+
+			Msg.Write( ( short )Data.iLv );
+
+			Msg.Write( Data.iExp );
+			Msg.Write( Data.pEquip.iHelm );
+			Msg.Write( Data.pEquip.iArmor );
+			Msg.Write( Data.pEquip.iWeaponL );
+			Msg.Write( Data.pEquip.iWeaponR );
+			Msg.Write( Data.iSkillAtkId );
+			Msg.Write( Data.iSkillUserActive );
+			Msg.Write( Data.iSkillUserActiveLv );
+			Msg.Write( Data.iSkillAutoActive );
+			Msg.Write( Data.iSkillAutoActiveLv );
+			Msg.Write( Data.iPassiveSkill1Id );
+			Msg.Write( Data.iPassiveSkill2Id );
 		}
 		
 		public static void Read( Nettention.Proud.Message Msg, out MercenaryInfo Data )
@@ -468,7 +605,13 @@ namespace Epic
 		/// </summary>
 		public static void Write( Nettention.Proud.Message Msg, List<MercenaryInfo> vecData)
 		{
-		
+			byte ListCount = ( byte )vecData.Count;
+			Msg.Write( ListCount );
+			
+			foreach ( MercenaryInfo tempInfo in vecData )
+			{
+				Write( Msg, tempInfo );
+			}
 		}
 		
 		public static void Read( Nettention.Proud.Message Msg, out List< MercenaryInfo > vecData )
@@ -490,7 +633,11 @@ namespace Epic
 		/// </summary>
 		public static void Write( Nettention.Proud.Message Msg, TransformerInfo Data)
 		{
-		
+			Msg.Write( Data.iServerId );
+			Msg.Write( Data.iTableId );
+			
+			Msg.Write( ( byte )Data.iGrade );
+			Msg.Write( ( byte )Data.iEnchantLv );
 		}
 		
 		public static void Read( Nettention.Proud.Message Msg, out TransformerInfo Data )
@@ -510,7 +657,13 @@ namespace Epic
 		/// </summary>
 		public static void Write( Nettention.Proud.Message Msg, List<TransformerInfo> vecData)
 		{
-		
+			byte ListCount = ( byte )vecData.Count;
+			Msg.Write( ListCount );
+			
+			foreach ( TransformerInfo tempInfo in vecData )
+			{
+				Write( Msg, tempInfo );
+			}
 		}
 		
 		public static void Read( Nettention.Proud.Message Msg, out List< TransformerInfo > vecData )
@@ -532,7 +685,11 @@ namespace Epic
 		/// </summary>
 		public static void Write( Nettention.Proud.Message Msg, WorldUserBossInfo Data)
 		{
-		
+			Msg.Write( Data.iBossTableID );
+			Msg.Write( Data.iCurHP );
+			Msg.Write( Data.iMaxHP );
+			Msg.Write( ( byte )Data.iIsActive );
+			Msg.Write( Data.iRemainTime );
 		}
 		
 		public static void Read( Nettention.Proud.Message Msg, out WorldUserBossInfo Data )
@@ -557,7 +714,11 @@ namespace Epic
 		/// </summary>
 		public static void Write( Nettention.Proud.Message Msg, WorldUserBossLog Data)
 		{
-		
+			Msg.Write( Data.iBossTableID );
+			Msg.Write( Data.iDamage );
+			Msg.Write( ( byte )Data.iIsKilled );
+			Msg.Write( Data.iBattleDate );
+			Msg.Write( Data.iBattleTime );
 		}
 		
 		public static void Read( Nettention.Proud.Message Msg, out WorldUserBossLog Data )
@@ -581,7 +742,13 @@ namespace Epic
 		/// </summary>
 		public static void Write( Nettention.Proud.Message Msg, List<WorldUserBossLog> vecData)
 		{
-		
+			byte ListCount = ( byte )vecData.Count;
+			Msg.Write( ListCount );
+			
+			foreach ( WorldUserBossLog tempInfo in vecData )
+			{
+				Write( Msg, tempInfo );
+			}
 		}
 		
 		public static void Read( Nettention.Proud.Message Msg, out List< WorldUserBossLog > vecData )
@@ -603,7 +770,13 @@ namespace Epic
 		/// </summary>
 		public static void Write( Nettention.Proud.Message Msg, List<NetSkillData> vecData)
 		{
-		
+			byte ListCount = ( byte )vecData.Count;
+			Msg.Write( ListCount );
+			
+			foreach ( NetSkillData tempInfo in vecData )
+			{
+				Write( Msg, tempInfo );
+			}
 		}
 		
 		public static void Read( Nettention.Proud.Message Msg, out List< NetSkillData > vecData )
@@ -625,7 +798,9 @@ namespace Epic
 		/// </summary>
 		public static void Write( Nettention.Proud.Message Msg, NetSkillData Data)
 		{
-		
+			Msg.Write( Data.iServerID );
+			Msg.Write( Data.iTableID );
+			Msg.Write( ( byte )Data.iLevel );
 		}
 		
 		public static void Read( Nettention.Proud.Message Msg, out NetSkillData Data )
@@ -647,7 +822,46 @@ namespace Epic
 		/// </summary>
 		public static void Write( Nettention.Proud.Message Msg, NetDailyInfoData Data)
 		{
-		
+			Msg.Write( Data.bySpecialLowEnterClearCnt );
+			Msg.Write( Data.bySpecialHighEnterClearCnt );
+			Msg.Write( Data.byDailyEnterClearCnt );
+			Msg.Write( Data.byInfinityCnt );
+			Msg.Write( Data.byWorldUserBoss );
+			Msg.Write( Data.byVIPDrawHeroItemCnt );
+			Msg.Write( Data.byVIPDrawMercItemCnt );
+			Msg.Write( Data.byVIPDrawMercenaryCnt );
+			Msg.Write( Data.bySpecialTheme1HighCnt );
+			Msg.Write( Data.bySpecialTheme1LowCnt );
+			Msg.Write( Data.bySpecialTheme2HighCnt );
+			Msg.Write( Data.bySpecialTheme2LowCnt );
+			Msg.Write( Data.bySpecialTheme3HighCnt );
+			Msg.Write( Data.bySpecialTheme3LowCnt );
+			Msg.Write( Data.bySpecialTheme4HighCnt );
+			Msg.Write( Data.bySpecialTheme4LowCnt );
+			Msg.Write( Data.bySpecialTheme5HighCnt );
+			Msg.Write( Data.bySpecialTheme5LowCnt );
+			Msg.Write( Data.bySpecialTheme6HighCnt );
+			Msg.Write( Data.bySpecialTheme6LowCnt );
+			Msg.Write( Data.bySpecialTheme7HighCnt );
+			Msg.Write( Data.bySpecialTheme7LowCnt );
+			Msg.Write( Data.bySpecialTheme8HighCnt );
+			Msg.Write( Data.bySpecialTheme8LowCnt );
+			Msg.Write( Data.bySpecialTheme9HighCnt );
+			Msg.Write( Data.bySpecialTheme9LowCnt );
+			Msg.Write( Data.bySpecialTheme10HighCnt );
+			Msg.Write( Data.bySpecialTheme10LowCnt );
+			Msg.Write( Data.bySpecialTheme11HighCnt );
+			Msg.Write( Data.bySpecialTheme11LowCnt );
+			Msg.Write( Data.bySpecialTheme12HighCnt );
+			Msg.Write( Data.bySpecialTheme12LowCnt );
+			Msg.Write( Data.bySpecialTheme13HighCnt );
+			Msg.Write( Data.bySpecialTheme13LowCnt );
+			Msg.Write( Data.bySpecialTheme14HighCnt );
+			Msg.Write( Data.bySpecialTheme14LowCnt );
+			Msg.Write( Data.bySpecialTheme15HighCnt );
+			Msg.Write( Data.bySpecialTheme15LowCnt );
+			Msg.Write( Data.byTodayDailyDungeonType );
+			Msg.Write( Data.byTodayDailyDungeonCnt );
 		}
 		
 		public static void Read( Nettention.Proud.Message Msg, out NetDailyInfoData Data )
@@ -702,7 +916,13 @@ namespace Epic
 		/// </summary>
 		public static void Write( Nettention.Proud.Message Msg, List<NetMissionData> vecData)
 		{
-		
+			byte ListCount = ( byte )vecData.Count;
+			Msg.Write( ListCount );
+			
+			foreach ( NetMissionData tempInfo in vecData )
+			{
+				Write( Msg, tempInfo );
+			}
 		}
 		
 		public static void Read( Nettention.Proud.Message Msg, out List< NetMissionData > vecData )
@@ -724,7 +944,26 @@ namespace Epic
 		/// </summary>
 		public static void Write( Nettention.Proud.Message Msg, NetMissionData Data)
 		{
-		
+			Msg.Write( Data.iRemainTimeOut );
+			Msg.Write( Data.iTableID );
+			Msg.Write( Data.byCurHeroLevel );
+			Msg.Write( Data.byCurTransLevel );
+			Msg.Write( Data.byCurMercLevel );
+			Msg.Write( Data.byCurAccountLevel );
+			Msg.Write( Data.iCurMonsterKillCnt );
+			Msg.Write( Data.byCurStageClearCount );
+			Msg.Write( Data.byCurMercenaryEnchantCnt );
+			Msg.Write( Data.byCurTransformerEnchantCnt );
+			Msg.Write( Data.byCurItemEnchantCnt );
+			Msg.Write( Data.byCurPVPCount );
+			Msg.Write( Data.byCurPVPWinCount );
+			Msg.Write( Data.byCurTransUseCount );
+			Msg.Write( Data.byCurHeroLevelUpCnt );
+			Msg.Write( Data.byCurTransformerLevelUpCnt );
+			Msg.Write( Data.byCurMercenaryLevelUpCnt );
+			Msg.Write( Data.iCurItemOwnCount );
+			Msg.Write( Data.byCleared );
+			Msg.Write( Data.iTargetCount );
 		}
 		
 		public static void Read( Nettention.Proud.Message Msg, out NetMissionData Data )
@@ -758,7 +997,24 @@ namespace Epic
 		/// </summary>
 		public static void Write( Nettention.Proud.Message Msg, NetShopInfo Data)
 		{
-		
+			Msg.Write( Data._iShopTblID1 );
+			Msg.Write( Data._iShopTblID2 );
+			Msg.Write( Data._iShopTblID3 );
+			Msg.Write( Data._iShopTblID4 );
+			Msg.Write( Data._iShopTblID5 );
+			Msg.Write( Data._iShopTblID6 );
+			Msg.Write( Data._ContentsID1 );
+			Msg.Write( Data._ContentsID2 );
+			Msg.Write( Data._ContentsID3 );
+			Msg.Write( Data._ContentsID4 );
+			Msg.Write( Data._ContentsID5 );
+			Msg.Write( Data._ContentsID6 );
+			Msg.Write( Data._byIsBought1 );
+			Msg.Write( Data._byIsBought2 );
+			Msg.Write( Data._byIsBought3 );
+			Msg.Write( Data._byIsBought4 );
+			Msg.Write( Data._byIsBought5 );
+			Msg.Write( Data._byIsBought6 );
 		}
 		
 		public static void Read( Nettention.Proud.Message Msg, out NetShopInfo Data )
@@ -792,7 +1048,13 @@ namespace Epic
 		/// </summary>
 		public static void Write( Nettention.Proud.Message Msg, List<StageInfo> vecData)
 		{
-		
+			short ListCount = ( short )vecData.Count;
+			Msg.Write( ListCount );
+			
+			foreach ( StageInfo tempInfo in vecData )
+			{
+				Write( Msg, tempInfo );
+			}
 		}
 		
 		public static void Read( Nettention.Proud.Message Msg, out List< StageInfo > vecData )
@@ -830,7 +1092,13 @@ namespace Epic
 		/// </summary>
 		public static void Write( Nettention.Proud.Message Msg, StageInfo Data)
 		{
-		
+			Msg.Write( Data.iStageID );
+			Msg.Write( Data.iTheme );
+			Msg.Write( Data.bMissionCondition1 );
+			Msg.Write( Data.bMissionCondition2 );
+			Msg.Write( Data.bMissionCondition3 );
+			Msg.Write( Data.fMyDps );
+			Msg.Write( Data.iClearTime );
 		}
 		
 		public static void Read( Nettention.Proud.Message Msg, out StageInfo Data )
@@ -851,7 +1119,13 @@ namespace Epic
 		/// </summary>
 		public static void Write( Nettention.Proud.Message Msg, ThemeInfo Data)
 		{
-		
+			Msg.Write( Data.iThemeId );
+
+			Msg.Write( ( byte )Data.eStageTreasure1 );
+			Msg.Write( ( byte )Data.eStageTreasure2 );
+			Msg.Write( ( byte )Data.eStarTreasure1 );
+			Msg.Write( ( byte )Data.eStarTreasure2 );
+			Msg.Write( ( byte )Data.eStarTreasure3 );
 		}
 		
 		public static void Read( Nettention.Proud.Message Msg, out ThemeInfo Data )
@@ -875,7 +1149,16 @@ namespace Epic
 		/// </summary>
 		public static void Write( Nettention.Proud.Message Msg, NetVIPData Data)
 		{
+			Msg.Write( Data._byVIPLv );
+			Msg.Write( Data._Exp );
 
+			byte bylistCount = ( byte )Data._lsGiftBought.Count;
+			Msg.Write( bylistCount );
+
+			foreach ( int tempint in Data._lsGiftBought )
+			{
+				Msg.Write( tempint );
+			}
 		}
 
 		public static void Read(Nettention.Proud.Message Msg, out NetVIPData Data)
@@ -904,7 +1187,13 @@ namespace Epic
 		/// </summary>
 		public static void Write( Nettention.Proud.Message Msg, List<NetPostData> vecPost)
 		{
-		
+			short ListCount = ( short )vecPost.Count;
+			Msg.Write( ListCount );
+			
+			foreach ( NetPostData tempInfo in vecPost )
+			{
+				Write( Msg, tempInfo );
+			}
 		}
 		
 		public static void Read( Nettention.Proud.Message Msg, out List< NetPostData > vecPost )
@@ -928,7 +1217,23 @@ namespace Epic
 		/// </summary>
 		public static void Write( Nettention.Proud.Message Msg, NetPostData Data)
 		{
-		
+			Msg.Write( Data._ServerID );
+			Msg.Write( Data._ReceiveYear );
+			Msg.Write( Data._ReceiveMonth );
+			Msg.Write( Data._ReceiveDay );
+			Msg.Write( Data._ReceiveHour );
+			Msg.Write( Data._ExpireYear );
+			Msg.Write( Data._ExpireMonth );
+			Msg.Write( Data._ExpireDay );
+			Msg.Write( Data._ExpireHour );
+			Msg.Write( Data._Sender );
+
+			Msg.Write( ( byte )Data._PostTempleteID );
+			
+			Msg.Write( Data._StrMessage );
+			Msg.Write( Data._ContentsType );
+			Msg.Write( Data._ContentsID );
+			Msg.Write( Data._Amount );
 		}
 		
 		public static void Read( Nettention.Proud.Message Msg, out NetPostData Data )
@@ -964,7 +1269,8 @@ namespace Epic
 		/// </summary>
 		public static void Write(Nettention.Proud.Message Msg, NetFriendInfo_Game Data)
 		{
-
+			Msg.Write( Data._ServerID );
+			Msg.Write( Data._SocialSendRemain );
 		}
 
 		public static void Read(Nettention.Proud.Message Msg, out NetFriendInfo_Game Data)
@@ -980,7 +1286,13 @@ namespace Epic
 		/// </summary>
 		public static void Write(Nettention.Proud.Message Msg, List<NetFriendInfo_Game> vecData)
 		{
-
+			byte ListCount = ( byte )vecData.Count;
+			Msg.Write( ListCount );
+			
+			foreach ( NetFriendInfo_Game tempInfo in vecData )
+			{
+				Write( Msg, tempInfo );
+			}
 		}
 
 		public static void Read(Nettention.Proud.Message Msg, out List< NetFriendInfo_Game > vecData)
@@ -1002,7 +1314,17 @@ namespace Epic
 		/// </summary>
 		public static void Write(Nettention.Proud.Message Msg, NetFriendRequestInfo Data)
 		{
-
+			Msg.Write( Data._Index );
+			Msg.Write( Data._FriendNick );
+			Msg.Write( Data._Greetings );
+			Msg.Write( Data._Atk );
+			Msg.Write( Data._RepHeroTableID );
+			Msg.Write( Data._AccountLevel );
+			Msg.Write( Data._Year );
+			Msg.Write( Data._Month );
+			Msg.Write( Data._Day );
+			Msg.Write( Data._Hour );
+			Msg.Write( Data._Minute );
 		}
 
 		public static void Read(Nettention.Proud.Message Msg, out NetFriendRequestInfo Data)
@@ -1029,7 +1351,13 @@ namespace Epic
 		/// </summary>
 		public static void Write(Nettention.Proud.Message Msg, List<NetFriendRequestInfo> vecData)
 		{
-
+			byte ListCount = ( byte )vecData.Count;
+			Msg.Write( ListCount );
+			
+			foreach ( NetFriendRequestInfo tempInfo in vecData )
+			{
+				Write( Msg, tempInfo );
+			}
 		}
 
 		public static void Read(Nettention.Proud.Message Msg, out List< NetFriendRequestInfo > vecData)
@@ -1051,7 +1379,22 @@ namespace Epic
 		/// </summary>
 		public static void Write(Nettention.Proud.Message Msg, NetFarmRecordInfo Data)
 		{
-
+			Msg.Write( Data._Level );
+			Msg.Write( Data._Exp );
+			Msg.Write( Data._MercServerIDFront1 );
+			Msg.Write( Data._MercServerIDFront2 );
+			Msg.Write( Data._MercServerIDMiddle1 );
+			Msg.Write( Data._MercServerIDMiddle2 );
+			Msg.Write( Data._MercServerIDBack );
+			Msg.Write( Data._MapID );
+			Msg.Write( Data._DefenceFailCnt );
+			Msg.Write( Data._AttackCnt );
+			Msg.Write( Data._CashAttackCnt );
+			Msg.Write( Data._WinCnt );
+			Msg.Write( Data._IsActing );
+			Msg.Write( Data._RubyGain );
+			Msg.Write( Data._RefreshAbleRemainTime );
+			Msg.Write( Data._CompleteRemainTime );
 		}
 
 		public static void Read(Nettention.Proud.Message Msg, out NetFarmRecordInfo Data)
@@ -1082,7 +1425,21 @@ namespace Epic
 		/// </summary>
 		public static void Write(Nettention.Proud.Message Msg, NetFarmPlunderInfo Data)
 		{
-
+			Msg.Write( Data._ServerID );
+			Msg.Write( Data._Nick );
+			Msg.Write( Data._Level );
+			Msg.Write( Data._Result );
+			Msg.Write( Data._MapID );
+			Msg.Write( Data._MercTblIDFront1 );
+			Msg.Write( Data._MercLvFront1 );
+			Msg.Write( Data._MercTblIDFront2 );
+			Msg.Write( Data._MercLvFront2 );
+			Msg.Write( Data._MercTblIDMiddle1 );
+			Msg.Write( Data._MercLvMiddle1 );
+			Msg.Write( Data._MercTblIDMiddle2 );
+			Msg.Write( Data._MercLvMiddle2 );
+			Msg.Write( Data._MercTblIDBack );
+			Msg.Write( Data._MercLvBack );
 		}
 
 		public static void Read(Nettention.Proud.Message Msg, out NetFarmPlunderInfo Data)
@@ -1112,7 +1469,13 @@ namespace Epic
 		/// </summary>
 		public static void Write(Nettention.Proud.Message Msg, List<NetFarmPlunderInfo> vecData)
 		{
-
+			byte ListCount = ( byte )vecData.Count;
+			Msg.Write( ListCount );
+			
+			foreach ( NetFarmPlunderInfo tempInfo in vecData )
+			{
+				Write( Msg, tempInfo );
+			}
 		}
 
 		public static void Read(Nettention.Proud.Message Msg, out List<NetFarmPlunderInfo> vecData)
@@ -1134,7 +1497,30 @@ namespace Epic
 		/// </summary>
 		public static void Write(Nettention.Proud.Message Msg, NetFarmPlunderLog LogData)
 		{
-
+			Msg.Write( LogData._ServerID );
+			Msg.Write( LogData._TargetRepHeroTblID );
+			Msg.Write( LogData._TargetPower );
+			Msg.Write( LogData._FarmLevel );
+			Msg.Write( LogData._TargetNick );
+			Msg.Write( LogData._RubyGain );
+			Msg.Write( LogData._Result );
+			Msg.Write( LogData._LogTimeYear );
+			Msg.Write( LogData._LogTimeMonth );
+			Msg.Write( LogData._LogTimeDay );
+			Msg.Write( LogData._LogTimeHour );
+			Msg.Write( LogData._LogTimeMinute );
+			Msg.Write( LogData._LogTimeSec );
+			Msg.Write( LogData._Front1TblID );
+			Msg.Write( LogData._Front1Lv );
+			Msg.Write( LogData._Front2TblID );
+			Msg.Write( LogData._Front2Lv );
+			Msg.Write( LogData._Middle1TblID );
+			Msg.Write( LogData._Middle1Lv );
+			Msg.Write( LogData._Middle2TblID );
+			Msg.Write( LogData._Middle2Lv );
+			Msg.Write( LogData._BackTblID );
+			Msg.Write( LogData._BackLv );
+			Msg.Write( LogData._IsNewDefenceFailed );
 		}
 
 		public static void Read(Nettention.Proud.Message Msg, out NetFarmPlunderLog LogData)
@@ -1173,7 +1559,13 @@ namespace Epic
 		/// </summary>
 		public static void Write(Nettention.Proud.Message Msg, List<NetFarmPlunderLog> vecData)
 		{
-
+			byte ListCount = ( byte )vecData.Count;
+			Msg.Write( ListCount );
+			
+			foreach ( NetFarmPlunderLog tempInfo in vecData )
+			{
+				Write( Msg, tempInfo );
+			}
 		}
 
 		public static void Read(Nettention.Proud.Message Msg, out List< NetFarmPlunderLog > vecData)
@@ -1195,7 +1587,10 @@ namespace Epic
 		/// </summary>
 		public static void Write(Nettention.Proud.Message Msg, NetCouponEventInfo Data)
 		{
-
+			Msg.Write( Data._CouponType );
+			Msg.Write( Data._CouponEventImageUrl );
+			Msg.Write( Data._CouponEventTitle );
+			Msg.Write( Data._CouponEventText );
 		}
 
 		public static void Read(Nettention.Proud.Message Msg, out NetCouponEventInfo Data)
@@ -1213,7 +1608,13 @@ namespace Epic
 		/// </summary>
 		public static void Write(Nettention.Proud.Message Msg, List<NetCouponEventInfo> vecData)
 		{
-
+			byte ListCount = ( byte )vecData.Count;
+			Msg.Write( ListCount );
+			
+			foreach ( NetCouponEventInfo tempInfo in vecData )
+			{
+				Write( Msg, tempInfo );
+			}
 		}
 
 		public static void Read(Nettention.Proud.Message Msg, out List<NetCouponEventInfo> vecData)
@@ -1235,7 +1636,10 @@ namespace Epic
 		/// </summary>
 		public static void Write(Nettention.Proud.Message Msg, NetTotalShopInfoData Data)
 		{
-
+			Msg.Write( Data._RecordUUID );
+			Msg.Write( Data._ShopID );
+			Msg.Write( Data._CurPurchaseCnt );
+			Msg.Write( Data._MaxPurchaseCnt );
 		}
 
 		public static void Read(Nettention.Proud.Message Msg, out NetTotalShopInfoData Data)
@@ -1253,7 +1657,13 @@ namespace Epic
 		/// </summary>
 		public static void Write(Nettention.Proud.Message Msg, List<NetTotalShopInfoData> vecData)
 		{
-
+			byte ListCount = ( byte )vecData.Count;
+			Msg.Write( ListCount );
+			
+			foreach ( NetTotalShopInfoData tempInfo in vecData )
+			{
+				Write( Msg, tempInfo );
+			}
 		}
 
 		public static void Read(Nettention.Proud.Message Msg, out List<NetTotalShopInfoData> vecData)
@@ -1275,7 +1685,9 @@ namespace Epic
         /// </summary>
 		public static void Write(Nettention.Proud.Message Msg, WorldBossRankInfo Data)
 		{
-
+			Msg.Write( Data.rank );
+			Msg.Write( Data.name );
+			Msg.Write( Data.score );
 		}
 
 		public static void Read(Nettention.Proud.Message Msg, out WorldBossRankInfo Data)
@@ -1292,7 +1704,13 @@ namespace Epic
 		/// </summary>
 		public static void Write(Nettention.Proud.Message Msg, List<WorldBossRankInfo> vecData)
 		{
-
+			byte ListCount = ( byte )vecData.Count;
+			Msg.Write( ListCount );
+			
+			foreach ( WorldBossRankInfo tempInfo in vecData )
+			{
+				Write( Msg, tempInfo );
+			}
 		}
 
 		public static void Read(Nettention.Proud.Message Msg, out List<WorldBossRankInfo> vecData)

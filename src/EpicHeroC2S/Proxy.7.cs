@@ -18,7 +18,7 @@ namespace EpicHeroC2S
             // encoded one way, matching the core that sends it.
             msg.SimplePacketMode = this.core.IsSimplePacketMode();
             // The server picks its handler by this id alone, so the value must match the id its
-            // stub expects for this request. Ids 10134 to 10158 run in order here, one per request
+            // stub expects for this request. Ids 10134 to 10170 run in order here, one per request
             // name, and both overloads of a name share the same id.
             RmiID rmiID = (RmiID)10134;
             // The id is written before any argument because the receiver reads it first to decide
@@ -597,6 +597,263 @@ namespace EpicHeroC2S
             msg.Write(rmiID);
             Marshaler.Write(msg, RevengeIdx);
             return RmiSend(remotes, rmiContext, msg, RmiName_RequestRevengeStart, (RmiID)rmiID);
+        }
+
+        public bool RequestRevengeResult(HostID remote, RmiContext rmiContext, int RevengeIdx, byte Result)
+        {
+            Message msg = new Message();
+            msg.SimplePacketMode = this.core.IsSimplePacketMode();
+            RmiID rmiID = (RmiID)10159;
+            msg.Write(rmiID);
+            Marshaler.Write(msg, RevengeIdx);
+            Marshaler.Write(msg, Result);
+            HostID[] remoteArray = new HostID[1];
+            remoteArray[0] = remote;
+            return RmiSend(remoteArray, rmiContext, msg, RmiName_RequestRevengeResult, (RmiID)rmiID);
+        }
+
+        public bool RequestRevengeResult(HostID[] remotes, RmiContext rmiContext, int RevengeIdx, byte Result)
+        {
+            Message msg = new Message();
+            msg.SimplePacketMode = this.core.IsSimplePacketMode();
+            RmiID rmiID = (RmiID)10159;
+            msg.Write(rmiID);
+            Marshaler.Write(msg, RevengeIdx);
+            Marshaler.Write(msg, Result);
+            return RmiSend(remotes, rmiContext, msg, RmiName_RequestRevengeResult, (RmiID)rmiID);
+        }
+
+        public bool RequestFarmPlunderLog(HostID remote, RmiContext rmiContext)
+        {
+            Message msg = new Message();
+            msg.SimplePacketMode = this.core.IsSimplePacketMode();
+            RmiID rmiID = (RmiID)10160;
+            msg.Write(rmiID);
+            HostID[] remoteArray = new HostID[1];
+            remoteArray[0] = remote;
+            return RmiSend(remoteArray, rmiContext, msg, RmiName_RequestFarmPlunderLog, (RmiID)rmiID);
+        }
+
+        public bool RequestFarmPlunderLog(HostID[] remotes, RmiContext rmiContext)
+        {
+            Message msg = new Message();
+            msg.SimplePacketMode = this.core.IsSimplePacketMode();
+            RmiID rmiID = (RmiID)10160;
+            msg.Write(rmiID);
+            return RmiSend(remotes, rmiContext, msg, RmiName_RequestFarmPlunderLog, (RmiID)rmiID);
+        }
+
+        public bool RequestAccountDropOut(HostID remote, RmiContext rmiContext)
+        {
+            Message msg = new Message();
+            msg.SimplePacketMode = this.core.IsSimplePacketMode();
+            RmiID rmiID = (RmiID)10161;
+            msg.Write(rmiID);
+            HostID[] remoteArray = new HostID[1];
+            remoteArray[0] = remote;
+            return RmiSend(remoteArray, rmiContext, msg, RmiName_RequestAccountDropOut, (RmiID)rmiID);
+        }
+
+        public bool RequestAccountDropOut(HostID[] remotes, RmiContext rmiContext)
+        {
+            Message msg = new Message();
+            msg.SimplePacketMode = this.core.IsSimplePacketMode();
+            RmiID rmiID = (RmiID)10161;
+            msg.Write(rmiID);
+            return RmiSend(remotes, rmiContext, msg, RmiName_RequestAccountDropOut, (RmiID)rmiID);
+        }
+
+        public bool RequestCouponReward(HostID remote, RmiContext rmiContext, byte CouponType, string Coupon)
+        {
+            Message msg = new Message();
+            msg.SimplePacketMode = this.core.IsSimplePacketMode();
+            RmiID rmiID = (RmiID)10162;
+            msg.Write(rmiID);
+            Marshaler.Write(msg, CouponType);
+            Marshaler.Write(msg, Coupon);
+            HostID[] remoteArray = new HostID[1];
+            remoteArray[0] = remote;
+            return RmiSend(remoteArray, rmiContext, msg, RmiName_RequestCouponReward, (RmiID)rmiID);
+        }
+
+        public bool RequestCouponReward(HostID[] remotes, RmiContext rmiContext, byte CouponType, string Coupon)
+        {
+            Message msg = new Message();
+            msg.SimplePacketMode = this.core.IsSimplePacketMode();
+            RmiID rmiID = (RmiID)10162;
+            msg.Write(rmiID);
+            Marshaler.Write(msg, CouponType);
+            Marshaler.Write(msg, Coupon);
+            return RmiSend(remotes, rmiContext, msg, RmiName_RequestCouponReward, (RmiID)rmiID);
+        }
+
+        public bool RequestCouponEventInfo(HostID remote, RmiContext rmiContext)
+        {
+            Message msg = new Message();
+            msg.SimplePacketMode = this.core.IsSimplePacketMode();
+            RmiID rmiID = (RmiID)10163;
+            msg.Write(rmiID);
+            HostID[] remoteArray = new HostID[1];
+            remoteArray[0] = remote;
+            return RmiSend(remoteArray, rmiContext, msg, RmiName_RequestCouponEventInfo, (RmiID)rmiID);
+        }
+
+        public bool RequestCouponEventInfo(HostID[] remotes, RmiContext rmiContext)
+        {
+            Message msg = new Message();
+            msg.SimplePacketMode = this.core.IsSimplePacketMode();
+            RmiID rmiID = (RmiID)10163;
+            msg.Write(rmiID);
+            return RmiSend(remotes, rmiContext, msg, RmiName_RequestCouponEventInfo, (RmiID)rmiID);
+        }
+
+        public bool RequestEventInfoURL(HostID remote, RmiContext rmiContext)
+        {
+            Message msg = new Message();
+            msg.SimplePacketMode = this.core.IsSimplePacketMode();
+            RmiID rmiID = (RmiID)10164;
+            msg.Write(rmiID);
+            HostID[] remoteArray = new HostID[1];
+            remoteArray[0] = remote;
+            return RmiSend(remoteArray, rmiContext, msg, RmiName_RequestEventInfoURL, (RmiID)rmiID);
+        }
+
+        public bool RequestEventInfoURL(HostID[] remotes, RmiContext rmiContext)
+        {
+            Message msg = new Message();
+            msg.SimplePacketMode = this.core.IsSimplePacketMode();
+            RmiID rmiID = (RmiID)10164;
+            msg.Write(rmiID);
+            return RmiSend(remotes, rmiContext, msg, RmiName_RequestEventInfoURL, (RmiID)rmiID);
+        }
+
+        public bool RequestEventClear(HostID remote, RmiContext rmiContext, int eventID)
+        {
+            Message msg = new Message();
+            msg.SimplePacketMode = this.core.IsSimplePacketMode();
+            RmiID rmiID = (RmiID)10165;
+            msg.Write(rmiID);
+            Marshaler.Write(msg, eventID);
+            HostID[] remoteArray = new HostID[1];
+            remoteArray[0] = remote;
+            return RmiSend(remoteArray, rmiContext, msg, RmiName_RequestEventClear, (RmiID)rmiID);
+        }
+
+        public bool RequestEventClear(HostID[] remotes, RmiContext rmiContext, int eventID)
+        {
+            Message msg = new Message();
+            msg.SimplePacketMode = this.core.IsSimplePacketMode();
+            RmiID rmiID = (RmiID)10165;
+            msg.Write(rmiID);
+            Marshaler.Write(msg, eventID);
+            return RmiSend(remotes, rmiContext, msg, RmiName_RequestEventClear, (RmiID)rmiID);
+        }
+
+        public bool RequestUserGetTotalShopCount(HostID remote, RmiContext rmiContext)
+        {
+            Message msg = new Message();
+            msg.SimplePacketMode = this.core.IsSimplePacketMode();
+            RmiID rmiID = (RmiID)10166;
+            msg.Write(rmiID);
+            HostID[] remoteArray = new HostID[1];
+            remoteArray[0] = remote;
+            return RmiSend(remoteArray, rmiContext, msg, RmiName_RequestUserGetTotalShopCount, (RmiID)rmiID);
+        }
+
+        public bool RequestUserGetTotalShopCount(HostID[] remotes, RmiContext rmiContext)
+        {
+            Message msg = new Message();
+            msg.SimplePacketMode = this.core.IsSimplePacketMode();
+            RmiID rmiID = (RmiID)10166;
+            msg.Write(rmiID);
+            return RmiSend(remotes, rmiContext, msg, RmiName_RequestUserGetTotalShopCount, (RmiID)rmiID);
+        }
+
+        public bool RequestItemInvenExpand(HostID remote, RmiContext rmiContext)
+        {
+            Message msg = new Message();
+            msg.SimplePacketMode = this.core.IsSimplePacketMode();
+            RmiID rmiID = (RmiID)10167;
+            msg.Write(rmiID);
+            HostID[] remoteArray = new HostID[1];
+            remoteArray[0] = remote;
+            return RmiSend(remoteArray, rmiContext, msg, RmiName_RequestItemInvenExpand, (RmiID)rmiID);
+        }
+
+        public bool RequestItemInvenExpand(HostID[] remotes, RmiContext rmiContext)
+        {
+            Message msg = new Message();
+            msg.SimplePacketMode = this.core.IsSimplePacketMode();
+            RmiID rmiID = (RmiID)10167;
+            msg.Write(rmiID);
+            return RmiSend(remotes, rmiContext, msg, RmiName_RequestItemInvenExpand, (RmiID)rmiID);
+        }
+
+        public bool RequestMercenaryInvenExpand(HostID remote, RmiContext rmiContext)
+        {
+            Message msg = new Message();
+            msg.SimplePacketMode = this.core.IsSimplePacketMode();
+            RmiID rmiID = (RmiID)10168;
+            msg.Write(rmiID);
+            HostID[] remoteArray = new HostID[1];
+            remoteArray[0] = remote;
+            return RmiSend(remoteArray, rmiContext, msg, RmiName_RequestMercenaryInvenExpand, (RmiID)rmiID);
+        }
+
+        public bool RequestMercenaryInvenExpand(HostID[] remotes, RmiContext rmiContext)
+        {
+            Message msg = new Message();
+            msg.SimplePacketMode = this.core.IsSimplePacketMode();
+            RmiID rmiID = (RmiID)10168;
+            msg.Write(rmiID);
+            return RmiSend(remotes, rmiContext, msg, RmiName_RequestMercenaryInvenExpand, (RmiID)rmiID);
+        }
+
+        public bool RequestUsePlayPoint(HostID remote, RmiContext rmiContext, bool IsVIP)
+        {
+            Message msg = new Message();
+            msg.SimplePacketMode = this.core.IsSimplePacketMode();
+            RmiID rmiID = (RmiID)10169;
+            msg.Write(rmiID);
+            Marshaler.Write(msg, IsVIP);
+            HostID[] remoteArray = new HostID[1];
+            remoteArray[0] = remote;
+            return RmiSend(remoteArray, rmiContext, msg, RmiName_RequestUsePlayPoint, (RmiID)rmiID);
+        }
+
+        public bool RequestUsePlayPoint(HostID[] remotes, RmiContext rmiContext, bool IsVIP)
+        {
+            Message msg = new Message();
+            msg.SimplePacketMode = this.core.IsSimplePacketMode();
+            RmiID rmiID = (RmiID)10169;
+            msg.Write(rmiID);
+            Marshaler.Write(msg, IsVIP);
+            return RmiSend(remotes, rmiContext, msg, RmiName_RequestUsePlayPoint, (RmiID)rmiID);
+        }
+
+        public bool RequestAllReceivePost(HostID remote, RmiContext rmiContext)
+        {
+            Message msg = new Message();
+            msg.SimplePacketMode = this.core.IsSimplePacketMode();
+            RmiID rmiID = (RmiID)10170;
+            msg.Write(rmiID);
+            HostID[] remoteArray = new HostID[1];
+            remoteArray[0] = remote;
+            return RmiSend(remoteArray, rmiContext, msg, RmiName_RequestAllReceivePost, (RmiID)rmiID);
+        }
+
+        public bool RequestAllReceivePost(HostID[] remotes, RmiContext rmiContext)
+        {
+            Message msg = new Message();
+            msg.SimplePacketMode = this.core.IsSimplePacketMode();
+            RmiID rmiID = (RmiID)10170;
+            msg.Write(rmiID);
+            return RmiSend(remotes, rmiContext, msg, RmiName_RequestAllReceivePost, (RmiID)rmiID);
+        }
+
+        public override RmiID[] GetRmiIDList()
+        {
+            return Common.RmiIDList;
         }
     }
 }

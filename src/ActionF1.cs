@@ -1,0 +1,9 @@
+using System;
+
+/// <summary>
+/// Callback carrier: the receiver answers with one float.
+/// </summary>
+public class ActionF1
+{
+	public Action<float> action;
+}

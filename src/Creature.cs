@@ -1,0 +1,335 @@
+using System.Collections.Generic;
+using UnityEngine;
+using BTree;
+using BTree.Actions;
+
+/// <summary>
+/// A living actor in battle (hero, mercenary, monster): it takes hits from attack colliders and
+/// "SmDmg" messages, works out the damage, shows it and reports it to the stage manager, and
+/// builds the monster behaviour trees.
+/// </summary>
+public class Creature : ActorUi
+{
+	public EnemyTargeting targetingType;
+
+	// HP percent at which the stage's HP respawn rule fires (0: none)
+	protected int _iRespawnHp = 0;
+
+	public bool isActive		{ get { return goMine.activeInHierarchy; } }
+	public bool isActiveSelf	{ get { return goMine.activeSelf; } }
+
+	// the skill the AI chose to use next
+	protected int aiUseSkillId
+	{
+		get { return nUseSkillId; }
+		set { nUseSkillId = value; }
+	}
+
+	#region virtual
+	protected virtual float _GetHpRatio()
+	{
+		if (pStats == null) return 0f;
+		return pStats.HpRatio;
+	}
+
+	/// <summary>
+	/// The suspect's attack of the type against this creature's defence of that type.
+	/// </summary>
+	protected virtual int _CalculateDmg(bool isCri, AtkSkillType ast, Actor suspect)
+	{
+		int atk = ast == AtkSkillType.MAGIC ? suspect.pStats.pMax.iMatk : suspect.pStats.pMax.iPatk;
+		int def = ast == AtkSkillType.MAGIC ? pStats.pMax.iMdef : pStats.pMax.iPdef;
+		if (isCri)
+			return Formula.CriticalDamage(atk, def, pStats.pMax.iHp, suspect.pStats.pMax.fCriticalDamage);
+		return Formula.Damage(atk, def, pStats.pMax.iHp);
+	}
+
+	protected virtual int _GetNormalAtkId()
+	{
+		return 0;
+	}
+	#endregion
+
+	#region hit
+	protected override AtkCollider _BodyTriggerEnter(Collider c)
+	{
+		AtkCollider ac = base._BodyTriggerEnter(c);
+		if (!ac || ac.owner == null || ac.owner == this)
+			return null;
+		if (_eState == StateType.DEATH)
+			return null;
+		if (!firstTrigerrEnter(ac.owner, ac.skillInfo))
+			return null;
+
+		_Hit(ac.owner, ac.skillInfo, ac.eAtkSkillType, ac.Fx, ac.Ac, ac.fVolume, ac.bOnlyHit, ac.bOneKill);
+		return ac;
+	}
+
+	/// <summary>
+	/// What a hit does besides the damage: camera shake, buffs and debuffs, slow, dot, stun, roll,
+	/// knockback, freeze and hold of the skill.
+	/// </summary>
+	protected void _totalHitSetting(AtkCollider tr, float speed)
+	{
+		if (tr == null || tr.bOnlyHit || _eState == StateType.DEATH)
+			return;
+		_HitReaction(tr.owner, tr.skillInfo);
+	}
+
+	void _HitReaction(Actor owner, SkillInfo info)
+	{
+		if (owner == null || info == null)
+			return;
+
+		HitCameraShake(owner, info);
+		HitBuffDebuff(owner, info);
+		HitMoveSpeedSetting(info);
+		DotDmg(info);
+		_Stun(owner, info);
+		_Roll(owner, info, owner.transform);
+		_Nkockback(owner.transform.position, info);
+		TargetAniStop(info);
+		TargetMoveStop(info);
+	}
+
+	/// <summary>
+	/// Damage from an attack: a dodge takes none, a critical one is rolled from the attacker's
+	/// ratio; the shield takes it first. Returns the damage dealt.
+	/// </summary>
+	protected int _Hit(Actor attacker, SkillInfo info, AtkSkillType ast, GameObject fx, AudioClip ac, float volume, bool onlyHit, bool oneKill)
+	{
+		if (pStats == null || attacker == null || attacker.pStats == null)
+			return 0;
+		if (_eState == StateType.DEATH)
+			return 0;
+
+		bool cri = false;
+		int dmg;
+		if (oneKill)
+		{
+			dmg = pStats.iHp;
+		}
+		else
+		{
+			if (pStats.pMax.fDodge > 0f && Utils.Random100F(1) < pStats.pMax.fDodge)
+				return 0;
+			cri = Utils.Random100F(1) < attacker.pStats.pMax.fCriticalRatio;
+			dmg = _CalculateDmg(cri, ast, attacker);
+		}
+
+		bool alive = true;
+		if (OnShieldSkill && !oneKill)
+			UpdateGuardHpUI(dmg);
+		else
+			alive = pStats.Hp(-dmg);
+
+		if (PlayMode.mUi != null)
+			PlayMode.mUi.SmPrintDmg(this, dmg, cri, attacker);
+
+		if (fx)
+		{
+			GameObject g = EffectPool.Inst.Get(fx);
+			if (g) g.transform.position = _tfCenterPosition ? _tfCenterPosition.position : tfMine.position;
+		}
+		if (ac)
+			SoundMgr.PTR.Play(goMine, SoundType.EFFECT, ac, false, volume);
+
+		_ReportDmg(attacker, dmg, cri, alive);
+
+		if (!alive)
+		{
+			_Death();
+			return dmg;
+		}
+
+		_UpdateHpUi();
+		respawnTargetHpCheck();
+
+		if (!onlyHit && info != null)
+		{
+			SkillTbl tbl = SkillTblMgr.PTR.Find(info.iTblId);
+			PlayDamageAni(cri, tbl != null ? tbl.iHitStiffen : 0);
+		}
+
+		ChangeTarget(attacker);
+		aroundHelp(attacker);
+		return dmg;
+	}
+
+	// The stage manager counts the damage and fills the transformation gauge with it.
+	void _ReportDmg(Actor attacker, int dmg, bool cri, bool alive)
+	{
+		GameObject mgr = PlayMode.gMgr;
+		if (mgr == null) return;
+
+		I3B1 data = new I3B1();
+		data.i1 = (int)attacker._eActorType;
+		data.i2 = (int)attacker._ePvpActorType;
+		data.i3 = dmg;
+		data.b = cri;
+		mgr.SendMessage("SmAddDmg", data, SendMessageOptions.DontRequireReceiver);
+
+		cTransPoint tp = new cTransPoint();
+		tp.acType = attacker._eActorType;
+		tp.pvpAcType = attacker._ePvpActorType;
+		tp.bAlive = alive;
+		tp.bCri = cri;
+		mgr.SendMessage("SmNewAddDmg", tp, SendMessageOptions.DontRequireReceiver);
+	}
+
+	/// <summary>
+	/// Once HP falls to the percent a stage HP respawn rule waits for, the manager is told once.
+	/// </summary>
+	public void respawnTargetHpCheck()
+	{
+		if (_iRespawnHp <= 0 || pStats == null)
+			return;
+		if (pStats.HpRatio * 100f > _iRespawnHp)
+			return;
+
+		int hp = _iRespawnHp;
+		_iRespawnHp = 0;
+
+		GameObject mgr = PlayMode.gMgr;
+		if (mgr == null) return;
+		switch (_eActorType)
+		{
+			case ActorType.MON:
+				if (PlayMode.bIsStage) StageMgr.PTR.RespawnTypeHp(RespawnType.TARGETHP, hp);
+				break;
+			case ActorType.MERCENARY:
+				mgr.SendMessage("SmRespawnTypeMercenaryHp", hp, SendMessageOptions.DontRequireReceiver);
+				break;
+			default:
+				mgr.SendMessage("SmRespawnTypeHeroHp", hp, SendMessageOptions.DontRequireReceiver);
+				break;
+		}
+	}
+	#endregion
+
+	#region SendMessage
+	public void SmDmg(AtkHelper p)
+	{
+		if (p == null) return;
+		if (_Hit(p.owner, p.skillInfo, p.eAtkSkillType, p.Fx, p.Ac, p.fVolume, false, false) > 0)
+			_HitReaction(p.owner, p.skillInfo);
+	}
+
+	public void sendMgrOneKill(AtkCollider ac)
+	{
+		if (ac == null) return;
+		_Hit(ac.owner, ac.skillInfo, ac.eAtkSkillType, ac.Fx, ac.Ac, ac.fVolume, ac.bOnlyHit, ac.bOneKill);
+	}
+
+	public void SmRespawnTypeHeroHp(int hp)
+	{
+		_iRespawnHp = hp;
+		respawnTargetHpCheck();
+	}
+
+	public void SmRespawnTypeMercenaryHp(int hp)
+	{
+		_iRespawnHp = hp;
+		respawnTargetHpCheck();
+	}
+
+	public void SendMsgUpdateHpUi()
+	{
+		_UpdateHpUi();
+	}
+
+	public void SmAIStart()
+	{
+		if (_eState == StateType.DEATH) return;
+		sendMgrAiOnOff(true);
+	}
+
+	public void SmInsanityState(SpeInfo info)
+	{
+		if (info == null || _eState == StateType.DEATH) return;
+		_selfState = info;
+		if (info.tOwner != null) _tTarget = info.tOwner;
+		_SwitchInvoke("_EndInsanityState", true, info.fKeepTime);
+	}
+
+	void _EndInsanityState()
+	{
+		_selfState = new SpeInfo();
+	}
+
+	public void ClearInsanityState(string ownerName)
+	{
+		if (_selfState.tOwner == null || _selfState.tOwner.name != ownerName)
+			return;
+		_SwitchInvoke("_EndInsanityState", false);
+		_EndInsanityState();
+	}
+
+	public void SendMsgAniStopEscape()
+	{
+		AniStopEscape();
+	}
+
+	public void SmBecameVisible()
+	{
+	}
+	#endregion
+
+	#region skill choice
+	public int GetRandomNormalId()
+	{
+		return _GetNormalAtkId();
+	}
+
+	protected int _GetRandomSkillId()
+	{
+		if (_mbSkillInfoTarget == null) return _GetNormalAtkId();
+		return _mbSkillInfoTarget.RandomSkill();
+	}
+
+	/// <summary>
+	/// The skill of an AI action: ATK the normal attack, ASKILL the auto active skill, the others
+	/// the user active skill. cooltime gets that skill's cool time.
+	/// </summary>
+	public int GetSkillId(AttackAction action, ActionStep step, ref float cooltime, int userActive, int autoActive)
+	{
+		int id;
+		switch (action)
+		{
+			case AttackAction.ACTION_ATK:		id = _GetNormalAtkId(); break;
+			case AttackAction.ACTION_ASKILL:	id = autoActive; break;
+			default:							id = userActive; break;
+		}
+
+		SkillTbl tbl = SkillTblMgr.PTR.Find(id);
+		if (tbl == null) return 0;
+		cooltime = tbl.fCooltime;
+		return id;
+	}
+	#endregion
+
+	#region monster trees
+	protected BTreeState _MonStageAttack(Vector3 regenPos, float moveSpeed, int sightRange)
+	{
+		return new BTreeStateAction("BTreeStateAction MonStageAttack",
+				new ParallelSuccessNext("ParallelSuccessNext MonStageAttack",
+						new AITargetSearchOrIdle(goMine, _eActorType, _ePvpActorType, _pNma, regenPos, sightRange,
+								moveSpeed, fWalkSpeed, _pAiTbl.srAttackTiming) ) );
+	}
+
+	protected BTreeState _RandomMonMove(int sightRange)
+	{
+		return new BTreeStateAction("BTreeStateAction RandomMonMove",
+				new ParallelSuccessNext("ParallelSuccessNext RandomMonMove",
+						new AIStageIdleMove(goMine, _eActorType, _ePvpActorType, _pNma, MoveSpeed, fWalkSpeed, sightRange) ) );
+	}
+
+	protected BTreeState _SummonsMonMove(int sightRange)
+	{
+		return new BTreeStateAction("BTreeStateAction SummonsMonMove",
+				new IfSuccessNext("IfSuccessNext SummonsMonMove",
+						new AISummonsIdleMove(goMine, _eActorType, _ePvpActorType, _pNma, MoveSpeed, fWalkSpeed, sightRange),
+						new AISummonsSkill(goMine, _eActorType, _ePvpActorType, _pNma) ) );
+	}
+	#endregion
+}

@@ -1,0 +1,39 @@
+using UnityEngine;
+
+namespace KSPlugins
+{
+    /// <summary>
+    /// Loads assets by path as the asset bundles hand them out, here from the project's Resources
+    /// folder; a path that finds nothing gives null. The bool is the bundle loader's flag and
+    /// changes nothing when every asset sits in Resources.
+    /// </summary>
+    public class KSResource
+    {
+        public static T AssetBundleInstantiate<T>(string path, bool bBundle) where T : Object
+        {
+            Object obj = Resources.Load(path, typeof(T));
+            // Prefabs are copied, other assets are handed out as loaded.
+            if (obj is GameObject)
+                return Object.Instantiate(obj) as T;
+            return obj as T;
+        }
+
+        public static GameObject AssetBundleInstantiate(string path, bool bBundle = false)
+        {
+            return AssetBundleInstantiate<GameObject>(path, bBundle);
+        }
+
+        public static GameObject Instantiate(string path, bool bBundle)
+        {
+            return AssetBundleInstantiate<GameObject>(path, bBundle);
+        }
+
+        public static GameObject DontDestroyAssetBundleInstantiate(string path, bool bBundle)
+        {
+            GameObject go = AssetBundleInstantiate<GameObject>(path, bBundle);
+            if (go != null)
+                Object.DontDestroyOnLoad(go);
+            return go;
+        }
+    }
+}

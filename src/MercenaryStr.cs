@@ -1,0 +1,40 @@
+using System.IO;
+using System.Text;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// One row of the MercenaryStr table: an id, then the mercenary names and descriptions in Korean, English and Chinese.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Pack = 1)]
+public class MercenaryStr
+{
+	public int		iTableId;
+	public string		srNameKr;
+	public string		srNameEn;
+	public string		srNameCh;
+	public string		srDescKr;
+	public string		srDescEn;
+	public string		srDescCh;
+    public MercenaryStr()
+    {
+    }
+    public void
+        Read(ref BinaryReader br)
+    {
+        if (br == null) { return; }
+
+        // Ints are 4 bytes; each text is a uint32 byte count, then that many UTF-16 bytes.
+        iTableId = br.ReadInt32();
+        srNameKr = _ReadString(br);
+        srNameEn = _ReadString(br);
+        srNameCh = _ReadString(br);
+        srDescKr = _ReadString(br);
+        srDescEn = _ReadString(br);
+        srDescCh = _ReadString(br);
+    }
+
+    static string _ReadString(BinaryReader br)
+    {
+        return Encoding.Unicode.GetString(br.ReadBytes((int)br.ReadUInt32()));
+    }
+}

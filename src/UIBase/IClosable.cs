@@ -1,0 +1,7 @@
+namespace UIBase
+{
+	public interface IClosable
+	{
+		void hide();
+	}
+}
