@@ -1015,9 +1015,9 @@ public partial class ActorSkill : Actor
 
         // If this actor has a DOWN move clip, the method stops right after _Roll(). The skill
         // cancellation and roll movement below run only for actors without that clip.
-        AnimationClip clip = GetMoveAniClip(StateType.DOWN);
+        bool clip = GetMoveAniClip(StateType.DOWN);
 
-        if (clip != null)
+        if (clip)
         {
             return;
         }

@@ -566,6 +566,49 @@ public partial class ActorSkill : Actor {
             return;
         SendMessage("sendMgrUnbeatable", time);
     }
+    //스킬 무적: the skill can be used only while its HP condition holds (own HP, or any one of the
+    //team's, at or below nUnbeatablePercent); the actor is then invulnerable from frame
+    //nUnbeatableFrame of the clip to its end.
+    private bool unbeatableSetting(SkillTbl tbl, SkillInfo info) {
+        if (!info.bUnbeatable)
+            return true;
+
+        float fPer = info.nUnbeatablePercent * 0.01f;
+        if (info.eUnbeatableAction == UnbeatableActionType.MY_HP_DOWN_TYPE && pStats.HpRatio > fPer)
+            return false;
+        if (info.eUnbeatableAction == UnbeatableActionType.TEAM_HP_DOWN_TYPE) {
+            bool bDown = false;
+            if (_eActorType == ActorType.MON) {
+                foreach (Enemy e in MonMgr.PTR._lsAllEnemy)
+                    bDown |= e && e.isActive && e._eState != StateType.DEATH && e.pStats.HpRatio <= fPer;
+            }
+            else {
+                foreach (Transform t in TeamMgr.PTR.PlayingTeam()) {
+                    Actor a = t ? t.GetComponent<Actor>() : null;
+                    bDown |= a && a._eState != StateType.DEATH && a.pStats.HpRatio <= fPer;
+                }
+            }
+            if (!bDown)
+                return false;
+        }
+
+        AnimationClip clip = info.AnimClip;
+        float fStart = clip ? info.nUnbeatableFrame / clip.frameRate : 0f;
+        StartCoroutine(_UnbeatableCoroutine(info, fStart, clip ? clip.length - fStart : 0f));
+        return true;
+    }
+    private IEnumerator _UnbeatableCoroutine(SkillInfo info, float fStart, float fTime) {
+        yield return new WaitForSeconds(fStart);
+        if (_eState == StateType.DEATH)
+            yield break;
+
+        SendMessage("sendMgrUnbeatable", fTime);
+        GameObject gEffect = EffectPool.Inst.Get(info.gUnbeatableEffect);
+        if (gEffect)
+            Utils.Attach(gEffect.transform, info.tEffectPos ? info.tEffectPos : transform);
+        if (info.acUnbeatableSound)
+            SoundMgr.PTR.Play(goMine, SoundType.EFFECT, info.acUnbeatableSound, false, info.fSoundVolume);
+    }
     #endregion
     #region 몬스터 랜덤 스킬 스피드 조절
     /// <summary>

@@ -882,7 +882,7 @@ public partial class ActorSkill : Actor
 		switch(InfoMgr.PTR.gameMode)
 		{
 		case GameMode.STAGE:
-			if(StageMgr.PTR.m_eStageType == StageMgr.eType.MANY)
+			if(StageMgr.PTR.m_eStageType == StageMgr.eType.NORMAL)
 			{
 				tryCheck = 1;
 			}
@@ -1015,7 +1015,7 @@ public partial class ActorSkill : Actor
 		switch(PlayMode.eGameMode)
 		{
 		case GameMode.STAGE:
-			if(StageMgr.PTR.m_eStageType == StageMgr.eType.MANY)
+			if(StageMgr.PTR.m_eStageType == StageMgr.eType.NORMAL)
 			{
 				tryCheck = 1;
 			}

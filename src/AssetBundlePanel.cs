@@ -120,7 +120,7 @@ public class AssetBundlePanel : MonoBehaviour
 	        }
 	        
 	        _pQuestionBox.show(strMsg, QuestionBox.Type.YesNo, (sel)=> {
-	            if (sel == QuestionBox.Select.OK)
+	            if (sel == QuestionBox.Select.Positive)
 	            {
 	                AssetBundleManager.instance.Patcher.Cancel(false);
 	            }

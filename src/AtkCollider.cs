@@ -19,6 +19,8 @@ public class AtkCollider : GmCollider
 	public bool			bOnlyHit;		// the hit plays no reaction of the skill
 	public bool			bOneKill;		// the hit is dealt without a touch (world boss finisher)
 	public bool			bCharging;		// a charged attack
+	public int			iPassCnt;		// bodies it may hit since Init(pass) (0: no limit)
+	private int			_iHitCnt;
 
 	public void Atk(Actor owner, AtkSkillType e, SkillInfo info, GameObject hitfx, AudioClip hitac, float volume, bool onlyHit, bool oneKill, bool charging = false)
 	{
@@ -50,5 +52,23 @@ public class AtkCollider : GmCollider
 		}
 		fCrir = st.pMax.fCriticalRatio;
 		fCrid = st.pMax.fCriticalDamage;
+	}
+
+	public void Init(int pass)
+	{
+		iPassCnt = pass;
+		_iHitCnt = 0;
+		_lsCollision.Clear();
+	}
+
+	/// <summary>
+	/// Counts one body hit; false once the collider has hit iPassCnt bodies.
+	/// </summary>
+	public bool Pass()
+	{
+		if (iPassCnt > 0 && _iHitCnt >= iPassCnt)
+			return false;
+		_iHitCnt++;
+		return true;
 	}
 }

@@ -248,7 +248,7 @@ public class BundlingMercPanel : UIBase.MainPanel
             // cleared explicitly here.
             if (mercInfo.iServerId == m_pSelectedMercInfo.iServerId && bIsRelease)
             {
-                slot.SetSelected();
+                slot.SetSelected(false);
                 continue;
             }
             for (int j = 0; j < iSelectedCount; ++j)

@@ -53,6 +53,13 @@ public class CNavMeshAgent
 		_Nma.Move(offset);
 	}
 
+	public void Move(Vector3 offset, float speed)
+	{
+		if (!_Nma) return;
+		_Nma.speed = speed;
+		_Nma.Move(offset);
+	}
+
 	public void ResetPath()
 	{
 		if (!_Nma) return;
@@ -87,7 +94,8 @@ public class CNavMeshAgent
 		return _Nma && _Nma.updatePosition;
 	}
 
-	public void setObstacleAvoidanceType(ActorType eActorType, MonType eMonType, ObstacleAvoidanceType type)
+	// Without a type (invulnerable, passing through), the actor avoids nothing.
+	public void setObstacleAvoidanceType(ActorType eActorType, MonType eMonType, ObstacleAvoidanceType type = ObstacleAvoidanceType.NoObstacleAvoidance)
 	{
 		if (!_Nma) return;
 		_Nma.obstacleAvoidanceType = type;

@@ -53,6 +53,8 @@ public class Const
 	
 
     public const int TUTORIAL_STAGE_ID = 2222;
+
+    public const int TABLEID_50011 = 50011;	// a monster used only for motion
 	
 	public static readonly int FARM_ATK_CNT = 5;
 	public static readonly int FARM_DEF_CNT = 5;
@@ -133,6 +135,20 @@ public class Const
         OFFENSE,
         DEFENSE,
         SUPPORT,
+    }
+
+    /// <summary>
+    /// Mercenary sub-class, numbered as eMercClass (1 to 6: physical then magical offense, defense,
+    /// support); each value is the class whose text Tooltip shows for the member.
+    /// </summary>
+    public enum eSUB_INDEX
+    {
+        DEFENSE = 1,
+        MAGIC_OFFENSE,
+        SUPPORT,
+        MAGIC_DEFENSE,
+        PHYSICAL_SUPPORT,
+        MAGIC_SUPPORT,
     }
 
     /// <summary>

@@ -60,6 +60,8 @@ public class Creature : ActorUi
 			return null;
 		if (!firstTrigerrEnter(ac.owner, ac.skillInfo))
 			return null;
+		if (!ac.Pass())
+			return null;
 
 		_Hit(ac.owner, ac.skillInfo, ac.eAtkSkillType, ac.Fx, ac.Ac, ac.fVolume, ac.bOnlyHit, ac.bOneKill);
 		return ac;

@@ -159,7 +159,7 @@ public class DailyDungeonSelectPanel : UIBase.MainPanel
 	    LobbyUIController.Inst.mLoading.hide();
 	
 	    #region ResultProcess
-	    if (result != (int)eSE_TYPE.eSE_SUCCESS)
+	    if (result != (int)eSE_TYPE.eSE_OK)
 	    {
 	        // The error text is looked up in Networks.Msg under the enum name.
 	        string msgErr = Networks.Msg.Get("" + (eSE_TYPE)result);

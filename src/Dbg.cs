@@ -1,17 +1,24 @@
 using UnityEngine;
 
 /// <summary>
-/// Debug output tagged with a flag (a category number or a Dbg.Flag).
+/// Debug output tagged with a category: a number, or a value of Dbg's own enums or the game's
+/// (DbgWorker, DbgCat, MsgLevel ...).
 /// </summary>
 public class Dbg
 {
 	public enum Flag
 	{
-		ALL = 0,
 		UI,
+	}
+
+	public enum Type
+	{
 		DEV,
+	}
+
+	public enum DP
+	{
 		DP_EXTRA,
-		OPERATOR,
 	}
 
 	public static void Log(int flag, object msg)
@@ -19,9 +26,9 @@ public class Dbg
 		Debug.Log(Format(flag, msg));
 	}
 
-	public static void Log(Flag flag, object msg)
+	public static void Log(System.Enum flag, object msg)
 	{
-		Log((int)flag, msg);
+		Debug.Log(Format(flag, msg));
 	}
 
 	public static void Warning(int flag, object msg)
@@ -29,9 +36,9 @@ public class Dbg
 		Debug.LogWarning(Format(flag, msg));
 	}
 
-	public static void Warning(Flag flag, object msg)
+	public static void Warning(System.Enum flag, object msg)
 	{
-		Warning((int)flag, msg);
+		Debug.LogWarning(Format(flag, msg));
 	}
 
 	public static void Warning(Color color, object msg)
@@ -44,9 +51,9 @@ public class Dbg
 		Debug.LogError(Format(flag, msg));
 	}
 
-	public static void Error(Flag flag, object msg)
+	public static void Error(System.Enum flag, object msg)
 	{
-		Error((int)flag, msg);
+		Debug.LogError(Format(flag, msg));
 	}
 
 	public static void Assert(string msg)
@@ -54,7 +61,7 @@ public class Dbg
 		Debug.LogError("Assert : " + msg);
 	}
 
-	static string Format(int flag, object msg)
+	static string Format(object flag, object msg)
 	{
 		return "[" + flag + "] " + msg;
 	}

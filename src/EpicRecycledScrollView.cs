@@ -323,7 +323,7 @@ public class EpicRecycledScrollView : BaseBehaviour, IScrollViewtEventHandler
         }
     }
 
-    public void make(GameObject prefab, int itemCount, Action<ListEventHandler, int> onMake, Action<GameObject, int> onClick)
+    public void make(GameObject prefab, int itemCount, Action<ListEventHandler, int> onMake, Action<GameObject, int> onClick = null)
     {
         make(prefab, itemCount, onMake, onClick, true);
     }

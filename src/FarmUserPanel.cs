@@ -503,7 +503,7 @@ public class FarmUserPanel : UIBase.MainPanel
                     InfoMgr.PTR._pFarmUserInfo._MercServerIDMiddle2 == 0 &&
                     InfoMgr.PTR._pFarmUserInfo._MercServerIDBack == 0)
                 {
-                    LobbyUIController.Inst.showMsg("용병을 장착해주세요.");
+                    LobbyUIController.Inst.showMsg("용병을 장착해주세요.", true);
                 }
                 else
                 {

@@ -145,7 +145,7 @@ public class FarmWorldmapIcon : BaseBehaviour
                 // offered.
                 if (Timer.PTR._iFarmTimePrograss <= 0)
                 {
-                    LobbyUIController.Inst.showMsg("전투가 종료되었습니다.");
+                    LobbyUIController.Inst.showMsg("전투가 종료되었습니다.", true);
                 }
                 else
                 {

@@ -376,7 +376,7 @@ public class HeroSelect : HeroPrint
         LobbyUIController.Inst.mLoading.hide();
 
         // 실패했을 경우
-        if (result != (int)eSE_TYPE.SE_OK)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             // ResultCodeMsg 얻기
            string message = Networks.Msg.Get( ((eSE_TYPE)result).ToString());
@@ -511,7 +511,7 @@ public class HeroSelect : HeroPrint
         LobbyUIController.Inst.mLoading.hide();
 
         // 실패했을 경우
-        if (result != (int)eSE_TYPE.SE_OK)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             // ResultCodeMsg 얻기
             string message = Localize.Get(((eSE_TYPE)result).ToString());
@@ -553,7 +553,7 @@ public class HeroSelect : HeroPrint
     {
         Networks.Log("CreateSkillData result : " + result);
         // 실패했을 경우
-        if (result != (int)eSE_TYPE.SE_OK)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             // ResultCodeMsg 얻기
             string message = Localize.Get(((eSE_TYPE)result).ToString());

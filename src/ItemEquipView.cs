@@ -236,7 +236,7 @@ public class ItemLvupView : UIRootInvenPanel.InvenChildPanel
 		_pEquip.CalcEquipStatus(_pItemInfo.iServerId, ref beforeEquipStatusToApply);
 		StatsType afterEquipStatusToApply = new StatsType();
 		ItemInfo tempItemInfo = new ItemInfo(_pItemInfo);
-		if (itemTbl.iuse_character == (int)TbItemModel.CHARACTER.PLAYER)
+		if (itemTbl.iuse_character == (int)Const.eUSE_CHARACTER.HERO)
 		{
 			_pEquip.CalcEquipStatus(tempItemInfo, _iTargetLv, _pItemInfo.iEnchant, ref afterEquipStatusToApply);
 		}
@@ -543,11 +543,11 @@ public class ItemLvupView : UIRootInvenPanel.InvenChildPanel
 			return;
 		}
 
-		if (pItemTbl.iuse_character == (int)TbItemModel.CHARACTER.PLAYER)
+		if (pItemTbl.iuse_character == (int)Const.eUSE_CHARACTER.HERO)
 		{
 			needGold += pLevelTbl.iHeroItemLvCost;
 		}
-		else if (pItemTbl.iuse_character == (int)TbItemModel.CHARACTER.MERCENARY)
+		else if (pItemTbl.iuse_character == (int)Const.eUSE_CHARACTER.MERCENARY)
 		{
 			needGold += pLevelTbl.iMercenaryItemLvCost;
 		}

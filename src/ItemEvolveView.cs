@@ -186,7 +186,7 @@ public class ItemEvolveView : BaseUI
 		StatsType	pAfterStatusType = new StatsType ();
 		
 		// Knight gear and mercenary gear use different stat calculations for the preview.
-		if (pItemTbl.iuse_character == (int)item_use_character.eKnight)
+		if (pItemTbl.iuse_character == (int)Const.eUSE_CHARACTER.HERO)
 		{
 			pEquip.CalcEquipStatus (_pNextItemInfo, _pNextItemInfo.iLv, _pNextItemInfo.iEnchant, ref pAfterStatusType);
 		}
@@ -343,7 +343,7 @@ public class ItemEvolveView : BaseUI
 
 		Networks.Log ("_CbItemEnchantUp result : " + result);
 
-		if (result != (int)Common.RESULT.SUCCESS) {
+		if (result != (int)eSE_TYPE.eSE_OK) {
 			// The result code's eSE_TYPE name is used as the localization key for the error text.
 			string msg = Localize.Get(((eSE_TYPE)result).ToString() );
 			LobbyUIController.Inst.showMsgWithBtn (msg, null);

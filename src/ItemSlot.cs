@@ -53,7 +53,7 @@ public class ItemSlot : UIReuseScrollViewCell
     private GameObject _goTooltip = null;
 
 	[SerializeField] private eTooltipType _eTooltipType = eTooltipType.NONE;
-	private Tooltip.eShowDirection _eTooltipShowDirection = Tooltip.eShowDirection.NONE;
+	private Tooltip.eShowDirection _eTooltipShowDirection = Tooltip.eShowDirection.BASIC;
 
 	private bool _bIsActiveTooltip = true;
 
@@ -83,6 +83,12 @@ public class ItemSlot : UIReuseScrollViewCell
 		PLUS,
 		BAN,
 		RANDOM,
+	}
+
+	// Depth offsets for SetDepth; the value is the amount added.
+	public enum eDepth
+	{
+		Depth10 = 10,
 	}
 
 	private enum eTooltipType
@@ -1277,6 +1283,11 @@ public class ItemSlot : UIReuseScrollViewCell
 			_spBossIcon.depth += depth * 2;
         }
     }
+
+	public void SetDepth(eDepth depth)
+	{
+		SetDepth((int)depth);
+	}
 
 	/// <summary>
 	/// The dim collider follows isBoxColiderActive, not isActive, so a hidden dim can still block

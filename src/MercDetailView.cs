@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using Nettention.Proud;
+using KSPlugins;
 
 /// <summary>
 /// Detail panel for one mercenary. Every refresh re-reads the mercenary from InfoMgr by server id.

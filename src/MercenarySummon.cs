@@ -109,7 +109,7 @@ public class MercenarySummon : BaseUI
             return;
         }
 
-        mon.SetThumbnail(merc.srIcon, merc.iinfo_grade);
+        mon.SetThumbnail(merc.srIcon, merc.iinfo_grade, 0);
 
         ObjectUtils.SortWidgetDepth(mon, 10);
 

@@ -183,7 +183,7 @@ public class MissionListItem : UIReuseScrollViewCell
 				if (InfoMgr.PTR._kAccountInfo.iAccountLv < 10)
 				{
 					string msg = Localize.Get("account_limit_pvp_failed");
-					LobbyUIController.Inst.showMsg(msg);
+					LobbyUIController.Inst.showMsg(msg, true);
 					return;
 				}
 				LobbyUIController.Inst.setUI(UIKey.pvpNew, StackOption.HideBackStack);

@@ -351,7 +351,7 @@ public class NormalTradeShop : UIBase.MainPanel
 		
 		switch(iRewardCostTy)
 		{
-		case (int)eCOST_TYPE.Item:
+		case (int)eShopItemType.Item:
 			
 			ItemInfo kItemInfo = null;
 			Epic.Marshaler.Read(cPacket, out kItemInfo);
@@ -362,7 +362,7 @@ public class NormalTradeShop : UIBase.MainPanel
 			LobbyUIController.Inst.DisplayRewardItem(kItemInfo.iTableID, iDisplayAmount);
 			
 			break;
-		case (int)eCOST_TYPE.Mercenary:
+		case (int)eShopItemType.Mercenary:
 			
 			int iResultType;
 			cPacket.Read(out iResultType);

@@ -192,7 +192,7 @@ public class NotifyMgr : MonoBehaviour
                     return;
                 }
 
-                Utils.Pause(pause: true);
+                Utils.Pause(true);
                 // On success packet must be the message string.
                 string sysMsg = (string)packet;
 
@@ -210,7 +210,7 @@ public class NotifyMgr : MonoBehaviour
                     return;
                 }
 
-                Utils.Pause(pause: true);
+                Utils.Pause(true);
                 string sysMsg = (string)packet;
 
                 PlayMode.mUi.MsgBox.showWithButton(sysMsg, () => { Application.Quit(); }); 

@@ -2,19 +2,31 @@ using UnityEngine;
 
 /// <summary>
 /// GameObject helpers for the UI: show/hide, child lookup by path, creation from prefabs.
+/// Some are also extension methods (label.SetActive(true), go.ResetTransform()).
 /// </summary>
-public class ObjectUtils
+public static class ObjectUtils
 {
-	public static void SetActive(GameObject go, bool active)
+	public static void SetActive(GameObject go, bool _on)
 	{
-		if (go != null && go.activeSelf != active)
-			go.SetActive(active);
+		if (go != null && go.activeSelf != _on)
+			go.SetActive(_on);
 	}
 
-	public static void SetActive(Component c, bool active)
+	public static void SetActive(this Component c, bool _on)
 	{
 		if (c != null)
-			SetActive(c.gameObject, active);
+			SetActive(c.gameObject, _on);
+	}
+
+	// The same, for callers that name the flag active:
+	public static void SetActive(GameObject go, bool? active)
+	{
+		SetActive(go, active == true);
+	}
+
+	public static void SetActive(Component c, bool? active)
+	{
+		SetActive(c, active == true);
 	}
 
 	/// <summary>
@@ -133,7 +145,7 @@ public class ObjectUtils
 		return go.AddComponent<T>();
 	}
 
-	public static T AddComponent<T>(Component c) where T : Component
+	public static T AddComponent<T>(this Component c) where T : Component
 	{
 		return c.gameObject.AddComponent<T>();
 	}
@@ -141,7 +153,7 @@ public class ObjectUtils
 	/// <summary>
 	/// Destroys every child of parent.
 	/// </summary>
-	public static void ClearChilds(Transform parent)
+	public static void ClearChilds(this Transform parent)
 	{
 		if (parent == null)
 			return;
@@ -153,22 +165,27 @@ public class ObjectUtils
 		}
 	}
 
-	public static void ClearChilds(GameObject parent)
+	public static void ClearChilds(this GameObject parent)
 	{
 		if (parent != null)
 			ClearChilds(parent.transform);
 	}
 
-	public static void SetLayerAllChildren(GameObject go, int layer)
+	public static void SetLayerAllChildren(this GameObject go, int layer)
 	{
 		go.layer = layer;
 		foreach (Transform child in go.transform)
 			SetLayerAllChildren(child.gameObject, layer);
 	}
 
-	public static void ResetTransform(GameObject go)
+	public static void ResetTransform(this GameObject go)
 	{
-		Transform t = go.transform;
+		ResetTransform(go.transform);
+	}
+
+	public static void ResetTransform(this Component c)
+	{
+		Transform t = c.transform;
 		t.localPosition = Vector3.zero;
 		t.localRotation = Quaternion.identity;
 		t.localScale = Vector3.one;

@@ -363,7 +363,7 @@ public class OperatorMove : CAnimation
 
     void OnTriggerEnter(Collider c)
     {
-        Dbg.Warning(Dbg.Flag.OPERATOR, c.gameObject.name);
+        Dbg.Warning(DbgCat.OPERATOR, c.gameObject.name);
 
         if (rectInfo == null ) 
             return;

@@ -189,7 +189,7 @@ public class PostListItem : UIReuseScrollViewCell
         {
             // The error enum's name doubles as the localization key.
             string msg = Localize.Get( ((eSE_TYPE)result).ToString());
-            LobbyUIController.Inst.showMsg(msg);
+            LobbyUIController.Inst.showMsg(msg, true);
             return;
         }
 

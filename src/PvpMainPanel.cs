@@ -422,7 +422,7 @@ public class PvpMainPanel : BaseBehaviour
             if (kTable.iskill_user_active != skillId)
                 return;
 
-            m_playerTeamCtrl._Merc1Widget.SetSkillGuageValue(1.0f - ratio);
+            m_playerTeamCtrl._Merc1Widget.SetSkillGuageValue(1.0f - ratio, false);
         }
         else if (mercIdx == 1)
         {
@@ -435,7 +435,7 @@ public class PvpMainPanel : BaseBehaviour
             if (kTable.iskill_user_active != skillId)
                 return;
 
-            m_playerTeamCtrl._Merc2Widget.SetSkillGuageValue(1.0f - ratio);
+            m_playerTeamCtrl._Merc2Widget.SetSkillGuageValue(1.0f - ratio, false);
         }   
     }
 

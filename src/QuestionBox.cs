@@ -67,13 +67,13 @@ public class QuestionBox : BaseAlert
 	public void show(string msg, Type type, Action<Select> cb)
 	{
 		SoundSpeaker.Inst.Play("Sound/UI/sound_popup_open_close");
-		ObjectUtils.SetActive(obj, active: true);
+		ObjectUtils.SetActive(obj, _on: true);
 		mCallback = cb;
 		lbMsg.text = msg;
 		// This overload always uses the two-button layout. Type.Ok sets no labels, so the buttons
 		// keep their previous text.
-		ObjectUtils.SetActive(oneButtonContainer, active: false);
-		ObjectUtils.SetActive(twoButtonContainer, active: true);
+		ObjectUtils.SetActive(oneButtonContainer, _on: false);
+		ObjectUtils.SetActive(twoButtonContainer, _on: true);
 		switch (type)
 		{
 		case Type.YesNo:
@@ -106,7 +106,7 @@ public class QuestionBox : BaseAlert
 		}
 		oneButtonContainer.SetActive(value: true);
 		SoundSpeaker.Inst.Play("Sound/UI/sound_popup_open_close");
-		ObjectUtils.SetActive(obj, active: true);
+		ObjectUtils.SetActive(obj, _on: true);
 		mCallback = cb;
 		lbMsg.text = msg;
 	}
@@ -118,7 +118,7 @@ public class QuestionBox : BaseAlert
 	public void show(string msg, string positiveTxt, string negativeTxt, Action<Select> cb)
 	{
 		SoundSpeaker.Inst.Play("Sound/UI/sound_popup_open_close");
-		ObjectUtils.SetActive(obj, active: true);
+		ObjectUtils.SetActive(obj, _on: true);
 		mCallback = cb;
 		lbMsg.text = msg;
 		btnPositive.label.text = positiveTxt;

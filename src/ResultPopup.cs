@@ -98,7 +98,7 @@ public class ResultPopup : JJPopupBase
 		{
 			m_star5.Add(item4.gameObject);
 		}
-		JJButtonEvent("spTouchBg");
+		JJButtonEvent("spTouchBg", UIEffectSound.NONE);
 
 		NoFadeBgTouchDestroy = true;
 

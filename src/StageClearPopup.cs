@@ -368,7 +368,7 @@ public class StageClearPopup : BaseBehaviour
 	private void SetInfoData()
 	{
 		// 무한의 탑은 StageMgr.PTR._iStageId 가 최초 입장값, 즉 종료값과 같으므로 처리하면 안된다. 
-		if (StageMgr.PTR.m_eStageType == E_StageKind.STEP)
+		if (StageMgr.PTR.m_eStageType == StageMgr.eType.NORMAL)
 		{
 			int curStageTblId = StageMgr.PTR._iStageId;
 			_pStageTbl = StageTblMgr.PTR.Find(curStageTblId);
@@ -977,7 +977,7 @@ public class StageClearPopup : BaseBehaviour
 			}
 			else
 			{
-				_arrRewardItems[i].SetSlotItem(pItemTbl.i_id, sumCnt, eSLOT_FLAG.NOT_EQUIP, vecItemInfos[i].iLv);
+				_arrRewardItems[i].SetSlotItem(pItemTbl.i_id, sumCnt, (int)eSLOT_FLAG.NOT_EQUIP, vecItemInfos[i].iLv);
 
 				if (pItemTbl.iinfo_category == (int) E_ItemKind.BATTLE_SHOE)
 				{
@@ -1002,7 +1002,7 @@ public class StageClearPopup : BaseBehaviour
 		// there.
 		int quantity = _pStageTbl.ireward_4_item_amount;
 
-		_arrRewardItems[3].SetSlotItem((int)E_ItemKind.ITEM_GOLD, quantity, eSLOT_FLAG.NOT_EQUIP, 0);
+		_arrRewardItems[3].SetSlotItem((int)E_ItemKind.ITEM_GOLD, quantity, (int)eSLOT_FLAG.NOT_EQUIP, 0);
 		
 		_arrRewardItems[3].SetPossibleShowTooltip(false);
 		_arrRewardNames[3].text = GetRewardItemName((int)E_ItemKind.ITEM_GOLD);
@@ -1019,12 +1019,12 @@ public class StageClearPopup : BaseBehaviour
 		switch (TreasType)
 		{
 		case (byte)E_TreasureType.POINT_GOLD:
-			_pImpRewardSlot.SetSlotItem((int)E_ItemKind.ITEM_GOLD, TreasCnt, eSLOT_FLAG.NOT_EQUIP, 0);
+			_pImpRewardSlot.SetSlotItem((int)E_ItemKind.ITEM_GOLD, TreasCnt, (int)eSLOT_FLAG.NOT_EQUIP, 0);
 			_pImpRewardSlot.SetPossibleShowTooltip(false);
 			_lbImpRewardName.text = GetRewardItemName((int)E_ItemKind.ITEM_GOLD);
 			break;
 		case (byte)E_TreasureType.POINT_RUBY:
-			_pImpRewardSlot.SetSlotItem((int)E_ItemKind.ITEM_RUBY, TreasCnt, eSLOT_FLAG.NOT_EQUIP, 0);
+			_pImpRewardSlot.SetSlotItem((int)E_ItemKind.ITEM_RUBY, TreasCnt, (int)eSLOT_FLAG.NOT_EQUIP, 0);
 			_pImpRewardSlot.SetPossibleShowTooltip(false);
 			_lbImpRewardName.text = GetRewardItemName((int)E_ItemKind.ITEM_RUBY);
 			break;
@@ -1034,7 +1034,7 @@ public class StageClearPopup : BaseBehaviour
 			if (pItemTbl == null)
 				return;
 
-			_pImpRewardSlot.SetSlotItem(itemInfo.iTableID, TreasCnt, eSLOT_FLAG.NOT_EQUIP, 0);
+			_pImpRewardSlot.SetSlotItem(itemInfo.iTableID, TreasCnt, (int)eSLOT_FLAG.NOT_EQUIP, 0);
 			// Items tied to a character are named by that character value. Otherwise they are
 			// named by item category.
 			if (pItemTbl.iuse_character != 0)

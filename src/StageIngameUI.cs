@@ -169,7 +169,7 @@ public class StageIngameUI : BaseIngameUI
                 break;
 
             default:
-                if (StageMgr.PTR.m_eStageType == StageMgr.eType.STAGE)
+                if (StageMgr.PTR.m_eStageType == StageMgr.eType.NORMAL)
                 {
                     _pStageClearPopup.show(_gMgr, isCheat);
                 }
@@ -1407,7 +1407,7 @@ public class StageIngameUI : BaseIngameUI
     {
         Networks.Log("_cbRequestHeroRevive result : " + (eSE_TYPE)result);
 
-        if (result != (int)eSE_TYPE.eSE_ePacketProcessSuccess)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             string result_key = ((eSE_TYPE)result).ToString();                          // 처리 결과 코드 마다 String Table 참조키는 네이밍으로 간다
             string msg = Networks.Msg.Get(result_key);
@@ -1871,7 +1871,7 @@ public class StageIngameUI : BaseIngameUI
         {
             case GameMode.STAGE:
                 {
-                    if (StageMgr.PTR.m_eStageType == StageMgr.eType.STAGE)
+                    if (StageMgr.PTR.m_eStageType == StageMgr.eType.NORMAL)
                     {
                         StageTbl table = StageTblMgr.PTR.Find(StageMgr.PTR._iStageId);
 
@@ -2220,7 +2220,7 @@ public class StageIngameUI : BaseIngameUI
     {
         Networks.Log("_cbRequestRandomMonsterReward result : " + (eSE_TYPE)result);
 
-        if (result != (int)eSE_TYPE.eSE_ePacketProcessSuccess)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             string result_key = ((eSE_TYPE)result).ToString();                          // 처리 결과 코드 마다 String Table 참조키는 네이밍으로 간다
             string msg = Networks.Msg.Get(result_key);

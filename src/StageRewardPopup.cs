@@ -192,8 +192,8 @@ public class StageRewardPopup : BaseUI
 		{
 			// A nonzero result is cast to eSE_TYPE, and its enum name is used as the localization
 			// key for the error text.
-			string strMsg = Localize.Get(((eSE_TYPE)result).ToString());
-			LobbyUIController.Inst.showMsgWithBtn(strMsg, null);
+			string strErrMsg = Localize.Get(((eSE_TYPE)result).ToString());
+			LobbyUIController.Inst.showMsgWithBtn(strErrMsg, null);
 			return;
 		}
 

@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using ObteVex;
 
 public class TeamMgr : MonoBehaviour
 {
@@ -314,7 +315,7 @@ public class TeamMgr : MonoBehaviour
         // value from an earlier call, and null on a first call makes the method return null.
         if (InfoMgr.PTR.gameMode == GameMode.STAGE)
         {
-            if (StageMgr.PTR.m_eStageType == eSTAGETYPE.STORY)
+            if (StageMgr.PTR.m_eStageType == StageMgr.eType.NORMAL)
                 _pTeamInfo = InfoMgr.PTR.GetStoryTeamInfo();
             else
                 _pTeamInfo = InfoMgr.PTR.GetFarmTeamInfo();

@@ -256,7 +256,7 @@ public class Tooltip : MonoBehaviour
 	/// </summary>
 	void SetItemCategory(ItemTbl tbl)
 	{
-		if (tbl.iuse_character == (int)Const.USER_TYPE.KNIGHT)		//기사용 장비
+		if (tbl.iuse_character == (int)Const.eUSE_CHARACTER.HERO)		//기사용 장비
 		{
 			switch ((ItemCategory)tbl.iinfo_category)
 			{
@@ -268,7 +268,7 @@ public class Tooltip : MonoBehaviour
 				case ItemCategory.STICK: _lbEquipItemCategory.text = Localize.Get("txt_item_type_stick"); break;
 			}
 		}
-		else if (tbl.iuse_character == (int)Const.USER_TYPE.MERCENARY)	//용병용 장비
+		else if (tbl.iuse_character == (int)Const.eUSE_CHARACTER.MERCENARY)	//용병용 장비
 		{
 			switch ((MercenaryItemCategory)tbl.iinfo_category)
 			{

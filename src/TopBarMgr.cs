@@ -9,6 +9,15 @@ public class TopBarMgr : UIBase.BaseSubPanel
 {
 	public static TopBarMgr Inst;
 
+	/// <summary>
+	/// Lobby keys by what stands at the top of the screen. ONLYMONEY: Home, where no top bar is
+	/// shown and the lobby panel shows the money.
+	/// </summary>
+	public static class Key
+	{
+		public const UIKey ONLYMONEY = UIKey.Home;
+	}
+
 	private MoneyInfoUpdater mInfoUpdater;
 
 	protected override void onCreate()

@@ -19,9 +19,9 @@ public class TutorialHero : TutorialController
     }
     private IEnumerator ShowTutorial()
     {
-        // Layers 0–18 run only when mission 176 is MS_FINISH. Otherwise the sequence goes straight
+        // Layers 0–18 run only when mission 176 is Complete. Otherwise the sequence goes straight
         // to the world map guide. Completion is not saved in this method.
-        if (MissionMgr.PTR.GetResultMissionList(176) == MISSIONSTATE.MS_FINISH)
+        if (MissionMgr.PTR.GetResultMissionList(176) == MissionStateType.Complete)
         {
             ShowLayer(0);
             yield return StartCoroutine(WaitingLoop());

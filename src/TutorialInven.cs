@@ -16,9 +16,9 @@ public class TutorialInven : TutorialController
 
     private IEnumerator ShowTutorial()
     {
-        // Layers 0–13 run only when mission 178 is MS_FINISH; otherwise only the world map guide
+        // Layers 0–13 run only when mission 178 is Complete; otherwise only the world map guide
         // is shown.
-        if (MissionMgr.PTR.GetResultMissionList(178) == MISSIONSTATE.MS_FINISH)
+        if (MissionMgr.PTR.GetResultMissionList(178) == MissionStateType.Complete)
         {
             ShowLayer(0);
             yield return StartCoroutine(WaitingLoop());

@@ -15,8 +15,8 @@ public class TutorialMerc : TutorialController
     }
     private IEnumerator ShowTutorial()
     {
-        // Layers 0–15 run only when mission 177 is MS_FINISH.
-        if (MissionMgr.PTR.GetResultMissionList(177) == MISSIONSTATE.MS_FINISH)
+        // Layers 0–15 run only when mission 177 is Complete.
+        if (MissionMgr.PTR.GetResultMissionList(177) == MissionStateType.Complete)
         {
             ShowLayer(0);
             yield return StartCoroutine(WaitingLoop());

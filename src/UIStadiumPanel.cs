@@ -38,9 +38,9 @@ public class UIStadiumPanel : UIBase.MainPanel
         private void OnClickHelp(GameObject go)
         {
 
-            // The help topic stays Default until SetContentButtons runs, so a help click before
+            // The help topic stays None until SetContentButtons runs, so a help click before
             // that does nothing.
-            if (eSYSTEM_MSG_INDEX.Default == _eSystemMsgIndex)
+            if (eSYSTEM_MSG_INDEX.None == _eSystemMsgIndex)
                 return;
 
             LobbyUIController.Inst.ShowHelpPopupContents(_eSystemMsgIndex);
@@ -133,7 +133,7 @@ public class UIStadiumPanel : UIBase.MainPanel
                 }
                 if (CheckPvpOpen() == true)
                 {
-                    mUIController.setUI(UIKey.pvpNew, UIBase.StackOption.HideBackStack);
+                    mUIController.setUI(UIKey.pvpNew, StackOption.HideBackStack);
                 }
                 break;
 
@@ -144,17 +144,17 @@ public class UIStadiumPanel : UIBase.MainPanel
                     {
                         TutorialMgr.PTR.TutorialNextStep();
                     }
-                    UIRootWbPersonal root =  mUIController.setUI<UIRootWbPersonal>(UIKey.Worldboss, UIBase.StackOption.HideBackStack);
+                    UIRootWbPersonal root =  mUIController.setUI<UIRootWbPersonal>(UIKey.Worldboss, StackOption.HideBackStack);
                     // Opens the world boss root, then clears its inner stack down to the Select
                     // screen.
-                    root.setUI(UIRootWbPersonal.WbStack.Select, UIBase.StackOption.ClearStack);
+                    root.setUI(UIRootWbPersonal.WbStack.Select, StackOption.ClearStack);
 
                 }
                 break;
 
             case "btnDailyDungeon":
                 // No level or open check is made here; the level limit only dims the button.
-                mUIController.setUI(UIKey.LobbyDailyDungeon, UIBase.StackOption.HideBackStack);
+                mUIController.setUI(UIKey.LobbyDailyDungeon, StackOption.HideBackStack);
                 break;
 
             case "btnInfiniteDungeon":
@@ -162,7 +162,7 @@ public class UIStadiumPanel : UIBase.MainPanel
                 {
                     TutorialMgr.PTR.TutorialNextStep();
                 }
-                mUIController.setUI(UIKey.INFINITY_DUNGEON, UIBase.StackOption.HideBackStack);
+                mUIController.setUI(UIKey.INFINITY_DUNGEON, StackOption.HideBackStack);
                 break;
         }
     }
@@ -292,7 +292,7 @@ public class UIStadiumPanel : UIBase.MainPanel
                     {
                         TutorialMgr.PTR.TutorialNextStep();
                     }
-                    LobbyUIController.Inst.setUI(UIKey.Team, UIBase.StackOption.HideBackStack);
+                    LobbyUIController.Inst.setUI(UIKey.Team, StackOption.HideBackStack);
                 }
             });
             return false;

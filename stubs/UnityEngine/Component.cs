@@ -22,6 +22,7 @@ namespace UnityEngine
         public Renderer renderer { get { return m_go.renderer; } }
         public Collider collider { get { return m_go.collider; } }
         public Animation animation { get { return m_go.animation; } }
+        public ParticleSystem particleSystem { get { return m_go.GetComponent<ParticleSystem>(); } }
 
         public Component GetComponent(Type type) { return m_go.GetComponent(type); }
         public T GetComponent<T>() { return m_go.GetComponent<T>(); }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Time, Debug, Application, PlayerPrefs, Resources/TextAsset, AsyncOperation, WWW, Screen, Input, attributes.
+// Stand-in for the Unity engine: Time, Debug, Application, PlayerPrefs, Resources/TextAsset, AsyncOperation, WWW, Screen, SleepTimeout, UnityException, Input, attributes.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -209,6 +209,13 @@ namespace UnityEngine
         public static int height { get { return 720; } }
         public static int sleepTimeout { get; set; }
     }
+
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+    }
+
+    public class UnityException : Exception { }
 
     public enum KeyCode
     {
