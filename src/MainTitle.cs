@@ -81,10 +81,10 @@ public class MainTitle : MonoBehaviour
 				foreach (ItemInfo info in (List<ItemInfo>)p2) InfoMgr.PTR.AddItemInfo(info);
 			NetworkMain.Instance.Character_RequestMercenaryInformation(0, (r3, p3) => {
 				foreach (MercenaryInfo info in (List<MercenaryInfo>)p3) InfoMgr.PTR.AddMercenaryInfo(info);
-			NetworkMain.Instance.Character_RequestTransInformation(0, (r4, p4) => {
-				foreach (TransformerInfo info in (List<TransformerInfo>)p4) InfoMgr.PTR.AddTransformerInfo(info);
-			NetworkMain.Instance.BaseInfo_RequestTeamInformation((r5, p5) => {
-				InfoMgr.PTR.UpdateTeam((List<TeamInfo>)p5);
+			NetworkMain.Instance.BaseInfo_RequestTeamInformation((r4, p4) => {
+				InfoMgr.PTR.UpdateTeam((List<TeamInfo>)p4);
+			NetworkMain.Instance.Character_RequestTransInformation(0, (r5, p5) => {
+				foreach (TransformerInfo info in (List<TransformerInfo>)p5) InfoMgr.PTR.AddTransformerInfo(info);
 			NetworkMain.Instance.SkillGetlist((r6, p6) => {
 				InfoMgr.PTR._lsSkillData = (List<NetSkillData>)p6;
 			NetworkMain.Instance.BaseInfo_RequestUserGetDailyCount((r7, p7) =>

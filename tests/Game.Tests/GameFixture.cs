@@ -63,10 +63,11 @@ namespace Game.Tests
 			return Host.RunUntil(done, seconds);
 		}
 
-		/// <summary>Joins the game server through NetworkMain, as the title scene does.</summary>
+		/// <summary>Joins the game server through a new NetworkMain, as the title scene does.</summary>
 		protected static void Connect()
 		{
 			bool joined = false;
+			NetworkMain.ReleaseInstance();
 			NetworkMain.Instance.InitializeNetworkSystem();
 			NetworkMain.Instance.ConnectServer(ok => joined = ok, code => { });
 			Assert.True(Wait(() => joined), "no join");

@@ -66,7 +66,6 @@ namespace Game.Tests
 			Assert.True(Wait(() => taken != -1));
 			Assert.Equal((int)eSE_TYPE.eSE_CreateNick_NickExist, taken);
 
-			NetworkMain.ReleaseInstance();
 			Assert.Equal(0, Login(id, "pw1"));
 			Assert.Equal("Nick" + id, NetworkMain.Instance.m_nickName);
 		}
