@@ -5,7 +5,7 @@ using System.Text.Json;
 
 namespace StandInServer
 {
-	public class Account
+	public partial class Account
 	{
 		public string Id;
 		public string Password;
@@ -36,13 +36,21 @@ namespace StandInServer
 			return accounts;
 		}
 
-		static int I(JsonElement e, string name, int def = 0)
+		// Each area reads its own part of an account's seed in its own file.
+		partial void SeedUI(JsonElement a);
+		partial void SeedBattle(JsonElement a);
+		partial void SeedManagement(JsonElement a);
+		partial void SeedShops(JsonElement a);
+		partial void SeedModes(JsonElement a);
+		partial void SeedSocial(JsonElement a);
+
+		internal static int I(JsonElement e, string name, int def = 0)
 		{
 			JsonElement v;
 			return e.TryGetProperty(name, out v) ? v.GetInt32() : def;
 		}
 
-		static IEnumerable<JsonElement> List(JsonElement e, string name)
+		internal static IEnumerable<JsonElement> List(JsonElement e, string name)
 		{
 			JsonElement v;
 			if (e.TryGetProperty(name, out v))
@@ -119,6 +127,12 @@ namespace StandInServer
 				acc.Skills.Add(skill);
 			}
 			acc.NextServerId = I(a, "nextServerId", 1000);
+			acc.SeedUI(a);
+			acc.SeedBattle(a);
+			acc.SeedManagement(a);
+			acc.SeedShops(a);
+			acc.SeedModes(a);
+			acc.SeedSocial(a);
 			return acc;
 		}
 	}

@@ -30,7 +30,21 @@ namespace StandInServer
 			m_server.AttachProxy(m_proxy);
 			m_server.ClientLeaveHandler = (HostID h) => m_sessions.Remove(h);
 			InitSystem();
+			InitUI();
+			InitBattle();
+			InitManagement();
+			InitShops();
+			InitModes();
+			InitSocial();
 		}
+
+		// Each area of requests registers its handlers in its own file.
+		partial void InitUI();
+		partial void InitBattle();
+		partial void InitManagement();
+		partial void InitShops();
+		partial void InitModes();
+		partial void InitSocial();
 
 		public void Start(int port = 0, int chatPort = 0)
 		{
