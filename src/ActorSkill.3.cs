@@ -254,9 +254,7 @@ public partial class ActorSkill	: Actor
 
 			_fTotalTime += info.fRepeatTime;
 
-			// The check is strict, so a tick still lands when the elapsed sum equals fTime: fTime
-			// 5 with repeat 1 applies six ticks, not five.
-			if (_fTotalTime > info.fTime)
+			if (_fTotalTime >= info.fTime)
 			{
 				EffectPool.Inst.Return(buffEffect);
 				yield break;
@@ -331,7 +329,7 @@ public partial class ActorSkill	: Actor
 
 			_fTotalTime += info.fRepeatTime;
 
-			if (_fTotalTime > info.fTime)
+			if (_fTotalTime >= info.fTime)
 			{
 				yield break;
 			}

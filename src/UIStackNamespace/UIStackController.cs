@@ -20,6 +20,7 @@ namespace UIStackNamespace
 		private IUIStackChangedHandler<K, V> mHandler;
 		private Dictionary<K, V> mDicUI = new Dictionary<K, V>();
 		private List<Entry> mStack = new List<Entry>();
+		private bool mTopRegistered;
 
 		public static UIStackController<K, V> create(string name, IUIStackChangedHandler<K, V> handler)
 		{
@@ -99,8 +100,7 @@ namespace UIStackNamespace
 
 			if (mStack.Count > 0)
 			{
-				Entry top = mStack[mStack.Count - 1];
-				top.value.onTopReleased(top.key);
+				releaseTop();
 				if (option == StackOption.HideBackStack)
 				{
 					foreach (Entry entry in mStack)
@@ -118,7 +118,7 @@ namespace UIStackNamespace
 			value.onAddStack(key);
 			mHandler.onAddUI(key, value);
 			open(added);
-			value.onTopRegistered(key);
+			registerTop();
 		}
 
 		/// <summary>
@@ -162,8 +162,8 @@ namespace UIStackNamespace
 				return default(V);
 			}
 
+			releaseTop();
 			Entry top = mStack[mStack.Count - 1];
-			top.value.onTopReleased(top.key);
 			close(top);
 			mStack.RemoveAt(mStack.Count - 1);
 			top.value.onPopStack(top.key);
@@ -201,9 +201,29 @@ namespace UIStackNamespace
 			{
 				open(mStack[i]);
 			}
+			registerTop();
+		}
 
+		/// <summary>
+		/// Each value that becomes the top hears onTopRegistered once, and onTopReleased once when it
+		/// stops being the top; an entry popped while already covered is not released again.
+		/// </summary>
+		void registerTop()
+		{
 			Entry top = mStack[mStack.Count - 1];
+			mTopRegistered = true;
 			top.value.onTopRegistered(top.key);
+		}
+
+		void releaseTop()
+		{
+			if (!mTopRegistered)
+			{
+				return;
+			}
+			Entry top = mStack[mStack.Count - 1];
+			mTopRegistered = false;
+			top.value.onTopReleased(top.key);
 		}
 
 		void open(Entry entry)

@@ -58,6 +58,8 @@ namespace StandInServer
 				m_server.LeaveP2PGroup(h, m_channels[channel]);
 				m_channelOf.Remove(h);
 			}
+			foreach (KeyValuePair<string, HostID> u in new List<KeyValuePair<string, HostID>>(m_users))
+				if (u.Value == h) m_users.Remove(u.Key);
 		}
 
 		/// <summary>Delivers a whisper to the target if logged on; false if not.</summary>
@@ -70,6 +72,14 @@ namespace StandInServer
 				m_proxy.NotifyWisper(h, RmiContext.ReliableSend, sender, target, msg);
 				return true;
 			}
+		}
+
+		/// <summary>Sends a system message to every user logged on.</summary>
+		public void SystemMessage(string msg)
+		{
+			lock (m_server.SyncRoot)
+				foreach (HostID h in m_channelOf.Keys)
+					m_proxy.NotifySystemMessage(h, RmiContext.ReliableSend, msg);
 		}
 
 		public void Start(int port)

@@ -16,6 +16,12 @@ namespace SimpleJSON
         public virtual float AsFloat { get { float v; return float.TryParse(Value, NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : 0f; } }
         public virtual bool AsBool { get { bool v; return bool.TryParse(Value, out v) ? v : AsInt != 0; } }
 
+        public static bool operator ==(JSONNode a, object b) { return ReferenceEquals(a, b) || IsNull(a) && IsNull(b); }
+        public static bool operator !=(JSONNode a, object b) { return !(a == b); }
+        static bool IsNull(object o) { return o is null || o is JSONMissing; }
+        public override bool Equals(object o) { return this == o; }
+        public override int GetHashCode() { return base.GetHashCode(); }
+
         public static implicit operator JSONNode(string s) { return new JSONData(s); }
         public static implicit operator string(JSONNode d) { return d == null ? null : d.Value; }
 
@@ -63,12 +69,15 @@ namespace SimpleJSON
         public override string Value { get { return m_Data; } set { m_Data = value; } }
     }
 
+    class JSONMissing : JSONNode { }
+
     public class JSONClass : JSONNode
     {
         readonly Dictionary<string, JSONNode> m_Dict = new Dictionary<string, JSONNode>();
         public override JSONNode this[string aKey]
         {
-            get { JSONNode n; return m_Dict.TryGetValue(aKey, out n) ? n : null; }
+            // A missing key reads as an empty value (AsInt 0, AsBool false) that still equals null.
+            get { JSONNode n; return m_Dict.TryGetValue(aKey, out n) ? n : new JSONMissing(); }
             set { m_Dict[aKey] = value; }
         }
         public override int Count { get { return m_Dict.Count; } }

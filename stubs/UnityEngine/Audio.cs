@@ -4,6 +4,15 @@ namespace UnityEngine
     public class AudioClip : Object
     {
         public float length { get; set; }
+        // A RIFF/WAVE file: the length is the data chunk's size over the header's bytes per second.
+        internal static AudioClip FromWav(string name, byte[] b)
+        {
+            AudioClip c = new AudioClip { name = name };
+            int rate = System.BitConverter.ToInt32(b, 28);
+            for (int i = 12; i + 8 <= b.Length; i += 8 + System.BitConverter.ToInt32(b, i + 4))
+                if (System.Text.Encoding.ASCII.GetString(b, i, 4) == "data" && rate > 0) c.length = (float)System.BitConverter.ToInt32(b, i + 4) / rate;
+            return c;
+        }
     }
 
     public class AudioSource : Behaviour

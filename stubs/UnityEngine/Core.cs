@@ -137,7 +137,7 @@ namespace UnityEngine
         public override string ToString() { return text; }
     }
 
-    // Reads the project's Resources folder: a file of that name with any extension is a TextAsset; nothing else can be had.
+    // Reads the project's Resources folder: a .wav file of that name is an AudioClip, a file with any other extension a TextAsset; nothing else can be had.
     public static class Resources
     {
         static readonly string[] s_order = { ".bytes", ".txt", ".json", ".xml", ".csv" };
@@ -158,16 +158,19 @@ namespace UnityEngine
         public static Object Load(string path, Type systemTypeInstance)
         {
             string root = Root;
-            if (root == null || path == null || !systemTypeInstance.IsAssignableFrom(typeof(TextAsset))) return null;
+            bool text = systemTypeInstance.IsAssignableFrom(typeof(TextAsset)), clip = systemTypeInstance.IsAssignableFrom(typeof(AudioClip));
+            if (root == null || path == null || !text && !clip) return null;
             string dir = Path.Combine(root, Path.GetDirectoryName(path) ?? ""), name = Path.GetFileName(path);
             if (!Directory.Exists(dir)) return null;
             List<string> files = new List<string>(Directory.GetFiles(dir, name + ".*"));
             if (File.Exists(Path.Combine(dir, name))) files.Add(Path.Combine(dir, name));
-            files.RemoveAll(f => Path.GetFileNameWithoutExtension(f) != name && Path.GetFileName(f) != name || f.EndsWith(".meta"));
+            files.RemoveAll(f => Path.GetFileNameWithoutExtension(f) != name && Path.GetFileName(f) != name || f.EndsWith(".meta") || (IsWav(f) ? !clip : !text));
             if (files.Count == 0) return null;
             files.Sort((a, b) => Rank(a).CompareTo(Rank(b)) != 0 ? Rank(a).CompareTo(Rank(b)) : string.CompareOrdinal(a, b));
+            if (IsWav(files[0])) return AudioClip.FromWav(name, File.ReadAllBytes(files[0]));
             return new TextAsset { name = name, m_bytes = File.ReadAllBytes(files[0]) };
         }
+        static bool IsWav(string f) { return Path.GetExtension(f).ToLowerInvariant() == ".wav"; }
         static int Rank(string f) { int i = Array.IndexOf(s_order, Path.GetExtension(f).ToLowerInvariant()); return i < 0 ? s_order.Length : i; }
         public static ResourceRequest LoadAsync(string path) { return LoadAsync(path, typeof(Object)); }
         public static ResourceRequest LoadAsync<T>(string path) where T : Object { return LoadAsync(path, typeof(T)); }

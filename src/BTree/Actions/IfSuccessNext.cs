@@ -54,7 +54,7 @@ namespace BTree.Actions
                 case BRunStatus.Success:
                     CurrentChildIndex++;
                     HasStarted = false;
-                    return CurrentChildIndex > StatesList.Count
+                    return CurrentChildIndex >= StatesList.Count
                         ? BRunStatus.Success : BRunStatus.Running;
 
                 // A plain Failure restarts the whole sequence from the first child next time.

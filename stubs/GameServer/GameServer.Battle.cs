@@ -1,0 +1,321 @@
+// Stand-in game server, battle area: stage clear (and the cheat clear), play status notice, random
+// monster reward, hero revive, fast battle x1 and x5, daily and special dungeon start and clear.
+// Rewards are the stage table's: account/hero/mercenary exp, the reward-4 gold amount and each
+// StageReward row of the stage (item x amount). Levels rise by the Exp table.
+using System;
+using System.Collections.Generic;
+using Nettention.Proud;
+
+namespace StandInServer
+{
+	public partial class GameServer
+	{
+		public const int FAST_TICKET_ID = 75;		// the fast battle ticket FastBattlePopup counts
+		public const int REVIVE_CASH = 10;			// invented: the client asks for more than 10 cash before it sends
+		public const int RANDOM_MONSTER_GOLD = 100;	// invented: a random monster gives this gold (E_TreasureType.POINT_GOLD)
+
+		partial void InitBattle()
+		{
+			m_stub.RequestStageClear = (remote, ctx, stageId) =>
+			{
+				int result; ByteArray p = _StageClear(Of(remote), stageId, eSE_TYPE.eSE_Stage_TargetStageNotFound, out result);
+				m_proxy.ReplyStageClear(remote, RmiContext.ReliableSend, result, p);
+				return true;
+			};
+
+			m_stub.RequestStageClearCheat = (remote, ctx, stageId) =>
+			{
+				int result; ByteArray p = _StageClear(Of(remote), stageId, eSE_TYPE.eSE_Stage_CheatFailed_TargetStageNotFound, out result);
+				m_proxy.ReplyStageClearCheat(remote, RmiContext.ReliableSend, result, p);
+				return true;
+			};
+
+			m_stub.NotifyGamePlayStatus = (remote, ctx, data) =>
+			{
+				Account acc = Of(remote);
+				if (acc != null) acc.LastPlayStatus = data;
+				return true;
+			};
+
+			m_stub.RequestRandomMonsterReward = (remote, ctx) =>
+			{
+				Account acc = Of(remote);
+				Message m = new Message();
+				if (acc != null)
+				{
+					acc.Info.iGold += RANDOM_MONSTER_GOLD;
+					m.Write((byte)E_TreasureType.POINT_GOLD);
+					m.Write(RANDOM_MONSTER_GOLD);
+				}
+				m_proxy.ReplyRandomMonsterReward(remote, RmiContext.ReliableSend, Result(acc), m.data);
+				return true;
+			};
+
+			m_stub.RequestHeroRevive = (remote, ctx) =>
+			{
+				Account acc = Of(remote);
+				int result = Result(acc);
+				Message m = new Message();
+				if (acc != null && acc.Info.iCash < REVIVE_CASH) result = (int)eSE_TYPE.eSE_HeroReviveFailed_LimitCost;
+				if (result == 0)
+				{
+					acc.Info.iCash -= REVIVE_CASH;
+					m.Write(acc.Info.iCash);
+				}
+				m_proxy.ReplyHeroRevive(remote, RmiContext.ReliableSend, result, m.data);
+				return true;
+			};
+
+			m_stub.RequestStageClearFastAuto = (remote, ctx, stageId) =>
+			{
+				int result; ByteArray p = _FastBattle(Of(remote), stageId, 1, out result);
+				m_proxy.ReplyStageClearFastAuto(remote, RmiContext.ReliableSend, result, p);
+				return true;
+			};
+
+			m_stub.RequestStageClearFastAutoFiveTimes = (remote, ctx, stageId) =>
+			{
+				int result; ByteArray p = _FastBattle(Of(remote), stageId, 5, out result);
+				m_proxy.ReplyStageClearFastAutoFiveTimes(remote, RmiContext.ReliableSend, result, p);
+				return true;
+			};
+
+			m_stub.RequestDailyPlayStart = (remote, ctx, stageId) =>
+			{
+				Account acc = Of(remote);
+				StageTbl st = _Stage(stageId);
+				int result = Result(acc);
+				if (result == 0 && (st == null || st.itheme != 0)) result = (int)eSE_TYPE.eSE_Daily_TargetStageNotFound;
+				else if (result == 0 && st.ilimit_daily_count > 0 && acc.Daily.byDailyEnterClearCnt >= st.ilimit_daily_count)
+					result = (int)(stageId == 1001 ? eSE_TYPE.eSE_Daily_UseCount_GoldTypeLimitCount : eSE_TYPE.eSE_Daily_UseCount_ExpTypeLimitCount);
+				else if (result == 0 && acc.Info.iStamina < st.ineed_stamina) result = (int)eSE_TYPE.eSE_Daily_LimitStamina;
+				Message m = new Message();
+				if (result == 0)
+				{
+					acc.Info.iStamina -= st.ineed_stamina;
+					acc.Daily.byTodayDailyDungeonCnt = ++acc.Daily.byDailyEnterClearCnt;
+					m.Write(acc.Daily.byDailyEnterClearCnt);
+					m.Write(acc.Info.iStamina);
+					m.Write(0);
+					m.Write(acc.Info.iPlayPoint);
+				}
+				m_proxy.ReplyDailyPlayStart(remote, RmiContext.ReliableSend, result, m.data);
+				return true;
+			};
+
+			m_stub.RequestSpecialPlayStart = (remote, ctx, stageId) =>
+			{
+				Account acc = Of(remote);
+				StageTbl st = _Stage(stageId);
+				int result = Result(acc);
+				if (result == 0 && (st == null || !WorldmapManager.IsSpecialStageId(stageId))) result = (int)eSE_TYPE.eSE_Special_TargetStageNotFound;
+				else if (result == 0 && st.ilimit_daily_count > 0 && _SpecialCount(acc, st) >= st.ilimit_daily_count) result = (int)eSE_TYPE.eSE_Special_UseCount_LimitCount;
+				else if (result == 0 && acc.Info.iStamina < st.ineed_stamina) result = (int)eSE_TYPE.eSE_Special_LimitStamina;
+				Message m = new Message();
+				if (result == 0)
+				{
+					acc.Info.iStamina -= st.ineed_stamina;
+					ThemeInfo t = acc.ThemeOf(st.itheme);
+					if (WorldmapManager.IsHighSpecialDungeon(stageId)) t.iSpecialHighDungeonCnt++;
+					else t.iSpecialLowDungeonCnt++;
+					m.Write((byte)_SpecialCount(acc, st));
+				}
+				m_proxy.ReplySpecialPlayStart(remote, RmiContext.ReliableSend, result, m.data);
+				return true;
+			};
+
+			m_stub.RequestDailyClear = (remote, ctx, stageId) =>
+			{
+				int result; ByteArray p = _DungeonClear(Of(remote), stageId, false, out result);
+				m_proxy.ReplyDailyClear(remote, RmiContext.ReliableSend, result, p);
+				return true;
+			};
+
+			m_stub.RequestSpecialClear = (remote, ctx, stageId) =>
+			{
+				int result; ByteArray p = _DungeonClear(Of(remote), stageId, true, out result);
+				m_proxy.ReplySpecialClear(remote, RmiContext.ReliableSend, result, p);
+				return true;
+			};
+		}
+
+		static StageTbl _Stage(int stageId)
+		{
+			StageTblMgr.PTR.Init();
+			return StageTblMgr.PTR.Find(stageId);
+		}
+
+		static int _SpecialCount(Account acc, StageTbl st)
+		{
+			ThemeInfo t = acc.ThemeOf(st.itheme);
+			return WorldmapManager.IsHighSpecialDungeon(st.i_id) ? t.iSpecialHighDungeonCnt : t.iSpecialLowDungeonCnt;
+		}
+
+		// Exp to the next level by the Exp table (0: no next level).
+		static int _Need(int lv, Func<ExpTbl, int> col)
+		{
+			ExpTblMgr.PTR.Init();
+			ExpTbl e = ExpTblMgr.PTR.Find(lv);
+			return e == null || ExpTblMgr.PTR.Find(lv + 1) == null ? 0 : col(e);
+		}
+
+		static void _AddExp(ref int lv, ref int exp, int gain, Func<ExpTbl, int> col)
+		{
+			exp += gain;
+			for (int need = _Need(lv, col); need > 0 && exp >= need; need = _Need(lv, col))
+			{
+				exp -= need;
+				lv++;
+			}
+		}
+
+		/// <summary>
+		/// One run's rewards into the account: exp for the account, the team's hero and mercenaries,
+		/// the stage's gold and its StageReward items. Returns the items as gained (count = amount).
+		/// </summary>
+		static List<ItemInfo> _Reward(Account acc, StageTbl st)
+		{
+			_AddExp(ref acc.Info.iAccountLv, ref acc.Info.iAccountExp, st.iRewardAccountExp, e => e.iAccountExp);
+			acc.Info.iGold += st.ireward_4_item_amount;
+			HeroInfo hero = _Hero(acc);
+			if (hero != null) _AddExp(ref hero.iLv, ref hero.iExp, st.iRewardHeroExp, e => e.ihero_exp);
+			foreach (MercenaryInfo merc in _Mercs(acc)) _AddExp(ref merc.iLv, ref merc.iExp, st.iRewardMercExp, e => e.imercenary_exp);
+
+			List<ItemInfo> gained = new List<ItemInfo>();
+			StageRewardTblMgr.PTR.Init();
+			foreach (StageRewardTbl r in StageRewardTblMgr.PTR.LISTS.Values)
+			{
+				if (r.iStage_Id != st.i_id) continue;
+				ItemInfo stack = acc.AddItem(r.iItem_Id, r.iItem_Amount);
+				gained.Add(new ItemInfo { iServerId = stack.iServerId, iTableID = stack.iTableID, iCount = r.iItem_Amount, iLv = stack.iLv });
+			}
+			return gained;
+		}
+
+		static TeamInfo _StoryTeam(Account acc)
+		{
+			return acc.Teams.Find(t => t.iIndex == 1);
+		}
+
+		static HeroInfo _Hero(Account acc)
+		{
+			TeamInfo team = _StoryTeam(acc);
+			return team == null ? null : acc.Heroes.Find(h => h.iServerId == team.iHero);
+		}
+
+		static List<MercenaryInfo> _Mercs(Account acc)
+		{
+			TeamInfo team = _StoryTeam(acc);
+			return team == null ? new List<MercenaryInfo>() : acc.Mercenaries.FindAll(m => m.iServerId != 0 && team.lsMercenary.Contains(m.iServerId));
+		}
+
+		// The head every clear reply shares: level, exp, stamina, seconds to stamina, play point.
+		static void _WriteHead(Message m, Account acc)
+		{
+			m.Write(acc.Info.iAccountLv);
+			m.Write(acc.Info.iAccountExp);
+			m.Write(acc.Info.iStamina);
+			m.Write(0);
+			m.Write(acc.Info.iPlayPoint);
+		}
+
+		// The level-up flag, then the new level's bonus item and amount (given to the account).
+		static void _WriteLevelUp(Message m, Account acc, int prevLv)
+		{
+			m.Write((byte)(acc.Info.iAccountLv > prevLv ? 1 : 0));
+			if (acc.Info.iAccountLv <= prevLv) return;
+			ExpTbl e = ExpTblMgr.PTR.Find(acc.Info.iAccountLv);
+			int id = e != null ? e.iAccountLvUp_BonusItem_Id : 0, amount = e != null ? e.iAccountLvUp_BonusItem_Amount : 0;
+			if (id > 0 && amount > 0) acc.AddItem(id, amount);
+			m.Write(id);
+			m.Write(amount);
+		}
+
+		static StageInfo _MarkCleared(Account acc, StageTbl st)
+		{
+			StageInfo s;
+			if (!acc.ClearedStages.TryGetValue(st.i_id, out s)) acc.ClearedStages[st.i_id] = s = new StageInfo { iStageID = st.i_id, iTheme = st.itheme };
+			// The clear request carries no mission results: a clear earns the three stars.
+			s.bMissionCondition1 = s.bMissionCondition2 = s.bMissionCondition3 = 1;
+			ThemeInfo t = acc.ThemeOf(st.itheme);
+			t.lstStage.RemoveAll(x => x.iStageID == s.iStageID);
+			t.lstStage.Add(s);
+			return s;
+		}
+
+		// StageClearPopup._cbStageClear's layout; items are sent with their held totals.
+		ByteArray _StageClear(Account acc, int stageId, eSE_TYPE notFound, out int result)
+		{
+			StageTbl st = _Stage(stageId);
+			result = Result(acc);
+			if (result == 0 && (st == null || st.itheme == 0)) result = (int)notFound;
+			Message m = new Message();
+			if (result != 0) return m.data;
+
+			int prevLv = acc.Info.iAccountLv;
+			List<ItemInfo> totals = _Reward(acc, st).ConvertAll(g => acc.Items.Find(i => i.iServerId == g.iServerId));
+			_WriteHead(m, acc);
+			m.Write(acc.Info.iGold);
+			Epic.Marshaler.Write(m, totals);
+			Epic.Marshaler.Write(m, _Hero(acc) ?? new HeroInfo());
+			Epic.Marshaler.Write(m, _Mercs(acc));
+			Epic.Marshaler.Write(m, _MarkCleared(acc, st));
+			Epic.Marshaler.Write(m, acc.ThemeOf(st.itheme));
+			_WriteLevelUp(m, acc, prevLv);
+			return m.data;
+		}
+
+		// StageClearPopup.cbDailyDungeonClear's layout; items are sent as gained.
+		ByteArray _DungeonClear(Account acc, int stageId, bool special, out int result)
+		{
+			StageTbl st = _Stage(stageId);
+			result = Result(acc);
+			if (result == 0 && (st == null || special != WorldmapManager.IsSpecialStageId(stageId) || (!special && st.itheme != 0)))
+				result = (int)(special ? eSE_TYPE.eSE_Special_TargetStageNotFound : eSE_TYPE.eSE_Daily_TargetStageNotFound);
+			Message m = new Message();
+			if (result != 0) return m.data;
+
+			int prevLv = acc.Info.iAccountLv;
+			List<ItemInfo> gained = _Reward(acc, st);
+			_WriteHead(m, acc);
+			m.Write(acc.Info.iGold);
+			Epic.Marshaler.Write(m, gained);
+			Epic.Marshaler.Write(m, _Hero(acc) ?? new HeroInfo());
+			Epic.Marshaler.Write(m, _Mercs(acc));
+			Epic.Marshaler.Write(m, _MarkCleared(acc, st));
+			_WriteLevelUp(m, acc, prevLv);
+			return m.data;
+		}
+
+		// FastBattlePopup._CbRequestResultFastBattleOnce's layout: one reward list a run. Each run
+		// needs the stage cleared with three stars, one ticket and the stage's stamina.
+		ByteArray _FastBattle(Account acc, int stageId, int runs, out int result)
+		{
+			StageTbl st = _Stage(stageId);
+			StageInfo s = null;
+			ItemInfo ticket = acc == null ? null : acc.Items.Find(i => i.iTableID == FAST_TICKET_ID);
+			result = Result(acc);
+			if (result == 0 && (st == null || !acc.ClearedStages.TryGetValue(stageId, out s))) result = (int)eSE_TYPE.eSE_Stage_FastAutoFailed_ClearInfoNotFound;
+			else if (result == 0 && s.bMissionCondition1 + s.bMissionCondition2 + s.bMissionCondition3 < 3) result = (int)eSE_TYPE.eSE_Stage_FastAutoFailed_LimitStar;
+			else if (result == 0 && (ticket == null || ticket.iCount < runs)) result = (int)eSE_TYPE.eSE_Stage_FastAutoFailed_LimitTicket;
+			else if (result == 0 && acc.Info.iStamina < st.ineed_stamina * runs) result = (int)eSE_TYPE.eSE_Stage_LimitStamina;
+			Message m = new Message();
+			if (result != 0) return m.data;
+
+			int prevLv = acc.Info.iAccountLv;
+			acc.Info.iStamina -= st.ineed_stamina * runs;
+			ticket.iCount -= runs;
+			if (ticket.iCount <= 0) acc.Items.Remove(ticket);
+			List<List<ItemInfo>> rewards = new List<List<ItemInfo>>();
+			for (int i = 0; i < runs; i++) rewards.Add(_Reward(acc, st));
+			_WriteHead(m, acc);
+			foreach (List<ItemInfo> r in rewards) Epic.Marshaler.Write(m, r);
+			m.Write(acc.Info.iGold);
+			Epic.Marshaler.Write(m, _Hero(acc) ?? new HeroInfo());
+			Epic.Marshaler.Write(m, _Mercs(acc));
+			Epic.Marshaler.Write(m, ticket);
+			_WriteLevelUp(m, acc, prevLv);
+			return m.data;
+		}
+	}
+}

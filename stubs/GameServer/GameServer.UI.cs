@@ -1,0 +1,91 @@
+// Stand-in game server, UI area: stage play start (laid out as the world map's WorldmapStageInfo
+// reads it; the special dungeon start is the battle area's), stage treasures, event notice URLs and
+// the developer views' item grants.
+using System.Collections.Generic;
+using Nettention.Proud;
+
+namespace StandInServer
+{
+	public partial class GameServer
+	{
+		/// <summary>The event notice pages RequestEventInfoURL answers with.</summary>
+		public readonly List<string> EventUrls = new List<string>();
+
+		partial void InitUI()
+		{
+			// The item rows are loaded here, before any connection.
+			ItemTblMgr.PTR.Init();
+
+			// The stage's stamina is taken. Packet: byte random monster flag (0: none).
+			m_stub.RequestStagePlayStart = (remote, ctx, stageId) =>
+			{
+				Account acc = Of(remote);
+				StageTbl tbl = _Stage(stageId);
+				int result = Result(acc);
+				if (result == 0 && tbl == null) result = (int)eSE_TYPE.eSE_Stage_TargetStageNotFound;
+				else if (result == 0 && acc.Info.iStamina < tbl.ineed_stamina) result = (int)eSE_TYPE.eSE_Stage_LimitStamina;
+				Message m = new Message();
+				if (result == 0)
+				{
+					acc.Info.iStamina -= tbl.ineed_stamina;
+					m.Write((byte)0);
+				}
+				m_proxy.ReplyStagePlayStart(remote, RmiContext.ReliableSend, result, m.data);
+				return true;
+			};
+
+			// An open treasure becomes used. Packet: the theme's ThemeInfo.
+			m_stub.RequestStageUseTreasure = (remote, ctx, themeId, kind) =>
+			{
+				Account acc = Of(remote);
+				ThemeInfo theme = null;
+				int result = Result(acc);
+				if (result == 0 && !acc.ThemeStates.TryGetValue(themeId, out theme)) result = (int)eSE_TYPE.eSE_StageUseTreasureFailed_NotExistInfo;
+				else if (result == 0 && (kind < 1 || kind > 5)) result = (int)eSE_TYPE.eSE_StageUseTreasureFailed_RewardKind;
+				else if (result == 0 && _Treasure(theme, kind) == StageUseState.Disable) result = (int)eSE_TYPE.eSE_StageUseTreasureFailed_LimitState;
+				else if (result == 0 && _Treasure(theme, kind) == StageUseState.Used) result = (int)eSE_TYPE.eSE_StageUseTreasureFailed_AlreadyReward;
+				Message m = new Message();
+				if (result == 0)
+				{
+					_Treasure(theme, kind) = StageUseState.Used;
+					Epic.Marshaler.Write(m, theme);
+				}
+				m_proxy.ReplyStageUseTreasure(remote, RmiContext.ReliableSend, result, m.data);
+				return true;
+			};
+
+			m_stub.RequestEventInfoURL = (remote, ctx) =>
+			{
+				Account acc = Of(remote);
+				m_proxy.ReplyEventInfoURL(remote, RmiContext.ReliableSend, Result(acc), acc != null ? EventUrls : new List<string>());
+				return true;
+			};
+
+			// The developer views' grant: the item as the account now holds it.
+			m_stub.RequestItemNew = (remote, ctx, tableId, amount) =>
+			{
+				Account acc = Of(remote);
+				ItemTbl tbl = ItemTblMgr.PTR.Find(tableId);
+				int result = Result(acc);
+				ItemInfo item = null;
+				if (result == 0 && tbl == null) result = (int)eSE_TYPE.eSE_ItemInfoFailed_NotExist;
+				else if (result == 0 && (item = acc.GrantItem(tableId, amount, tbl.byinven_is_overlap != 0)) == null) result = (int)eSE_TYPE.eSE_Item_Inventory_Max;
+				m_proxy.ReplyItemNew(remote, RmiContext.ReliableSend, result, item ?? new ItemInfo());
+				return true;
+			};
+		}
+
+		// Kind is StageRewardPopup.eREWARD_TYPE: 1, 2 the stage treasures, 3-5 the star treasures.
+		static ref StageUseState _Treasure(ThemeInfo t, int kind)
+		{
+			switch (kind)
+			{
+				case 1: return ref t.eStageTreasure1;
+				case 2: return ref t.eStageTreasure2;
+				case 3: return ref t.eStarTreasure1;
+				case 4: return ref t.eStarTreasure2;
+				default: return ref t.eStarTreasure3;
+			}
+		}
+	}
+}

@@ -1,0 +1,197 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using BTree;
+using BTree.Actions;
+using Nettention.Proud;
+using StandInServer;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>J12 stage clear, J13 in-stage extras, J14 fast battle, J15 daily and special dungeons; battle rules.</summary>
+	public class BattleTests : GameTest
+	{
+		public BattleTests(GameFixture fx) : base(fx) { }
+
+		Account Tester { get { return Fx.Server.Accounts["tester"]; } }
+
+		/// <summary>Logs in and fills InfoMgr's lists as MainTitle does.</summary>
+		static void LoadAccount()
+		{
+			Assert.Equal(0, Login("tester", "tester1"));
+			int r;
+			Call<int>((cb) => NetworkMain.Instance.BaseInfo_RequestAll(x => cb(x, 0)), out r);
+			foreach (HeroInfo h in Call<object>(cb => NetworkMain.Instance.Character_RequestHeroInformation(0, (x, p) => cb(x, p)), out r) as List<HeroInfo>) InfoMgr.PTR.AddHeroInfo(h);
+			foreach (ItemInfo i in Call<object>(cb => NetworkMain.Instance.Item_RequestItemInformation(0, (x, p) => cb(x, p)), out r) as List<ItemInfo>) InfoMgr.PTR.AddItemInfo(i);
+			foreach (MercenaryInfo m in Call<object>(cb => NetworkMain.Instance.Character_RequestMercenaryInformation(0, (x, p) => cb(x, p)), out r) as List<MercenaryInfo>) InfoMgr.PTR.AddMercenaryInfo(m);
+			InfoMgr.PTR.UpdateTeam(Call<object>(cb => NetworkMain.Instance.BaseInfo_RequestTeamInformation((x, p) => cb(x, p)), out r) as List<TeamInfo>);
+			Call<object>(cb => NetworkMain.Instance.BaseInfo_RequestUserGetDailyCount((x, p) => cb(x, p)), out r);
+		}
+
+		static ByteArray Rmi(Action<NetworkMain.ReceiveEventRMI> send, out int result)
+		{
+			return Call<ByteArray>(cb => send((x, p) => cb(x, p)), out result);
+		}
+
+		static object Private(object o, string name, params object[] args)
+		{
+			return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+		}
+
+		[Fact]
+		public void J12_StageClearReplyIsAppliedByTheClearPopup()
+		{
+			LoadAccount();
+			StageTblMgr.PTR.Init();
+			int gold = InfoMgr.PTR._kAccountInfo.iGold, potions = InfoMgr.PTR.GetItemInfoFromItemId(1).iCount;
+			int heroExp = InfoMgr.PTR.GetTeamHeroInfo().iExp;
+
+			int result;
+			ByteArray packet = Rmi(cb => NetworkMain.Instance.Stage_RequestStageClear(1, cb), out result);
+			Assert.Equal(0, result);
+
+			// The popup's own reply reader, on a popup whose widgets are bare components.
+			StageClearPopup popup = new GameObject("StageClearPopup").AddComponent<StageClearPopup>();
+			typeof(StageClearPopup).GetField("_pStageTbl", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(popup, StageTblMgr.PTR.Find(1));
+			typeof(StageClearPopup).GetField("_iThemeIdx", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(popup, 1);
+			Widgets(popup);
+			foreach (ItemSlot slot in UnityEngine.Object.FindObjectsOfType(typeof(ItemSlot)))
+			{
+				typeof(ItemSlot).GetField("m_bIsLoaded", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(slot, true);
+				Widgets(slot);
+			}
+			Widgets(StageMgr.PTR);
+			StageMgr.PTR._mbUiConnector.mLoading = new GameObject("Loading").AddComponent<UILoadingPanel>();
+			Private(popup, "_cbStageClear", result, packet);
+
+			Account acc = Tester;
+			Assert.Equal(acc.Info.iGold, InfoMgr.PTR._kAccountInfo.iGold);
+			Assert.Equal(gold + StageTblMgr.PTR.Find(1).ireward_4_item_amount, InfoMgr.PTR._kAccountInfo.iGold);
+			Assert.Equal(acc.Info.iAccountExp, InfoMgr.PTR._kAccountInfo.iAccountExp);
+			Assert.Equal(potions + 2, InfoMgr.PTR.GetItemInfoFromItemId(1).iCount);
+			Assert.Equal(3, InfoMgr.PTR.GetStageInfoFromTableId(1).bMissionCondition1 + InfoMgr.PTR.GetStageInfoFromTableId(1).bMissionCondition2 + InfoMgr.PTR.GetStageInfoFromTableId(1).bMissionCondition3);
+
+			Assert.Equal((int)eSE_TYPE.eSE_Stage_TargetStageNotFound, (Rmi(cb => NetworkMain.Instance.Stage_RequestStageClear(12345, cb), out result) != null ? result : -1));
+		}
+
+		[Fact]
+		public void J13_RandomMonsterRewardAndHeroRevive()
+		{
+			LoadAccount();
+			int result, gold = Tester.Info.iGold, cash = Tester.Info.iCash;
+			Message m = new Message(Rmi(NetworkMain.Instance.RequestRandomMonsterReward, out result));
+			byte type; int amount;
+			m.Read(out type); m.Read(out amount);
+			Assert.Equal((byte)E_TreasureType.POINT_GOLD, type);
+			Assert.Equal(gold + amount, Tester.Info.iGold);
+
+			m = new Message(Rmi(NetworkMain.Instance.RequestHeroRevive, out result));
+			int left; m.Read(out left);
+			Assert.Equal(cash - GameServer.REVIVE_CASH, left);
+			lock (Fx.Server.SyncRoot) Tester.Info.iCash = 5;
+			Rmi(NetworkMain.Instance.RequestHeroRevive, out result);
+			Assert.Equal((int)eSE_TYPE.eSE_HeroReviveFailed_LimitCost, result);
+			lock (Fx.Server.SyncRoot) Tester.Info.iCash = cash;
+		}
+
+		[Fact]
+		public void J14_FastBattleOnceAndFiveTimesSpendTicketsAndStamina()
+		{
+			LoadAccount();
+			int result;
+			Rmi(cb => NetworkMain.Instance.Stage_RequestClearFastAuto(2, cb), out result);
+			Assert.Equal((int)eSE_TYPE.eSE_Stage_FastAutoFailed_ClearInfoNotFound, result);
+			Rmi(cb => NetworkMain.Instance.Stage_RequestStageClear(1, cb), out result);
+			lock (Fx.Server.SyncRoot) Tester.Info.iStamina = 60;
+
+			foreach (int runs in new[] { 1, 5 })
+			{
+				int tickets = Tester.Items.Find(i => i.iTableID == GameServer.FAST_TICKET_ID).iCount;
+				Message m = new Message(Rmi(cb => (runs == 1 ? (Action<int, NetworkMain.ReceiveEventRMI>)NetworkMain.Instance.Stage_RequestClearFastAuto : NetworkMain.Instance.Stage_RequestClearFastAutoFiveTimes)(1, cb), out result));
+				Assert.Equal(0, result);
+				int lv, exp, stamina, time, point;
+				m.Read(out lv); m.Read(out exp); m.Read(out stamina); m.Read(out time); m.Read(out point);
+				for (int i = 0; i < runs; i++) { List<ItemInfo> items; Epic.Marshaler.Read(m, out items); Assert.Single(items); }
+				int gold; m.Read(out gold);
+				HeroInfo hero; Epic.Marshaler.Read(m, out hero);
+				List<MercenaryInfo> mercs; Epic.Marshaler.Read(m, out mercs);
+				ItemInfo ticket; Epic.Marshaler.Read(m, out ticket);
+				Assert.Equal(tickets - runs, ticket.iCount);
+				Assert.Equal(Tester.Info.iStamina, stamina);
+				Assert.Equal(Tester.Info.iGold, gold);
+				Assert.Equal(2, mercs.Count);
+			}
+			lock (Fx.Server.SyncRoot) Tester.Items.Find(i => i.iTableID == GameServer.FAST_TICKET_ID).iCount = 2;
+			Rmi(cb => NetworkMain.Instance.Stage_RequestClearFastAutoFiveTimes(1, cb), out result);
+			Assert.Equal((int)eSE_TYPE.eSE_Stage_FastAutoFailed_LimitTicket, result);
+		}
+
+		[Fact]
+		public void J15_DailyAndSpecialDungeonsCountEntries()
+		{
+			LoadAccount();
+			lock (Fx.Server.SyncRoot) { Tester.Info.iStamina = 60; Tester.Daily.byDailyEnterClearCnt = 4; }
+			int result;
+			Message m = new Message(Rmi(cb => NetworkMain.Instance.Stage_RequestDailyPlayStart(1001, cb), out result));
+			byte count; int stamina;
+			m.Read(out count); m.Read(out stamina);
+			Assert.Equal(5, count);
+			Assert.Equal(60 - StageTblMgr.PTR.Find(1001).ineed_stamina, stamina);
+			Rmi(cb => NetworkMain.Instance.Stage_RequestDailyPlayStart(1011, cb), out result);
+			Assert.Equal((int)eSE_TYPE.eSE_Daily_UseCount_ExpTypeLimitCount, result);
+
+			int items = Tester.Items.Find(i => i.iTableID == 4).iCount;
+			m = new Message(Rmi(cb => NetworkMain.Instance.Stage_RequestDailyClear(1001, cb), out result));
+			Assert.Equal(0, result);
+			Assert.Equal(items + 1, Tester.Items.Find(i => i.iTableID == 4).iCount);
+			Rmi(cb => NetworkMain.Instance.Stage_RequestDailyClear(1, cb), out result);
+			Assert.Equal((int)eSE_TYPE.eSE_Daily_TargetStageNotFound, result);
+
+			m = new Message(Rmi(cb => NetworkMain.Instance.Stage_RequestSpecialPlayStart(3001, cb), out result));
+			m.Read(out count);
+			Assert.Equal(Tester.ThemeOf(1).iSpecialHighDungeonCnt, count);
+			Rmi(cb => NetworkMain.Instance.Stage_RequestSpecialClear(3001, cb), out result);
+			Assert.Equal(0, result);
+			lock (Fx.Server.SyncRoot) Tester.Daily.byDailyEnterClearCnt = 0;
+		}
+
+		class Leaf : BTreeState
+		{
+			public BRunStatus Next = BRunStatus.Success;
+			public int Starts;
+			public Leaf() : base("leaf") { }
+			public override void OnStateStart() { Starts++; }
+			internal override BRunStatus DoTick() { return Next; }
+		}
+
+		[Fact]
+		public void BTree_SequenceSucceedsAfterItsLastChild()
+		{
+			Leaf a = new Leaf(), b = new Leaf();
+			IfSuccessNext seq = new IfSuccessNext("seq", a, b);
+			Assert.Equal(BRunStatus.Running, seq.Tick());
+			Assert.Equal(BRunStatus.Success, seq.Tick());
+			Assert.Equal(BRunStatus.Running, seq.Tick());
+			Assert.Equal(2, a.Starts);
+			b.Next = BRunStatus.Failure;
+			Assert.Equal(BRunStatus.Failure, seq.Tick());
+		}
+
+		// Gives each unset widget field of the object a bare component of its type.
+		static void Widgets(object o)
+		{
+			foreach (FieldInfo f in o.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance))
+			{
+				if (f.FieldType.IsSubclassOf(typeof(Component)) && f.GetValue(o) as Component == null && f.FieldType != typeof(Transform))
+					f.SetValue(o, new GameObject(f.Name).AddComponent(f.FieldType));
+				else if (f.FieldType == typeof(GameObject) && f.GetValue(o) as GameObject == null)
+					f.SetValue(o, new GameObject(f.Name));
+				else if (f.FieldType.IsArray && f.FieldType.GetElementType().IsSubclassOf(typeof(Component)))
+					for (int i = 0; f.GetValue(o) is Array a && i < a.Length; i++)
+						if (a.GetValue(i) as Component == null) a.SetValue(new GameObject(f.Name).AddComponent(f.FieldType.GetElementType()), i);
+			}
+		}
+	}
+}

@@ -1,0 +1,130 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>J4 tables and strings, J5 options and sound.</summary>
+	public class DataTests : GameTest
+	{
+		public DataTests(GameFixture fx) : base(fx)
+		{
+			ResLoadMgr.PTR.Init();
+			StringMgr.PTR.Init();
+			Localize.Load();
+		}
+
+		static string OptionFile { get { return Application.persistentDataPath + "/Option.json"; } }
+
+		static string TableDir()
+		{
+			DirectoryInfo d = new DirectoryInfo(AppContext.BaseDirectory);
+			while (!File.Exists(Path.Combine(d.FullName, "Game.sln"))) d = d.Parent;
+			return Path.Combine(d.FullName, "Resources", "TblBytes");
+		}
+
+		[Fact]
+		public void J4_TablesStringsFilterAndLanguage()
+		{
+			Assert.Equal("Hero_Noo", HeroTblMgr.PTR.Find(1).srPrefab);
+			Assert.Equal(101, MercenaryTblMgr.PTR.Find(101).i_id);
+			Assert.Equal(1, TransformerTblMgr.PTR.Find(1).i_id);
+			Assert.Equal(21130362, ItemTblMgr.PTR.Find(21130362).i_id);
+			Assert.Equal(10001, SkillTblMgr.PTR.Find(10001).i_id);
+			Assert.Equal("Stage_1", StageTblMgr.PTR.Find(1).srMonsterAllocate);
+			Assert.NotNull(ExpTblMgr.PTR.Find(10));
+			Assert.Null(HeroTblMgr.PTR.Find(999));
+
+			string name;
+			Localize.SelectLanguage("English");
+			StringMgr.PTR.GetHeroStr(1, out name);
+			Assert.Equal("Noo", name);
+			Assert.Equal("Gold", Localize.Get("txt_gold"));
+			Assert.Equal("no_such_key", Localize.Get("no_such_key"));
+			Localize.SelectLanguage("Korean");
+			Assert.Equal("골드", Localize.Get("txt_gold"));
+			Assert.Equal("PvP 오픈", StringMgr.PTR.GetSystemMsgstr(6));
+			Assert.Null(StringMgr.PTR.GetSystemMsgstr(999));
+
+			string said;
+			Assert.False(StringMgr.PTR.CheckFilteringText("you idiot", out said));
+			Assert.Equal("you **", said);
+			Assert.True(StringMgr.PTR.CheckFilteringText("hello", out said));
+			Assert.Equal("hello", said);
+		}
+
+		[Fact]
+		public void J4_EveryTableReadsBackItsRowsColumnByColumn()
+		{
+			foreach (string tsv in Directory.GetFiles(TableDir(), "*.tsv"))
+			{
+				string[] lines = File.ReadAllLines(tsv).Where(l => l.Trim() != "" && !l.StartsWith("#")).ToArray();
+				string[][] cols = lines[0].Split('\t').Select(c => c.Split(':')).ToArray();
+				Type mgr = typeof(StringMgr).Assembly.GetType(Path.GetFileNameWithoutExtension(tsv) + "TblMgr");
+				object list = mgr.GetProperty("LISTS").GetValue(mgr.GetProperty("PTR").GetValue(null));
+				List<object> rows = ((IEnumerable)list.GetType().GetProperty("Values").GetValue(list)).Cast<object>().ToList();
+				Assert.Equal(lines.Length - 1, rows.Count);
+				foreach (string[] cells in lines.Skip(1).Select(l => l.Split('\t')))
+				{
+					object row = rows.Single(r => r.GetType().GetField(cols[0][0]).GetValue(r).ToString() == cells[0]);
+					// Ints and strings by name; floats after byte columns sit unaligned in a packed row.
+					for (int c = 1; c < cols.Length; c++)
+						if (cols[c][1] == "i" || cols[c][1] == "s")
+							Assert.Equal(c < cells.Length && cells[c] != "" ? cells[c] : cols[c][1] == "i" ? "0" : "",
+								row.GetType().GetField(cols[c][0]).GetValue(row).ToString());
+				}
+			}
+		}
+
+		[Fact]
+		public void J5_OptionsSaveReloadAndSoundPlaysThroughAudioSource()
+		{
+			File.Delete(OptionFile);
+			OptionMgr.PTR.eLanguage = Language.English;
+			OptionMgr.PTR.fBgmVolume = 0.5f;
+			OptionMgr.PTR.Save();
+			OptionMgr.PTR.Clear();
+			Assert.Equal(Language.English, OptionMgr.PTR.eLanguage);
+			Assert.Equal(0.5f, OptionMgr.PTR.fBgmVolume);
+			Localize.SelectLanguage(OptionMgr.PTR.eLanguage.ToString());
+			Assert.Equal("Gold", Localize.Get("txt_gold"));
+
+			JsonLoader.SetSoundOption(false, true);
+			JsonLoader.CheckSoundOption();
+			SoundSpeaker.Inst.PlayBGM("Sound/Bgm/bgm_main");
+			SoundSpeaker.Inst.PlayUISound(UIEffectSound.UI_SOUND_01);
+			AudioSource[] src = SoundSpeaker.Inst.GetComponents<AudioSource>();
+			Assert.Equal(2, src.Length);
+			Assert.True(SoundMgr.PTR.IsPlaying(SoundSpeaker.Inst.gameObject, "bgm_main"));
+			Assert.Equal(0f, src[0].volume);
+			Assert.Equal(1f, src[1].volume);
+
+			// The effect ends after its clip's length; the music loops until stopped.
+			Wait(() => false, 0.5f);
+			Assert.False(SoundMgr.PTR.IsPlaying(SoundSpeaker.Inst.gameObject, "sound_basic_button"));
+			Assert.True(src[0].isPlaying);
+			SoundMgr.PTR.Stop("bgm_main");
+			Assert.False(src[0].isPlaying);
+			File.Delete(OptionFile);
+			File.Delete(JsonLoader.GetFilePath());
+		}
+
+		[Fact]
+		public void J5_OptionFileWithoutVersionOrLanguageFallsBackToDefaults()
+		{
+			foreach (string data in new[] { "{}", "{\"version\":\"1\",\"bgm_volume\":\"0.2\"}" })
+			{
+				File.WriteAllText(OptionFile, data);
+				OptionMgr.PTR.Clear();
+				Assert.Equal(Language.Chinese, OptionMgr.PTR.eLanguage);
+				Assert.Equal(1f, OptionMgr.PTR.fBgmVolume);
+				Assert.True(OptionMgr.PTR._bActiveSound);
+			}
+			File.Delete(OptionFile);
+		}
+	}
+}

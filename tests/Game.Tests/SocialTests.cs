@@ -1,0 +1,337 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using Nettention.Proud;
+using StandInServer;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>J33 friends, J34 chat, J35 mail, J36 missions, J37 coupons, J38 attendance, J39 account, J40 tutorials.</summary>
+	public class SocialTests : GameTest
+	{
+		public SocialTests(GameFixture fx) : base(fx)
+		{
+			ChatMgr._isInit = false;
+			typeof(FriendMgr).GetField("_bIsInit", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+		}
+
+		/// <summary>Connects, lets setup register the push callbacks (as MainTitle does before it connects), logs in.</summary>
+		static void LoginAs(string id, string pw, Action setup = null)
+		{
+			Connect();
+			if (setup != null) setup();
+			int r = -1;
+			NetworkMain.Instance.User_RequestLoginWithIdPw(id, pw, (res, t) => r = res);
+			Assert.True(Wait(() => r != -1));
+			Assert.Equal(0, r);
+			InfoMgr.PTR.strNickName = NetworkMain.Instance.m_nickName;
+			bool done = false;
+			NetworkMain.Instance.BaseInfo_RequestAll(res => done = true);
+			Assert.True(Wait(() => done));
+		}
+
+		/// <summary>The lobby's controller with its loading overlay and money panel, which the callbacks reach for.</summary>
+		static void BareLobby()
+		{
+			LobbyUIController ui = new GameObject("LobbyUIController").AddComponent<LobbyUIController>();
+			ui.init();
+			ui.mLoading = new GameObject("UILoadingPanel").AddComponent<UILoadingPanel>();
+			LobbyUIController.Inst = ui;
+			GameObject money = new GameObject("LobbyPanel");
+			money.AddComponent<MoneyInfoUpdater>();
+			UILobbyPanel.Inst = money.AddComponent<UILobbyPanel>();
+			UILobbyPanel.Inst.enabled = false;
+		}
+
+		static int CallR(Action<NetworkMain.ReceiveEvent> send)
+		{
+			int r = -1;
+			send(res => r = res);
+			Assert.True(Wait(() => r != -1), "no reply");
+			return r;
+		}
+
+		Account Acc(string id) { return Fx.Server.Accounts[id]; }
+
+		[Fact]
+		public void J33_FriendRequestAcceptAndRemoveKeepFriendMgrLists()
+		{
+			LoginAs("rival", "rival1");
+			Assert.Equal(0, CallR(cb => NetworkMain.Instance.Friend_RequestFriending("Tester", cb)));
+			Assert.Equal((int)eSE_TYPE.eSE_RequestFriendingFailed_AlreadyRequested, CallR(cb => NetworkMain.Instance.Friend_RequestFriending("Tester", cb)));
+			int result;
+			Call<ByteArray>(cb => NetworkMain.Instance.Friend_RequestSearchUserByNick("Nobody", (r, p) => cb(r, p)), out result);
+			Assert.Equal((int)eSE_TYPE.eSE_RequestFriendingFailed_UserLoadFailed, result);
+
+			// The lobby asks for the friend list; the waiting request comes as a push.
+			LoginAs("tester", "tester1", () => FriendMgr.PTR.Init());
+			BareLobby();
+			Assert.True(Wait(() => FriendMgr.PTR.FindFriendRequestInfo("Rival") != null));
+			int rivalNo = FriendMgr.PTR.FindFriendRequestInfo("Rival")._Index;
+			Assert.Equal("Rival", FriendMgr.PTR.FindNickNameWithServerID(rivalNo));
+
+			NetworkMain.Instance.Friend_RequestFriendingAccept(new List<int> { rivalNo });
+			FriendMgr.PTR.RemoveFriendRequestInfo(rivalNo);
+			Assert.True(Wait(() => FriendMgr.PTR.FindFriendInfo("Rival") != null));
+			NetFriendInfo_Game friend = FriendMgr.PTR.FindFriendInfo("Rival");
+			Assert.Equal(rivalNo, friend._ServerID);
+			Assert.Equal(6, friend._AccountLv);
+			Assert.Equal("Hi there", friend._Greetings);
+			Assert.Empty(FriendMgr.PTR._lsFriendRequestInfo);
+
+			NetworkMain.Instance.Friend_RequestFriendRmove(rivalNo);
+			Assert.True(Wait(() => FriendMgr.PTR._lsFriendInfo.Count == 0));
+		}
+
+		[Fact]
+		public void J34_ChannelChatFromASecondClientWhispersAndChannelSelectReachChatMgr()
+		{
+			ResLoadMgr.PTR.Init();
+			StringMgr.PTR.Init();
+			LoginAs("tester", "tester1");
+			BareLobby();
+			ChatMgr.PTR.Init();
+			Assert.True(Wait(() => ChatMgr.PTR._iChatChannelNum == 1));
+
+			// A second client on channel 1 with the project's chat proxies and stubs.
+			NetClient other = new NetClient();
+			EpicChatC2S.Proxy c2s = new EpicChatC2S.Proxy();
+			EpicChatC2C.Proxy c2c = new EpicChatC2C.Proxy();
+			EpicChatS2C.Stub s2c = new EpicChatS2C.Stub();
+			EpicChatC2C.Stub peer = new EpicChatC2C.Stub();
+			other.AttachProxy(c2s); other.AttachProxy(c2c); other.AttachStub(s2c); other.AttachStub(peer);
+			HostID group = HostID.HostID_None;
+			string whisper = null, heard = null;
+			other.JoinServerCompleteHandler = (e, b) => c2s.RequestLogon(HostID.HostID_Server, RmiContext.ReliableSend, "Rival", 1);
+			other.P2PMemberJoinHandler = (m, g, n, b) => group = g;
+			s2c.NotifyWisper = (r, c, sender, target, msg) => { whisper = sender + ": " + msg; return true; };
+			peer.NotifyChatMsg = (r, c, sender, msg) => { if (sender == "Tester") heard = msg; return true; };
+			other.Connect(new NetConnectionParam { serverPort = (ushort)Fx.Server.Chat.Port, protocolVersion = new Nettention.Proud.Guid(ChatServer.Protocol) });
+			try
+			{
+				Assert.True(Wait(() => { other.FrameMove(); return group != HostID.HostID_None; }));
+				c2c.NotifyChatMsg(group, RmiContext.ReliableSend, "Rival", "hello all");
+				Assert.True(Wait(() => ChatMgr.PTR._commonTxt.Contains("hello all")));
+				Assert.Contains("Rival", ChatMgr.PTR._commonTxt);
+
+				// ChattingPopup.SendMsg sends the filtered text to the server and the group.
+				string filtered;
+				StringMgr.PTR.CheckFilteringText("you idiot", out filtered);
+				NetworkMain.Instance.ChatSend(ChatMgr.PTR._sMyNickName, filtered);
+				Assert.True(Wait(() => { other.FrameMove(); return heard != null; }));
+				Assert.Equal("you **", heard);
+				Assert.Contains("Tester: you **", Fx.Server.Chat.Log);
+
+				NetworkMain.Instance.ChatWisper("Rival", "psst");
+				Assert.True(Wait(() => { other.FrameMove(); return whisper != null && ChatMgr.PTR._whisperTxt.Contains("psst"); }));
+				Assert.Equal("Tester: psst", whisper);
+				Assert.Equal(0, ChatMgr.PTR._iNewMessegeCnt);
+				Assert.True(Fx.Server.Chat.Whisper("Rival", "Tester", "back"));
+				Assert.True(Wait(() => ChatMgr.PTR._iNewMessegeCnt == 1));
+				Assert.Equal("Rival", ChatMgr.PTR._sWisperNickName);
+
+				Fx.Server.Chat.SystemMessage("maintenance at noon");
+				Assert.True(Wait(() => ChatMgr.PTR._systemTxt.Contains("maintenance at noon")));
+
+				Assert.Equal((int)eSE_TYPE.eSE_ChattingLogonFailed_NotExistChannel, CallR(cb => NetworkMain.Instance.RequestChannelSelect(99, cb)));
+				Assert.Equal(0, CallR(cb => NetworkMain.Instance.RequestChannelSelect(3, cb)));
+				Assert.True(Wait(() => ChatMgr.PTR._iChatChannelNum == 3));
+			}
+			finally
+			{
+				other.Disconnect();
+			}
+		}
+
+		[Fact]
+		public void J34_ChatFilterReplacesListedWordsInListOrder()
+		{
+			ResLoadMgr.PTR.Init();
+			StringMgr.PTR.Init();
+			string output;
+			Assert.True(StringMgr.PTR.CheckFilteringText("hello", out output));
+			Assert.Equal("hello", output);
+			// "badword" goes before "badword" can match: entry "bad" comes first in the list.
+			Assert.False(StringMgr.PTR.CheckFilteringText("a badword", out output));
+			Assert.Equal("a **word", output);
+		}
+
+		[Fact]
+		public void J35_MailListPushAndTakeAllPutRewardsIntoInfoMgr()
+		{
+			LoginAs("tester", "tester1", () => NetworkMain.Instance.SetupPostCallback(PostMgr.PTR.cbPostInfo));
+			Assert.True(Wait(() => PostMgr.PTR._lsPostData.Count == Acc("tester").Posts.Count));
+			NetworkMain.Instance.Item_RequestItemInformation(0, (r, p) => { foreach (ItemInfo i in (List<ItemInfo>)p) InfoMgr.PTR.AddItemInfo(i); });
+			Assert.True(Wait(() => InfoMgr.PTR._lsItemInfos.Count > 0));
+			BareLobby();
+			int gold = InfoMgr.PTR._kAccountInfo.iGold, cash = InfoMgr.PTR._kAccountInfo.iCash;
+			NetPostData goldPost = PostMgr.PTR._lsPostData.Find(p => p._Sender == "GM" && p._StrMessage == "Gold gift");
+
+			// The panel's take-all button: one reply for every post still valid.
+			PostPanelNew panel = new GameObject("PostPanel").AddComponent<PostPanelNew>();
+			panel.onJJSoundClick(new GameObject("btnTakeAll"), UIEffectSound.NONE);
+			Assert.True(Wait(() => InfoMgr.PTR._kAccountInfo.iGold == gold + 1000));
+			Assert.Equal(cash + 50, InfoMgr.PTR._kAccountInfo.iCash);
+			Assert.Equal(Acc("tester").Items.Find(i => i.iTableID == 1).iCount, InfoMgr.PTR.GetItemInfoFromItemId(1).iCount);
+			Assert.DoesNotContain(goldPost, PostMgr.PTR._lsPostData);
+		}
+
+		[Fact]
+		public void J35_ExpiredMailIsRefusedAndDropped()
+		{
+			LoginAs("tester", "tester1", () => NetworkMain.Instance.SetupPostCallback(PostMgr.PTR.cbPostInfo));
+			Assert.True(Wait(() => PostMgr.PTR._lsPostData.Count > 0));
+			NetPostData old = PostMgr.PTR._lsPostData.Find(p => p._StrMessage == "Old gift");
+			Assert.True(new DateTime(old._ExpireYear, old._ExpireMonth, old._ExpireDay, old._ExpireHour, 0, 0) < DateTime.Now);
+			int result;
+			Call<ByteArray>(cb => NetworkMain.Instance.RequestReceivePost(old._ServerID, (r, p) => cb(r, p)), out result);
+			Assert.Equal((int)eSE_TYPE.eSE_ReceivePostFailed_Expired, result);
+			Call<ByteArray>(cb => NetworkMain.Instance.RequestReceivePost(old._ServerID, (r, p) => cb(r, p)), out result);
+			Assert.Equal((int)eSE_TYPE.eSE_ReceivePostFailed_NotExistIdx, result);
+		}
+
+		[Fact]
+		public void J36_MissionPushClaimPackageAndExpiry()
+		{
+			LoginAs("tester", "tester1", () => NetworkMain.Instance.SetupMissionListUpdateCallBack(MissionMgr.PTR.cbMissionClear));
+			Assert.True(Wait(() => MissionMgr.PTR._lsMissionData.Count == 4));
+			Assert.Equal(MissionStateType.Complete, MissionMgr.PTR.GetResultMissionList(101));
+			Assert.Equal(MissionStateType.prograss, MissionMgr.PTR.GetResultMissionList(102));
+			Assert.Equal(MissionStateType.Cleared, MissionMgr.PTR.GetResultMissionList(104));
+			Assert.Equal(2, MissionMgr.PTR.iMissionClearCnt);
+			BareLobby();
+			MissionPanel panel = new GameObject("MissionPanel").AddComponent<MissionPanel>();
+			int gold = InfoMgr.PTR._kAccountInfo.iGold;
+
+			panel.RequestMissionClear(MissionMgr.PTR.GetMissionData(101));
+			Assert.True(Wait(() => MissionMgr.PTR.GetResultMissionList(101) == MissionStateType.Cleared));
+			Assert.Equal(gold + 500, InfoMgr.PTR._kAccountInfo.iGold);
+
+			// The level mission rewards a package, which the panel opens at once.
+			panel.RequestMissionClear(MissionMgr.PTR.GetMissionData(103));
+			Assert.True(Wait(() => InfoMgr.PTR._kAccountInfo.iGold == gold + 1500));
+			Assert.Equal(MissionStateType.Cleared, MissionMgr.PTR.GetResultMissionList(103));
+			Assert.Equal(Acc("tester").Items.Find(i => i.iTableID == 1).iCount, InfoMgr.PTR.GetItemInfoFromItemId(1).iCount);
+			Assert.Null(Acc("tester").Items.Find(i => i.iTableID == 92));
+
+			int result;
+			Call<ByteArray>(cb => NetworkMain.Instance.RequestMissionClear(102, (r, p) => cb(r, p)), out result);
+			Assert.Equal((int)eSE_TYPE.eSE_MissionClearFailed, result);
+			Call<ByteArray>(cb => NetworkMain.Instance.RequestMissionClear(101, (r, p) => cb(r, p)), out result);
+			Assert.Equal((int)eSE_TYPE.eSE_MissionClearFailed_AlreadyCleared, result);
+			Assert.Equal((int)eSE_TYPE.eSE_MissionExpireUpdateFailed_NotExpired, CallR(cb => NetworkMain.Instance.RequestMissionExpireUpdate(102, cb)));
+			Assert.Equal(0, CallR(cb => NetworkMain.Instance.RequestMissionExpireUpdate(104, cb)));
+			Assert.True(Wait(() => MissionMgr.PTR.GetResultMissionList(104) == MissionStateType.prograss));
+		}
+
+		[Fact]
+		public void J36_MissionStatesFollowTheTableGoalAndMerge()
+		{
+			Mission_QuestTblMgr.PTR.Init();
+			MissionMgr.PTR.cbMissionClear(new List<NetMissionData> {
+				new NetMissionData { iTableID = 101, byCurStageClearCount = 2 }, new NetMissionData { iTableID = 102, iCurMonsterKillCnt = 60 },
+				new NetMissionData { iTableID = 103, byCurAccountLevel = 5, byCleared = 1 }, new NetMissionData { iTableID = 999 } });
+			Assert.Equal(MissionStateType.prograss, MissionMgr.PTR.GetResultMissionList(101));
+			Assert.Equal(MissionStateType.Complete, MissionMgr.PTR.GetResultMissionList(102));
+			Assert.Equal(50, MissionMgr.PTR.GetMissionData(102).resultCnt);
+			Assert.Equal(MissionStateType.Cleared, MissionMgr.PTR.GetResultMissionList(103));
+			Assert.Equal(MissionStateType.Impossible, MissionMgr.PTR.GetResultMissionList(999));
+			Assert.Equal(MissionStateType.Impossible, MissionMgr.PTR.GetResultMissionList(555));
+			Assert.Equal(1, MissionMgr.PTR.iMissionClearCnt);
+			Assert.Equal(1, MissionMgr.PTR.iMissionWeek);
+
+			// A later push updates the known entry in place.
+			MissionMgr.PTR.cbMissionClear(new List<NetMissionData> { new NetMissionData { iTableID = 101, byCurStageClearCount = 3 } });
+			Assert.Equal(4, MissionMgr.PTR._lsMissionData.Count);
+			Assert.Equal(MissionStateType.Complete, MissionMgr.PTR.GetResultMissionList(101));
+			Assert.Equal(2, MissionMgr.PTR.iMissionClearCnt);
+		}
+
+		[Fact]
+		public void J37_CouponEventsAndRedeemSendTheRewardByMail()
+		{
+			LoginAs("tester", "tester1", () => NetworkMain.Instance.SetupPostCallback(PostMgr.PTR.cbPostInfo));
+			int result;
+			List<NetCouponEventInfo> events = Call<object>(cb => NetworkMain.Instance.RequestCouponEventInfo((r, p) => cb(r, p)), out result) as List<NetCouponEventInfo>;
+			Assert.Equal(0, result);
+			byte type = events[0]._CouponType;
+			Assert.Equal((int)eSE_TYPE.eSE_CouponRewardFailed_NotExistCoupon, CallR(cb => NetworkMain.Instance.RequestCouponReward(type, "NOPE", cb)));
+			Assert.Equal(0, CallR(cb => NetworkMain.Instance.RequestCouponReward(type, "WELCOME100", cb)));
+			Assert.True(Wait(() => PostMgr.PTR._lsPostData.Exists(p => p._StrMessage == "Coupon WELCOME100" && p._Amount == 100)));
+			Assert.Equal((int)eSE_TYPE.eSE_CouponRewardFailed_DuplicatedGroup, CallR(cb => NetworkMain.Instance.RequestCouponReward(type, "WELCOME100", cb)));
+		}
+
+		[Fact]
+		public void J38_AttendancePushGivesNotifyMgrTheLoginEventDays()
+		{
+			LoginAs("tester", "tester1", () => NetworkMain.Instance.SetupAttendanceInfoCallBack(NotifyMgr.PTR.CbLoginEvent));
+			Assert.True(Wait(() => NotifyMgr.PTR._loginEventData != null));
+			I3 data = NotifyMgr.PTR._loginEventData;
+			Assert.Equal(DateTime.Today.Year, data.i1);
+			Assert.Equal(DateTime.Today.Month, data.i2);
+			Assert.Equal(Acc("tester").AttendDays, data.i3);
+			Assert.False(NotifyMgr.PTR.bIsOpenedLoginEventPanel);
+
+			// Asking again the same day counts no new day.
+			NotifyMgr.PTR._loginEventData = null;
+			NetworkMain.Instance.Attend_RequestAttendanceInfo();
+			Assert.True(Wait(() => NotifyMgr.PTR._loginEventData != null));
+			Assert.Equal(data.i3, NotifyMgr.PTR._loginEventData.i3);
+		}
+
+		[Fact]
+		public void J39_NicknameCheckChangeAndGreetings()
+		{
+			Account acc = Acc("tester");
+			lock (Fx.Server.SyncRoot) acc.Info.iCash += 2 * GameServer.CHANGE_NICK_COST;
+			LoginAs("tester", "tester1");
+			int result;
+			Assert.True((bool)Call<object>(cb => NetworkMain.Instance.User_RequestChangeNickCheck("Rival", (r, p) => cb(r, p)), out result));
+			Assert.False((bool)Call<object>(cb => NetworkMain.Instance.User_RequestChangeNickCheck("Newbie", (r, p) => cb(r, p)), out result));
+			Call<ByteArray>(cb => NetworkMain.Instance.User_RequestChangeNick("Rival", (r, p) => cb(r, p)), out result);
+			Assert.Equal((int)eSE_TYPE.eSE_ChangeNick_NickExist, result);
+			ByteArray packet = Call<ByteArray>(cb => NetworkMain.Instance.User_RequestChangeNick("Newbie", (r, p) => cb(r, p)), out result);
+			Assert.Equal(0, result);
+			Message m = new Message(packet);
+			string nick; int cash;
+			m.Read(out nick); m.Read(out cash);
+			Assert.Equal("Newbie", nick);
+			Assert.Equal(InfoMgr.PTR._kAccountInfo.iCash - GameServer.CHANGE_NICK_COST, cash);
+
+			// The new name is the one the next login gives.
+			LoginAs("tester", "tester1");
+			Assert.Equal("Newbie", InfoMgr.PTR.strNickName);
+			Call<ByteArray>(cb => NetworkMain.Instance.User_RequestChangeNick("Tester", (r, p) => cb(r, p)), out result);
+			Assert.Equal(0, result);
+
+			Call<ByteArray>(cb => NetworkMain.Instance.BaseInfo_RequestUpdateGreetings("Nice day", (r, p) => cb(r, p)), out result);
+			Assert.Equal(0, result);
+			NetworkMain.Instance.BaseInfo_RequestAll(r => { });
+			Assert.True(Wait(() => InfoMgr.PTR._kAccountInfo.sGreetings == "Nice day"));
+			Call<ByteArray>(cb => NetworkMain.Instance.BaseInfo_RequestUpdateGreetings("Hello!", (r, p) => cb(r, p)), out result);
+		}
+
+		[Fact]
+		public void J40_TutorialGroupsOpenByLevelAndAdvanceOnClear()
+		{
+			LoginAs("tester", "tester1");
+			TutorialMgr.PTR.Init();
+			Assert.True(Wait(() => TutorialMgr.PTR.GetTutorialGroup() == TutorialOrder.Gacha));
+			Assert.True(TutorialMgr.PTR.CheckIsRelayTutorial());
+			try
+			{
+				TutorialMgr.PTR.SaveComplateTutorial(TutorialOrder.Gacha);
+				Assert.True(Wait(() => TutorialMgr.PTR.GetTutorialGroup() == TutorialOrder.Team));
+				int result;
+				Call<ByteArray>(cb => NetworkMain.Instance.RequestTutorialClear((int)TutorialOrder.Gacha, (r, p) => cb(r, p)), out result);
+				Assert.Equal((int)eSE_TYPE.eSE_TutorialClearFailed_AlreadyClear, result);
+			}
+			finally
+			{
+				lock (Fx.Server.SyncRoot) Acc("tester").Tutorials.Remove((int)TutorialOrder.Gacha);
+			}
+		}
+	}
+}
