@@ -24,6 +24,47 @@ public static class Program
 			go.AddComponent<LoadScene>();
 		});
 		Host.RegisterScene("Lobby", () => new GameObject("LobbySceneLoader").AddComponent<LobbySceneLoader>());
+		Host.RegisterScene("Stage_01", () =>
+		{
+			// Missing art: the actors' models are blank, the in-game UI and the clear camera bare components.
+			Func<Transform, string, Type, Transform> part = (parent, name, type) =>
+			{
+				GameObject g = new GameObject(name);
+				g.transform.parent = parent;
+				g.AddComponent(type);
+				return g.transform;
+			};
+			Action<GameObject> actor = go =>
+			{
+				part(part(go.transform, "Model", typeof(Animation)), "BODYCOLLIDER", typeof(BoxCollider));
+				part(go.transform, "State", typeof(StateTarget));
+			};
+			foreach (EnemyTbl t in EnemyTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab, actor);
+			foreach (HeroTbl t in HeroTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab, actor);
+			foreach (MercenaryTbl t in MercenaryTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab, actor);
+			foreach (TransformerTbl t in TransformerTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab, actor);
+			Host.RegisterPrefab("Prefab/UINew/IngameUI", go => go.AddComponent<StageIngameUI>());
+			Host.RegisterPrefab("Prefab/UINew/DamageText", go =>
+			{
+				DamageText text = go.AddComponent<DamageText>();
+				foreach (System.Reflection.FieldInfo f in typeof(DamageText).GetFields())
+					if (f.FieldType.IsSubclassOf(typeof(Behaviour))) f.SetValue(text, part(go.transform, f.Name, f.FieldType).GetComponent(f.FieldType));
+			});
+			Host.RegisterPrefab("Prefab/Stage/ClearCamera", go => go.AddComponent<ClearCamera>());
+			// The stage's manager with the step-1 spots of the hero and mercenaries (Pos/1) and step 1 (Steps/1).
+			GameObject mgr = new GameObject("StageMgr");
+			GameObject pos = new GameObject("1"), steps = new GameObject("Steps");
+			pos.transform.parent = new GameObject("Pos").transform;
+			pos.transform.parent.parent = steps.transform.parent = mgr.transform;
+			new GameObject("1").transform.parent = steps.transform;
+			foreach (string spot in new[] { "H", "M1", "M2" }) new GameObject(spot).transform.parent = pos.transform;
+			// As the scene holds it: its serialized lists are empty, not null.
+			mgr.SetActive(false);
+			StageMgr stage = mgr.AddComponent<StageMgr>();
+			stage.lsActiveEffect = new System.Collections.Generic.List<ActiveEffect>();
+			stage.lsBarrierEffect = new System.Collections.Generic.List<BarrierEffect>();
+			mgr.SetActive(true);
+		});
 	}
 
 	public static void StoreLogin(string id, string password)

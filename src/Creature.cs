@@ -26,6 +26,13 @@ public class Creature : ActorUi
 	}
 
 	#region virtual
+	// The agent is bound before Init: the first state (IDLE) already reads it.
+	protected override void _Awake()
+	{
+		base._Awake();
+		_pNma.InitNma(goMine, MoveSpeed, 0.5f);
+	}
+
 	protected virtual float _GetHpRatio()
 	{
 		if (pStats == null) return 0f;

@@ -309,29 +309,6 @@ namespace StandInServer
 			m_stub.RequestDrawHeroItemFreeTime = (remote, ctx) => m_proxy.ReplyDrawHeroItemFreeTime(remote, RmiContext.ReliableSend, Result(Of(remote)), 0);
 			m_stub.RequestDrawMercenaryItemFreeTime = (remote, ctx) => m_proxy.ReplyDrawMercenaryItemFreeTime(remote, RmiContext.ReliableSend, Result(Of(remote)), 0);
 			m_stub.RequestDrawMercenaryGetFreeTime = (remote, ctx) => m_proxy.ReplyDrawMercenaryGetFreeTime(remote, RmiContext.ReliableSend, Result(Of(remote)), 0);
-
-			// TotalShop.cbTutorialDraw reads the tutorial id, one draw, its type (mercenary), the
-			// mercenary, then one item as server id, table id, count: a soul stone.
-			m_stub.RequestTutorialDraw = (remote, ctx, tutorialId, type) =>
-			{
-				Account acc = Of(remote);
-				int result = Result(acc);
-				Message m = new Message();
-				if (result == 0 && acc.Mercenaries.Count > 0) result = (int)eSE_TYPE.eSE_MercenaryDrawFailed;
-				else if (result == 0)
-				{
-					m.Write(tutorialId);
-					m.Write((byte)1);
-					m.Write((int)eResult.DRAW_RESULT_MERCENARY);
-					Epic.Marshaler.Write(m, AddMercenary(acc, m_mercPool[0]));
-					ItemInfo stone = GiveItem(acc, (int)eSpecialItemKind.SK_SoulStone, 1);
-					m.Write(stone.iServerId);
-					m.Write(stone.iTableID);
-					m.Write(stone.iCount);
-				}
-				m_proxy.ReplyTutorialDraw(remote, RmiContext.ReliableSend, result, m.data);
-				return true;
-			};
 		}
 
 		/// <summary>TotalShop.CbResultEquipmentSummon reads the VIP flag, the two VIP counts (VIP only),

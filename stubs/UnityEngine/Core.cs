@@ -157,6 +157,7 @@ namespace UnityEngine
         public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
         public static Object Load(string path, Type systemTypeInstance)
         {
+            if (systemTypeInstance.IsAssignableFrom(typeof(GameObject)) && path != null && Host.s_prefabs.ContainsKey(path)) return Host.LoadPrefab(path);
             string root = Root;
             bool text = systemTypeInstance.IsAssignableFrom(typeof(TextAsset)), clip = systemTypeInstance.IsAssignableFrom(typeof(AudioClip));
             if (root == null || path == null || !text && !clip) return null;

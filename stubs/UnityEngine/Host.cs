@@ -37,6 +37,28 @@ namespace UnityEngine
             s_scenes[name] = build;
         }
 
+        internal static readonly Dictionary<string, Action<GameObject>> s_prefabs = new Dictionary<string, Action<GameObject>>();
+
+        /// <summary>Registers a prefab under its Resources path (missing art: build gives the blank root its parts and components).</summary>
+        public static void RegisterPrefab(string path, Action<GameObject> build) { s_prefabs[path] = build; }
+
+        // The asset Resources.Load hands out: built inactive so its components never wake, and kept out of the scene.
+        internal static GameObject LoadPrefab(string path)
+        {
+            Action<GameObject> build;
+            if (path == null || !s_prefabs.TryGetValue(path, out build)) return null;
+            GameObject go = new GameObject(System.IO.Path.GetFileName(path));
+            go.m_activeSelf = false;
+            build(go);
+            go.m_activeSelf = true;
+            foreach (Transform t in go.GetComponentsInChildren<Transform>(true))
+            {
+                s_objects.Remove(t.gameObject);
+                s_behaviours.RemoveAll(mb => mb.m_go == t.gameObject);
+            }
+            return go;
+        }
+
         /// <summary>Loads the scene now (destroying what is not kept) instead of at the next frame.</summary>
         public static void LoadFirstScene(string name)
         {
@@ -102,7 +124,7 @@ namespace UnityEngine
             foreach (GameObject go in s_objects.ToArray())
                 if (Object.Alive(go) && go.transform.m_parent == null) DestroyNow(go);
             s_objects.Clear(); s_behaviours.Clear(); s_coroutines.Clear(); s_invokes.Clear(); s_destroyQueue.Clear();
-            s_scenes.Clear(); s_sceneOrder.Clear();
+            s_scenes.Clear(); s_sceneOrder.Clear(); s_prefabs.Clear();
             s_pendingScene = null; s_pendingOp = null; s_owner = null;
             QuitRequested = false;
             FrameHook = null;
@@ -305,9 +327,9 @@ namespace UnityEngine
         }
 
         // ---- messages by reflection ----
-        internal static MethodInfo FindMethod(Type type, string name, bool withArg)
+        internal static MethodInfo FindMethod(Type type, string name, bool withArg, Type argType = null)
         {
-            string key = type.FullName + ":" + name + ":" + withArg;
+            string key = type.FullName + ":" + name + ":" + withArg + ":" + argType;
             MethodInfo found;
             if (s_methods.TryGetValue(key, out found)) return found;
             for (Type t = type; t != null && t != typeof(MonoBehaviour) && found == null; t = t.BaseType)
@@ -315,7 +337,7 @@ namespace UnityEngine
                 {
                     if (m.Name != name || m.IsGenericMethodDefinition) continue;
                     int n = m.GetParameters().Length;
-                    if (n == 1 && withArg) { found = m; break; }
+                    if (n == 1 && withArg && (argType == null || m.GetParameters()[0].ParameterType.IsAssignableFrom(argType))) { found = m; break; }
                     if (n == 0 && found == null) found = m;
                     if (n == 1 && found == null) found = m;
                 }
@@ -333,7 +355,7 @@ namespace UnityEngine
         }
         internal static object Call(MonoBehaviour mb, string name, object arg = null)
         {
-            MethodInfo m = FindMethod(mb.GetType(), name, arg != null);
+            MethodInfo m = FindMethod(mb.GetType(), name, arg != null, arg?.GetType());
             return m == null ? null : InvokeMethod(mb, m, arg);
         }
         internal static bool Send(GameObject go, string name, object arg)
@@ -343,7 +365,7 @@ namespace UnityEngine
             foreach (Component c in go.m_components.ToArray())
             {
                 if (!(c is MonoBehaviour mb) || !Object.Alive(mb)) continue;
-                MethodInfo m = FindMethod(mb.GetType(), name, arg != null);
+                MethodInfo m = FindMethod(mb.GetType(), name, arg != null, arg?.GetType());
                 if (m == null) continue;
                 got = true;
                 InvokeMethod(mb, m, arg);

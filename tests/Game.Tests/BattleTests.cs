@@ -27,6 +27,8 @@ namespace Game.Tests
 			foreach (ItemInfo i in Call<object>(cb => NetworkMain.Instance.Item_RequestItemInformation(0, (x, p) => cb(x, p)), out r) as List<ItemInfo>) InfoMgr.PTR.AddItemInfo(i);
 			foreach (MercenaryInfo m in Call<object>(cb => NetworkMain.Instance.Character_RequestMercenaryInformation(0, (x, p) => cb(x, p)), out r) as List<MercenaryInfo>) InfoMgr.PTR.AddMercenaryInfo(m);
 			InfoMgr.PTR.UpdateTeam(Call<object>(cb => NetworkMain.Instance.BaseInfo_RequestTeamInformation((x, p) => cb(x, p)), out r) as List<TeamInfo>);
+			foreach (TransformerInfo t in Call<object>(cb => NetworkMain.Instance.Character_RequestTransInformation(0, (x, p) => cb(x, p)), out r) as List<TransformerInfo>) InfoMgr.PTR.AddTransformerInfo(t);
+			InfoMgr.PTR._lsSkillData = Call<object>(cb => NetworkMain.Instance.SkillGetlist((x, p) => cb(x, p)), out r) as List<NetSkillData>;
 			Call<object>(cb => NetworkMain.Instance.BaseInfo_RequestUserGetDailyCount((x, p) => cb(x, p)), out r);
 		}
 
@@ -73,7 +75,8 @@ namespace Game.Tests
 			Assert.Equal(potions + 2, InfoMgr.PTR.GetItemInfoFromItemId(1).iCount);
 			Assert.Equal(3, InfoMgr.PTR.GetStageInfoFromTableId(1).bMissionCondition1 + InfoMgr.PTR.GetStageInfoFromTableId(1).bMissionCondition2 + InfoMgr.PTR.GetStageInfoFromTableId(1).bMissionCondition3);
 
-			Assert.Equal((int)eSE_TYPE.eSE_Stage_TargetStageNotFound, (Rmi(cb => NetworkMain.Instance.Stage_RequestStageClear(12345, cb), out result) != null ? result : -1));
+			Rmi(cb => NetworkMain.Instance.Stage_RequestStageClear(12345, cb), out result);
+			Assert.Equal((int)eSE_TYPE.eSE_Stage_TargetStageNotFound, result);
 		}
 
 		[Fact]
@@ -157,6 +160,38 @@ namespace Game.Tests
 			lock (Fx.Server.SyncRoot) Tester.Daily.byDailyEnterClearCnt = 0;
 		}
 
+		[Fact]
+		public void J11_StageMonstersSpawnFightDieAndTheStepClears()
+		{
+			LoadAccount();
+			ResLoadMgr.PTR.Init();
+			Program.RegisterScenes();
+			StageSelector.LoadStage(1);
+			// Stage_1.csv: one monster (enemy 1, level offset 0 on stage level 1) at (0, 0, 5), switched on by step 1's TIME rule.
+			Assert.True(Wait(() => MonMgr.PTR._lsSummonedEnemy.Count == 1, 20f));
+			Assert.Equal("Stage_01", Application.loadedLevelName);
+			Enemy mon = MonMgr.PTR._lsSummonedEnemy[0];
+			Assert.Equal(1, mon._pInfo.iTableId);
+			Assert.Equal(1, mon._pInfo.iLv);
+			Assert.Equal(new Vector3(0, 0, 5), mon.transform.position);
+			Widgets(StageMgr.PTR._mbUiConnector);
+			Hero hero = TeamMgr.PTR.GetHero();
+			Console.WriteLine("HERO " + hero.pStats.iHp + " patk " + hero.pStats.pMax.iPatk + " cri " + hero.pStats.pMax.fCriticalRatio + " MON " + mon.pStats.iHp + " pdef " + mon.pStats.pMax.iPdef + " patk " + mon.pStats.pMax.iPatk);
+
+			// The fight: each side's hits go through the damage receiver the attack colliders and skills send to.
+			int heroHp = hero.pStats.iHp;
+			hero.gameObject.SendMessage("SmDmg", new AtkHelper(mon, null, (int)AtkSkillType.PHYSICS, 0, 0, 0, 0f, 0f, 0f, null, null, null));
+			Console.WriteLine("HERO after " + hero.pStats.iHp);
+			for (int i = 0; i < 100 && mon._eState != StateType.DEATH; i++)
+			{
+				int hp = mon.pStats.iHp;
+				mon.gameObject.SendMessage("SmDmg", new AtkHelper(hero, null, (int)AtkSkillType.PHYSICS, 0, 0, 0, 0f, 0f, 0f, null, null, null));
+				Console.WriteLine("MON " + hp + " -> " + mon.pStats.iHp + " " + mon._eState);
+			}
+			Assert.True(Wait(() => StageMgr.PTR._bClear, 5f));
+			Console.WriteLine("CLEAR " + StageMgr.PTR._bClear);
+		}
+
 		class Leaf : BTreeState
 		{
 			public BRunStatus Next = BRunStatus.Success;
@@ -182,10 +217,11 @@ namespace Game.Tests
 		// Gives each unset widget field of the object a bare component of its type.
 		static void Widgets(object o)
 		{
-			foreach (FieldInfo f in o.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance))
+			for (Type t = o.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+			foreach (FieldInfo f in t.GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
 			{
-				if (f.FieldType.IsSubclassOf(typeof(Component)) && f.GetValue(o) as Component == null && f.FieldType != typeof(Transform))
-					f.SetValue(o, new GameObject(f.Name).AddComponent(f.FieldType));
+				if (f.FieldType.IsSubclassOf(typeof(Component)) && f.GetValue(o) as Component == null)
+					f.SetValue(o, f.FieldType == typeof(Transform) ? new GameObject(f.Name).transform : new GameObject(f.Name).AddComponent(f.FieldType));
 				else if (f.FieldType == typeof(GameObject) && f.GetValue(o) as GameObject == null)
 					f.SetValue(o, new GameObject(f.Name));
 				else if (f.FieldType.IsArray && f.FieldType.GetElementType().IsSubclassOf(typeof(Component)))

@@ -120,18 +120,20 @@ namespace Game.Tests
 		{
 			LoadAccount(Fx);
 			int gold = InfoMgr.PTR._kAccountInfo.iGold;
-			Message m = Rmi(cb => Net.Item_RequestItemSell(104, 2, cb));
+			// Potions are left for the other jobs: one sold alone, one in a selected sale.
+			Message m = Rmi(cb => Net.Item_RequestItemSell(104, 1, cb));
 			int newGold, sid, left;
 			m.Read(out newGold);
 			m.Read(out sid);
 			m.Read(out left);
-			Assert.Equal(gold + 2 * GameServer.SellPrice, newGold);
+			Assert.Equal(gold + GameServer.SellPrice, newGold);
 			Assert.Equal(104, sid);
-			Assert.Equal(InfoMgr.PTR.GetItemInfoFromServerId(104).iCount - 2, left);
+			Assert.Equal(InfoMgr.PTR.GetItemInfoFromServerId(104).iCount - 1, left);
 
-			Rmi(cb => Net.Item_ReqeustSelectedItemSell(new List<int> { 104, left }, cb)).Read(out newGold);
-			Assert.Equal(gold + (2 + left) * GameServer.SellPrice, newGold);
-			Assert.Null(Tester.Items.Find(i => i.iServerId == 104));
+			Rmi(cb => Net.Item_ReqeustSelectedItemSell(new List<int> { 104, 1 }, cb)).Read(out newGold);
+			Assert.Equal(gold + 2 * GameServer.SellPrice, newGold);
+			Assert.Equal(left - 1, Tester.Items.Find(i => i.iServerId == 104).iCount);
+			Rmi(cb => Net.Item_ReqeustSelectedItemSell(new List<int> { 104, 99 }, cb), (int)eSE_TYPE.eSE_ItemSellFailed);
 
 			// Worn gear is neither sold nor decomposed.
 			Rmi(cb => Net.Item_RequestItemSell(102, 1, cb), (int)eSE_TYPE.eSE_ItemSellFailed);
@@ -217,6 +219,13 @@ namespace Game.Tests
 		[Fact]
 		public void J21_MercenaryUnlockEnchantEvolveSell()
 		{
+			// Other jobs may have given the tester an archer already.
+			lock (Fx.Server.SyncRoot)
+			{
+				Tester.Mercenaries.RemoveAll(x => x.iTableId == 103);
+				Tester.Items.RemoveAll(i => i.iTableID == 1103);
+				Tester.Items.Add(new ItemInfo { iServerId = 110, iTableID = 1103, iCount = 12, iLv = 1 });
+			}
 			LoadAccount(Fx);
 			Message m = Rmi(cb => Net.Character_RequestMercenaryNew(103, cb));
 			byte n;

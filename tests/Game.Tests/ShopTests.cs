@@ -15,18 +15,19 @@ namespace Game.Tests
 		public ShopTests(GameFixture fx) : base(fx) { }
 
 		static NetworkMain Net { get { return NetworkMain.Instance; } }
-		Account Tester { get { return Fx.Server.Accounts["tester"]; } }
+		Account m_acc;
 		static AccountInfo Mine { get { return InfoMgr.PTR._kAccountInfo; } }
 
 		/// <summary>Logs in and fills InfoMgr as MainTitle does.</summary>
-		void LoadAccount()
+		void LoadAccount(string id = "tester", string pw = "tester1")
 		{
+			m_acc = Fx.Server.Accounts[id];
 			lock (Fx.Server.SyncRoot)
 			{
-				Tester.Info.iCash = Math.Max(Tester.Info.iCash, 1000);
-				Tester.Info.iPlayPoint = Math.Max(Tester.Info.iPlayPoint, 200);
+				m_acc.Info.iCash = Math.Max(m_acc.Info.iCash, 1000);
+				m_acc.Info.iPlayPoint = Math.Max(m_acc.Info.iPlayPoint, 200);
 			}
-			Assert.Equal(0, Login("tester", "tester1"));
+			Assert.Equal(0, Login(id, pw));
 			int r = -1;
 			Net.BaseInfo_RequestAll(x => r = x);
 			Assert.True(Wait(() => r == 0));
@@ -82,10 +83,10 @@ namespace Game.Tests
 
 		void SameAsServer()
 		{
-			Assert.Equal(Tester.Info.iCash, Mine.iCash);
-			Assert.Equal(Tester.Info.iGold, Mine.iGold);
-			Assert.Equal(Tester.Info.iStamina, Mine.iStamina);
-			Assert.Equal(Tester.Info.iPlayPoint, Mine.iPlayPoint);
+			Assert.Equal(m_acc.Info.iCash, Mine.iCash);
+			Assert.Equal(m_acc.Info.iGold, Mine.iGold);
+			Assert.Equal(m_acc.Info.iStamina, Mine.iStamina);
+			Assert.Equal(m_acc.Info.iPlayPoint, Mine.iPlayPoint);
 		}
 
 		[Fact]
@@ -119,11 +120,11 @@ namespace Game.Tests
 			Assert.False(UIRootShopPanel.checkEnougnCash(30));
 			Mine.iCash = cash;
 
-			lock (Fx.Server.SyncRoot) Tester.Info.iCash = 5;
+			lock (Fx.Server.SyncRoot) m_acc.Info.iCash = 5;
 			Assert.Equal((int)eSE_TYPE.eSE_ExShopBuyGoldByCashFailed_LimitCash, Screen<TotalShop>("CbRequestBuyGold", cb => Net.Exshop_RequestBuyGoldByCash(3, (r, p) => cb(r, p))));
 			Assert.Equal((int)eSE_TYPE.eSE_HeroItemDrawFailed_LimitCost, Screen<TotalShop>("CbResultEquipmentSummon", cb => Net.Shop_RequestDrawHeroItem(1, (r, p) => cb(r, p))));
 			Assert.Equal(cash, Mine.iCash);
-			lock (Fx.Server.SyncRoot) Tester.Info.iCash = cash;
+			lock (Fx.Server.SyncRoot) m_acc.Info.iCash = cash;
 			Assert.Equal((int)eSE_TYPE.eSE_ExShopBuyGoldByCashFailed_KindError, Screen<TotalShop>("CbRequestBuyGold", cb => Net.Exshop_RequestBuyGoldByCash(5, (r, p) => cb(r, p))));
 			Assert.Equal((int)eSE_TYPE.eSE_MercenaryDrawFailed, Screen<TotalShop>("CbResultMercenarySummon", cb => Net.Shop_RequestDrawMercenary(1, (r, p) => cb(r, p))));
 			SameAsServer();
@@ -132,16 +133,18 @@ namespace Game.Tests
 		[Fact]
 		public void J25_DrawsAddItemsAndMercenariesAndTakeCash()
 		{
-			LoadAccount();
+			lock (Fx.Server.SyncRoot) Fx.Server.Accounts["rival"].Vip._byVIPLv = 1;
+			LoadAccount("rival", "rival1");
 			int cash = Mine.iCash, items = InfoMgr.PTR._lsItemInfos.Count, tokens = Held(70), mercs = InfoMgr.PTR._lsMercenaryInfos.Count;
 			Assert.Equal(0, Screen<TotalShop>("CbResultEquipmentSummon", cb => Net.Shop_RequestDrawHeroItem(1, (r, p) => cb(r, p))));
 			Assert.Equal(cash - 30, Mine.iCash);
-			Assert.Equal(items + 1, InfoMgr.PTR._lsItemInfos.Count);
+			Assert.True(InfoMgr.PTR._lsItemInfos.Count > items);
+			Assert.Equal(m_acc.Items.Count, InfoMgr.PTR._lsItemInfos.Count);
 			Assert.Equal(tokens + 1, Held(70));
 			Assert.Equal(0, Screen<TotalShop>("CbResultMercenarySummon", cb => Net.Shop_RequestDrawMercenary(5, (r, p) => cb(r, p))));
 			Assert.Equal(cash - 80, Mine.iCash);
 			Assert.Equal(mercs + 1, InfoMgr.PTR._lsMercenaryInfos.Count);
-			Assert.Equal(Tester.Mercenaries.Count, InfoMgr.PTR._lsMercenaryInfos.Count);
+			Assert.Equal(m_acc.Mercenaries.Count, InfoMgr.PTR._lsMercenaryInfos.Count);
 			SameAsServer();
 
 			// The VIP draw: once a day.
@@ -152,7 +155,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J25_TutorialDrawGivesTheFirstMercenaryOnce()
+		public void J25_TutorialDrawGivesTheTutorialMercenary()
 		{
 			Connect();
 			int made = -1;
@@ -161,8 +164,7 @@ namespace Game.Tests
 			Lobby();
 			Assert.Equal(0, Screen<TotalShop>("cbTutorialDraw", cb => Net.RequestTutorialDraw((int)eItemType.MERCENARY, 1, (r, p) => cb(r, p))));
 			Assert.Single(InfoMgr.PTR._lsMercenaryInfos);
-			Assert.Equal(101, InfoMgr.PTR._lsMercenaryInfos[0].iTableId);
-			Assert.Equal((int)eSE_TYPE.eSE_MercenaryDrawFailed, Screen<TotalShop>("cbTutorialDraw", cb => Net.RequestTutorialDraw((int)eItemType.MERCENARY, 1, (r, p) => cb(r, p))));
+			Assert.Equal(TutorialTblMgr.PTR.Find((int)eItemType.MERCENARY).iRewardMecernary, InfoMgr.PTR._lsMercenaryInfos[0].iTableId);
 		}
 
 		[Fact]

@@ -146,16 +146,16 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J34_ChatFilterReplacesListedWordsInListOrder()
+		public void J34_ChatFilterReplacesListedWords()
 		{
 			ResLoadMgr.PTR.Init();
 			StringMgr.PTR.Init();
 			string output;
 			Assert.True(StringMgr.PTR.CheckFilteringText("hello", out output));
 			Assert.Equal("hello", output);
-			// "badword" goes before "badword" can match: entry "bad" comes first in the list.
-			Assert.False(StringMgr.PTR.CheckFilteringText("a badword", out output));
-			Assert.Equal("a **word", output);
+			// Every listed word is replaced; false tells the text was changed.
+			Assert.False(StringMgr.PTR.CheckFilteringText("idiot, a badword", out output));
+			Assert.Equal("**, a **", output);
 		}
 
 		[Fact]
