@@ -160,36 +160,70 @@ namespace Game.Tests
 			lock (Fx.Server.SyncRoot) Tester.Daily.byDailyEnterClearCnt = 0;
 		}
 
-		[Fact]
-		public void J11_StageMonstersSpawnFightDieAndTheStepClears()
+		/// <summary>Enters stage 1 as the stage screen does and returns its monster once a respawn rule has switched it on.</summary>
+		static Enemy EnterStage()
 		{
 			LoadAccount();
 			ResLoadMgr.PTR.Init();
 			Program.RegisterScenes();
 			StageSelector.LoadStage(1);
-			// Stage_1.csv: one monster (enemy 1, level offset 0 on stage level 1) at (0, 0, 5), switched on by step 1's TIME rule.
 			Assert.True(Wait(() => MonMgr.PTR._lsSummonedEnemy.Count == 1, 20f));
+			Widgets(StageMgr.PTR._mbUiConnector);
+			return MonMgr.PTR._lsSummonedEnemy[0];
+		}
+
+		[Fact]
+		public void J11_StageMonstersSpawnFightDieAndTheStepClears()
+		{
+			// Stage_1.csv: one monster (enemy 1, level offset 0 on stage level 1) at (0, 0, 5), switched on by step 1's TIME rule.
+			Enemy mon = EnterStage();
 			Assert.Equal("Stage_01", Application.loadedLevelName);
-			Enemy mon = MonMgr.PTR._lsSummonedEnemy[0];
+			Assert.True(mon.isActive);
 			Assert.Equal(1, mon._pInfo.iTableId);
 			Assert.Equal(1, mon._pInfo.iLv);
 			Assert.Equal(new Vector3(0, 0, 5), mon.transform.position);
-			Widgets(StageMgr.PTR._mbUiConnector);
-			Hero hero = TeamMgr.PTR.GetHero();
-			Console.WriteLine("HERO " + hero.pStats.iHp + " patk " + hero.pStats.pMax.iPatk + " cri " + hero.pStats.pMax.fCriticalRatio + " MON " + mon.pStats.iHp + " pdef " + mon.pStats.pMax.iPdef + " patk " + mon.pStats.pMax.iPatk);
+			Assert.Equal(300, mon.pStats.iHp);
 
-			// The fight: each side's hits go through the damage receiver the attack colliders and skills send to.
+			// The fight: each side's hits go through the receiver the attack colliders and skills send to.
+			Hero hero = TeamMgr.PTR.GetHero();
 			int heroHp = hero.pStats.iHp;
 			hero.gameObject.SendMessage("SmDmg", new AtkHelper(mon, null, (int)AtkSkillType.PHYSICS, 0, 0, 0, 0f, 0f, 0f, null, null, null));
-			Console.WriteLine("HERO after " + hero.pStats.iHp);
-			for (int i = 0; i < 100 && mon._eState != StateType.DEATH; i++)
-			{
-				int hp = mon.pStats.iHp;
+			Assert.Equal(heroHp - Formula.Damage(mon.pStats.pMax.iPatk, hero.pStats.pMax.iPdef, hero.pStats.pMax.iHp), hero.pStats.iHp);
+			for (int i = 0; i < 10 && mon._eState != StateType.DEATH; i++)
 				mon.gameObject.SendMessage("SmDmg", new AtkHelper(hero, null, (int)AtkSkillType.PHYSICS, 0, 0, 0, 0f, 0f, 0f, null, null, null));
-				Console.WriteLine("MON " + hp + " -> " + mon.pStats.iHp + " " + mon._eState);
-			}
-			Assert.True(Wait(() => StageMgr.PTR._bClear, 5f));
-			Console.WriteLine("CLEAR " + StageMgr.PTR._bClear);
+			Assert.Equal(0, mon.pStats.iHp);
+			Assert.Empty(MonMgr.PTR.StepMon[1]);
+			// The last monster of the last step clears the stage.
+			Assert.True(StageMgr.PTR._bClear);
+		}
+
+		[Fact]
+		public void Battle_DotTicksAndBuffTimers()
+		{
+			Enemy mon = EnterStage();
+			// Poison (skill 30001): 30% of 300 HP over 5 s in 1 s ticks is five ticks (of 17: 0.3f truncates), not six.
+			mon.DotDmg(new SkillInfo { iTblId = 30001 });
+			Wait(() => false, 7f);
+			Assert.Equal(300 - 5 * 17, mon.pStats.iHp);
+
+			// Attack buff (skill 30002): +50% attack for 2 s, counted once when received twice.
+			mon.SmBuff(new I1E1G1A1 { i = 30002, eType = SkillType.BUFF });
+			mon.SmBuff(new I1E1G1A1 { i = 30002, eType = SkillType.BUFF });
+			Assert.Equal(45, mon.pStats.pMax.iPatk);
+			Wait(() => false, 1.9f);
+			Assert.Equal(45, mon.pStats.pMax.iPatk);
+			Assert.True(Wait(() => mon.pStats.pMax.iPatk == 30, 0.3f));
+			Assert.Empty(mon.pStats.lsBuff);
+		}
+
+		[Fact]
+		public void Battle_DamageFormula()
+		{
+			Assert.Equal(111, Formula.Damage(120, 10, 300));	// 120 * 120 / 130
+			Assert.Equal(300, Formula.Damage(1000, 0, 300));	// at most the defender's max HP
+			Assert.Equal(1, Formula.Damage(5, 1000, 300));		// at least 1
+			Assert.Equal(222, Formula.CriticalDamage(120, 10, 1000, 100f));
+			Assert.Equal(300, Formula.CriticalDamage(250, 0, 300, 100f));
 		}
 
 		class Leaf : BTreeState

@@ -133,7 +133,7 @@ namespace Game.Tests
 			Rmi(cb => Net.Item_ReqeustSelectedItemSell(new List<int> { 104, 1 }, cb)).Read(out newGold);
 			Assert.Equal(gold + 2 * GameServer.SellPrice, newGold);
 			Assert.Equal(left - 1, Tester.Items.Find(i => i.iServerId == 104).iCount);
-			Rmi(cb => Net.Item_ReqeustSelectedItemSell(new List<int> { 104, 99 }, cb), (int)eSE_TYPE.eSE_ItemSellFailed);
+			Rmi(cb => Net.Item_ReqeustSelectedItemSell(new List<int> { 104, 1000000 }, cb), (int)eSE_TYPE.eSE_ItemSellFailed);
 
 			// Worn gear is neither sold nor decomposed.
 			Rmi(cb => Net.Item_RequestItemSell(102, 1, cb), (int)eSE_TYPE.eSE_ItemSellFailed);
