@@ -38,21 +38,6 @@ namespace Game.Tests
 			Lobby();
 		}
 
-		static void Lobby()
-		{
-			if (TotalShopTblMgr.PTR.LISTS.Count == 0) ResLoadMgr.PTR.Init();
-			// The lobby's loading panel, message box and money labels, which the shop callbacks use.
-			GameObject go = new GameObject("LobbyUIController");
-			go.AddComponent<MoneyInfoUpdater>();
-			UILobbyPanel.Inst = go.AddComponent<UILobbyPanel>();
-			LobbyUIController ui = go.AddComponent<LobbyUIController>();
-			ui.init();
-			ui.mLoading = new GameObject("Loading").AddComponent<UILoadingPanel>();
-			ui.mLoading.gameObject.SetActive(false);
-			typeof(LobbyUIController).GetField("mMessageView", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ui, go.AddComponent<MessageBox>());
-			LobbyUIController.Inst = ui;
-		}
-
 		/// <summary>Sends a request and hands its reply to the screen's own callback. The screen's prefab
 		/// is missing, so the callback stops where it reaches the widgets; its data part has run by then.</summary>
 		static int Screen<T>(string callback, Action<Action<int, object>> send)

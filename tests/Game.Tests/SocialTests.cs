@@ -33,18 +33,6 @@ namespace Game.Tests
 		}
 
 		/// <summary>The lobby's controller with its loading overlay and money panel, which the callbacks reach for.</summary>
-		static void BareLobby()
-		{
-			LobbyUIController ui = new GameObject("LobbyUIController").AddComponent<LobbyUIController>();
-			ui.init();
-			ui.mLoading = new GameObject("UILoadingPanel").AddComponent<UILoadingPanel>();
-			LobbyUIController.Inst = ui;
-			GameObject money = new GameObject("LobbyPanel");
-			money.AddComponent<MoneyInfoUpdater>();
-			UILobbyPanel.Inst = money.AddComponent<UILobbyPanel>();
-			UILobbyPanel.Inst.enabled = false;
-		}
-
 		static int CallR(Action<NetworkMain.ReceiveEvent> send)
 		{
 			int r = -1;
@@ -67,7 +55,7 @@ namespace Game.Tests
 
 			// The lobby asks for the friend list; the waiting request comes as a push.
 			LoginAs("tester", "tester1", () => FriendMgr.PTR.Init());
-			BareLobby();
+			Lobby();
 			Assert.True(Wait(() => FriendMgr.PTR.FindFriendRequestInfo("Rival") != null));
 			int rivalNo = FriendMgr.PTR.FindFriendRequestInfo("Rival")._Index;
 			Assert.Equal("Rival", FriendMgr.PTR.FindNickNameWithServerID(rivalNo));
@@ -91,7 +79,7 @@ namespace Game.Tests
 			ResLoadMgr.PTR.Init();
 			StringMgr.PTR.Init();
 			LoginAs("tester", "tester1");
-			BareLobby();
+			Lobby();
 			ChatMgr.PTR.Init();
 			Assert.True(Wait(() => ChatMgr.PTR._iChatChannelNum == 1));
 
@@ -165,7 +153,7 @@ namespace Game.Tests
 			Assert.True(Wait(() => PostMgr.PTR._lsPostData.Count == Acc("tester").Posts.Count));
 			NetworkMain.Instance.Item_RequestItemInformation(0, (r, p) => { foreach (ItemInfo i in (List<ItemInfo>)p) InfoMgr.PTR.AddItemInfo(i); });
 			Assert.True(Wait(() => InfoMgr.PTR._lsItemInfos.Count > 0));
-			BareLobby();
+			Lobby();
 			int gold = InfoMgr.PTR._kAccountInfo.iGold, cash = InfoMgr.PTR._kAccountInfo.iCash;
 			NetPostData goldPost = PostMgr.PTR._lsPostData.Find(p => p._Sender == "GM" && p._StrMessage == "Gold gift");
 
@@ -201,7 +189,7 @@ namespace Game.Tests
 			Assert.Equal(MissionStateType.prograss, MissionMgr.PTR.GetResultMissionList(102));
 			Assert.Equal(MissionStateType.Cleared, MissionMgr.PTR.GetResultMissionList(104));
 			Assert.Equal(2, MissionMgr.PTR.iMissionClearCnt);
-			BareLobby();
+			Lobby();
 			MissionPanel panel = new GameObject("MissionPanel").AddComponent<MissionPanel>();
 			int gold = InfoMgr.PTR._kAccountInfo.iGold;
 
