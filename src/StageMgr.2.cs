@@ -736,7 +736,7 @@ public class StageMgr : CCoroutine
 			return;
 		
 		int count = lsMercenarys.Count;
-		int targetHp = 0;
+		int targetHp = target ? target.GetComponent<ActorBase>().pStats.getHp() : 0;
 		for (int i = 0; i < count; ++i)
 		{
 			Mercenary merce = lsMercenarys[i];

@@ -35,8 +35,8 @@ public class Stats
 	public int getMaxHp()	{ return pMax.iHp; }
 
 	/// <summary>
-	/// Sums the sources and the buffs into pMax. True refills HP; otherwise HP is kept within the
-	/// new maximum.
+	/// Sums the sources and the buffs, less the debuffs, into pMax. True refills HP; otherwise HP
+	/// is kept within the new maximum.
 	/// </summary>
 	public void SetMax( bool bFillHp )
 	{
@@ -46,7 +46,12 @@ public class Stats
 		pMax.Add( pEquip );
 		pMax.Add( pPassive );
 		foreach( KeyValuePair<int, StatsType> buff in lsBuff ) pMax.Add( buff.Value );
-		foreach( KeyValuePair<int, StatsType> debuff in lsDebuff ) pMax.Add( debuff.Value );
+		foreach( KeyValuePair<int, StatsType> debuff in lsDebuff ) {
+			StatsType st = new StatsType();
+			st.Add( debuff.Value );
+			Multi( st, -1f );
+			pMax.Add( st );
+		}
 		iHp = bFillHp ? pMax.iHp : System.Math.Min( iHp, pMax.iHp );
 	}
 

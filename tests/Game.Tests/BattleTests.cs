@@ -169,6 +169,8 @@ namespace Game.Tests
 			StageSelector.LoadStage(1);
 			Assert.True(Wait(() => MonMgr.PTR._lsSummonedEnemy.Count == 1, 20f));
 			Widgets(StageMgr.PTR._mbUiConnector);
+			Widgets(StageMgr.PTR);
+			StageMgr.PTR.gBossCamera.SetActive(false);
 			return MonMgr.PTR._lsSummonedEnemy[0];
 		}
 
@@ -214,6 +216,114 @@ namespace Game.Tests
 			Assert.Equal(45, mon.pStats.pMax.iPatk);
 			Assert.True(Wait(() => mon.pStats.pMax.iPatk == 30, 0.3f));
 			Assert.Empty(mon.pStats.lsBuff);
+
+			// Defence debuff (skill 30003): -50% defence for 2 s.
+			mon.SmDebuff(new I1E1G1A1 { i = 30003, eType = SkillType.DEBUFF });
+			Assert.Equal(5, mon.pStats.pMax.iPdef);
+			Assert.True(Wait(() => mon.pStats.pMax.iPdef == 10, 2.2f));
+		}
+
+		/// <summary>Adds monster rows (stage CSV layout) to step 1, then reads respawn rule rows
+		/// and starts the step's rules as the stage does.</summary>
+		static void StageRows(string[] mons, params string[] rules)
+		{
+			string[] csv = new string[mons.Length + 1];
+			csv[0] = "Mon,," + mons.Length;
+			mons.CopyTo(csv, 1);
+			MonMgr.PTR.Init(csv, 0, 1, StageMgr.PTR.gameObject, null);
+			Private(StageMgr.PTR, "_ReadRespawnRules", rules, 0);
+			Private(StageMgr.PTR, "_Respawn");
+		}
+
+		static Enemy Mon(int n) { return MonMgr.PTR.Find(1, "Mon01(Clone)-1-2-" + n + "-m").GetComponent<Enemy>(); }
+
+		static void Hit(Enemy mon)
+		{
+			mon.gameObject.SendMessage("SmDmg", new AtkHelper(TeamMgr.PTR.GetHero(), null, (int)AtkSkillType.PHYSICS, 0, 0, 0, 0f, 0f, 0f, null, null, null));
+		}
+
+		[Fact]
+		public void Ai_TargetChoiceByDistanceAndHpAcrossMonstersAndRivalMercenaries()
+		{
+			Enemy a = EnterStage();
+			StageRows(new[] { "1,Mon01,1,1,0,0,8", "1,Mon01,1,1,0,0,12" }, "Respawn,1,,,1", "1,TIME,0,2", "Mon01(Clone)-1-2-1-m", "Mon01(Clone)-1-2-2-m");
+			Assert.True(Wait(() => MonMgr.PTR._lsSummonedEnemy.Count == 3, 1f));
+			Enemy b = Mon(1), c = Mon(2);
+			b.pStats.iHp = 100;
+			c.pStats.iHp = 200;
+			Mercenary rival = new GameObject("Rival").AddComponent<Mercenary>();
+			rival.pStats = new Stats { iHp = 50 };
+			rival.transform.position = new Vector3(0, 0, 3);
+			Hero hero = TeamMgr.PTR.GetHero();
+			hero.transform.position = Vector3.zero;
+
+			Assert.Equal(a.transform, hero.TargetMonSerch(20f, AttackTarget.ATTACK_NEAR));
+			Assert.Equal(c.transform, hero.TargetMonSerch(20f, AttackTarget.ATTACK_DISTANT));
+			Assert.Equal(b.transform, hero.TargetMonSerch(20f, AttackTarget.ATTACK_HPMIN));
+			Assert.Equal(a.transform, hero.TargetMonSerch(20f, AttackTarget.ATTACK_HPMAX));
+			Assert.Null(hero.TargetMonSerch(4f, AttackTarget.ATTACK_HPMIN));
+			// The stage's rival mercenaries are weighed against the monster already picked.
+			StageMgr.PTR._dicOtherMercenary[1] = new List<Mercenary> { rival };
+			Assert.Equal(rival.transform, hero.TargetMonSerch(20f, AttackTarget.ATTACK_NEAR));
+			Assert.Equal(rival.transform, hero.TargetMonSerch(20f, AttackTarget.ATTACK_HPMIN));
+			Assert.Equal(a.transform, hero.TargetMonSerch(20f, AttackTarget.ATTACK_HPMAX));
+		}
+
+		[Fact]
+		public void Ai_AttackIntervalAndCounter()
+		{
+			Enemy mon = EnterStage();
+			mon._pAiTbl = new AiTypeTbl { iAttackIntervalFrameMin = 60, iAttackIntervalFrameMax = 60, iCounterAttackFrameMin = 15, iCounterAttackFrameMax = 15 };
+			bool ready = false;
+			ActionB1 check = new ActionB1 { action = r => ready = r };
+			Func<bool> Ready = () => { mon.sendmgrStateIntervalCheck(check); return ready; };
+
+			// 60 frames at the clip's 30 fps: the next attack waits 2 s after the 1 s clip.
+			Private(mon, "attackIntervalSetting", 1f, 30f);
+			Assert.False(Wait(Ready, 2.9f));
+			Assert.True(Wait(Ready, 0.2f));
+			// A counter of 15 frames (at 30 fps) shortens the wait to the clip plus 0.5 s ...
+			Private(mon, "attackIntervalSetting", 1f, 30f);
+			Private(mon, "attackCounterSetting");
+			Assert.False(Wait(Ready, 1.4f));
+			Assert.True(Wait(Ready, 0.2f));
+			// ... and one longer than the interval leaves it; with no interval running there is no counter.
+			mon._pAiTbl.iCounterAttackFrameMin = mon._pAiTbl.iCounterAttackFrameMax = 150;
+			Private(mon, "attackCounterSetting");
+			Assert.Equal(0f, mon.IntervalSetting.counterStartTime);
+			Private(mon, "attackIntervalSetting", 1f, 30f);
+			Private(mon, "attackCounterSetting");
+			Assert.False(Wait(Ready, 2.9f));
+			Assert.True(Wait(Ready, 0.2f));
+		}
+
+		[Fact]
+		public void MonMgr_RespawnRulesByTimeTargetHpAndKillCount()
+		{
+			Enemy a = EnterStage();
+			StageRows(new[] { "1,Mon01,1,1,0,0,8", "1,Mon01,1,1,0,0,12", "1,Mon01,1,1,0,0,16" }, "Respawn,1,,,3",
+				"1,TIME,2,1", "Mon01(Clone)-1-2-1-m",
+				"1,TARGETHP,50,Mon01(Clone)-1-1-1-m,1", "Mon01(Clone)-1-2-2-m",
+				"1,MONCOUNT,1", "Mon01(Clone)-1-2-3-m");
+			Enemy b = Mon(1), c = Mon(2), d = Mon(3);
+			// TIME: the seconds after the step starts.
+			Assert.False(Wait(() => b.goMine.activeSelf, 2f));
+			Assert.True(Wait(() => b.goMine.activeSelf, 0.5f));
+			// TARGETHP: once the target is down to the percent.
+			while (a.pStats.HpRatio > 0.5f)
+			{
+				Assert.False(c.goMine.activeSelf);
+				Hit(a);
+			}
+			Assert.True(Wait(() => c.goMine.activeSelf, 0.5f));
+			// MONCOUNT (the stage CSV gives it no count): once every switched-on monster of the step is killed.
+			foreach (Enemy e in new[] { a, b, c })
+			{
+				Assert.False(d.goMine.activeSelf);
+				while (e._eState != StateType.DEATH) Hit(e);
+			}
+			Assert.True(Wait(() => d.goMine.activeSelf, 0.5f));
+			Assert.False(StageMgr.PTR._bClear);
 		}
 
 		[Fact]
@@ -246,22 +356,6 @@ namespace Game.Tests
 			Assert.Equal(2, a.Starts);
 			b.Next = BRunStatus.Failure;
 			Assert.Equal(BRunStatus.Failure, seq.Tick());
-		}
-
-		// Gives each unset widget field of the object a bare component of its type.
-		static void Widgets(object o)
-		{
-			for (Type t = o.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
-			foreach (FieldInfo f in t.GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
-			{
-				if (f.FieldType.IsSubclassOf(typeof(Component)) && f.GetValue(o) as Component == null)
-					f.SetValue(o, f.FieldType == typeof(Transform) ? new GameObject(f.Name).transform : new GameObject(f.Name).AddComponent(f.FieldType));
-				else if (f.FieldType == typeof(GameObject) && f.GetValue(o) as GameObject == null)
-					f.SetValue(o, new GameObject(f.Name));
-				else if (f.FieldType.IsArray && f.FieldType.GetElementType().IsSubclassOf(typeof(Component)))
-					for (int i = 0; f.GetValue(o) is Array a && i < a.Length; i++)
-						if (a.GetValue(i) as Component == null) a.SetValue(new GameObject(f.Name).AddComponent(f.FieldType.GetElementType()), i);
-			}
 		}
 	}
 }

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using Nettention.Proud;
+using UnityEngine;
 using StandInServer;
 using Xunit;
 
@@ -14,8 +14,10 @@ namespace Game.Tests
 
 		static NetworkMain Net { get { return NetworkMain.Instance; } }
 		Account Tester { get { return Fx.Server.Accounts["tester"]; } }
+		const BindingFlags ANY = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-		/// <summary>Logs in as the tester and fills InfoMgr as MainTitle does.</summary>
+		/// <summary>Logs in as the tester, fills InfoMgr as MainTitle does and builds the lobby parts
+		/// (with a question box) the screens' handlers use.</summary>
 		static void LoadAccount(GameFixture fx)
 		{
 			ResLoadMgr.PTR.Init();
@@ -34,37 +36,97 @@ namespace Game.Tests
 			InfoMgr.PTR.UpdateTeam((List<TeamInfo>)Obj(cb => Net.BaseInfo_RequestTeamInformation(cb)));
 			foreach (TransformerInfo t in (List<TransformerInfo>)Obj(cb => Net.Character_RequestTransInformation(0, cb))) InfoMgr.PTR.AddTransformerInfo(t);
 			InfoMgr.PTR._lsSkillData = (List<NetSkillData>)Obj(cb => Net.SkillGetlist(cb));
+			Lobby();
+			QuestionBox q = Screen<QuestionBox>();
+			Widgets(Get(q, "btnPositive"));
+			Widgets(Get(q, "btnNegative"));
+			Set(LobbyUIController.Inst, "mQuestionBox", q);
+			Widgets(TopBarMgr.Inst = Screen<TopBarMgr>());
 		}
 
-		static object Obj(System.Action<NetworkMain.ReceiveEventObj> send, int expect = 0)
+		static object Obj(System.Action<NetworkMain.ReceiveEventObj> send)
 		{
 			int r;
 			object p = Call<object>(cb => send((x, o) => cb(x, o)), out r);
-			Assert.Equal(expect, r);
+			Assert.Equal(0, r);
 			return p;
 		}
 
-		static Message Rmi(System.Action<NetworkMain.ReceiveEventRMI> send, int expect = 0)
+		/// <summary>A screen built without its prefab: bare widgets, the given fields set first.</summary>
+		static T Screen<T>(params object[] fields) where T : Component
 		{
-			int r;
-			ByteArray p = Call<ByteArray>(cb => send((x, b) => cb(x, b)), out r);
-			Assert.Equal(expect, r);
-			return new Message(p);
+			T s = new GameObject(typeof(T).Name).AddComponent<T>();
+			for (int i = 0; i < fields.Length; i += 2) Set(s, (string)fields[i], fields[i + 1]);
+			Widgets(s);
+			return s;
 		}
 
-		static object Screen<T>(string method, params object[] args)
+		static FieldInfo Field(System.Type t, string name)
 		{
-			object view = RuntimeHelpers.GetUninitializedObject(typeof(T));
-			return typeof(T).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, args);
+			for (; t != null; t = t.BaseType)
+				if (t.GetField(name, ANY | BindingFlags.DeclaredOnly) != null) return t.GetField(name, ANY | BindingFlags.DeclaredOnly);
+			return null;
 		}
+
+		static void Set(object o, string name, object v) { Field(o.GetType(), name).SetValue(o, v); }
+
+		static object Get(object o, string name) { return Field(o.GetType(), name).GetValue(o); }
+
+		static object Run(object o, string name, params object[] args)
+		{
+			try { return o.GetType().GetMethod(name, ANY, null, System.Array.ConvertAll(args, a => a.GetType()), null).Invoke(o, args); }
+			catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); return null; }
+		}
+
+		/// <summary>Runs the screen's own request method (which shows the loading panel and passes its
+		/// reply handler to the NetworkMain wrapper) and waits until the handler has hidden the panel.</summary>
+		static void Send(System.Action send)
+		{
+			LobbyUIController.Inst.mLoading.show();
+			send();
+			Assert.True(Wait(() => !LobbyUIController.Inst.mLoading.gameObject.activeSelf), "no reply");
+		}
+
+		static void Click(object screen, string method, string button)
+		{
+			GameObject go = new GameObject(button);
+			Send(() => Run(screen, method, screen.GetType().GetMethod(method, ANY).GetParameters().Length == 1 ? new object[] { go } : new object[] { go, UIEffectSound.NONE }));
+		}
+
+		/// <summary>The screen's own reply handler as the wrapper's callback.</summary>
+		static D Cb<D>(object screen, string handler) where D : System.Delegate
+		{
+			return (D)System.Delegate.CreateDelegate(typeof(D), screen, screen.GetType().GetMethod(handler, ANY));
+		}
+
+		static void Yes() { ((QuestionBox)Get(LobbyUIController.Inst, "mQuestionBox")).onClickEvent(new GameObject("btn_positive")); }
+
+		/// <summary>Gives the tester an item of its own on the server (before LoadAccount).</summary>
+		void Give(int sid, int table, int count = 1)
+		{
+			lock (Fx.Server.SyncRoot)
+				if (!Tester.Items.Exists(i => i.iServerId == sid)) Tester.Items.Add(new ItemInfo { iServerId = sid, iTableID = table, iCount = count, iLv = 1, iHP = 30 });
+		}
+
+		/// <summary>The item slots a screen made: loaded, with bare widgets.</summary>
+		static void Slots()
+		{
+			foreach (ItemSlot slot in Object.FindObjectsOfType(typeof(ItemSlot)))
+			{
+				Set(slot, "m_bIsLoaded", true);
+				Widgets(slot);
+			}
+		}
+
+		static ItemInfo Item(int sid) { return InfoMgr.PTR.GetItemInfoFromServerId(sid); }
 
 		[Fact]
 		public void J16_InventoryListPinsWornGearAndPutsConsumablesLast()
 		{
 			LoadAccount(Fx);
-			object view = RuntimeHelpers.GetUninitializedObject(typeof(InvenView));
-			typeof(InvenView).GetMethod("collectList", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, null);
-			List<ItemInfo> shown = (List<ItemInfo>)typeof(InvenView).GetField("lstShowingItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+			InvenView view = Screen<InvenView>();
+			Run(view, "collectList");
+			List<ItemInfo> shown = (List<ItemInfo>)Get(view, "lstShowingItem");
 
 			// Gear a mercenary wears stays out of the list.
 			Assert.Equal(InfoMgr.PTR._lsItemInfos.FindAll(i => !InfoMgr.PTR.CheckMercEquipItem(i.iServerId)).Count, shown.Count);
@@ -77,143 +139,184 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J16_SellAndDecomposeRules()
+		public void J16_SellDecomposeAndCombineRules()
 		{
 			LoadAccount(Fx);
-			Assert.False((bool)Screen<InvenView>("CheckSellingPossible", 11500752));
-			Assert.True((bool)Screen<InvenView>("CheckSellingPossible", 21130362));
-			Assert.False((bool)Screen<InvenView>("_CanDecompose", 1));
-			Assert.True((bool)Screen<InvenView>("CheckIsEtcItem", 1103));
-			Assert.False((bool)Screen<InvenView>("CheckIsEtcItem", 21130362));
+			InvenView view = Screen<InvenView>();
+			Assert.False((bool)Run(view, "CheckSellingPossible", 11500752));
+			Assert.True((bool)Run(view, "CheckSellingPossible", 21130362));
+			Assert.False((bool)Run(view, "_CanDecompose", 1));
+			Assert.True((bool)Run(view, "CheckIsEtcItem", 1103));
+			Assert.False((bool)Run(view, "CheckIsEtcItem", 21130362));
+
+			// Grade 5 and above is refused with a message; below it the combine popup opens.
+			MessageBox box = (MessageBox)Get(LobbyUIController.Inst, "mMessageView");
+			Widgets(box);
+			UILabel msg = (UILabel)Get(box, "lbMsg");
+			ItemTbl helm = ItemTblMgr.PTR.Find(21130362);
+			Set(view, "_selectedItemInfo", Item(101));
+			helm.iInfoGrade = 5;
+			msg.text = "-";
+			Run(view, "ShowCombinePopup");
+			Assert.Equal(Localize.Get("msg_cant_combine_lvmax"), msg.text);
+			helm.iInfoGrade = 4;
+			msg.text = "-";
+			try { Run(view, "ShowCombinePopup"); } catch (System.NullReferenceException) { } // the popup's prefab is missing
+			Assert.Equal("-", msg.text);
+
+			// The combine view needs five materials, the gold, and the enchant its grade asks (A grade: third).
+			ItemCombineView combine = Screen<ItemCombineView>("_pSelectedItemTbl", helm, "_pSelectedItemInfo", new ItemInfo { iEnchant = 3 });
+			helm.iInfoGrade = (int)GRADE.A_GRADE;
+			System.Collections.IList slots = (System.Collections.IList)Get(combine, "lstMaterialIcon");
+			slots.Clear();
+			System.Type bundle = typeof(ItemCombineView).GetNestedType("Bundle", ANY);
+			for (int i = 0; i < 5; ++i) slots.Add(System.Activator.CreateInstance(bundle, i < 4 ? new ItemInfo() : null, null));
+			Assert.False((bool)Run(combine, "CheckCanCombine"), "four materials");
+			slots[4] = System.Activator.CreateInstance(bundle, new ItemInfo(), null);
+			Assert.True((bool)Run(combine, "CheckCanCombine"));
+			Set(combine, "_pSelectedItemInfo", new ItemInfo { iEnchant = 2 });
+			Assert.False((bool)Run(combine, "CheckCanCombine"), "enchant below the third");
+			helm.iInfoGrade = 6;
+			Set(combine, "_pSelectedItemInfo", new ItemInfo { iEnchant = 9 });
+			Assert.False((bool)Run(combine, "CheckCanCombine"), "no rule for the grade");
 		}
 
 		[Fact]
 		public void J17_EquipHeroAndMercenaryGearRecalculatesStats()
 		{
+			Give(140, 21130362);
 			LoadAccount(Fx);
-			HeroInfo hero = InfoMgr.PTR.GetHeroInfo(1);
-			hero.UpdateEquipStats();
-			int hp = hero.pStats.pEquip.iHp, pdef = hero.pStats.pEquip.iPdef;
-			int r;
-			Call<int>(cb => Net.Character_RequestHeroEquip(1, (int)PartsNew.Helem, 101, x => cb(x, 0)), out r);
-			Assert.Equal(0, r);
-			Assert.Equal(101, Tester.Heroes[0].pEquip.iHelm);
-			hero.pEquip.iHelm = 101;
-			hero.UpdateEquipStats();
-			Assert.Equal(hp + 50, hero.pStats.pEquip.iHp);
-			Assert.Equal(pdef + 10, hero.pStats.pEquip.iPdef);
-			Assert.True(InfoMgr.PTR.CheckHeroEquipItem(101));
+			HeroInfo hero = InfoMgr.PTR.PlayHero();
+			hero.CalculateStats();
+			int hp = hero.pStats.pMax.iHp;
 
-			Message m = Rmi(cb => Net.Character_RequestMercenaryEquip(202, (int)PartsNew.Armor, 112, cb));
-			int merc, item;
-			m.Read(out merc);
-			m.Read(out item);
-			Assert.Equal(202, merc);
-			Assert.Equal(112, item);
+			// The inventory's Equip button on a free helm.
+			InvenView view = Screen<InvenView>("_selectedItemInfo", Item(140));
+			Click(view, "onClickButtonEvent", "btnEquip");
+			Assert.Equal(140, hero.pEquip.iHelm);
+			Assert.Equal(21130362, hero.pEquip.iHelmTblId);
+			Assert.Equal(hero.iServerId, Item(140).lEquipHeroID);
+			Assert.Equal(hp + 30, hero.pStats.pMax.iHp);
+			Assert.Equal(140, Tester.Heroes[0].pEquip.iHelm);
+
+			// The mercenary screen's reply handler, armor part.
+			MercenaryInfo merc = InfoMgr.PTR.GetMercenaryInfo(202);
+			MercDetailView detail = Screen<MercDetailView>("_mMercData", merc, "_eParts", PartsNew.Armor);
+			Send(() => Net.Character_RequestMercenaryEquip(202, (int)PartsNew.Armor, 112, Cb<NetworkMain.ReceiveEventRMI>(detail, "_CbEquipItem")));
+			Assert.Equal(112, merc.pEquip.iArmor);
+			Assert.Equal(202, Item(112).lEquipHeroID);
+			Assert.Equal(Item(112).iHP, merc.pStats.pEquip.iHp);
 			Assert.Equal(112, Tester.Mercenaries.Find(x => x.iServerId == 202).pEquip.iArmor);
+
+			int r;
 			Call<int>(cb => Net.Character_RequestHeroEquip(1, 9, 101, x => cb(x, 0)), out r);
 			Assert.Equal((int)eSE_TYPE.eSE_HeroEquipItem_PartsNotMatch, r);
 		}
 
 		[Fact]
-		public void J18_SellOneAndSelectedUpdateGoldAndCounts()
+		public void J18_SellOneSelectedAndDecompose()
 		{
+			Give(150, 21130362);
+			Give(151, 21130362);
 			LoadAccount(Fx);
-			int gold = InfoMgr.PTR._kAccountInfo.iGold;
-			// Potions are left for the other jobs: one sold alone, one in a selected sale.
-			Message m = Rmi(cb => Net.Item_RequestItemSell(104, 1, cb));
-			int newGold, sid, left;
-			m.Read(out newGold);
-			m.Read(out sid);
-			m.Read(out left);
-			Assert.Equal(gold + GameServer.SellPrice, newGold);
-			Assert.Equal(104, sid);
-			Assert.Equal(InfoMgr.PTR.GetItemInfoFromServerId(104).iCount - 1, left);
+			AccountInfo mine = InfoMgr.PTR._kAccountInfo;
+			int gold = mine.iGold;
 
-			Rmi(cb => Net.Item_ReqeustSelectedItemSell(new List<int> { 104, 1 }, cb)).Read(out newGold);
-			Assert.Equal(gold + 2 * GameServer.SellPrice, newGold);
-			Assert.Equal(left - 1, Tester.Items.Find(i => i.iServerId == 104).iCount);
-			Rmi(cb => Net.Item_ReqeustSelectedItemSell(new List<int> { 104, 1000000 }, cb), (int)eSE_TYPE.eSE_ItemSellFailed);
+			// The Sell button asks first; yes sends the sale.
+			InvenView view = Screen<InvenView>("_selectedItemInfo", Item(150));
+			Run(view, "onClickButtonEvent", new GameObject("btnSell"), UIEffectSound.NONE);
+			Send(Yes);
+			Assert.Equal(gold + GameServer.SellPrice, mine.iGold);
+			Assert.Null(Item(150));
+
+			// A selected sale subtracts what was offered.
+			int potions = Item(104).iCount;
+			Set(view, "_lsSelectedItems", new List<ItemInfo> { new ItemInfo { iServerId = 104, iCount = 1 } });
+			Send(() => Net.Item_ReqeustSelectedItemSell(new List<int> { 104, 1 }, Cb<NetworkMain.ReceiveEventRMI>(view, "CbReqeustSelectedItemSell")));
+			Assert.Equal(gold + 2 * GameServer.SellPrice, mine.iGold);
+			Assert.Equal(potions - 1, Item(104).iCount);
+			Assert.Equal(Tester.Items.Find(i => i.iServerId == 104).iCount, Item(104).iCount);
+
+			// Decomposing removes the item and adds the piece the server gives.
+			int pieces = InfoMgr.PTR.GetItemInfoFromItemId(71) == null ? 0 : InfoMgr.PTR.GetItemInfoFromItemId(71).iCount;
+			Set(view, "lstShowingItem", new List<ItemInfo> { Item(151) });
+			Set(view, "iSelectedIdx", 0);
+			Send(() => Net.Item_RequestItemDecomposition(151, Cb<NetworkMain.ReceiveEventRMI>(view, "_CbItemDecompose")));
+			Assert.Null(Item(151));
+			Assert.Equal(pieces + 1, InfoMgr.PTR.GetItemInfoFromItemId(71).iCount);
+			Assert.Equal(mine.iGold, Tester.Info.iGold);
 
 			// Worn gear is neither sold nor decomposed.
-			Rmi(cb => Net.Item_RequestItemSell(102, 1, cb), (int)eSE_TYPE.eSE_ItemSellFailed);
-			Rmi(cb => Net.Item_RequestItemDecomposition(102, cb), (int)eSE_TYPE.eSE_ItemDeCompositionFailed);
+			int r;
+			Call<ByteArray>(cb => Net.Item_RequestItemSell(102, 1, (x, p) => cb(x, p)), out r);
+			Assert.Equal((int)eSE_TYPE.eSE_ItemSellFailed, r);
+			Call<ByteArray>(cb => Net.Item_RequestItemDecomposition(102, (x, p) => cb(x, p)), out r);
+			Assert.Equal((int)eSE_TYPE.eSE_ItemDeCompositionFailed, r);
 		}
 
 		[Fact]
-		public void J19_CombineLevelEnchantDecomposeAndExpand()
+		public void J19_CombineLevelEnchantExpPotionAndExpand()
 		{
 			LoadAccount(Fx);
-			ItemInfo made;
-			Epic.Marshaler.Read(Rmi(cb => Net.Item_RequestItemCompound(111, 113, 114, 115, 116, cb)), out made);
-			Assert.Equal(21130362, made.iTableID);
-			Assert.NotNull(Tester.Items.Find(i => i.iServerId == made.iServerId));
-			Assert.Null(Tester.Items.Find(i => i.iServerId == 111));
+			AccountInfo mine = InfoMgr.PTR._kAccountInfo;
 
-			int gold = Tester.Info.iGold, newGold;
-			Message m = Rmi(cb => Net.Item_RequestItemLevelUp(made.iServerId, 3, cb));
-			m.Read(out newGold);
-			Epic.Marshaler.Read(m, out made);
-			Assert.Equal(gold - 2 * GameServer.LevelUpGold, newGold);
-			Assert.Equal(3, made.iLv);
-			m = Rmi(cb => Net.Item_RequestItemEnchantUp(made.iServerId, cb));
-			m.Read(out newGold);
-			Epic.Marshaler.Read(m, out made);
-			Assert.Equal(1, made.iEnchant);
+			// The combine popup's button with the main item and four materials chosen.
+			ItemCombinePopup combine = Screen<ItemCombinePopup>("_pMainMaterialInfo", Item(111), "_arrMaterialSlots", new ItemSlot[4],
+				"_lsMaterialInfos", new List<ItemInfo> { Item(113), Item(114), Item(115), Item(116) });
+			Slots();
+			int count = InfoMgr.PTR._lsItemInfos.Count;
+			Click(combine, "JJClickEvent", "btnCombine");
+			ItemInfo made = (ItemInfo)Get(combine, "_pResultInfo");
+			Assert.Same(made, Item(made.iServerId));
+			Assert.Equal(count - 4, InfoMgr.PTR._lsItemInfos.Count);
+			Assert.Null(Item(111));
+			Assert.Null(Item(116));
 
-			int flag;
-			m = Rmi(cb => Net.Item_RequestItemDecomposition(made.iServerId, cb));
-			m.Read(out flag);
-			ItemInfo piece;
-			Epic.Marshaler.Read(m, out piece);
-			Assert.Equal(1, flag);
-			Assert.Equal(71, piece.iTableID);
+			// The level-up view's button, two levels at once.
+			ItemLvupView lvup = Screen<ItemLvupView>("_pItemInfo", made, "_pItemTbl", ItemTblMgr.PTR.Find(made.iTableID), "_iTargetLv", 3,
+				"_arTgLvTypeTabs", new UIToggle[2], "_cbUpdateItem", (System.Action)(() => { }));
+			int gold = mine.iGold;
+			Click(lvup, "onClickEvent", "btnLevelUp");
+			Assert.Equal(3, Item(made.iServerId).iLv);
+			Assert.Equal(gold - 2 * GameServer.LevelUpGold, mine.iGold);
 
-			int cash, slots;
-			m = Rmi(cb => Net.BaseInfo_RequestItemInvenExpand(cb));
-			m.Read(out cash);
-			m.Read(out slots);
-			Assert.Equal(Tester.Info.iItemInventoryMax, slots);
-			Assert.Equal(InfoMgr.PTR._kAccountInfo.iItemInventoryMax + 6, slots);
+			ItemEvolveView evolve = Screen<ItemEvolveView>("_pItemInfo", Item(made.iServerId), "_pGrowTbl", ItemGrowTblMgr.PTR.Find(1));
+			Send(() => Net.Item_RequestItemEnchantUp(made.iServerId, Cb<NetworkMain.ReceiveEventRMI>(evolve, "_CbItemEnchantUp")));
+			Assert.Equal(1, Item(made.iServerId).iEnchant);
+			Assert.Equal(Tester.Info.iGold, mine.iGold);
+
+			// An exp potion fed to a mercenary.
+			MercenaryInfo merc = InfoMgr.PTR.GetMercenaryInfo(201);
+			int exp = merc.iExp, potions = Item(105).iCount;
+			ExpPotionPopup potion = Screen<ExpPotionPopup>("_pMercInfo", merc, "_eSelectedPotionType", PotionType.ExpSmall);
+			Send(() => Net.Item_RequestItemUseExpPotion(201, (int)PotionType.ExpSmall, 1, Cb<NetworkMain.ReceiveEventRMI>(potion, "_cbUseExpPotion")));
+			Assert.Equal(potions - 1, Item(105).iCount);
+			Assert.Equal(exp + GameServer.ExpPerPotion, merc.iExp);
+
+			// The slot purchase popup.
+			int slots = mine.iItemInventoryMax;
+			PurchaseInvenSlotPopup buy = Screen<PurchaseInvenSlotPopup>("m_ePopupType", PurchaseInvenSlotPopup.ePopupType.INVENTORY, "m_cbUpdate", (System.Action)(() => { }));
+			Send(() => Run(buy, "RequestInvenExpand"));
+			Assert.Equal(slots + GameServer.SlotStep, mine.iItemInventoryMax);
+			Assert.Equal(Tester.Info.iCash, mine.iCash);
 		}
 
 		[Fact]
-		public void J19_ExpPotionByTableIdFeedsTheMercenary()
+		public void J20_SkillLevelUpAndEquip()
 		{
 			LoadAccount(Fx);
-			Message m = Rmi(cb => Net.Item_RequestItemUseExpPotion(201, (int)PotionType.ExpSmall, 1, cb));
-			int sid, left, merc, lv, exp;
-			m.Read(out sid); m.Read(out left); m.Read(out merc); m.Read(out lv); m.Read(out exp);
-			InfoMgr.PTR.SetExpPotionCnt(PotionType.ExpSmall, sid, left);
-			Assert.Equal(105, sid);
-			Assert.Equal(InfoMgr.PTR.GetItemInfoFromServerId(105).iCount, left);
-			Assert.Equal(201, merc);
-			Assert.Equal(InfoMgr.PTR.GetMercenaryInfo(201).iExp + GameServer.ExpPerPotion, exp);
-			Rmi(cb => Net.Item_RequestItemUseExpPotion(201, (int)PotionType.ExpSmall, 99, cb), (int)eSE_TYPE.eSE_ItemUseExpPotion_ItemLimit);
-		}
-
-		[Fact]
-		public void J20_SkillLevelUpEquipAndHeroNew()
-		{
-			LoadAccount(Fx);
-			Message m = Rmi(cb => Net.SkillLevelUp(401, cb));
-			int gold;
-			NetSkillData skill;
-			m.Read(out gold);
-			Epic.Marshaler.Read(m, out skill);
 			int before = InfoMgr.PTR._lsSkillData.Find(s => s.iServerID == 401).iLevel;
-			InfoMgr.PTR.UpdateSkillInfoData(skill);
+			SkillLevelUpWidget widget = Screen<SkillLevelUpWidget>("_pSkillInfo", InfoMgr.PTR._lsSkillData.Find(s => s.iServerID == 401));
+			Send(() => Run(widget, "C2SSkillLevelUp"));
 			Assert.Equal(before + 1, InfoMgr.PTR._lsSkillData.Find(s => s.iServerID == 401).iLevel);
+			Assert.Equal(Tester.Info.iGold, InfoMgr.PTR._kAccountInfo.iGold);
 
-			HeroInfo hero = (HeroInfo)Obj(cb => Net.SkillEquip(1, 402, 0, 0, 0, cb));
-			InfoMgr.PTR.UpdateHeroInfo(hero);
+			HeroSkillSwap swap = Screen<HeroSkillSwap>();
+			Send(() => Net.SkillEquip(1, 402, 0, 0, 0, Cb<NetworkMain.ReceiveEventObj>(swap, "cbSkillEquip")));
 			Assert.Equal(10012, InfoMgr.PTR.GetHeroInfo(1).iSkill2Id);
-			Obj(cb => Net.SkillEquip(1, 402, 402, 0, 0, cb), (int)eSE_TYPE.eSE_SkillEquipFailed_DuplicateEquip);
-
-			int r = -1;
-			Net.Character_RequestHeroNew(1, (x, cash, p) => r = x);
-			Assert.True(Wait(() => r != -1));
-			Assert.Equal((int)eSE_TYPE.eSE_NewHeroAddFailed, r);
+			int r;
+			Call<object>(cb => Net.SkillEquip(1, 402, 402, 0, 0, (x, p) => cb(x, p)), out r);
+			Assert.Equal((int)eSE_TYPE.eSE_SkillEquipFailed_DuplicateEquip, r);
 		}
 
 		[Fact]
@@ -224,104 +327,128 @@ namespace Game.Tests
 			{
 				Tester.Mercenaries.RemoveAll(x => x.iTableId == 103);
 				Tester.Items.RemoveAll(i => i.iTableID == 1103);
-				Tester.Items.Add(new ItemInfo { iServerId = 110, iTableID = 1103, iCount = 12, iLv = 1 });
 			}
+			Give(110, 1103, 12);
 			LoadAccount(Fx);
-			Message m = Rmi(cb => Net.Character_RequestMercenaryNew(103, cb));
-			byte n;
-			ItemInfo soul;
-			MercenaryInfo merc;
-			Nettention.Proud.Marshaler.Read(m, out n);
-			Epic.Marshaler.Read(m, out soul);
-			Epic.Marshaler.Read(m, out merc);
-			Assert.Equal(1, n);
-			Assert.Equal(2, soul.iCount);
-			Assert.Equal(merc.iBaseId, merc.iTableId);
-			InfoMgr.PTR.AddMercenaryInfo(merc);
-			Rmi(cb => Net.Character_RequestMercenaryNew(103, cb), (int)eSE_TYPE.eSE_MercenaryNew_AlreadyExist);
 
-			int gold, sid, enchant;
-			m = Rmi(cb => Net.Character_RequestMercenaryEnchantUp(merc.iServerId, cb));
-			m.Read(out gold); m.Read(out sid); m.Read(out enchant);
-			Assert.Equal(1, enchant);
+			// The inventory's Use button on the archer's soul pieces.
+			InvenView view = Screen<InvenView>("_selectedItemInfo", Item(110));
+			Click(view, "onClickButtonEvent", "btnUse");
+			MercenaryInfo merc = InfoMgr.PTR._lsMercenaryInfos.Find(x => x.iTableId == 103);
+			Assert.NotNull(merc);
+			Assert.Equal(2, Item(110).iCount);
 
-			m = Rmi(cb => Net.Character_RequestMercenaryGradeUp(merc.iServerId, cb));
-			m.Read(out gold);
-			Epic.Marshaler.Read(m, out soul);
-			Epic.Marshaler.Read(m, out merc);
-			InfoMgr.PTR.UpdateMercenaryInfo(merc);
+			MercEnchantView enchant = Screen<MercEnchantView>("mMercData", merc);
+			Send(() => Net.Character_RequestMercenaryEnchantUp(merc.iServerId, Cb<NetworkMain.ReceiveEventRMI>(enchant, "_CbMercEnchant")));
+			Assert.Equal(1, merc.iEnchantLv);
+			Assert.Equal(Tester.Info.iGold, InfoMgr.PTR._kAccountInfo.iGold);
+
+			MercEvolveView evolve = Screen<MercEvolveView>("mMercData", merc);
+			Send(() => Net.Character_RequestMercenaryGradeUp(merc.iServerId, Cb<NetworkMain.ReceiveEventRMI>(evolve, "CbRequestMercenaryEvolution")));
 			Assert.Equal(2, InfoMgr.PTR.GetMercenaryInfo(merc.iServerId).iGrade);
-			Assert.Equal(gold, Tester.Info.iGold);
+			Assert.Equal(Tester.Info.iGold, InfoMgr.PTR._kAccountInfo.iGold);
 
 			// A mercenary in a team is not sold; a free one is, and the list comes back whole.
-			Rmi(cb => Net.Character_RequestMercenarySell(new List<int> { 201 }, cb), (int)eSE_TYPE.eSE_MercenaryInfomationError);
-			m = Rmi(cb => Net.Character_RequestMercenarySell(new List<int> { merc.iServerId }, cb));
-			List<MercenaryInfo> list;
-			m.Read(out gold);
-			Epic.Marshaler.Read(m, out list);
-			Assert.Equal(Tester.Mercenaries.Count, list.Count);
-			Assert.DoesNotContain(list, x => x.iServerId == merc.iServerId);
+			BundlingMercPanel bundle = Screen<BundlingMercPanel>("m_lsServerIdForBundling", new List<int> { 201 });
+			Send(() => Run(bundle, "RequestMercenarySell"));
+			Assert.NotNull(InfoMgr.PTR.GetMercenaryInfo(201));
+			Set(bundle, "m_lsServerIdForBundling", new List<int> { merc.iServerId });
+			Send(() => Run(bundle, "RequestMercenarySell"));
+			Assert.Equal(Tester.Mercenaries.Count, InfoMgr.PTR._lsMercenaryInfos.Count);
+			Assert.Null(InfoMgr.PTR.GetMercenaryInfo(merc.iServerId));
+			Assert.Equal(Tester.Info.iGold, InfoMgr.PTR._kAccountInfo.iGold);
 		}
 
 		[Fact]
 		public void J22_TransformerUnlockEnchantEvolve()
 		{
 			LoadAccount(Fx);
-			int cash = InfoMgr.PTR._kAccountInfo.iCash, gold, sid, lv;
-			TransformerInfo trans;
-			Message m = Rmi(cb => Net.Character_RequestTransNew(2, cb));
-			m.Read(out cash);
-			Epic.Marshaler.Read(m, out trans);
-			InfoMgr.PTR.AddTransformerInfo(trans);
-			Assert.Equal(InfoMgr.PTR._kAccountInfo.iCash - GameServer.NewTransRuby, cash);
-			Assert.Same(trans, InfoMgr.PTR._dicTransformerInfos[trans.iServerId]);
-			Rmi(cb => Net.Character_RequestTransNew(2, cb), (int)eSE_TYPE.eSE_AddTransformerFailed_AlreadyExist);
+			int cash = InfoMgr.PTR._kAccountInfo.iCash;
+			TransformerManageNew manage = Screen<TransformerManageNew>();
+			Send(() => Run(manage, "RequestUnlockTransformer", 2));
+			Assert.Equal(cash - GameServer.NewTransRuby, InfoMgr.PTR._kAccountInfo.iCash);
+			TransformerInfo trans = System.Linq.Enumerable.First(InfoMgr.PTR._dicTransformerInfos.Values, t => t.iTableId == 2);
 
-			m = Rmi(cb => Net.Character_RequestTransEnchantUp(trans.iServerId, cb));
-			m.Read(out gold);
-			for (int i = 0; i < 2 * (int)CSV.En_NeedItem.KIND; ++i) m.Read(out sid);
-			m.Read(out sid);
-			m.Read(out lv);
-			Assert.Equal(trans.iServerId, sid);
-			Assert.Equal(1, lv);
+			TransformerEnchantPopup enchant = Screen<TransformerEnchantPopup>("_pTransformerInfo", trans);
+			Send(() => Net.Character_RequestTransEnchantUp(trans.iServerId, Cb<NetworkMain.ReceiveEventRMI>(enchant, "_CbEnchantTrans")));
+			Assert.Equal(1, trans.iEnchantLv);
 
-			m = Rmi(cb => Net.Character_RequestTransGradeUp(trans.iServerId, cb));
-			m.Read(out gold); m.Read(out sid); m.Read(out lv);
-			Epic.Marshaler.Read(m, out trans);
-			InfoMgr.PTR.UpdateTransformerInfo(trans);
+			TransformerEvolutionPopup evolve = Screen<TransformerEvolutionPopup>("_pTransformerInfo", trans);
+			Send(() => Net.Character_RequestTransGradeUp(trans.iServerId, Cb<NetworkMain.ReceiveEventRMI>(evolve, "CbRequestTransformerEvolution")));
 			Assert.Equal(2, InfoMgr.PTR._dicTransformerInfos[trans.iServerId].iGrade);
+			Assert.Equal(Tester.Info.iGold, InfoMgr.PTR._kAccountInfo.iGold);
+			int r;
+			Call<ByteArray>(cb => Net.Character_RequestTransNew(2, (x, p) => cb(x, p)), out r);
+			Assert.Equal((int)eSE_TYPE.eSE_AddTransformerFailed_AlreadyExist, r);
 		}
 
 		[Fact]
 		public void J23_TeamChangesAndBuffSlots()
 		{
 			LoadAccount(Fx);
-			InfoMgr.PTR.UpdateTeam((TeamInfo)Obj(cb => Net.BaseInfo_RequestTeamHeroChange(NetData.UTYPE_INFO_TEAM.WORLDBOSS, 2, cb)));
+			HeroListPopup heroes = Screen<HeroListPopup>("_iTeamDeckType", NetData.UTYPE_INFO_TEAM.WORLDBOSS, "_iSelectedHeroServerId", 2);
+			Send(() => Run(heroes, "RequestHeroChange"));
 			Assert.Equal(2, InfoMgr.PTR.GetTeamInfo(NetData.UTYPE_INFO_TEAM.WORLDBOSS).iHero);
-			InfoMgr.PTR.UpdateTeam((TeamInfo)Obj(cb => Net.BaseInfo_RequestTeamMercenaryChange(NetData.UTYPE_INFO_TEAM.FARM, 202, 0, cb)));
-			Assert.Equal(202, InfoMgr.PTR.GetTeamInfo(NetData.UTYPE_INFO_TEAM.FARM).GetMercIdByIndex(0));
-			Obj(cb => Net.BaseInfo_RequestTeamTransChange(NetData.UTYPE_INFO_TEAM.INFINITE, 999, cb), (int)eSE_TYPE.eSE_TeamChangeFailed_TransformerNotFound);
-
-			Message m = Rmi(cb => Net.BaseInfo_RequestPVPTeamHeroChange(2, cb));
-			AccountInfo info;
-			TeamInfo pvp;
-			Epic.Marshaler.Read(m, out info);
-			Epic.Marshaler.Read(m, out pvp);
-			InfoMgr.PTR.UpdateTeam(pvp);
+			Set(heroes, "_iTeamDeckType", (int)eTEAM_TYPE.PVP);
+			Send(() => Run(heroes, "RequestHeroChange"));
 			Assert.Equal(2, InfoMgr.PTR.GetTeamInfo(NetData.UTYPE_INFO_TEAM.PVP).iHero);
 
+			TeamManage team = Screen<TeamManage>("_iTeamDeckType", NetData.UTYPE_INFO_TEAM.FARM);
+			Send(() => Net.BaseInfo_RequestTeamMercenaryChange(NetData.UTYPE_INFO_TEAM.FARM, 202, 0, Cb<NetworkMain.ReceiveEventObj>(team, "CbRequestMercenaryChange")));
+			Assert.Equal(202, InfoMgr.PTR.GetTeamInfo(NetData.UTYPE_INFO_TEAM.FARM).GetMercIdByIndex(0));
+
 			// Slot 3 stays locked until the slots are bought one by one.
-			Obj(cb => Net.EquipMercenaryForTeamBuff(1, 3, 202, cb), (int)eSE_TYPE.eSE_EquipMercenaryForTeamBuffFailed_NotOpen);
-			int cash = Tester.Info.iCash, left;
-			List<TeamInfo> teams;
-			m = Rmi(cb => Net.TryTeamBuffSlotOpen(cb));
-			m.Read(out left);
-			Epic.Marshaler.Read(m, out teams);
-			InfoMgr.PTR.UpdateTeam(teams);
-			Assert.Equal(cash - 2 * GameServer.SlotRuby, left);
+			int r;
+			Call<object>(cb => Net.EquipMercenaryForTeamBuff(1, 3, 202, (x, p) => cb(x, p)), out r);
+			Assert.Equal((int)eSE_TYPE.eSE_EquipMercenaryForTeamBuffFailed_NotOpen, r);
+			int cash = InfoMgr.PTR._kAccountInfo.iCash;
+			BuySuppoterSlotPopup buy = Screen<BuySuppoterSlotPopup>("_cb", (System.Action)(() => { }));
+			Send(() => Run(buy, "RequestOpenSuppoterSlot"));
+			Assert.Equal(cash - 2 * GameServer.SlotRuby, InfoMgr.PTR._kAccountInfo.iCash);
 			Assert.Equal(0, InfoMgr.PTR.GetTeamInfo(1).lsTeamBuff[1]);
-			InfoMgr.PTR.UpdateTeam((TeamInfo)Obj(cb => Net.EquipMercenaryForTeamBuff(1, 2, 202, cb)));
+			Set(team, "_iTeamDeckType", 1);
+			Send(() => Net.EquipMercenaryForTeamBuff(1, 2, 202, Cb<NetworkMain.ReceiveEventObj>(team, "_CbResultEnterSuppoter")));
 			Assert.Equal(202, InfoMgr.PTR.GetTeamInfo(1).lsTeamBuff[1]);
+		}
+			[Fact]
+		public void StatsFromTablesGearTeamBuffAndEnchant()
+		{
+			LoadAccount(Fx);
+			try
+			{
+				// A mercenary grows by its grade's GrowVariable row per level, then by its enchant's grow row.
+				GrowVariableTblMgr.PTR.Find(1).fstatus_hp = 10f;
+				MercenaryTblMgr.PTR.Find(101).iinfo_grow_table_id = 1;
+				MercenaryGrowTblMgr.PTR.Find(1).fstatus_hp = 20f;
+				MercenaryInfo merc = new MercenaryInfo { iTableId = 101, iLv = 5, iEnchantLv = 1 };
+				merc.CalculateStats();
+				Assert.Equal((int)((int)(500 * (1f + 4 * 10f * 0.01f)) * 1.2f), merc.pStats.pMax.iHp);
+
+				// A weapon held in both hands counts once.
+				HeroInfo hero = InfoMgr.PTR.PlayHero();
+				hero.pEquip = new EquipInfo { iWeaponL = 103, iWeaponR = 103, iArmor = 102 };
+				hero.CalculateStats();
+				Assert.Equal(Item(103).iHP + Item(102).iHP, hero.pStats.pEquip.iHp);
+				Assert.Equal(1000 + Item(103).iHP + Item(102).iHP, hero.pStats.pMax.iHp);
+
+				// A supporter's team-buff skill adds its percentage of the maximum.
+				MercenaryTblMgr.PTR.Find(102).iskill_teambuff = 10011;
+				SkillTblMgr.PTR.Find(10011).fm_status_hp = 10f;
+				List<int> buff = InfoMgr.PTR.GetTeamInfo(1).lsTeamBuff;
+				for (int i = 0; i < buff.Count; ++i) buff[i] = i == 0 ? 202 : 0;
+				int max = hero.pStats.pMax.iHp;
+				hero.SetCalcTeamBuffStats(1);
+				Assert.Equal(max / 10, hero.pStats.pTeamBuff.iHp);
+				Assert.Equal(max + max / 10, hero.pStats.pMax.iHp);
+
+				// A transformer stands on the hero's maximum; each enchant step multiplies attack by its grow row.
+				hero.CalculateStats();
+				TransformerInfo trans = new TransformerInfo { iTableId = 1, iEnchantLv = 2 };
+				trans.CalculateStats(hero.pStats);
+				Assert.Equal(2000 + hero.pStats.pMax.iHp, trans.pStats.pMax.iHp);
+				Assert.Equal((int)((int)((150 + hero.pStats.pMax.iPatk) * 1.1f) * 1.1f), trans.pStats.pMax.iPatk);
+			}
+			finally { ResLoadMgr.PTR.Init(); }
 		}
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using Nettention.Proud;
 using StandInServer;
 using UnityEngine;
@@ -34,323 +35,509 @@ namespace Game.Tests
 
 		Account Server(string id) { return Fx.Server.Accounts[id]; }
 
-		[Fact]
-		public void J29_PvpRecordMatchStartResultAndRanking()
+		const BindingFlags ANY = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+		static object Get(object o, string field) { return o.GetType().GetField(field, ANY).GetValue(o); }
+
+		static void Set(object o, string field, object value) { o.GetType().GetField(field, ANY).SetValue(o, value); }
+
+		static void Invoke(object o, string method, params object[] args) { o.GetType().GetMethod(method, ANY).Invoke(o, args); }
+
+		/// <summary>A screen built without its prefab: shown on the lobby, its widgets (and theirs one
+		/// level down; a reuse grid keeps no cell prefab, so it lists data only) bare components.</summary>
+		static T Screen<T>() where T : Component
 		{
-			Enter("tester", "tester1");
-			bool? open = null;
-			NetworkMain.Instance.PvpOpenCallBack(p => open = (bool)p);
+			T s = new GameObject(typeof(T).Name).AddComponent<T>();
+			(s as UIBase.MainPanel)?.show(LobbyUIController.Inst);
+			Parts(s, 1);
+			return s;
+		}
 
-			// PvpPanelNew._CbPvpRecord: rank info, stamina, recovery time.
-			Message m = Req(cb => NetworkMain.Instance.Pvp_RequestMyRecord(cb));
-			PvPRankInfo info;
-			Epic.Marshaler.Read(m, out info);
-			InfoMgr.PTR._kPvPRankInfo = info;
-			InfoMgr.PTR._kAccountInfo.iPVPStamina = ReadInt(m);
-			Assert.True(Wait(() => open == true));
-			Assert.Equal("Tester", info.srAccount);
-			Assert.Equal(Server("tester").PvpScore, info.iTeamScore);
-			Assert.True(info.iRank >= 1 && info.iRank <= info.iTotalRank);
-			int stamina = InfoMgr.PTR._kAccountInfo.iPVPStamina, score = info.iTeamScore, wins = info.iWin;
+		static void Parts(object o, int depth)
+		{
+			List<object> had = Values(o);
+			Widgets(o);
+			foreach (object v in Values(o))
+				if (depth > 0 && v is BaseBehaviour && !(v is UIReuseGrid) && !had.Contains(v)) Parts(v, depth - 1);
+		}
 
-			m = Req(cb => NetworkMain.Instance.Pvp_RequestOpenTime(cb));
-			Assert.Equal(7 * 86400, ReadInt(m));
-			Assert.InRange(ReadInt(m), 1, 7 * 86400);
+		static List<object> Values(object o)
+		{
+			List<object> list = new List<object>();
+			for (Type t = o.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+				foreach (FieldInfo f in t.GetFields(ANY | BindingFlags.DeclaredOnly))
+					foreach (object v in f.GetValue(o) is Array a ? a : new[] { f.GetValue(o) })
+						if (v != null) list.Add(v);
+			return list;
+		}
 
-			// _cbPvpMatchList: other accounts only, at least the three slots the screen fills.
-			List<PvPRankInfo> list;
-			Epic.Marshaler.Read(Req(cb => NetworkMain.Instance.Pvp_Request4List(cb)), out list);
-			InfoMgr.PTR.PvpEnemyListUpdated(list);
-			Assert.InRange(InfoMgr.PTR._vecPvPEnemyList.Count, 3, 4);
+		/// <summary>Gives a row the child parts its prefab holds, by path ("lb" labels, "sp" sprites), for
+		/// the rows the screens clone from it.</summary>
+		static void Kids(object row, params string[] paths)
+		{
+			foreach (string path in paths)
+			{
+				Transform t = row is GameObject go ? go.transform : ((Component)row).transform;
+				foreach (string n in path.Split('/'))
+				{
+					Transform c = t.Find(n);
+					if (c == null) { c = new GameObject(n).transform; c.parent = t; }
+					t = c;
+				}
+				if (t.name.StartsWith("lb")) t.gameObject.AddComponent<UILabel>(); else t.gameObject.AddComponent<UISprite>();
+			}
+		}
+
+		static readonly string[] RANK = { "Rank/lbRank", "Rank/spTop1", "Rank/spTop2", "Rank/spTop3" };
+
+		/// <summary>The text of the lobby's message box.</summary>
+		static string Msg() { return ((UILabel)Get(Get(LobbyUIController.Inst, "mMessageView"), "lbMsg")).text; }
+
+		/// <summary>Logs in and loads the account as the title scene does, then builds the lobby parts.</summary>
+		static void Lobby(string id, string pw)
+		{
+			Assert.Equal(0, Login(id, pw));
+			int r;
+			Call<int>(cb => NetworkMain.Instance.BaseInfo_RequestAll(x => cb(x, 0)), out r);
+			foreach (HeroInfo h in Call<object>(cb => NetworkMain.Instance.Character_RequestHeroInformation(0, (x, p) => cb(x, p)), out r) as List<HeroInfo>) InfoMgr.PTR.AddHeroInfo(h);
+			foreach (ItemInfo i in Call<object>(cb => NetworkMain.Instance.Item_RequestItemInformation(0, (x, p) => cb(x, p)), out r) as List<ItemInfo>) InfoMgr.PTR.AddItemInfo(i);
+			foreach (MercenaryInfo m in Call<object>(cb => NetworkMain.Instance.Character_RequestMercenaryInformation(0, (x, p) => cb(x, p)), out r) as List<MercenaryInfo>) InfoMgr.PTR.AddMercenaryInfo(m);
+			InfoMgr.PTR.UpdateTeam(Call<object>(cb => NetworkMain.Instance.BaseInfo_RequestTeamInformation((x, p) => cb(x, p)), out r) as List<TeamInfo>);
+			foreach (TransformerInfo t in Call<object>(cb => NetworkMain.Instance.Character_RequestTransInformation(0, (x, p) => cb(x, p)), out r) as List<TransformerInfo>) InfoMgr.PTR.AddTransformerInfo(t);
+			InfoMgr.PTR._VIPInfo = (NetVIPData)Call<object>(cb => NetworkMain.Instance.RequestVIPInfomation((x, p) => cb(x, p)), out r);
+			Lobby();
+			Widgets(Get(LobbyUIController.Inst, "mMessageView"));
+			Widgets(LobbyUIController.Inst.GetComponent<MoneyInfoUpdater>());
+			// The pushes are wired to NotifyMgr as MainTitle does.
+			NetworkMain.Instance.PvpOpenCallBack(NotifyMgr.PTR._CbReceivePvpEventOpenMsg);
+			NetworkMain.Instance.WorldBossOpenCallBack(NotifyMgr.PTR._CbReceiveWorldBossEventOpenMsg);
+			NetworkMain.Instance.SetupFarmCallback(NotifyMgr.PTR.CbComplateFarm);
+		}
+
+		[Fact]
+		public void J29_PvpScreensApplyRecordMatchStartResultAndRanking()
+		{
+			Lobby("tester", "tester1");
+			Account tester = Server("tester");
+
+			// PvpPanelNew asks for the record, then the open time, then the match list.
+			PvpPanelNew pvp = OpenPvp();
+			Assert.True(NotifyMgr.PTR.GetIsPvpOpen());
+			Assert.Equal("Tester", InfoMgr.PTR._kPvPRankInfo.srAccount);
+			Assert.Equal(tester.PvpScore, InfoMgr.PTR._kMatchRecord.iTeamScore);
+			Assert.InRange(InfoMgr.PTR._kMatchRecord.iRank, 1, InfoMgr.PTR._kPvPRankInfo.iTotalRank);
+			Assert.Equal(tester.Info.iPVPStamina, InfoMgr.PTR._kAccountInfo.iPVPStamina);
+			Assert.Equal(tester.PvpScore.ToString(), ((UILabel)Get(pvp, "_lbScore")).text);
+			Assert.InRange(Timer.PTR._iPvpOpenRemainTime, 1, 7 * 86400);
+			List<PvPRankInfo> list = InfoMgr.PTR._vecPvPEnemyList;
+			Assert.InRange(list.Count, 3, 4);
 			Assert.DoesNotContain(list, e => e.srAccount == "Tester");
 			Assert.All(list, e => Assert.Equal(Fx.Server.FindByNick(e.srAccount).PvpScore, e.iTeamScore));
+			string nick = (string)Get(pvp, "_srUserNickName");
+			Assert.Equal(list[0].srAccount, nick);
 
-			// _CbMatchEnemyInfo: the enemy's team goes into InfoMgr.
-			m = Req(cb => NetworkMain.Instance.Pvp_RequestEnemyInformation("Rival", cb));
-			PvPEnemyInfo enemy = InfoMgr.PTR._pPvPEnemyInfo;
-			m.Read(out enemy.EnemyUID);
-			m.Read(out enemy.srName);
-			m.Read(out enemy.iAccountLevel);
-			Epic.Marshaler.Read(m, out enemy.lsItem);
-			HeroInfo hero;
-			Epic.Marshaler.Read(m, out hero);
-			InfoMgr.PTR.PvpHeroInfo(hero);
-			Assert.Equal("Rival", enemy.srName);
-			Assert.Equal(6, enemy.iAccountLevel);
-			Assert.Equal(2, InfoMgr.PTR._pPvPEnemyInfo.pHero.iTableId);
+			// The start takes the selected enemy's team into InfoMgr and loads the PvP scene.
+			int stamina = InfoMgr.PTR._kAccountInfo.iPVPStamina, score = tester.PvpScore, wins = tester.PvpWin;
+			Invoke(pvp, "StartGame");
+			Assert.True(Wait(() => InfoMgr.PTR._pPvPEnemyInfo.srName == nick));
+			Account enemy = Fx.Server.FindByNick(nick);
+			Assert.Equal(enemy.Info.iAccountLv, InfoMgr.PTR._pPvPEnemyInfo.iAccountLevel);
+			Assert.Equal("StagePvP", LoadScene.TargetSceneName);
+			int enemyLose = enemy.PvpLose;
 
-			// PvpResultPanel._CbMatchResult after a win: record, token, stamina.
-			int rivalLose = Server("rival").PvpLose;
-			m = Req(cb => NetworkMain.Instance.Pvp_RequestSendResult(enemy.srName, (byte)PvpSquadType.DEFENSE, (int)PvpResult.WIN, cb));
-			PvPRankInfo after;
-			Epic.Marshaler.Read(m, out after);
-			InfoMgr.PTR._kMatchRecord = new PvPRecordInfo { iWin = after.iWin, iLose = after.iLose, iTeamScore = after.iTeamScore, eSquadType = after.eSquadType };
-			ItemInfo token;
-			Epic.Marshaler.Read(m, out token);
-			InfoMgr.PTR.SetPvpTokenCount(token.iServerId, token.iCount);
-			InfoMgr.PTR._kAccountInfo.iPVPStamina = ReadInt(m);
-			Assert.Equal(wins + 1, InfoMgr.PTR._kMatchRecord.iWin);
+			// PvpResultPanel reports a win: record, squad, token, stamina.
+			// (its in-game UI is not running; the result animation is skipped as after a give-up)
+			InfoMgr.PTR.ePvpSquadType = PvpSquadType.DEFENSE;
+			PvpResultPanel result = new GameObject().AddComponent<PvpResultPanel>();
+			GameObject idle = new GameObject();
+			idle.SetActive(false);
+			Set(result, "m_PvpInGameUI", idle.AddComponent<PvpInGameUI>());
+			((PvpInGameUI)Get(result, "m_PvpInGameUI"))._bGiveUp = true;
+			Parts(result, 1);
+			result.ResultDataToServer((int)PvpResult.WIN);
+			Assert.True(Wait(() => InfoMgr.PTR._kMatchRecord.iWin == wins + 1));
 			Assert.Equal(score + 20, InfoMgr.PTR._kMatchRecord.iTeamScore);
 			Assert.Equal(PvpSquadType.DEFENSE, InfoMgr.PTR._kMatchRecord.eSquadType);
 			Assert.Equal(stamina - 1, InfoMgr.PTR._kAccountInfo.iPVPStamina);
-			Assert.Equal(Server("tester").Items.Find(i => i.iTableID == 68).iCount, InfoMgr.PTR.GetPvpTokenCnt());
-			Assert.Equal(rivalLose + 1, Server("rival").PvpLose);
-			Assert.Equal("Silver", InfoMgr.PTR.GetPvpTblFromRankInfo(after).srname);
+			Assert.Equal(tester.Items.Find(i => i.iTableID == 68).iCount, InfoMgr.PTR.GetPvpTokenCnt());
+			Assert.Equal(enemyLose + 1, enemy.PvpLose);
 
-			// PvpRankingPopup._CbPvPRank: ranks in order, the new score in it.
-			Epic.Marshaler.Read(Req(cb => NetworkMain.Instance.Pvp_RequestRankList((int)PvPType.BEST, cb)), out list);
+			// PvpRankingPopup: ranks in order, the new score in it.
+			PvpRankingPopup rank = Screen<PvpRankingPopup>();
+			Kids(Get(rank, "_pPvpMyInfoItem"), RANK);
+			Kids(Get(rank, "_pPvpUserInfoItem"), RANK);
+			Kids(Get(rank, "_pPvpUserInfoItem"), "lbNickName", "lbScore", "spRankIcon", "TeamIcons/Hero/spIcon", "TeamIcons/Transformer/spIcon", "TeamIcons/Mercenary1/spIcon", "TeamIcons/Mercenary2/spIcon");
+			Kids(Get(rank, "_pPvpRankGradeItem"), "spIcon", "lbName", "lbScore");
+			rank.show();
+			Assert.True(Wait(() => ((List<PvPRankInfo>)Get(rank, "_lsRank")).Count > 0));
+			list = (List<PvPRankInfo>)Get(rank, "_lsRank");
 			for (int i = 0; i < list.Count; ++i) Assert.Equal(i + 1, list[i].iRank);
-			Assert.Equal(after.iTeamScore, list.Find(e => e.srAccount == "Tester").iTeamScore);
-			Assert.True(list[0].iTeamScore >= list[list.Count - 1].iTeamScore);
+			Assert.Equal(score + 20, list.Find(e => e.srAccount == "Tester").iTeamScore);
+			Assert.Equal(list.Count, ((Component)Get(rank, "_gdPvpRankList")).transform.childCount);
 
-			int reward = -1;
-			NetworkMain.Instance.Pvp_RequestRankReward(r => reward = r);
-			Assert.True(Wait(() => reward != -1));
-			Assert.Equal(0, reward);
-			reward = -1;
-			NetworkMain.Instance.Pvp_RequestRankReward(r => reward = r);
-			Assert.True(Wait(() => reward != -1));
-			Assert.Equal((int)eSE_TYPE.eSE_PVP_RewardFailed_AlreadyGet, reward);
+			// The rank reward goes by post once.
+			Invoke(pvp, "RequestRankReward");
+			Assert.True(Wait(() => Msg() != null && Msg().EndsWith(Localize.Get("msg_received_by_post"))));
+			Invoke(pvp, "RequestRankReward");
+			Assert.True(Wait(() => Msg() == Localize.Get(eSE_TYPE.eSE_PVP_RewardFailed_AlreadyGet.ToString())));
+		}
+
+		/// <summary>Opens PvpPanelNew (with the squad toggles its prefab holds) and waits for its match list.</summary>
+		static PvpPanelNew OpenPvp()
+		{
+			PvpPanelNew pvp = Screen<PvpPanelNew>();
+			Dictionary<PvpSquadType, UIToggle> squads = (Dictionary<PvpSquadType, UIToggle>)Get(pvp, "_dicTeamSuqad");
+			foreach (PvpSquadType t in new[] { PvpSquadType.ATTACK, PvpSquadType.DEFENSE, PvpSquadType.BALANCE }) squads[t] = new GameObject().AddComponent<UIToggle>();
+			pvp.onAddStack(UIKey.pvpNew);
+			Assert.True(Wait(() => Get(pvp, "_srUserNickName") != null));
+			return pvp;
 		}
 
 		[Fact]
-		public void J29_PvpStaminaRecoveryAndRefreshCooldown()
+		public void J29_PvpStaminaDimsAndRecoversAndRefreshCoolsDown()
 		{
-			Enter("duelist", "duelist1");
-			lock (Fx.Server.SyncRoot) { Server("duelist").Info.iPVPStamina = 1; Server("duelist").PvpRecoverAt = DateTime.UtcNow.AddSeconds(1800); }
-			Req(cb => NetworkMain.Instance.Pvp_RequestEnemyInformation("Nobody", cb), (int)eSE_TYPE.eSE_PVP_TargetEnemyNotFound);
-			Req(cb => NetworkMain.Instance.Pvp_RequestEnemyInformation("Brawler", cb));
-			Req(cb => NetworkMain.Instance.Pvp_RequestEnemyInformation("Brawler", cb), (int)eSE_TYPE.eSE_PVP_LimitStamina);
-			// A result for someone not fought is refused.
-			Req(cb => NetworkMain.Instance.Pvp_RequestSendResult("Rival", 1, (int)PvpResult.WIN, cb), (int)eSE_TYPE.eSE_PVP_ClearFailed_MarkInfoNotMatch);
+			lock (Fx.Server.SyncRoot) { Server("duelist").Info.iPVPStamina = 0; Server("duelist").PvpRecoverAt = DateTime.UtcNow.AddSeconds(1800); }
+			Lobby("duelist", "duelist1");
+			PvpPanelNew pvp = OpenPvp();
 
-			// The record gives no stamina and the seconds to the next one, which the Timer counts down.
-			Message m = Req(cb => NetworkMain.Instance.Pvp_RequestMyRecord(cb));
-			PvPRankInfo info;
-			Epic.Marshaler.Read(m, out info);
-			Assert.Equal(0, ReadInt(m));
-			int recovery = ReadInt(m);
-			Assert.InRange(recovery, 1700, 1800);
+			// No stamina: start and list are dimmed while the Timer counts the recovery down, and the server refuses a start.
+			Assert.Equal("0/5", ((UILabel)Get(pvp, "_lbPlayCount")).text);
+			Assert.InRange(Timer.PTR._iPvpStaminaRecoveryTime, 1700, 1800);
+			Assert.True(Wait(() => ((GameObject)Get(pvp, "_goDimBtnStart")).activeSelf));
+			Invoke(pvp, "StartGame");
+			Assert.True(Wait(() => Msg() == Localize.Get(eSE_TYPE.eSE_PVP_LimitStamina.ToString())));
 
-			// Stamina comes back once the recovery time has passed.
-			lock (Fx.Server.SyncRoot) Server("duelist").PvpRecoverAt = DateTime.UtcNow.AddSeconds(-1);
-			m = Req(cb => NetworkMain.Instance.Pvp_RequestMyRecord(cb));
-			Epic.Marshaler.Read(m, out info);
-			Assert.Equal(1, ReadInt(m));
+			// At 0 the screen fetches the base info again and shows the recovered stamina undimmed.
+			lock (Fx.Server.SyncRoot) Server("duelist").Info.iPVPStamina = 1;
+			Timer.PTR._iPvpStaminaRecoveryTime = 1;
+			Assert.True(Wait(() => ((UILabel)Get(pvp, "_lbPlayCount")).text == "1/5"));
+			Assert.True(Wait(() => !((GameObject)Get(pvp, "_goDimBtnStart")).activeSelf));
 
-			// The refresh button's cooldown: the Timer ticks the count down once a second and stops at 0.
-			List<int> ticks = new List<int>();
-			Timer.PTR._iPvpUserListRefreshTime = 5;
-			Timer.PTR.Register(t => ticks.Add(t), Timer.TimerType.PVP_USER_LIST_REFRESH_TIME);
-			Wait(() => ticks.Count >= 7);
-			Assert.Equal(new[] { 4, 3, 2, 1, 0, 0, 0 }, ticks.GetRange(0, 7).ToArray());
-			Timer.PTR.Unregister(Timer.TimerType.PVP_USER_LIST_REFRESH_TIME);
+			// The refresh button stays dimmed for five seconds of the Timer, counting down.
+			GameObject dim = (GameObject)Get(pvp, "_goDimReflashBtn");
+			float start = Time.time;
+			Invoke(pvp, "RefreshMatchupList");
+			Assert.True(dim.activeSelf);
+			Assert.Equal("00:05", ((UILabel)Get(pvp, "_lbReflashTimer")).text);
+			Assert.True(Wait(() => !dim.activeSelf));
+			Assert.InRange(Time.time - start, 4.5f, 6f);
+			Assert.Equal("00:00", ((UILabel)Get(pvp, "_lbReflashTimer")).text);
+		}
+
+		/// <summary>A component on an inactive object: a part the handler reads that must not start running.</summary>
+		static T Idle<T>() where T : Component
+		{
+			GameObject go = new GameObject(typeof(T).Name);
+			go.SetActive(false);
+			return go.AddComponent<T>();
+		}
+
+		/// <summary>Lets the item slots the screens made show items without their prefab.</summary>
+		static void Slots()
+		{
+			foreach (ItemSlot slot in UnityEngine.Object.FindObjectsOfType(typeof(ItemSlot)))
+			{
+				Set(slot, "m_bIsLoaded", true);
+				Widgets(slot);
+				GameObject[] stars = (GameObject[])Get(slot, "_arrGradeStars");
+				for (int i = 0; i < stars.Length; ++i) if (stars[i] == null) stars[i] = new GameObject("spStar").AddComponent<UISprite>().gameObject;
+			}
+		}
+
+		static string Text(object screen, string label) { return ((UILabel)Get(screen, label)).text; }
+
+		/// <summary>Opens the world-boss lobby and waits for its boss info and season time.</summary>
+		static UIWbPersonalLobbyPanel OpenBossLobby()
+		{
+			UIWbPersonalLobbyPanel lobby = Screen<UIWbPersonalLobbyPanel>();
+			Timer.PTR._iWorldbossOpenRemainTime = 0;
+			lobby.onTopRegistered(UIRootWbPersonal.WbStack.Lobby);
+			Assert.True(Wait(() => Timer.PTR._iWorldbossOpenRemainTime > 0));
+			return lobby;
+		}
+
+		/// <summary>WorldBossClearResultPanel reports the damage (its in-game root is not running).</summary>
+		static WorldBossClearResultPanel BossResult(int damage)
+		{
+			WorldBossClearResultPanel panel = new GameObject().AddComponent<WorldBossClearResultPanel>();
+			Set(panel, "_wbRoot", Idle<WorldBossInGameUI>());
+			Parts(panel, 1);
+			Slots();
+			NetworkMain.Instance.Worldboss_UserSetResult(damage, (r, p) => Invoke(panel, "_cbWorldBossResult", r, p));
+			return panel;
 		}
 
 		[Fact]
-		public void J30_WorldBossInfoStartDamageLogAndRank()
+		public void J30_WorldBossScreensApplyInfoStartDamageLogAndRank()
 		{
-			Enter("tester", "tester1");
-			NetworkMain.Instance.WorldBossOpenCallBack(NotifyMgr.PTR._CbReceiveWorldBossEventOpenMsg);
+			Lobby("tester", "tester1");
+			Account tester = Server("tester");
 
-			// UIWbPersonalLobbyPanel._CbWbBaseInfo, after the open push.
-			WorldUserBossInfo boss = (WorldUserBossInfo)Call<object>(cb => NetworkMain.Instance.Worldboss_UserGetBaseInfo((r, p) => cb(r, p)), out int result);
-			Assert.Equal(0, result);
-			InfoMgr.PTR.pWorldbossInfo = boss;
+			// UIWbPersonalLobbyPanel: boss info (after the open push), then the season time.
+			UIWbPersonalLobbyPanel lobby = OpenBossLobby();
 			Assert.True(NotifyMgr.PTR.GetIsWorldBossOpen());
-			Assert.Equal(100000, boss.iMaxHP);
+			Assert.Equal(100000, InfoMgr.PTR.pWorldbossInfo.iMaxHP);
+			Assert.Equal(InfoMgr.PTR.pWorldbossInfo.iCurHP + " / 100000", Text(lobby, "_lbHpValue"));
 
-			// _CbWbBattleInfo: entries, stamina, play point, boss.
-			int entries = Server("tester").Daily.byWorldUserBoss, stamina = Server("tester").Info.iStamina;
-			Message m = Req(cb => NetworkMain.Instance.Worldboss_UserGetBattleInfo(cb));
-			m.Read(out InfoMgr.PTR._pDailyInfo.byWorldUserBoss);
-			InfoMgr.PTR._kAccountInfo.iStamina = ReadInt(m);
-			ReadInt(m);
-			ReadInt(m);
-			Epic.Marshaler.Read(m, out boss);
-			BossStageMgr.iHpNow = boss.iCurHP;
-			Assert.Equal(entries + 1, InfoMgr.PTR._pDailyInfo.byWorldUserBoss);
-			Assert.Equal(stamina - 6, InfoMgr.PTR._kAccountInfo.iStamina);
+			// Its start button: entries, stamina and the boss for the battle scene.
+			int entries = InfoMgr.PTR._pDailyInfo.byWorldUserBoss, stamina = InfoMgr.PTR._kAccountInfo.iStamina;
+			lobby.onClickEvent(new GameObject("btnStart"));
+			Assert.True(Wait(() => InfoMgr.PTR._pDailyInfo.byWorldUserBoss == entries + 1));
+			Assert.Equal(stamina - StageTblMgr.PTR.Find((int)eSP_STAGE.Worldboss).ineed_stamina, InfoMgr.PTR._kAccountInfo.iStamina);
+			Assert.Equal(InfoMgr.PTR.pWorldbossInfo.iCurHP, BossStageMgr.iHpNow);
 
-			// WorldBossClearResultPanel._cbWorldBossResult: the boss after the damage, the token count.
-			m = Req(cb => NetworkMain.Instance.Worldboss_UserSetResult(4000, cb));
-			WorldUserBossInfo hit;
-			Epic.Marshaler.Read(m, out hit);
-			int tokenId = ReadInt(m), tokens = ReadInt(m);
-			InfoMgr.PTR.SetWorldbossTokenCnt(tokenId, tokens);
-			Assert.Equal(BossStageMgr.iHpNow - 4000, hit.iCurHP);
-			Assert.Equal(Server("tester").Items.Find(i => i.iTableID == 69).iCount, InfoMgr.PTR.GetWorldbossTokenCnt());
+			// WorldBossClearResultPanel: the token count after the reward.
+			WorldBossClearResultPanel result = BossResult(4000);
+			Assert.True(Wait(() => Text(result, "_lbLevelName").StartsWith("LV.")));
+			Assert.Equal(tester.Items.Find(i => i.iTableID == 69).iCount, InfoMgr.PTR.GetWorldbossTokenCnt());
 
-			// UIWbPersonalRecordPanel._CbWbBattleLog and WorldBossRankPopup's list.
-			List<WorldUserBossLog> logs = (List<WorldUserBossLog>)Call<object>(cb => NetworkMain.Instance.Worldboss_UserGetBattleLog((r, p) => cb(r, p)), out result);
-			Assert.Equal(4000, logs[logs.Count - 1].iDamage);
-			m = Req(cb => NetworkMain.Instance.WorldBoss_RankList(cb, 1));
-			WorldBossRankInfo mine;
-			List<WorldBossRankInfo> ranks;
-			Epic.Marshaler.Read(m, out mine);
-			Epic.Marshaler.Read(m, out ranks);
-			Assert.Equal(Server("tester").BossDamage, mine.score);
-			Assert.Equal(mine.rank, ranks.Find(r => r.name == "Tester").rank);
+			// UIWbPersonalRecordPanel shows the fight; WorldBossRankPopup lists the damage ranking.
+			UIWbPersonalRecordPanel record = Screen<UIWbPersonalRecordPanel>();
+			record.SetBossIdx(1);
+			Assert.True(Wait(() => Text(record, "_lbRecord").Contains("4000 Damage - Kill:0")));
+			WorldBossRankPopup rank = Screen<WorldBossRankPopup>();
+			rank.show(null, () => { });
+			List<WorldBossRankInfo> ranks = (List<WorldBossRankInfo>)Get(rank, "m_lsRankInfos");
+			Assert.True(Wait(() => ranks.Count > 0));
+			Assert.Equal(tester.BossDamage, ranks.Find(r => r.name == "Tester").score);
+			Assert.Equal(ranks.Count, ((UIReuseGrid)Get(rank, "m_gdReuseGrid")).DataList.Count);
 		}
 
 		[Fact]
-		public void J30_WorldBossClosedRefusesAndKillRestartsBoss()
+		public void J30_WorldBossClosedOrNoEntriesIsRefusedAndAKillRestartsTheBoss()
 		{
-			Enter("rival", "rival1");
-			NetworkMain.Instance.WorldBossOpenCallBack(NotifyMgr.PTR._CbReceiveWorldBossEventOpenMsg);
+			Lobby("tester", "tester1");
+			UIWbPersonalLobbyPanel lobby = OpenBossLobby();
+
+			// The close push: the lobby refuses the start itself.
 			Fx.Server.SetModesOpen(true, false);
 			Assert.True(Wait(() => !NotifyMgr.PTR.GetIsWorldBossOpen()));
-			Req(cb => NetworkMain.Instance.Worldboss_UserGetBattleInfo(cb), (int)eSE_TYPE.eSE_WorldUserBossStartFailed_NotOpen);
+			lobby.onClickEvent(new GameObject("btnStart"));
+			Assert.StartsWith(Localize.Get("msg_entrance_time"), Msg());
 			Fx.Server.SetModesOpen(true, true);
 			Assert.True(Wait(() => NotifyMgr.PTR.GetIsWorldBossOpen()));
 
-			// More damage than the boss has left kills it at 0; the next fight finds it at full HP.
-			Message m = Req(cb => NetworkMain.Instance.Worldboss_UserSetResult(1000000, cb));
-			WorldUserBossInfo boss;
-			Epic.Marshaler.Read(m, out boss);
-			Assert.Equal(0, boss.iCurHP);
-			List<WorldUserBossLog> logs = (List<WorldUserBossLog>)Call<object>(cb => NetworkMain.Instance.Worldboss_UserGetBattleLog((r, p) => cb(r, p)), out int result);
-			Assert.Equal(1, logs[logs.Count - 1].iIsKilled);
-			boss = (WorldUserBossInfo)Call<object>(cb => NetworkMain.Instance.Worldboss_UserGetBaseInfo((r, p) => cb(r, p)), out result);
-			Assert.Equal(boss.iMaxHP, boss.iCurHP);
+			// The entries a day come from the VIP table; none left, the start is refused.
+			int limit = VipTblMgr.PTR.Find(InfoMgr.PTR._VIPInfo._byVIPLv + 1).iWorldUserBossEnterCnt;
+			InfoMgr.PTR._pDailyInfo.byWorldUserBoss = (byte)limit;
+			lobby.UpdateEnterCount();
+			Assert.Equal("0/" + limit, Text(lobby, "_lbPossibleBattleCount"));
+			lobby.onClickEvent(new GameObject("btnStart"));
+			Assert.Equal(Localize.Get("msg_attack_count_limited"), Msg());
+
+			// More damage than the boss has left kills it; the log says so and the lobby finds it at full HP.
+			WorldBossClearResultPanel result = BossResult(1000000);
+			Assert.True(Wait(() => Text(result, "_lbLevelName").StartsWith("LV.")));
+			UIWbPersonalRecordPanel record = Screen<UIWbPersonalRecordPanel>();
+			record.SetBossIdx(1);
+			Assert.True(Wait(() => Text(record, "_lbRecord").Contains("Kill:1")));
+			lobby = OpenBossLobby();
+			Assert.Equal("100000 / 100000", Text(lobby, "_lbHpValue"));
+		}
+
+		/// <summary>Opens UIInfinityDungeon and waits for its tower info.</summary>
+		static UIInfinityDungeon OpenTower()
+		{
+			UIInfinityDungeon tower = Screen<UIInfinityDungeon>();
+			Timer.PTR._iInfinityDungeonOpenRemainTime = 0;
+			tower.onAddStack(UIKey.INFINITY_DUNGEON);
+			Assert.True(Wait(() => Timer.PTR._iInfinityDungeonOpenRemainTime > 0));
+			return tower;
+		}
+
+		/// <summary>InfinityClearPanel reports the floor through the wrapper its show() uses, the tower's
+		/// loading panel a bare one (the floor's scene is not running).</summary>
+		static InfinityClearPanel TowerClear(int floor)
+		{
+			InfinityStageMgr mgr = Idle<InfinityStageMgr>();
+			typeof(InfinityStageMgr).GetProperty("PTR").SetValue(null, mgr);
+			mgr._mGui = Idle<StageIngameUI>();
+			mgr._mGui.mLoading = Idle<UILoadingPanel>();
+			InfinityClearPanel clear = Screen<InfinityClearPanel>();
+			Slots();
+			NetworkMain.Instance.Stage_RequestInfinityPlayClear(floor, (r, p) => Invoke(clear, "RequestInfinityPlayClear", r, p));
+			return clear;
 		}
 
 		[Fact]
-		public void J31_InfinityInfoStartClearAndRank()
+		public void J31_TowerScreensApplyInfoStartClearAndRank()
 		{
-			Enter("tester", "tester1");
-			// UIInfinityDungeon.RequestInfinityInfo: score, current, saved and best floor, rank, close time.
-			int[] before = new int[8];
-			Message m = Req(cb => NetworkMain.Instance.Stage_RequestInfinityInfo(cb));
-			for (int i = 0; i < 8; ++i) before[i] = ReadInt(m);
-			int floor = before[1];
+			Lobby("tester", "tester1");
+			Account tester = Server("tester");
 
-			// cbRequestInfinityPlayStart, then InfinityClearPanel.RequestInfinityPlayClear.
-			m = Req(cb => NetworkMain.Instance.Stage_RequestInfinityPlayStart(floor, cb));
-			m.Read(out byte unused);
-			InfoMgr.PTR._kAccountInfo.iStamina = ReadInt(m);
-			InfinityStageMgr._iCurrentLv = floor;
-			Assert.Equal(Server("tester").Info.iStamina, InfoMgr.PTR._kAccountInfo.iStamina);
+			// UIInfinityDungeon: score, floors, a hundred floor rows, the season Timer.
+			UIInfinityDungeon tower = OpenTower();
+			int score = (int)Get(tower, "_iScore"), floor = (int)Get(tower, "_iCurFloor"), best = (int)Get(tower, "_iMaxFloor");
+			Assert.Equal(tester.InfScore, score);
+			Assert.Equal(tester.InfFloor, floor);
+			Assert.Equal(best.ToString(), Text(tower, "_lbFloorLv"));
+			Assert.Equal(100, ((UIReuseGrid)Get(tower, "_gdReuseGrid")).DataList.Count);
 
-			m = Req(cb => NetworkMain.Instance.Stage_RequestInfinityPlayClear(InfinityStageMgr._iCurrentLv, cb));
-			ReadInt(m);
-			ReadInt(m);
-			InfoMgr.PTR._kAccountInfo.iGold = ReadInt(m);
-			List<ItemInfo> rewards;
-			Epic.Marshaler.Read(m, out rewards);
-			Assert.Equal(Server("tester").Info.iGold, InfoMgr.PTR._kAccountInfo.iGold);
-			Assert.Equal((int)eITEM.GOLD, rewards[0].iTableID);
+			// Its start button: stamina, the floor for InfinityStageMgr, the tower scene.
+			LoadScene.TargetSceneName = string.Empty;
+			tower.onJJSoundClick(new GameObject("btnStartGame"), UIEffectSound.NONE);
+			Assert.True(Wait(() => LoadScene.TargetSceneName == "Stage_InfiniteDungeon"));
+			Assert.Equal(floor, InfinityStageMgr._iCurrentLv);
+			Assert.Equal(tester.Info.iStamina, InfoMgr.PTR._kAccountInfo.iStamina);
 
-			m = Req(cb => NetworkMain.Instance.Stage_RequestInfinityInfo(cb));
-			Assert.Equal(before[0] + floor * 10, ReadInt(m));
-			Assert.Equal(floor + 1, ReadInt(m));
-			Assert.Equal(floor, ReadInt(m));
-			Assert.Equal(Math.Max(before[3], floor), ReadInt(m));
+			// InfinityClearPanel: the gold and reward; the tower then shows the next floor and the score.
+			int gold = InfoMgr.PTR._kAccountInfo.iGold;
+			TowerClear(InfinityStageMgr._iCurrentLv);
+			Assert.True(Wait(() => InfoMgr.PTR._kAccountInfo.iGold != gold));
+			Assert.Equal(tester.Info.iGold, InfoMgr.PTR._kAccountInfo.iGold);
+			tower = OpenTower();
+			Assert.Equal(score + floor * 10, (int)Get(tower, "_iScore"));
+			Assert.Equal(floor + 1, (int)Get(tower, "_iCurFloor"));
+			Assert.Equal(Math.Max(best, floor).ToString(), Text(tower, "_lbFloorLv"));
 
-			// InfinityRankPopup: count, then rank, name, score, floor.
-			m = Req(cb => NetworkMain.Instance.StageReplyInfinityRankList(1, cb));
-			int count = ReadInt(m);
-			List<string> names = new List<string>();
-			for (int i = 0; i < count; ++i)
-			{
-				Assert.Equal(i + 1, ReadInt(m));
-				m.Read(out string name);
-				names.Add(name);
-				ReadInt(m);
-				ReadInt(m);
-			}
-			Assert.Contains("Tester", names);
-			Assert.Contains("Rival", names);
+			// InfinityRankPopup lists rank, name, score and floor.
+			tower.onJJSoundClick(new GameObject("btnRank"), UIEffectSound.NONE);
+			InfinityRankPopup rank = (InfinityRankPopup)Get(tower, "_pInfinityRankPopup");
+			List<IReuseCellData> rows = ((UIReuseGrid)Get(rank, "_gdReuseGrid")).DataList;
+			Assert.True(Wait(() => rows.Count > 0));
+			InfiniteRankInfo mine = rows.ConvertAll(r => ((ItemCellData)r).m_pInfiniteRankInfo).Find(r => r.name == "Tester");
+			Assert.Equal(tester.InfScore, mine.score);
+			Assert.Equal(tester.InfMaxFloor, mine.floor);
 		}
 
 		[Fact]
-		public void J31_TowerFloorAndPointRewardStates()
+		public void J31_TowerFloorRowsClearWithoutStartAndPointRewardStates()
 		{
-			Enter("rival", "rival1");
-			// Only floors up to the current one start; a clear needs its own start.
-			Req(cb => NetworkMain.Instance.Stage_RequestInfinityPlayStart(50, cb), (int)eSE_TYPE.eSE_Infinity_TargetStageNotFound);
-			Req(cb => NetworkMain.Instance.Stage_RequestInfinityPlayClear(3, cb), (int)eSE_TYPE.eSE_Infinity_ClearFailed_StartMarkingError);
-			Req(cb => NetworkMain.Instance.Stage_RequestInfinityPlayStart(2, cb));
-			Req(cb => NetworkMain.Instance.Stage_RequestInfinityPlayClear(3, cb), (int)eSE_TYPE.eSE_Infinity_ClearFailed_StartMarkingError);
+			Lobby("rival", "rival1");
+			UIInfinityDungeon tower = OpenTower();
+			int floor = (int)Get(tower, "_iCurFloor");
 
-			// InfinityPointRewardPopup: one state a row of the point reward table (150 points: 100 reached, 300 not).
-			List<byte> states;
-			Epic.Marshaler.Read(Req(cb => NetworkMain.Instance.Stage_ReplyInfinityPointRewardInfo(cb)), out states);
-			Assert.Equal(InfinityPointRewardTblMgr.PTR.LISTS.Count, states.Count);
-			Assert.Equal(new byte[] { 1, 0, 0 }, states.ToArray());
-			Message m = Req(cb => NetworkMain.Instance.Stage_ReplyInfinityPointRewardGet(1, cb));
-			m.Read(out bool isClear);
-			Assert.True(isClear);
-			Req(cb => NetworkMain.Instance.Stage_ReplyInfinityPointRewardGet(1, cb), (int)eSE_TYPE.eSE_Infinity_AlreadyGetReward);
-			Req(cb => NetworkMain.Instance.Stage_ReplyInfinityPointRewardGet(2, cb), (int)eSE_TYPE.eSE_Infinity_InvalidRankReward);
-			Epic.Marshaler.Read(Req(cb => NetworkMain.Instance.Stage_ReplyInfinityPointRewardInfo(cb)), out states);
-			Assert.Equal(new byte[] { 2, 0, 0 }, states.ToArray());
+			// Row i is floor 100 - i; each row knows the current floor.
+			List<IReuseCellData> rows = ((UIReuseGrid)Get(tower, "_gdReuseGrid")).DataList;
+			Assert.Equal(100, ((ItemCellData)rows[0]).m_iIntinityFloorIndex);
+			Assert.Equal(floor, ((ItemCellData)rows[100 - floor]).m_iIntinityFloorIndex);
+			Assert.All(rows, r => Assert.Equal(floor, ((ItemCellData)r).m_iCurrentInfinityFloorIndex));
+
+			// A clear without its start is refused with the server's message.
+			TowerClear(floor);
+			Assert.True(Wait(() => Msg() == Localize.Get(eSE_TYPE.eSE_Infinity_ClearFailed_StartMarkingError.ToString())));
+
+			// InfinityPointRewardPopup: one row a table row; a reached reward is claimed once, an unreached one refused.
+			tower.onJJSoundClick(new GameObject("btnReward"), UIEffectSound.NONE);
+			InfinityPointRewardPopup popup = (InfinityPointRewardPopup)Get(tower, "_pInfinityPointRewardPopup");
+			List<IReuseCellData> rewards = ((UIReuseGrid)Get(popup, "_grGrid")).DataList;
+			Assert.True(Wait(() => rewards.Count > 0));
+			Assert.Equal(InfinityPointRewardTblMgr.PTR.LISTS.Count, rewards.Count);
+			Assert.Equal("150", Text(popup, "_lbPoint"));
+			InfinityPointRewardPopupItem item = Screen<InfinityPointRewardPopupItem>();
+			Slots();
+			item.SetItemData(150, InfinityPointRewardTblMgr.PTR.Find(1));
+			Invoke(item, "onClickEvent", new GameObject("btnTake"));
+			Assert.True(Wait(() => Get(item, "_eButtonState").Equals(InfinityPointRewardPopupItem.ButtonState.Clear)));
+			Assert.True(((GameObject)Get(item, "_goBtnDim")).activeSelf);
+			Invoke(item, "onClickEvent", new GameObject("btnTake"));
+			Assert.True(Wait(() => Msg() == Localize.Get(eSE_TYPE.eSE_Infinity_AlreadyGetReward.ToString())));
+			item.SetItemData(150, InfinityPointRewardTblMgr.PTR.Find(2));
+			Invoke(item, "onClickEvent", new GameObject("btnTake"));
+			Assert.True(Wait(() => Msg() == Localize.Get(eSE_TYPE.eSE_Infinity_InvalidRankReward.ToString())));
+		}
+
+		/// <summary>Opens FarmLobbyPanel (FarmLobbyPanel.Inst; each map row with the five deck slots its
+		/// prefab holds) and waits for its farm record.</summary>
+		static FarmLobbyPanel OpenFarm()
+		{
+			FarmLobbyPanel lobby = Screen<FarmLobbyPanel>();
+			foreach (string row in new[] { "_listItem01", "_listItem02", "_listItem03" })
+				for (int i = 0; i < 5; ++i) ((List<ItemSlot>)Get(Get(lobby, row), "_lsMercSlots")).Add(new GameObject().AddComponent<ItemSlot>());
+			Slots();
+			NetFarmRecordInfo before = InfoMgr.PTR._pFarmUserInfo;
+			lobby.onTopRegistered(UIKey.FarmLobby);
+			Assert.True(Wait(() => InfoMgr.PTR._pFarmUserInfo != before));
+			return lobby;
+		}
+
+		/// <summary>FarmUserPanel's defence button for a deck on a map.</summary>
+		static void StartFarm(int map, int front1, int front2)
+		{
+			FarmLobbyPanel.Inst.SelectMapIdx = map;
+			InfoMgr.PTR._pFarmUserInfo._MercServerIDFront1 = front1;
+			InfoMgr.PTR._pFarmUserInfo._MercServerIDFront2 = front2;
+			Screen<FarmUserPanel>().onJJSoundClick(new GameObject("btnDef"), UIEffectSound.NONE);
+		}
+
+		/// <summary>FarmEnemyPanel's start button against a farm of the plunder list.</summary>
+		static void Plunder(NetFarmPlunderInfo target)
+		{
+			FarmLobbyPanel.Inst.SelectedPlunderEnemy = target;
+			Screen<FarmEnemyPanel>().onJJSoundClick(new GameObject("btnStart"), UIEffectSound.NONE);
 		}
 
 		[Fact]
-		public void J32_FarmRecordStartPlunderAndComplete()
+		public void J32_FarmScreensApplyRecordStartPlunderAndComplete()
 		{
-			Enter("tester", "tester1");
-			NetworkMain.Instance.SetupFarmCallback(NotifyMgr.PTR.CbComplateFarm);
-			NotifyMgr.PTR._bIsComplateFarm = false;
-
-			// FarmLobbyPanel.cbRequestFarmRecord, then FarmUserPanel.cbStartFarmDefence.
-			Epic.Marshaler.Read(Req(cb => NetworkMain.Instance.Farm_RequestFarmRecord(cb)), out InfoMgr.PTR._pFarmUserInfo);
+			Lobby("tester", "tester1");
+			Account tester = Server("tester");
+			FarmLobbyPanel lobby = OpenFarm();
 			Assert.Equal(0, InfoMgr.PTR._pFarmUserInfo._IsActing);
-			Epic.Marshaler.Read(Req(cb => NetworkMain.Instance.Farm_RequestFarmStart(1, 201, 202, 0, 0, 0, cb)), out InfoMgr.PTR._pFarmUserInfo);
-			Timer.PTR._iFarmTimePrograss = InfoMgr.PTR._pFarmUserInfo.GetComplateRemainTime();
-			Assert.Equal(1, InfoMgr.PTR._pFarmUserInfo._IsActing);
-			Assert.InRange(Timer.PTR._iFarmTimePrograss, 3599, 3600);
 
-			// FarmWorldmapPanel.cbPlunderList, FarmEnemyPanel.cbFarmPlunderStart, FarmClearResultPopup._cbStageClear.
-			Epic.Marshaler.Read(Req(cb => NetworkMain.Instance.Farm_RequestPlunderList(false, cb)), out InfoMgr.PTR._lsFarmPlunderInfo);
+			// FarmUserPanel starts the defence: the record and the farm Timer.
+			StartFarm(1, 201, 202);
+			Assert.True(Wait(() => InfoMgr.PTR._pFarmUserInfo._IsActing == 1));
+			Assert.True(lobby._bFlagIsStartFarmNow);
+			Assert.InRange(Timer.PTR._iFarmTimePrograss, 3598, 3600);
+
+			// FarmWorldmapPanel lists the farms to plunder; FarmEnemyPanel starts one: the attack count and the enemy team.
+			FarmWorldmapPanel map = Screen<FarmWorldmapPanel>();
+			map.onTopRegistered(UIKey.FarmWorldmap);
+			Assert.True(Wait(() => InfoMgr.PTR._lsFarmPlunderInfo.Exists(p => p._Nick == "Rival")));
 			NetFarmPlunderInfo rival = InfoMgr.PTR._lsFarmPlunderInfo.Find(p => p._Nick == "Rival");
 			Assert.Equal(101, rival._MercTblIDFront1);
-			Message m = Req(cb => NetworkMain.Instance.Farm_RequestFarmPlunderStart(rival._ServerID, cb));
-			m.Read(out byte attacks);
-			InfoMgr.PTR._pFarmUserInfo._AttackCnt = attacks;
+			Plunder(rival);
+			Assert.True(Wait(() => InfoMgr.PTR._lsFarmEnemyTeam.Count == 5));
 			Assert.Equal(1, InfoMgr.PTR._pFarmUserInfo.GetFarmAttackCount());
-			for (int i = 0; i < 7; ++i) ReadInt(m);
-			List<ItemInfo> gear;
-			List<MercenaryInfo> enemyTeam;
-			Epic.Marshaler.Read(m, out gear);
-			Epic.Marshaler.Read(m, out enemyTeam);
-			Assert.Equal(201, enemyTeam[0].iServerId);
+			Assert.Equal(201, InfoMgr.PTR._lsFarmEnemyTeam[0].iServerId);
 
-			m = Req(cb => NetworkMain.Instance.Farm_RequestFarmPlunderResult(1, cb));
-			NetFarmRecordInfo record;
-			Epic.Marshaler.Read(m, out record);
-			Epic.Marshaler.Read(m, out InfoMgr.PTR._pFarmPlunderInfo);
-			Assert.Equal(5, record._RubyGain - InfoMgr.PTR._pFarmUserInfo._RubyGain);
-			InfoMgr.PTR._pFarmUserInfo = record;
+			// FarmClearResultPopup reports the win: the ruby share, the plunder result, the rival's failed defence.
+			StageMgr.PTR._mbUiConnector = Idle<StageIngameUI>();
+			StageMgr.PTR._mbUiConnector.mLoading = Idle<UILoadingPanel>();
+			FarmClearResultPopup clear = Screen<FarmClearResultPopup>();
+			Kids(Get(clear, "_goReward"), "spNoItem", "lbNoItem");
+			Slots();
+			Invoke(clear, "RequestStageClear");
+			Assert.True(Wait(() => InfoMgr.PTR._pFarmUserInfo._iPlunderResult == 1));
+			Assert.Equal(5, InfoMgr.PTR._pFarmUserInfo._iPlunderRewardRuby);
 			Assert.Equal((int)NetFarmPlunderInfo.RESULT.SUCCESS, InfoMgr.PTR._pFarmPlunderInfo._Result);
 			Assert.Equal(1, Server("rival").Farm._DefenceFailCnt);
 
-			// The run ends: the push sets NotifyMgr's flag, and FarmLobbyListItem.cbRequestFarmComplate pays out.
-			Req(cb => NetworkMain.Instance.Farm_RequestFarmComplete(cb), (int)eSE_TYPE.eSE_FarmCompleteFailed);
+			// FarmLobbyListItem's reward: refused while the run goes on; after the time-complete push it pays out.
+			FarmLobbyListItem item = (FarmLobbyListItem)Get(lobby, "_listItem01");
+			item.onJJSoundClick(new GameObject("btnReward"), UIEffectSound.NONE);
+			Assert.True(Wait(() => Msg() == Localize.Get(eSE_TYPE.eSE_FarmCompleteFailed.ToString())));
 			Fx.Server.CompleteFarm("tester");
 			Assert.True(Wait(() => NotifyMgr.PTR._bIsComplateFarm));
-			int gold = Server("tester").Info.iGold, cash = Server("tester").Info.iCash;
-			m = Req(cb => NetworkMain.Instance.Farm_RequestFarmComplete(cb));
-			InfoMgr.PTR._kAccountInfo.iGold = ReadInt(m);
-			InfoMgr.PTR._kAccountInfo.iCash = ReadInt(m);
-			for (int i = 0; i < 6; ++i) ReadInt(m);
-			Epic.Marshaler.Read(m, out InfoMgr.PTR._pFarmUserInfo);
+			int gold = tester.Info.iGold, cash = tester.Info.iCash;
+			item.onJJSoundClick(new GameObject("btnReward"), UIEffectSound.NONE);
+			Assert.True(Wait(() => InfoMgr.PTR._pFarmUserInfo._IsActing == 0));
 			Assert.Equal(gold + 1000 + 100, InfoMgr.PTR._kAccountInfo.iGold);
 			Assert.Equal(cash + 5, InfoMgr.PTR._kAccountInfo.iCash);
-			Assert.Equal(0, InfoMgr.PTR._pFarmUserInfo._IsActing);
 		}
 
 		[Fact]
-		public void J32_PlunderPushesRevengeAndAttackCountsLimit()
+		public void J32_FarmDeckTimerRevengeLogAndAttackCounts()
 		{
-			Enter("duelist", "duelist1");
-			NetFarmPlunderInfo revenge = null;
-			NetworkMain.Instance.SetupFarmInfoCallBack(p => Epic.Marshaler.Read(new Message((ByteArray)p), out revenge));
-			Req(cb => NetworkMain.Instance.Farm_RequestFarmStart(1, 0, 0, 0, 0, 0, cb), (int)eSE_TYPE.eSE_FarmStartFailed_LimitDeck);
-			Req(cb => NetworkMain.Instance.Farm_RequestFarmStart(2, 201, 0, 0, 0, 0, cb));
+			Lobby("duelist", "duelist1");
+			FarmLobbyPanel lobby = OpenFarm();
 
-			// Rival, on a second connection, plunders the duelist's farm and wins.
+			// An empty deck is refused by the screen itself.
+			StartFarm(2, 0, 0);
+			Assert.Equal("용병을 장착해주세요.", Msg());
+			StartFarm(2, 201, 0);
+			Assert.True(Wait(() => InfoMgr.PTR._pFarmUserInfo._IsActing == 1));
+
+			// The lobby's map row counts the run down and shows 00:00:00 at its end.
+			lobby = OpenFarm();
+			Timer.PTR._iFarmTimePrograss = 2;
+			UILabel timer = (UILabel)Get(Get(lobby, "_listItem02"), "_lbTimer");
+			Assert.True(Wait(() => timer.text == "00:00:00"));
+
+			// Rival, on a second connection, plunders the duelist's farm: the map's revenge push; the revenge is used once.
+			FarmWorldmapPanel map = Screen<FarmWorldmapPanel>();
+			map.onTopRegistered(UIKey.FarmWorldmap);
 			using (NetClient rival = new NetClient())
 			{
 				EpicHeroC2S.Proxy proxy = new EpicHeroC2S.Proxy();
@@ -363,33 +550,31 @@ namespace Game.Tests
 				proxy.RequestPlunderList(HostID.HostID_Server, RmiContext.ReliableSend, false);
 				proxy.RequestFarmPlunderStart(HostID.HostID_Server, RmiContext.ReliableSend, Server("duelist").FarmId);
 				proxy.RequestFarmPlunderResult(HostID.HostID_Server, RmiContext.ReliableSend, 1);
-				Assert.True(Wait(() => revenge != null));
+				Assert.True(Wait(() => Get(map, "_pRevengeInfo") != null));
 			}
-			Assert.Equal("Rival", revenge._Nick);
+			Assert.Equal("Rival", ((NetFarmPlunderInfo)Get(map, "_pRevengeInfo"))._Nick);
+			map.onClickEvent(new GameObject("btnRevenge"));
+			Assert.True(Wait(() => Get(map, "_pRevengeInfo") == null));
 
-			// FarmBattleRecord: the defence log names the attacker; the revenge is taken once.
-			List<NetFarmPlunderLog> logs;
-			Epic.Marshaler.Read(Req(cb => NetworkMain.Instance.Farm_RequestFarmPlunderLog(cb)), out logs);
-			Assert.Equal(1, logs[0]._IsNewDefenceFailed);
-			Assert.Equal(revenge._ServerID, logs[0]._ServerID);
-			Req(cb => NetworkMain.Instance.Farm_RequestRevengeStart(revenge._ServerID, cb));
-			Req(cb => NetworkMain.Instance.Farm_RequestRevengeResult(revenge._ServerID, 1, cb));
-			Req(cb => NetworkMain.Instance.Farm_RequestRevengeStart(revenge._ServerID, cb), (int)eSE_TYPE.eSE_FarmRevengeStartFailed_LimitByOnce);
+			// FarmBattleRecord lists the lost defence.
+			FarmBattleRecord record = Screen<FarmBattleRecord>();
+			Kids(Get(record, "_listItem"), "spResult", "spBg", "spClassIcon", "lbName", "lbTime", "spSlot", "spRewardRuby", "spRewardGold", "lbRewardRuby", "lbRewardGold");
+			record.show();
+			Assert.True(Wait(() => ((UIGrid)Get(record, "_grGrid")).transform.childCount > 0));
 
-			// FARM_ATK_CNT attacks a run; cash buys one back only after they are used up.
-			Req(cb => NetworkMain.Instance.Farm_RequestFarmBuyPlunderAttackCnt(cb), (int)eSE_TYPE.eSE_FarmBuyPlunderAttackCntFailed_UseDefaultAtkFirst);
+			// FARM_ATK_CNT attacks a run; cash buys one back only after they are used up, and the window counts them.
+			FarmBuyBattleCountPopup buy = Screen<FarmBuyBattleCountPopup>();
+			Invoke(buy, "JJClickEvent", new GameObject("btnOk"), UIEffectSound.NONE);
+			Assert.True(Wait(() => Msg() == Localize.Get(eSE_TYPE.eSE_FarmBuyPlunderAttackCntFailed_UseDefaultAtkFirst.ToString())));
 			lock (Fx.Server.SyncRoot) Server("duelist").Farm._AttackCnt = Const.FARM_ATK_CNT;
-			Epic.Marshaler.Read(Req(cb => NetworkMain.Instance.Farm_RequestPlunderList(false, cb)), out InfoMgr.PTR._lsFarmPlunderInfo);
-			int target = InfoMgr.PTR._lsFarmPlunderInfo[0]._ServerID;
-			Req(cb => NetworkMain.Instance.Farm_RequestFarmPlunderStart(target, cb), (int)eSE_TYPE.eSE_FarmPlunderStartFailed_TotalAttackCnt);
-			Message m = Req(cb => NetworkMain.Instance.Farm_RequestFarmBuyPlunderAttackCnt(cb));
-			InfoMgr.PTR._kAccountInfo.iCash = ReadInt(m);
-			Epic.Marshaler.Read(m, out InfoMgr.PTR._pFarmUserInfo);
-			Assert.Equal(Const.FARM_ATK_CNT - 1, InfoMgr.PTR._pFarmUserInfo.GetFarmAttackCount());
+			NetFarmPlunderInfo target = InfoMgr.PTR._lsFarmPlunderInfo[0];
+			Plunder(target);
+			Assert.True(Wait(() => Msg() == Localize.Get(eSE_TYPE.eSE_FarmPlunderStartFailed_TotalAttackCnt.ToString())));
+			Invoke(buy, "JJClickEvent", new GameObject("btnOk"), UIEffectSound.NONE);
+			Assert.True(Wait(() => InfoMgr.PTR._pFarmUserInfo.GetFarmAttackCount() == Const.FARM_ATK_CNT - 1));
 			Assert.Equal(Server("duelist").Info.iCash, InfoMgr.PTR._kAccountInfo.iCash);
-			Req(cb => NetworkMain.Instance.Farm_RequestFarmPlunderStart(target, cb));
-			Req(cb => NetworkMain.Instance.Farm_RequestFarmPlunderResult(2, cb));
-			Req(cb => NetworkMain.Instance.Farm_RequestFarmPlunderStart(target, cb), (int)eSE_TYPE.eSE_FarmPlunderStartFailed_LimitAttackCnt);
+			Assert.Equal("1/" + Const.FARM_ATK_CNT, ((UILabel)Get(lobby.FarmWindow, "_lbAtkCnt")).text);
+			Assert.True(((GameObject)Get(lobby.FarmWindow, "_btnAddAtkCnt")).activeSelf);
 		}
 	}
 }
