@@ -24,6 +24,8 @@ public static class Program
 			go.AddComponent<LoadScene>();
 		});
 		Host.RegisterScene("Lobby", () => new GameObject("LobbySceneLoader").AddComponent<LobbySceneLoader>());
+		Host.RegisterScene("StagePvP", () => new GameObject("PvpMgr").AddComponent<PvpMgr>());
+		Host.RegisterScene("Stage_InfiniteDungeon", () => new GameObject("InfinityStageMgr").AddComponent<InfinityStageMgr>());
 		Host.RegisterScene("Stage_01", () =>
 		{
 			// Missing art: the actors' models are blank, the in-game UI and the clear camera bare components.

@@ -154,31 +154,35 @@ namespace Game.Tests
 			Widgets(box);
 			UILabel msg = (UILabel)Get(box, "lbMsg");
 			ItemTbl helm = ItemTblMgr.PTR.Find(21130362);
-			Set(view, "_selectedItemInfo", Item(101));
-			helm.iInfoGrade = 5;
-			msg.text = "-";
-			Run(view, "ShowCombinePopup");
-			Assert.Equal(Localize.Get("msg_cant_combine_lvmax"), msg.text);
-			helm.iInfoGrade = 4;
-			msg.text = "-";
-			try { Run(view, "ShowCombinePopup"); } catch (System.NullReferenceException) { } // the popup's prefab is missing
-			Assert.Equal("-", msg.text);
+			try
+			{
+				Set(view, "_selectedItemInfo", Item(101));
+				helm.iInfoGrade = 5;
+				msg.text = "-";
+				Run(view, "ShowCombinePopup");
+				Assert.Equal(Localize.Get("msg_cant_combine_lvmax"), msg.text);
+				helm.iInfoGrade = 4;
+				msg.text = "-";
+				try { Run(view, "ShowCombinePopup"); } catch (System.NullReferenceException) { } // the popup's prefab is missing
+				Assert.Equal("-", msg.text);
 
-			// The combine view needs five materials, the gold, and the enchant its grade asks (A grade: third).
-			ItemCombineView combine = Screen<ItemCombineView>("_pSelectedItemTbl", helm, "_pSelectedItemInfo", new ItemInfo { iEnchant = 3 });
-			helm.iInfoGrade = (int)GRADE.A_GRADE;
-			System.Collections.IList slots = (System.Collections.IList)Get(combine, "lstMaterialIcon");
-			slots.Clear();
-			System.Type bundle = typeof(ItemCombineView).GetNestedType("Bundle", ANY);
-			for (int i = 0; i < 5; ++i) slots.Add(System.Activator.CreateInstance(bundle, i < 4 ? new ItemInfo() : null, null));
-			Assert.False((bool)Run(combine, "CheckCanCombine"), "four materials");
-			slots[4] = System.Activator.CreateInstance(bundle, new ItemInfo(), null);
-			Assert.True((bool)Run(combine, "CheckCanCombine"));
-			Set(combine, "_pSelectedItemInfo", new ItemInfo { iEnchant = 2 });
-			Assert.False((bool)Run(combine, "CheckCanCombine"), "enchant below the third");
-			helm.iInfoGrade = 6;
-			Set(combine, "_pSelectedItemInfo", new ItemInfo { iEnchant = 9 });
-			Assert.False((bool)Run(combine, "CheckCanCombine"), "no rule for the grade");
+				// The combine view needs five materials, the gold, and the enchant its grade asks (A grade: third).
+				ItemCombineView combine = Screen<ItemCombineView>("_pSelectedItemTbl", helm, "_pSelectedItemInfo", new ItemInfo { iEnchant = 3 });
+				helm.iInfoGrade = (int)GRADE.A_GRADE;
+				System.Collections.IList slots = (System.Collections.IList)Get(combine, "lstMaterialIcon");
+				slots.Clear();
+				System.Type bundle = typeof(ItemCombineView).GetNestedType("Bundle", ANY);
+				for (int i = 0; i < 5; ++i) slots.Add(System.Activator.CreateInstance(bundle, i < 4 ? new ItemInfo() : null, null));
+				Assert.False((bool)Run(combine, "CheckCanCombine"), "four materials");
+				slots[4] = System.Activator.CreateInstance(bundle, new ItemInfo(), null);
+				Assert.True((bool)Run(combine, "CheckCanCombine"));
+				Set(combine, "_pSelectedItemInfo", new ItemInfo { iEnchant = 2 });
+				Assert.False((bool)Run(combine, "CheckCanCombine"), "enchant below the third");
+				helm.iInfoGrade = 6;
+				Set(combine, "_pSelectedItemInfo", new ItemInfo { iEnchant = 9 });
+				Assert.False((bool)Run(combine, "CheckCanCombine"), "no rule for the grade");
+			}
+			finally { helm.iInfoGrade = 1; } // the tables are loaded once for the run
 		}
 
 		[Fact]
@@ -448,7 +452,12 @@ namespace Game.Tests
 				Assert.Equal(2000 + hero.pStats.pMax.iHp, trans.pStats.pMax.iHp);
 				Assert.Equal((int)((int)((150 + hero.pStats.pMax.iPatk) * 1.1f) * 1.1f), trans.pStats.pMax.iPatk);
 			}
-			finally { ResLoadMgr.PTR.Init(); }
+			finally
+			{
+				// The tables are loaded once for the run; these cells are 0 in them.
+				GrowVariableTblMgr.PTR.Find(1).fstatus_hp = MercenaryGrowTblMgr.PTR.Find(1).fstatus_hp = SkillTblMgr.PTR.Find(10011).fm_status_hp = 0f;
+				MercenaryTblMgr.PTR.Find(101).iinfo_grow_table_id = MercenaryTblMgr.PTR.Find(102).iskill_teambuff = 0;
+			}
 		}
 	}
 }

@@ -8,30 +8,11 @@ using Xunit;
 
 namespace Game.Tests
 {
-	/// <summary>J29 PvP, J30 world boss, J31 infinity tower, J32 farm. The readers follow the screens' callbacks.</summary>
+	/// <summary>J29 PvP, J30 world boss, J31 infinity tower, J32 farm, each through its screens' own
+	/// request methods and reply handlers (screens built without their prefabs).</summary>
 	public class ModeTests : GameTest
 	{
 		public ModeTests(GameFixture fx) : base(fx) { ResLoadMgr.PTR.Init(); }
-
-		/// <summary>Sends a request, checks its result and returns its packet to read.</summary>
-		static Message Req(Action<NetworkMain.ReceiveEventRMI> send, int expect = 0)
-		{
-			int result;
-			ByteArray p = Call<ByteArray>(cb => send((r, b) => cb(r, b)), out result);
-			Assert.Equal(expect, result);
-			return new Message(p);
-		}
-
-		static int ReadInt(Message m) { int v; m.Read(out v); return v; }
-
-		/// <summary>Logs in and loads the account record, as the title scene does.</summary>
-		static void Enter(string id, string pw)
-		{
-			Assert.Equal(0, Login(id, pw));
-			int r = -1;
-			NetworkMain.Instance.BaseInfo_RequestAll(x => r = x);
-			Assert.True(Wait(() => r != -1));
-		}
 
 		Account Server(string id) { return Fx.Server.Accounts[id]; }
 
@@ -91,7 +72,29 @@ namespace Game.Tests
 		static readonly string[] RANK = { "Rank/lbRank", "Rank/spTop1", "Rank/spTop2", "Rank/spTop3" };
 
 		/// <summary>The text of the lobby's message box.</summary>
-		static string Msg() { return ((UILabel)Get(Get(LobbyUIController.Inst, "mMessageView"), "lbMsg")).text; }
+		static string Msg() { return Text(Get(LobbyUIController.Inst, "mMessageView"), "lbMsg"); }
+
+		/// <summary>A component on an inactive object: a part the handler reads that must not start running.</summary>
+		static T Idle<T>() where T : Component
+		{
+			GameObject go = new GameObject(typeof(T).Name);
+			go.SetActive(false);
+			return go.AddComponent<T>();
+		}
+
+		/// <summary>Lets the item slots the screens made show items without their prefab.</summary>
+		static void Slots()
+		{
+			foreach (ItemSlot slot in UnityEngine.Object.FindObjectsOfType(typeof(ItemSlot)))
+			{
+				Set(slot, "m_bIsLoaded", true);
+				Widgets(slot);
+				GameObject[] stars = (GameObject[])Get(slot, "_arrGradeStars");
+				for (int i = 0; i < stars.Length; ++i) if (stars[i] == null) stars[i] = new GameObject("spStar").AddComponent<UISprite>().gameObject;
+			}
+		}
+
+		static string Text(object screen, string label) { return ((UILabel)Get(screen, label)).text; }
 
 		/// <summary>Logs in and loads the account as the title scene does, then builds the lobby parts.</summary>
 		static void Lobby(string id, string pw)
@@ -127,7 +130,7 @@ namespace Game.Tests
 			Assert.Equal(tester.PvpScore, InfoMgr.PTR._kMatchRecord.iTeamScore);
 			Assert.InRange(InfoMgr.PTR._kMatchRecord.iRank, 1, InfoMgr.PTR._kPvPRankInfo.iTotalRank);
 			Assert.Equal(tester.Info.iPVPStamina, InfoMgr.PTR._kAccountInfo.iPVPStamina);
-			Assert.Equal(tester.PvpScore.ToString(), ((UILabel)Get(pvp, "_lbScore")).text);
+			Assert.Equal(tester.PvpScore.ToString(), Text(pvp, "_lbScore"));
 			Assert.InRange(Timer.PTR._iPvpOpenRemainTime, 1, 7 * 86400);
 			List<PvPRankInfo> list = InfoMgr.PTR._vecPvPEnemyList;
 			Assert.InRange(list.Count, 3, 4);
@@ -149,10 +152,9 @@ namespace Game.Tests
 			// (its in-game UI is not running; the result animation is skipped as after a give-up)
 			InfoMgr.PTR.ePvpSquadType = PvpSquadType.DEFENSE;
 			PvpResultPanel result = new GameObject().AddComponent<PvpResultPanel>();
-			GameObject idle = new GameObject();
-			idle.SetActive(false);
-			Set(result, "m_PvpInGameUI", idle.AddComponent<PvpInGameUI>());
-			((PvpInGameUI)Get(result, "m_PvpInGameUI"))._bGiveUp = true;
+			PvpInGameUI ingame = Idle<PvpInGameUI>();
+			ingame._bGiveUp = true;
+			Set(result, "m_PvpInGameUI", ingame);
 			Parts(result, 1);
 			result.ResultDataToServer((int)PvpResult.WIN);
 			Assert.True(Wait(() => InfoMgr.PTR._kMatchRecord.iWin == wins + 1));
@@ -201,7 +203,7 @@ namespace Game.Tests
 			PvpPanelNew pvp = OpenPvp();
 
 			// No stamina: start and list are dimmed while the Timer counts the recovery down, and the server refuses a start.
-			Assert.Equal("0/5", ((UILabel)Get(pvp, "_lbPlayCount")).text);
+			Assert.Equal("0/5", Text(pvp, "_lbPlayCount"));
 			Assert.InRange(Timer.PTR._iPvpStaminaRecoveryTime, 1700, 1800);
 			Assert.True(Wait(() => ((GameObject)Get(pvp, "_goDimBtnStart")).activeSelf));
 			Invoke(pvp, "StartGame");
@@ -210,7 +212,7 @@ namespace Game.Tests
 			// At 0 the screen fetches the base info again and shows the recovered stamina undimmed.
 			lock (Fx.Server.SyncRoot) Server("duelist").Info.iPVPStamina = 1;
 			Timer.PTR._iPvpStaminaRecoveryTime = 1;
-			Assert.True(Wait(() => ((UILabel)Get(pvp, "_lbPlayCount")).text == "1/5"));
+			Assert.True(Wait(() => Text(pvp, "_lbPlayCount") == "1/5"));
 			Assert.True(Wait(() => !((GameObject)Get(pvp, "_goDimBtnStart")).activeSelf));
 
 			// The refresh button stays dimmed for five seconds of the Timer, counting down.
@@ -218,33 +220,11 @@ namespace Game.Tests
 			float start = Time.time;
 			Invoke(pvp, "RefreshMatchupList");
 			Assert.True(dim.activeSelf);
-			Assert.Equal("00:05", ((UILabel)Get(pvp, "_lbReflashTimer")).text);
+			Assert.Equal("00:05", Text(pvp, "_lbReflashTimer"));
 			Assert.True(Wait(() => !dim.activeSelf));
 			Assert.InRange(Time.time - start, 4.5f, 6f);
-			Assert.Equal("00:00", ((UILabel)Get(pvp, "_lbReflashTimer")).text);
+			Assert.Equal("00:00", Text(pvp, "_lbReflashTimer"));
 		}
-
-		/// <summary>A component on an inactive object: a part the handler reads that must not start running.</summary>
-		static T Idle<T>() where T : Component
-		{
-			GameObject go = new GameObject(typeof(T).Name);
-			go.SetActive(false);
-			return go.AddComponent<T>();
-		}
-
-		/// <summary>Lets the item slots the screens made show items without their prefab.</summary>
-		static void Slots()
-		{
-			foreach (ItemSlot slot in UnityEngine.Object.FindObjectsOfType(typeof(ItemSlot)))
-			{
-				Set(slot, "m_bIsLoaded", true);
-				Widgets(slot);
-				GameObject[] stars = (GameObject[])Get(slot, "_arrGradeStars");
-				for (int i = 0; i < stars.Length; ++i) if (stars[i] == null) stars[i] = new GameObject("spStar").AddComponent<UISprite>().gameObject;
-			}
-		}
-
-		static string Text(object screen, string label) { return ((UILabel)Get(screen, label)).text; }
 
 		/// <summary>Opens the world-boss lobby and waits for its boss info and season time.</summary>
 		static UIWbPersonalLobbyPanel OpenBossLobby()
@@ -573,7 +553,7 @@ namespace Game.Tests
 			Invoke(buy, "JJClickEvent", new GameObject("btnOk"), UIEffectSound.NONE);
 			Assert.True(Wait(() => InfoMgr.PTR._pFarmUserInfo.GetFarmAttackCount() == Const.FARM_ATK_CNT - 1));
 			Assert.Equal(Server("duelist").Info.iCash, InfoMgr.PTR._kAccountInfo.iCash);
-			Assert.Equal("1/" + Const.FARM_ATK_CNT, ((UILabel)Get(lobby.FarmWindow, "_lbAtkCnt")).text);
+			Assert.Equal("1/" + Const.FARM_ATK_CNT, Text(lobby.FarmWindow, "_lbAtkCnt"));
 			Assert.True(((GameObject)Get(lobby.FarmWindow, "_btnAddAtkCnt")).activeSelf);
 		}
 	}
