@@ -43,18 +43,6 @@ namespace StandInServer
 			return list;
 		}
 
-		static ItemInfo AddItem(Account a, int tableId, int count)
-		{
-			ItemInfo item = a.Items.Find(i => i.iTableID == tableId);
-			if (item == null)
-			{
-				item = new ItemInfo { iServerId = a.NextServerId++, iTableID = tableId, iCount = 0 };
-				a.Items.Add(item);
-			}
-			item.iCount += count;
-			return item;
-		}
-
 		IEnumerable<HostID> SessionsOf(Account a)
 		{
 			foreach (KeyValuePair<HostID, Account> s in new List<KeyValuePair<HostID, Account>>(m_sessions))
@@ -226,8 +214,8 @@ namespace StandInServer
 					loser.PvpScore -= loser.PvpLastLoss;
 					acc.PvpSquad = tactics;
 					acc.PvpEnemy = null;
-					ItemInfo token = AddItem(acc, 68, win ? 10 : 5);
-					ItemInfo ticket = AddItem(acc, Const.FAST_AUTO_TIKET, 1);
+					ItemInfo token = acc.AddItem(68, win ? 10 : 5);
+					ItemInfo ticket = acc.AddItem(Const.FAST_AUTO_TIKET, 1);
 					data = Pack(m =>
 					{
 						Epic.Marshaler.Write(m, PvpRankOf(acc, PvpRanking()));
@@ -332,7 +320,7 @@ namespace StandInServer
 					acc.BossDamage += damage;
 					DateTime now = DateTime.Now;
 					acc.BossLogs.Add(new WorldUserBossLog { iBossTableID = m_boss.iBossTableID, iDamage = damage, iIsKilled = killed ? 1 : 0, iBattleDate = now.Year * 10000 + now.Month * 100 + now.Day, iBattleTime = now.Hour * 100 + now.Minute });
-					ItemInfo token = AddItem(acc, Const.WORLDBOSS_TOKEN, killed ? 6 : 1);
+					ItemInfo token = acc.AddItem(Const.WORLDBOSS_TOKEN, killed ? 6 : 1);
 					WorldUserBossInfo after = BossNow();
 					if (killed) m_boss.iCurHP = m_boss.iMaxHP;
 					data = Pack(m => { Epic.Marshaler.Write(m, after); m.Write(token.iServerId); m.Write(token.iCount); });
