@@ -38,6 +38,50 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J2_TitleWithoutStoredIdSignsUpThroughMembershipPopup()
+		{
+			System.IO.File.Delete(System.IO.Path.Combine(Application.persistentDataPath, "IDFile"));
+			Program.RegisterScenes();
+			Application.LoadLevel(Program.FIRST_SCENE);
+			Assert.True(Wait(() => Application.loadedLevelName == "MainTitle"));
+
+			// The title scene's sign-up form, as its scene object would hold it.
+			GameObject form = new GameObject("MembershipPopup");
+			Func<string, Type, GameObject> part = (path, type) =>
+			{
+				GameObject go = form;
+				foreach (string name in path.Split('/'))
+				{
+					Transform t = go.transform.Find(name);
+					if (t == null) { t = new GameObject(name).transform; t.parent = go.transform; }
+					go = t.gameObject;
+				}
+				if (type != null) go.AddComponent(type);
+				return go;
+			};
+			UIInput id = part("Input/InputID", typeof(UIInput)).GetComponent<UIInput>();
+			UIInput pw = part("Input/InputPW", typeof(UIInput)).GetComponent<UIInput>();
+			part("Input/InputReconfirmPW", typeof(UIInput));
+			part("Buttons/btnCancel", null);
+			GameObject register = part("Buttons/btnRegister", null);
+			MembershipPopup popup = form.AddComponent<MembershipPopup>();
+			Assert.True(Wait(() => typeof(MembershipPopup).GetField("m_cbAction", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(popup) != null), "form not shown");
+
+			// Only letters and digits pass the ID check: nothing is sent for another ID.
+			id.value = "bad id!";
+			pw.value = "pw7";
+			register.SendMessage("OnClick");
+			Wait(() => false, 1f);
+			Assert.False(Fx.Server.Accounts.ContainsKey("bad id!"));
+
+			id.value = "signup7";
+			register.SendMessage("OnClick");
+			Assert.True(Wait(() => Application.loadedLevelName == "Lobby", 30f), "lobby not reached");
+			Assert.Equal("pw7", Fx.Server.Accounts["signup7"].Password);
+			Assert.Equal(1, InfoMgr.PTR._kAccountInfo.iAccountLv);
+		}
+
+		[Fact]
 		public void J2_RegisterThenCreateNickThenLogin()
 		{
 			Connect();
