@@ -26,16 +26,16 @@ public static class Program
 		Host.RegisterScene("Lobby", () => new GameObject("LobbySceneLoader").AddComponent<LobbySceneLoader>());
 		Host.RegisterScene("StagePvP", () => new GameObject("PvpMgr").AddComponent<PvpMgr>());
 		Host.RegisterScene("Stage_InfiniteDungeon", () => new GameObject("InfinityStageMgr").AddComponent<InfinityStageMgr>());
-		Host.RegisterScene("Stage_01", () =>
+		// Missing art: the actors' models are blank, the in-game UIs and the clear camera bare components.
+		Func<Transform, string, Type, Transform> part = (parent, name, type) =>
 		{
-			// Missing art: the actors' models are blank, the in-game UI and the clear camera bare components.
-			Func<Transform, string, Type, Transform> part = (parent, name, type) =>
-			{
-				GameObject g = new GameObject(name);
-				g.transform.parent = parent;
-				g.AddComponent(type);
-				return g.transform;
-			};
+			GameObject g = new GameObject(name);
+			g.transform.parent = parent;
+			g.AddComponent(type);
+			return g.transform;
+		};
+		Action prefabs = () =>
+		{
 			Action<GameObject> actor = go =>
 			{
 				part(part(go.transform, "Model", typeof(Animation)), "BODYCOLLIDER", typeof(BoxCollider));
@@ -46,6 +46,7 @@ public static class Program
 			foreach (MercenaryTbl t in MercenaryTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab, actor);
 			foreach (TransformerTbl t in TransformerTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab, actor);
 			Host.RegisterPrefab("Prefab/UINew/IngameUI", go => go.AddComponent<StageIngameUI>());
+			Host.RegisterPrefab("Prefab/UINew/WorldBossInGameUI", go => go.AddComponent<WorldBossInGameUI>());
 			Host.RegisterPrefab("Prefab/UINew/DamageText", go =>
 			{
 				DamageText text = go.AddComponent<DamageText>();
@@ -53,19 +54,43 @@ public static class Program
 					if (f.FieldType.IsSubclassOf(typeof(Behaviour))) f.SetValue(text, part(go.transform, f.Name, f.FieldType).GetComponent(f.FieldType));
 			});
 			Host.RegisterPrefab("Prefab/Stage/ClearCamera", go => go.AddComponent<ClearCamera>());
-			// The stage's manager with the step-1 spots of the hero and mercenaries (Pos/1) and step 1 (Steps/1).
+		};
+		// A stage's manager with each step's spots of the hero and mercenaries (Pos/<step>: H, M1, M2; a farm
+		// also has the 27 monster points E and 2 rival points B of each step) and its steps (Steps/<step>).
+		Action<int, StageMgr.eType> stage = (count, type) =>
+		{
+			prefabs();
 			GameObject mgr = new GameObject("StageMgr");
-			GameObject pos = new GameObject("1"), steps = new GameObject("Steps");
-			pos.transform.parent = new GameObject("Pos").transform;
-			pos.transform.parent.parent = steps.transform.parent = mgr.transform;
-			new GameObject("1").transform.parent = steps.transform;
-			foreach (string spot in new[] { "H", "M1", "M2" }) new GameObject(spot).transform.parent = pos.transform;
-			// As the scene holds it: its serialized lists are empty, not null.
+			Transform pos = new GameObject("Pos").transform, steps = new GameObject("Steps").transform;
+			pos.parent = steps.parent = mgr.transform;
+			for (int i = 1; i <= count; i++)
+			{
+				Transform step = new GameObject(i.ToString()).transform;
+				step.parent = pos;
+				new GameObject(i.ToString()).transform.parent = steps;
+				foreach (string spot in new[] { "H", "M1", "M2" }) new GameObject(spot).transform.parent = step;
+				for (int e = 0; type == StageMgr.eType.FARM && e < 29; e++) new GameObject((e < 27 ? "E" : "B") + e).transform.parent = step;
+			}
+			// As the scene holds it: its stage type is set and its serialized lists are empty, not null.
 			mgr.SetActive(false);
-			StageMgr stage = mgr.AddComponent<StageMgr>();
-			stage.lsActiveEffect = new System.Collections.Generic.List<ActiveEffect>();
-			stage.lsBarrierEffect = new System.Collections.Generic.List<BarrierEffect>();
+			StageMgr stageMgr = mgr.AddComponent<StageMgr>();
+			stageMgr.m_eStageType = type;
+			stageMgr.lsActiveEffect = new System.Collections.Generic.List<ActiveEffect>();
+			stageMgr.lsBarrierEffect = new System.Collections.Generic.List<BarrierEffect>();
 			mgr.SetActive(true);
+		};
+		Host.RegisterScene("Stage_01", () => stage(1, StageMgr.eType.NORMAL));
+		// The farm maps of FarmMapData, three steps each.
+		for (int map = 1; map <= 3; map++) Host.RegisterScene("Farm" + map, () => stage(3, StageMgr.eType.FARM));
+		// The world boss stage: the boss manager with the hero and mercenary spots (Pos/H, M1, M2).
+		Host.RegisterScene("Stage_WorldBoss", () =>
+		{
+			prefabs();
+			GameObject mgr = new GameObject("BossStageMgr");
+			Transform pos = new GameObject("Pos").transform;
+			pos.parent = mgr.transform;
+			foreach (string spot in new[] { "H", "M1", "M2" }) new GameObject(spot).transform.parent = pos;
+			mgr.AddComponent<BossStageMgr>();
 		});
 	}
 

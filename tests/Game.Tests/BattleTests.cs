@@ -200,6 +200,31 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J6_BossAndFarmStagesLoadTheirScenesAndStageData()
+		{
+			LoadAccount();
+			ResLoadMgr.PTR.Init();
+			Program.RegisterScenes();
+			// Stage 9001 names BossStgMons/Stage_1.csv: scene Stage_WorldBoss, the boss (enemy 2000) in step 1.
+			BossStageMgr.iHpMax = BossStageMgr.iHpNow = 100000;
+			StageSelector.LoadBossStage((int)eSP_STAGE.Worldboss);
+			Assert.True(Wait(() => Application.loadedLevelName == "Stage_WorldBoss", 20f));
+			Assert.Equal(9001, BossStageMgr.PTR._iStageId);
+			Assert.Equal(1, BossStageMgr.PTR._iStepCnt);
+			Assert.Equal(100000, MonMgr.PTR.StepMon[1][0].GetComponent<Enemy>().pStats.iHp);
+
+			// Farm map 1 (stage row 90001): three steps of three waves (one monster each) from FarmMonsterData.
+			InfoMgr.PTR._pFarmPlunderInfo._Level = 1;	// the rival picked on the plunder map
+			StageSelector.LoadFarmStage(1);
+			Assert.True(Wait(() => Application.loadedLevelName == "Farm1", 20f));
+			Assert.Equal(StageMgr.eType.FARM, StageMgr.PTR.m_eStageType);
+			Assert.Equal(1, StageMgr.s_iTblid);
+			Assert.Equal(3, MonMgr.PTR.StepMon[3].Count);
+			// Step 1's first wave comes at once.
+			Assert.True(Wait(() => MonMgr.PTR._lsSummonedEnemy.Count == 1));
+		}
+
+		[Fact]
 		public void Battle_DotTicksAndBuffTimers()
 		{
 			Enemy mon = EnterStage();

@@ -88,6 +88,16 @@ namespace Game.Tests
 			}
 		}
 
+		/// <summary>Runs the program's start with a stored login into the lobby: MainTitle loads the
+		/// tables and the account into InfoMgr and wires the pushes to their managers.</summary>
+		protected static void EnterLobby(string id = "tester", string pw = "tester1")
+		{
+			Program.StoreLogin(id, pw);
+			Program.RegisterScenes();
+			Application.LoadLevel(Program.FIRST_SCENE);
+			Assert.True(Wait(() => Application.loadedLevelName == "Lobby", 30f), "lobby not reached");
+		}
+
 		/// <summary>Runs frames until the condition holds (at most 10 simulated seconds).</summary>
 		protected static bool Wait(Func<bool> done, float seconds = 10f)
 		{

@@ -27,15 +27,7 @@ namespace Game.Tests
 				a.iCash = System.Math.Max(a.iCash, 1000);
 				a.iGold = System.Math.Max(a.iGold, 20000);
 			}
-			Assert.Equal(0, Login("tester", "tester1"));
-			int r;
-			Call<int>(cb => Net.BaseInfo_RequestAll(x => cb(x, 0)), out r);
-			foreach (HeroInfo h in (List<HeroInfo>)Obj(cb => Net.Character_RequestHeroInformation(0, cb))) InfoMgr.PTR.AddHeroInfo(h);
-			foreach (ItemInfo i in (List<ItemInfo>)Obj(cb => Net.Item_RequestItemInformation(0, cb))) InfoMgr.PTR.AddItemInfo(i);
-			foreach (MercenaryInfo m in (List<MercenaryInfo>)Obj(cb => Net.Character_RequestMercenaryInformation(0, cb))) InfoMgr.PTR.AddMercenaryInfo(m);
-			InfoMgr.PTR.UpdateTeam((List<TeamInfo>)Obj(cb => Net.BaseInfo_RequestTeamInformation(cb)));
-			foreach (TransformerInfo t in (List<TransformerInfo>)Obj(cb => Net.Character_RequestTransInformation(0, cb))) InfoMgr.PTR.AddTransformerInfo(t);
-			InfoMgr.PTR._lsSkillData = (List<NetSkillData>)Obj(cb => Net.SkillGetlist(cb));
+			EnterLobby();
 			Lobby();
 			QuestionBox q = Screen<QuestionBox>();
 			Widgets(Get(q, "btnPositive"));

@@ -27,14 +27,7 @@ namespace Game.Tests
 				m_acc.Info.iCash = Math.Max(m_acc.Info.iCash, 1000);
 				m_acc.Info.iPlayPoint = Math.Max(m_acc.Info.iPlayPoint, 200);
 			}
-			Assert.Equal(0, Login(id, pw));
-			int r = -1;
-			Net.BaseInfo_RequestAll(x => r = x);
-			Assert.True(Wait(() => r == 0));
-			foreach (ItemInfo i in (List<ItemInfo>)Call<object>(cb => Net.Item_RequestItemInformation(0, (x, o) => cb(x, o)), out r)) InfoMgr.PTR.AddItemInfo(i);
-			foreach (MercenaryInfo m in (List<MercenaryInfo>)Call<object>(cb => Net.Character_RequestMercenaryInformation(0, (x, o) => cb(x, o)), out r)) InfoMgr.PTR.AddMercenaryInfo(m);
-			Call<object>(cb => Net.BaseInfo_RequestUserGetDailyCount((x, o) => cb(x, o)), out r);
-			InfoMgr.PTR._VIPInfo = (NetVIPData)Call<object>(cb => Net.RequestVIPInfomation((x, o) => cb(x, o)), out r);
+			EnterLobby(id, pw);
 			Lobby();
 		}
 

@@ -18,12 +18,9 @@ namespace Game.Tests
 
 		/// <summary>Runs the start into the lobby (as J1), then gives the lobby controller the parts its
 		/// prefabs hold: bare components under a kept, inactive holder, so they keep what is set.</summary>
-		GameObject EnterLobby()
+		GameObject LobbyWithParts()
 		{
-			Program.StoreLogin("tester", "tester1");
-			Program.RegisterScenes();
-			Application.LoadLevel(Program.FIRST_SCENE);
-			Assert.True(Wait(() => Application.loadedLevelName == "Lobby", 30f), "lobby not reached");
+			EnterLobby();
 			GameObject holder = new GameObject("Prefabs");
 			holder.SetActive(false);
 			Object.DontDestroyOnLoad(holder);
@@ -168,7 +165,7 @@ namespace Game.Tests
 		[Fact]
 		public void J7_DeveloperViewsGrantItemsAndCheatClear()
 		{
-			GameObject holder = EnterLobby();
+			GameObject holder = LobbyWithParts();
 			ItemInfo potions = InfoMgr.PTR.GetItemInfoFromItemId(1);
 			int before = potions.iCount;
 			Part<CheatViewForDev>(holder).OnClickBtnEtc(new GameObject("btnHpPotionBig"));
@@ -221,7 +218,7 @@ namespace Game.Tests
 		[Fact]
 		public void J8_LobbyStackOpensAndClosesTheBundlesAsTheLobbyRegistersThem()
 		{
-			GameObject holder = EnterLobby();
+			GameObject holder = LobbyWithParts();
 			LobbyUIController ui = LobbyUIController.Inst;
 			UIBase.MainPanel home = Part<UIBase.MainPanel>(holder), worldmap = Part<UIBase.MainPanel>(holder), inven = Part<UIBase.MainPanel>(holder);
 			UIBase.BaseSubPanel menu = Part<UIBase.BaseSubPanel>(holder), topbar = Part<UIBase.BaseSubPanel>(holder);
@@ -274,7 +271,7 @@ namespace Game.Tests
 				Tester.Info.iStamina = 60;
 				Tester.ThemeOf(1).iSpecialLowDungeonCnt = 0;
 			}
-			GameObject holder = EnterLobby();
+			GameObject holder = LobbyWithParts();
 			// Theme 1 as its stage clears leave it.
 			InfoMgr.PTR._pWorldmapInfo.UpdateThemeInfo(1, new ThemeInfo { iThemeId = 1 });
 			WorldmapStageInfo info = Part<WorldmapStageInfo>(holder);
@@ -327,7 +324,7 @@ namespace Game.Tests
 		public void J10_TreasureUseMarksTheThemeTreasureUsed()
 		{
 			lock (Fx.Server.SyncRoot) Tester.ThemeOf(1).eStageTreasure2 = StageUseState.Open;
-			GameObject holder = EnterLobby();
+			GameObject holder = LobbyWithParts();
 			InfoMgr.PTR._pWorldmapInfo.UpdateThemeInfo(1, new ThemeInfo { iThemeId = 1, eStageTreasure2 = StageUseState.Open });
 			StageRewardPopup popup = Part<StageRewardPopup>(holder);
 			Set(popup, "m_iThemeId", 1);
