@@ -17,21 +17,6 @@ namespace Game.Tests
 
 		Account Tester { get { return Fx.Server.Accounts["tester"]; } }
 
-		/// <summary>Logs in and fills InfoMgr's lists as MainTitle does.</summary>
-		static void LoadAccount()
-		{
-			Assert.Equal(0, Login("tester", "tester1"));
-			int r;
-			Call<int>((cb) => NetworkMain.Instance.BaseInfo_RequestAll(x => cb(x, 0)), out r);
-			foreach (HeroInfo h in Call<object>(cb => NetworkMain.Instance.Character_RequestHeroInformation(0, (x, p) => cb(x, p)), out r) as List<HeroInfo>) InfoMgr.PTR.AddHeroInfo(h);
-			foreach (ItemInfo i in Call<object>(cb => NetworkMain.Instance.Item_RequestItemInformation(0, (x, p) => cb(x, p)), out r) as List<ItemInfo>) InfoMgr.PTR.AddItemInfo(i);
-			foreach (MercenaryInfo m in Call<object>(cb => NetworkMain.Instance.Character_RequestMercenaryInformation(0, (x, p) => cb(x, p)), out r) as List<MercenaryInfo>) InfoMgr.PTR.AddMercenaryInfo(m);
-			InfoMgr.PTR.UpdateTeam(Call<object>(cb => NetworkMain.Instance.BaseInfo_RequestTeamInformation((x, p) => cb(x, p)), out r) as List<TeamInfo>);
-			foreach (TransformerInfo t in Call<object>(cb => NetworkMain.Instance.Character_RequestTransInformation(0, (x, p) => cb(x, p)), out r) as List<TransformerInfo>) InfoMgr.PTR.AddTransformerInfo(t);
-			InfoMgr.PTR._lsSkillData = Call<object>(cb => NetworkMain.Instance.SkillGetlist((x, p) => cb(x, p)), out r) as List<NetSkillData>;
-			Call<object>(cb => NetworkMain.Instance.BaseInfo_RequestUserGetDailyCount((x, p) => cb(x, p)), out r);
-		}
-
 		static ByteArray Rmi(Action<NetworkMain.ReceiveEventRMI> send, out int result)
 		{
 			return Call<ByteArray>(cb => send((x, p) => cb(x, p)), out result);
@@ -45,7 +30,7 @@ namespace Game.Tests
 		[Fact]
 		public void J12_StageClearReplyIsAppliedByTheClearPopup()
 		{
-			LoadAccount();
+			EnterLobby();
 			StageTblMgr.PTR.Init();
 			int gold = InfoMgr.PTR._kAccountInfo.iGold, potions = InfoMgr.PTR.GetItemInfoFromItemId(1).iCount;
 			int heroExp = InfoMgr.PTR.GetTeamHeroInfo().iExp;
@@ -82,7 +67,7 @@ namespace Game.Tests
 		[Fact]
 		public void J13_RandomMonsterRewardAndHeroRevive()
 		{
-			LoadAccount();
+			EnterLobby();
 			int result, gold = Tester.Info.iGold, cash = Tester.Info.iCash;
 			Message m = new Message(Rmi(NetworkMain.Instance.RequestRandomMonsterReward, out result));
 			byte type; int amount;
@@ -102,7 +87,7 @@ namespace Game.Tests
 		[Fact]
 		public void J14_FastBattleOnceAndFiveTimesSpendTicketsAndStamina()
 		{
-			LoadAccount();
+			EnterLobby();
 			int result;
 			Rmi(cb => NetworkMain.Instance.Stage_RequestClearFastAuto(2, cb), out result);
 			Assert.Equal((int)eSE_TYPE.eSE_Stage_FastAutoFailed_ClearInfoNotFound, result);
@@ -134,7 +119,7 @@ namespace Game.Tests
 		[Fact]
 		public void J15_DailyAndSpecialDungeonsCountEntries()
 		{
-			LoadAccount();
+			EnterLobby();
 			lock (Fx.Server.SyncRoot) { Tester.Info.iStamina = 60; Tester.Daily.byDailyEnterClearCnt = 4; }
 			int result;
 			Message m = new Message(Rmi(cb => NetworkMain.Instance.Stage_RequestDailyPlayStart(1001, cb), out result));
@@ -163,7 +148,7 @@ namespace Game.Tests
 		/// <summary>Enters stage 1 as the stage screen does and returns its monster once a respawn rule has switched it on.</summary>
 		static Enemy EnterStage()
 		{
-			LoadAccount();
+			EnterLobby();
 			ResLoadMgr.PTR.Init();
 			Program.RegisterScenes();
 			StageSelector.LoadStage(1);
@@ -202,7 +187,7 @@ namespace Game.Tests
 		[Fact]
 		public void J6_BossAndFarmStagesLoadTheirScenesAndStageData()
 		{
-			LoadAccount();
+			EnterLobby();
 			ResLoadMgr.PTR.Init();
 			Program.RegisterScenes();
 			// Stage 9001 names BossStgMons/Stage_1.csv: scene Stage_WorldBoss, the boss (enemy 2000) in step 1.
