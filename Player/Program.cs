@@ -1,11 +1,21 @@
 using System;
+using System.Collections.Concurrent;
 using System.IO;
+using System.Text;
+using System.Threading;
 using UnityEngine;
 
 /// <summary>
 /// The start: does the engine's part. It registers, for each scene name the scripts load, the root
-/// objects with the components that drive that scene, loads the first scene and runs frames.
-/// Usage: Player [--id ID --password PW] [--seconds N]
+/// objects with the components that drive that scene and the views (Views*.cs), loads the first
+/// scene and runs frames, taking typed commands on its standard input as a player's taps:
+///   click PATH       the press and click on the active object at PATH (names from a scene root, '/' between)
+///   type PATH TEXT   the text into the UIInput at PATH
+///   back             the back key for one frame
+///   wait SECONDS     runs frames for that long
+///   show             prints the active objects under the UI roots, labels with their text, toggles and inputs
+///   quit             ends (so does the end of the input)
+/// Usage: Player [--id ID --password PW]
 /// The ID and password, when given, are stored where InitialInfoLoader reads them, as on a device
 /// that has logged in before.
 /// </summary>
@@ -13,19 +23,30 @@ public static class Program
 {
 	public const string FIRST_SCENE = "AssetBundle";
 
+	/// <summary>Registers a scene: its views first, then its driver.</summary>
+	static void Scene(string name, Action driver)
+	{
+		Host.RegisterScene(name, () =>
+		{
+			Views.Build(name);
+			driver();
+		});
+	}
+
 	public static void RegisterScenes()
 	{
-		Host.RegisterScene(FIRST_SCENE, () => new GameObject("AssetBundlePanel").AddComponent<AssetBundlePanel>());
-		Host.RegisterScene("MainTitle", () => new GameObject("MainTitle").AddComponent<MainTitle>());
-		Host.RegisterScene("MainLoad", () =>
+		Views.Register();
+		Scene(FIRST_SCENE, () => new GameObject("AssetBundlePanel").AddComponent<AssetBundlePanel>());
+		Scene("MainTitle", () => new GameObject("MainTitle").AddComponent<MainTitle>());
+		Scene("MainLoad", () =>
 		{
 			GameObject go = new GameObject("MainLoad");
 			go.AddComponent<BackgroundSceneLoader>();
 			go.AddComponent<LoadScene>();
 		});
-		Host.RegisterScene("Lobby", () => new GameObject("LobbySceneLoader").AddComponent<LobbySceneLoader>());
-		Host.RegisterScene("StagePvP", () => new GameObject("PvpMgr").AddComponent<PvpMgr>());
-		Host.RegisterScene("Stage_InfiniteDungeon", () => new GameObject("InfinityStageMgr").AddComponent<InfinityStageMgr>());
+		Scene("Lobby", () => new GameObject("LobbySceneLoader").AddComponent<LobbySceneLoader>());
+		Scene("StagePvP", () => new GameObject("PvpMgr").AddComponent<PvpMgr>());
+		Scene("Stage_InfiniteDungeon", () => new GameObject("InfinityStageMgr").AddComponent<InfinityStageMgr>());
 		// Missing art: the actors' models are blank, the in-game UIs and the clear camera bare components.
 		Func<Transform, string, Type, Transform> part = (parent, name, type) =>
 		{
@@ -79,11 +100,11 @@ public static class Program
 			stageMgr.lsBarrierEffect = new System.Collections.Generic.List<BarrierEffect>();
 			mgr.SetActive(true);
 		};
-		Host.RegisterScene("Stage_01", () => stage(1, StageMgr.eType.NORMAL));
+		Scene("Stage_01", () => stage(1, StageMgr.eType.NORMAL));
 		// The farm maps of FarmMapData, three steps each.
-		for (int map = 1; map <= 3; map++) Host.RegisterScene("Farm" + map, () => stage(3, StageMgr.eType.FARM));
+		for (int map = 1; map <= 3; map++) Scene("Farm" + map, () => stage(3, StageMgr.eType.FARM));
 		// The world boss stage: the boss manager with the hero and mercenary spots (Pos/H, M1, M2).
-		Host.RegisterScene("Stage_WorldBoss", () =>
+		Scene("Stage_WorldBoss", () =>
 		{
 			prefabs();
 			GameObject mgr = new GameObject("BossStageMgr");
@@ -100,9 +121,104 @@ public static class Program
 			new string[] { InitialInfoLoader.eLOGIN_TYPE.eNotnic.ToString(), id, password });
 	}
 
+	/// <summary>The active object at PATH: names from an active scene root down, '/' between.</summary>
+	public static GameObject Find(string path)
+	{
+		string[] names = path.Split('/');
+		foreach (GameObject root in Host.Roots())
+		{
+			if (root.name != names[0] || !root.activeSelf) continue;
+			Transform t = root.transform;
+			for (int i = 1; t != null && i < names.Length; i++)
+			{
+				Transform next = null;
+				foreach (Transform child in t)
+					if (child.name == names[i] && child.gameObject.activeSelf) { next = child; break; }
+				t = next;
+			}
+			if (t != null) return t.gameObject;
+		}
+		return null;
+	}
+
+	// The active object at PATH, waiting for it a few seconds as a player waits for a screen.
+	static GameObject Await(string path)
+	{
+		GameObject go = null;
+		Host.RunUntil(() => (go = Find(path)) != null, 10f);
+		return go;
+	}
+
+	/// <summary>Runs one typed command and the frames after it; returns what it prints.</summary>
+	public static string Command(string line)
+	{
+		string[] words = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0) return "";
+		string output = "";
+		GameObject go;
+		switch (words[0])
+		{
+			case "click":
+				if (words.Length < 2) return "usage: click PATH\n";
+				if ((go = Await(words[1])) == null) return "no active object at " + words[1] + "\n";
+				// As the event camera sends a tap: press, release, click.
+				UICamera.currentTouchID = -1;
+				UICamera.currentTouch = UICamera.GetTouch(-1);
+				go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+				go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+				go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+				break;
+			case "type":
+				if (words.Length < 2) return "usage: type PATH TEXT\n";
+				if ((go = Await(words[1])) == null || go.GetComponent<UIInput>() == null) return "no active input at " + words[1] + "\n";
+				go.GetComponent<UIInput>().value = words.Length > 2 ? words[2] : "";
+				break;
+			case "back":
+				Host.PressKey(KeyCode.Escape);
+				break;
+			case "wait":
+				float seconds;
+				if (words.Length < 2 || !float.TryParse(words[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds)) return "usage: wait SECONDS\n";
+				Host.RunUntil(() => false, seconds);
+				return "";
+			case "show":
+				output = Show();
+				break;
+			default:
+				return "unknown command: " + words[0] + " (click, type, back, wait, show, quit)\n";
+		}
+		Host.RunUntil(() => false, 0.5f);
+		return output;
+	}
+
+	/// <summary>Each active object under the UI roots with its path; labels with their text, inputs with
+	/// their value, toggles with their state.</summary>
+	public static string Show()
+	{
+		StringBuilder sb = new StringBuilder();
+		sb.AppendLine("Scene: " + Application.loadedLevelName);
+		foreach (GameObject root in Host.Roots())
+			if (root.activeSelf && (root.GetComponentsInChildren<UIRoot>(true).Length > 0 || root.GetComponentsInChildren<UIRect>(true).Length > 0))
+				Show(root.transform, root.name, sb);
+		return sb.ToString();
+	}
+
+	static void Show(Transform t, string path, StringBuilder sb)
+	{
+		sb.Append(path);
+		UILabel label = t.GetComponent<UILabel>();
+		UIInput input = t.GetComponent<UIInput>();
+		UIToggle toggle = t.GetComponent<UIToggle>();
+		if (input != null) sb.Append(" [input] \"" + input.value + "\"");
+		else if (label != null) sb.Append(" \"" + label.text.Replace("\n", "\\n") + "\"");
+		if (toggle != null) sb.Append(toggle.value ? " [on]" : " [off]");
+		sb.AppendLine();
+		foreach (Transform child in t)
+			if (child.gameObject.activeSelf) Show(child, path + "/" + child.name, sb);
+	}
+
 	public static int Main(string[] args)
 	{
-		float seconds = 60f;
 		string id = null, password = null;
 		for (int i = 0; i + 1 < args.Length; i += 2)
 		{
@@ -110,7 +226,6 @@ public static class Program
 			{
 				case "--id": id = args[i + 1]; break;
 				case "--password": password = args[i + 1]; break;
-				case "--seconds": seconds = float.Parse(args[i + 1]); break;
 			}
 		}
 
@@ -121,9 +236,29 @@ public static class Program
 
 		RegisterScenes();
 		Application.LoadLevel(FIRST_SCENE);
-		bool reached = Host.RunUntil(() => Application.loadedLevelName == "Lobby", seconds);
-		// A few more frames let the lobby's loader run as far as its scene objects allow.
-		Host.RunUntil(() => false, 1f);
+
+		// Typed lines are read beside the frames, which run while no command is waiting.
+		BlockingCollection<string> lines = new BlockingCollection<string>();
+		Thread reader = new Thread(() =>
+		{
+			string line;
+			while ((line = Console.ReadLine()) != null) lines.Add(line);
+			lines.CompleteAdding();
+		});
+		reader.IsBackground = true;
+		reader.Start();
+		while (!Host.QuitRequested)
+		{
+			string line;
+			if (lines.TryTake(out line))
+			{
+				Console.WriteLine("> " + line);
+				if (line.Trim() == "quit") break;
+				Console.Write(Command(line));
+			}
+			else if (lines.IsCompleted) break;
+			else Host.RunUntil(() => lines.Count > 0 || lines.IsCompleted, 0.1f);
+		}
 
 		AccountInfo account = InfoMgr.PTR._kAccountInfo;
 		Console.WriteLine("Scene: " + Application.loadedLevelName);
@@ -131,6 +266,6 @@ public static class Program
 		{
 			Console.WriteLine(string.Format("Account: gold {0}, cash {1}, level {2}", account.iGold, account.iCash, account.iAccountLv));
 		}
-		return reached ? 0 : 1;
+		return 0;
 	}
 }

@@ -59,6 +59,12 @@ namespace UnityEngine
             return go;
         }
 
+        /// <summary>The key is down during the next frame.</summary>
+        public static void PressKey(KeyCode key) { Input.s_down = key; }
+
+        /// <summary>The scene's root objects (active or not).</summary>
+        public static GameObject[] Roots() { return s_objects.FindAll(go => Object.Alive(go) && go.transform.m_parent == null).ToArray(); }
+
         /// <summary>Loads the scene now (destroying what is not kept) instead of at the next frame.</summary>
         public static void LoadFirstScene(string name)
         {
@@ -97,6 +103,7 @@ namespace UnityEngine
                     foreach (Component c in go.m_components.ToArray())
                         if (!(c is MonoBehaviour) && Object.Alive(c)) c.EngineUpdate();
             StepCoroutines(2);
+            Input.s_down = KeyCode.None;
             foreach (KeyValuePair<Object, float> d in s_destroyQueue.ToArray())
                 if (d.Value <= Time.time + 1E-05f) { s_destroyQueue.Remove(d); DestroyNow(d.Key); }
             Time.Advance();
@@ -128,6 +135,7 @@ namespace UnityEngine
             s_pendingScene = null; s_pendingOp = null; s_owner = null;
             QuitRequested = false;
             FrameHook = null;
+            Input.s_down = KeyCode.None;
             Application.s_loadedLevelName = "";
             Time.ResetClock();
             Random.seed = 0;

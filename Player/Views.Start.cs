@@ -1,0 +1,32 @@
+using UnityEngine;
+
+/// <summary>The views of the start: the title's sign-up form, the lobby scene's roots and the lobby's prefabs.</summary>
+public static partial class Views
+{
+	static partial void Start()
+	{
+		Title();
+		Lobby();
+	}
+
+	/// <summary>Scene "MainTitle": the sign-up form that MainTitle shows when no login is stored.</summary>
+	static void Title()
+	{
+		Scene("MainTitle", () => Root("TitleNGUIRoot", root =>
+		{
+			root.AddComponent<UIRoot>();
+			GameObject form = Part(root, "MembershipPopup");
+			Part(form, "Input/InputID", typeof(UIInput));
+			Part(form, "Input/InputPW", typeof(UIInput));
+			Part(form, "Input/InputReconfirmPW", typeof(UIInput));
+			Part(form, "Buttons/btnCancel");
+			Part(form, "Buttons/btnRegister");
+			Script<MembershipPopup>(form);
+		}));
+	}
+
+	/// <summary>Scene "Lobby" and the lobby's prefabs.</summary>
+	static void Lobby()
+	{
+	}
+}
