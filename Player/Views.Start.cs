@@ -7,6 +7,7 @@ public static partial class Views
 	{
 		Title();
 		Lobby();
+		Worldmap();
 	}
 
 	/// <summary>Scene "MainTitle": the sign-up form that MainTitle shows when no login is stored.</summary>
@@ -27,6 +28,12 @@ public static partial class Views
 
 	/// <summary>Scene "Lobby" and the lobby's prefabs.</summary>
 	static void Lobby()
+	{
+	}
+
+	/// <summary>The option popup, the developer views, the world map, the team check popup and the stage
+	/// rewards' popups.</summary>
+	static void Worldmap()
 	{
 	}
 }
