@@ -29,6 +29,180 @@ public static partial class Views
 	/// <summary>Scene "Lobby" and the lobby's prefabs.</summary>
 	static void Lobby()
 	{
+		// The lobby's guide (missing art: a blank model, whose part the lobby panel finds by name).
+		Scene("Lobby", () =>
+		{
+			foreach (OperatorTbl t in OperatorTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab1, go => Part(go, "bandi_a1"));
+		});
+		Scene("Lobby", () => Root("LobbyNGUIRoot", root =>
+		{
+			root.AddComponent<UIRoot>();
+			Background(Part(root, "Cam01.Background"));
+			GameObject ui = Part(root, "Cam03.UI", typeof(Camera));
+			Script<UINamePanel>(Part(ui, "00.NamePanel"), (go, panel) =>
+			{
+				Set(panel, "mLbHero", Part<UILabel>(go, "lb_hero"));
+				Set(panel, "mLbTrans", Part<UILabel>(go, "lb_trans"));
+				Set(panel, "mLbMerc1", Part<UILabel>(go, "lb_merc1"));
+				Set(panel, "mLbMerc2", Part<UILabel>(go, "lb_merc2"));
+			});
+			LobbyPanel(Part(ui, "00.LobbyPanel"));
+			Menu(Part(ui, "99.MenuPanel"));
+			TopBar(Part(ui, "99.TopBarPanel"));
+			// Shown only when the lobby pushes it (UIKey.Dev).
+			Script<CheatViewForDev>(Part(ui, "CheatViewForDev")).gameObject.SetActive(false);
+			GameObject message = Part(root, "Cam06.Message", typeof(Camera));
+			Script<UILoadingPanel>(Part(message, "UILoadingPanel", typeof(UIPanel)), (go, panel) => Part<UILabel>(go, "lbCount"));
+			Script<MessageBox>(Part(message, "MessageBox"), (go, box) =>
+			{
+				Part<UILabel>(go, "lb_msg");
+				Part(go, "btn_ok");
+			});
+			Script<QuestionBox>(Part(message, "QuestionBox"), (go, box) =>
+			{
+				Part<UILabel>(go, "lb_msg");
+				foreach (string button in new[] { "TwoButtonContainer/btn_positive", "TwoButtonContainer/btn_negative", "OneButtonContainer/btn_ok" })
+					Part<UILabel>(Part(go, button, typeof(EpicButton)), "lbText");
+				// The two-button layout is the one shown until a one-button question asks otherwise.
+				Part(go, "OneButtonContainer").SetActive(false);
+			});
+			Script<BuyQuestionBox>(Part(message, "BuyQuestionBox"), (go, box) =>
+			{
+				Part(go, "spIcon", typeof(UISprite));
+				Part(go, "spPriceIcon", typeof(UISprite));
+				Part(go, "lbItemName", typeof(UILabel));
+				Part(go, "lbPrice", typeof(UILabel));
+				Part(go, "lbMsg", typeof(UILabel));
+				Part(go, "ItemSlotPivot");
+				Part(go, "btnOk");
+				Part(go, "btnCancle");
+			});
+			Script<UseItemQuestionBox>(Part(message, "UseItemQuestionBox"), (go, box) =>
+			{
+				Part(go, "ItemSlot", typeof(ItemSlot));
+				Part(go, "spIcon", typeof(UISprite));
+				Part(go, "lbItemName", typeof(UILabel));
+				Part(go, "btnOk");
+				Part(go, "btnCancle");
+			});
+			Script<ItemLackPopup>(Part(message, "ItemLackPopup"), (go, popup) =>
+			{
+				Part(go, "lbList", typeof(UILabel));
+				Part(go, "btnClose");
+			});
+		}));
+		Prefab<TempCharacterController>("Prefab/UINew/LobbyCharacterRoot");
+		Prefab<OperatorController>("Prefab/UINew/LobbyOperator", (go, op) => Part(go, "OperatorRect", typeof(OperatorRect)));
+		Prefab<TutorialPanel>("Prefab/UINew/TutorialPanel");
+		// The developer views: the new one's item list and its count buttons (the grant's rules are J7's).
+		Prefab<CheatViewForDevNew>("Prefab/UINew/CheatViewForDevNew", (go, view) =>
+		{
+			foreach (string button in new[] { "btn_1", "btn_10", "btn_100", "btn_500" }) Part(go, "Buttons/" + button);
+			Script<EpicRecycledScrollView>(Part(go, "ScrollView", typeof(UIPanel)), (g, list) => Part(g, "Grid", typeof(EpicGridForNGUI)));
+			Part(go, "Child/ItemSlotPivot");
+			Part(go, "lbItemName", typeof(UILabel));
+		});
+	}
+
+	// The lobby's background: its camera, sprite and the scroller that moves the cameras.
+	static void Background(GameObject go)
+	{
+		Script<BackgroundMgr>(go, (bg, mgr) =>
+		{
+			mgr.bgCamera = Part<Camera>(bg, "bgCamera");
+			mgr.mSprBackground = Part<UISprite>(bg, "mSprBackground");
+			mgr.scroller = Script<TempLobbyScroller>(Part(bg, "scroller"), (g, scroller) =>
+			{
+				scroller.mainScrollCamera = new TempLobbyScroller.CameraBundle { camera = mgr.bgCamera };
+				// The mushroom in the background opens the developer view: its tap goes to the scroller's handler.
+				UIEventListener.Get(Part(g, "spr_mushrooms")).onClick = button => scroller.SendMessage("onClickEvent", button);
+			});
+		});
+	}
+
+	// The home screen's panel: the account's money and level (MoneyInfoUpdater), the buttons its
+	// scripts look up and those the prefab binds to the panel's click handler.
+	static void LobbyPanel(GameObject go)
+	{
+		Script<MoneyInfoUpdater>(go);
+		Script<UILobbyPanel>(go, (g, panel) =>
+		{
+			Part(g, "Anchor_TopLeft/Account/Buttons/btnVip");
+			Part(g, "Anchor_TopLeft/Account/Buttons/btnAccount");
+			Part(g, "Anchor_TopRight/btnChat/spAlarm");
+			Part(g, "Anchor_TopRight/btn_Friends/Alarm");
+			Part(g, "Anchor_TopRight/btnShowMeTheMoney");
+			panel._tfBandiCollider = Part(g, "btnBandi").transform;
+			Part<UILabel>(Part(g, "spBandiMsgBox", typeof(UISprite)), "lbMsg");
+			foreach (string button in new[] { "Anchor_TopRight/btn_Friends", "Anchor_TopRight/btn_option", "Anchor_TopRight/1.Key/btn_keyShop",
+				"Anchor_TopRight/2.Gold/btn_goldShop", "Anchor_TopRight/3.Jewelry/btn_jwShop", "Anchor_TopRight/4.PlayPoint/btn_playPoint" })
+				UIEventListener.Get(Part(g, button)).onJJClick = panel.onJJSoundClick;
+		});
+	}
+
+	// The menu: its buttons, named as the lobby panel's click handler tells them apart, with their
+	// alarms, and the login event panel.
+	static void Menu(GameObject go)
+	{
+		Script<MenuPanel>(go, (g, menu) =>
+		{
+			string[,] buttons = {
+				{ "_btnTeam", "btnTeam" }, { "_btnHero", "btnHero" }, { "_btnTranformer", "btnTransformer" },
+				{ "_btnMercenary", "btnMercenary" }, { "_btnInventory", "btnInventory" }, { "_btnRandomShop", "btnRandomShop" },
+				{ "_btnSummonShop", "btnSummonShop" }, { "_btnMission", "btnMission" }, { "_btnPost", "btnPost" },
+				{ "_btnFight", "btn_fight" }, { "_btnAdventure", "btn_adventure" }, { "_btnParm", "btnParm" } };
+			for (int i = 0; i < buttons.GetLength(0); i++)
+			{
+				GameObject button = Part(g, buttons[i, 1]);
+				Set(menu, buttons[i, 0], button);
+				UIEventListener.Get(button).onClick = menu.onClickEvent;
+			}
+			Part<UILabel>(g, "btnMission/MissionAlarm/lbTxt");
+			Part<UILabel>(g, "btnPost/PostAlarm/lbTxt");
+			Part<UILabel>(g, "btnInventory/Alarm/lbTxt");
+			Part<UILabel>(g, "btnMercenary/Alarm/lbTxt");
+			Part(g, "btnParm/Alarm");
+			Part<UILabel>(g, "btnParm/Lock/lbLevel");
+			menu._loginEventPanel = LoginEvent(Part(g, "LoginEventPanel"));
+			// Opened by the lobby once the event notices are checked.
+			menu._loginEventPanel.gameObject.SetActive(false);
+		});
+	}
+
+	// The attendance calendar: its labels, the tap that closes it and its day cells.
+	static LoginEventPanel LoginEvent(GameObject go)
+	{
+		return Script<LoginEventPanel>(go, (g, panel) =>
+		{
+			Part<UILabel>(g, "lbTitle");
+			Part<UILabel>(g, "lbMsg");
+			Part<UILabel>(g, "Base/lbDays");
+			Part(g, "Base/spFadeBg");
+			for (int day = 1; day <= 20; day++)
+			{
+				GameObject cell = Part(g, "Grid/" + day);
+				Part<UILabel>(cell, "lbVIP").gameObject.SetActive(false);
+				Part<UILabel>(cell, "lbDays");
+				Part(cell, "spDim").SetActive(false);
+				Part(cell, "ItemSlotPivot");
+			}
+		});
+	}
+
+	// The top bar of the screens above home: back, friends, chat, the shops' buttons and the money.
+	static void TopBar(GameObject go)
+	{
+		Script<MoneyInfoUpdater>(go);
+		Script<TopBarMgr>(go, (g, bar) =>
+		{
+			Part(g, "Anchor_TopLeft/btn_back");
+			Part(g, "Anchor_TopRight/btnFriend");
+			Part(g, "Anchor_TopRight/btnChat/spAlarm");
+			Part(g, "Anchor_TopRight/1.Key/btn_keyShop");
+			Part(g, "Anchor_TopRight/2.Gold/btn_goldShop");
+			Part(g, "Anchor_TopRight/3.Jewelry/btn_jwShop");
+			Part(g, "Anchor_TopRight/4.PlayPoint/btn_playPoint");
+		});
 	}
 
 	/// <summary>The option popup, the developer views, the world map, the team check popup and the stage

@@ -229,14 +229,14 @@ namespace UnityEngine
         Mouse0 = 323, Mouse1, Mouse2
     }
 
-    // No buttons or touches; a key is down for the one frame after Host.PressKey.
+    // No buttons or touches; a key is down for the one frame after Host.PressKey and up in the next.
     public static class Input
     {
-        internal static KeyCode s_down = KeyCode.None;
+        internal static KeyCode s_down = KeyCode.None, s_up = KeyCode.None;
         public static Vector3 mousePosition { get { return Vector3.zero; } }
         public static bool GetKey(KeyCode key) { return key != KeyCode.None && key == s_down; }
         public static bool GetKeyDown(KeyCode key) { return key != KeyCode.None && key == s_down; }
-        public static bool GetKeyUp(KeyCode key) { return false; }
+        public static bool GetKeyUp(KeyCode key) { return key != KeyCode.None && key == s_up; }
         public static bool GetMouseButtonDown(int button) { return false; }
         public static bool GetMouseButtonUp(int button) { return false; }
     }

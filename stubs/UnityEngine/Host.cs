@@ -59,7 +59,7 @@ namespace UnityEngine
             return go;
         }
 
-        /// <summary>The key is down during the next frame.</summary>
+        /// <summary>The key is down during the next frame and released in the frame after.</summary>
         public static void PressKey(KeyCode key) { Input.s_down = key; }
 
         /// <summary>The scene's root objects (active or not).</summary>
@@ -103,6 +103,7 @@ namespace UnityEngine
                     foreach (Component c in go.m_components.ToArray())
                         if (!(c is MonoBehaviour) && Object.Alive(c)) c.EngineUpdate();
             StepCoroutines(2);
+            Input.s_up = Input.s_down;
             Input.s_down = KeyCode.None;
             foreach (KeyValuePair<Object, float> d in s_destroyQueue.ToArray())
                 if (d.Value <= Time.time + 1E-05f) { s_destroyQueue.Remove(d); DestroyNow(d.Key); }
@@ -135,7 +136,7 @@ namespace UnityEngine
             s_pendingScene = null; s_pendingOp = null; s_owner = null;
             QuitRequested = false;
             FrameHook = null;
-            Input.s_down = KeyCode.None;
+            Input.s_down = Input.s_up = KeyCode.None;
             Application.s_loadedLevelName = "";
             Time.ResetClock();
             Random.seed = 0;

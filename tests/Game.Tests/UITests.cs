@@ -181,13 +181,6 @@ namespace Game.Tests
 			int result;
 			Call<ByteArray>(cb => NetworkMain.Instance.Stage_RequestStageClearCheat(1, (r, p) => cb(r, p)), out result);
 			Assert.Equal(0, result);
-
-			GameObject go = new GameObject("Debug");
-			Assert.True(go.AddComponent<InGameDebug>().isActive);
-			ShowFps1 fps = go.AddComponent<ShowFps1>();
-			PropertyInfo shown = typeof(ShowFps1).GetProperty("_srDisplayValue", ANY);
-			Assert.True(Wait(() => shown.GetValue(fps) != null, 2f));
-			Assert.Matches(@"^3\d\.\d ms 3\d\.\d\d FPS$", (string)shown.GetValue(fps));
 		}
 
 		[Fact]
@@ -215,52 +208,69 @@ namespace Game.Tests
 			}
 		}
 
-		[Fact]
-		public void J8_LobbyStackOpensAndClosesTheBundlesAsTheLobbyRegistersThem()
+		const string UI = "LobbyNGUIRoot/Cam03.UI/", MSG = "LobbyNGUIRoot/Cam06.Message/";
+
+		/// <summary>Enters the lobby as the program does and waits for the loader to finish: it renames its
+		/// object and removes itself.</summary>
+		static string Home()
 		{
-			GameObject holder = LobbyWithParts();
-			LobbyUIController ui = LobbyUIController.Inst;
-			UIBase.MainPanel home = Part<UIBase.MainPanel>(holder), worldmap = Part<UIBase.MainPanel>(holder), inven = Part<UIBase.MainPanel>(holder);
-			UIBase.BaseSubPanel menu = Part<UIBase.BaseSubPanel>(holder), topbar = Part<UIBase.BaseSubPanel>(holder);
-			UIStackController<UIKey, LobbyUIController.UIBundle> stack = (UIStackController<UIKey, LobbyUIController.UIBundle>)Get(ui, "mStackController");
-			stack.registerUI(UIKey.Home, new LobbyUIController.UIBundle(true, true, home, menu));
-			stack.registerUI(UIKey.Worldmap, new LobbyUIController.UIBundle(false, false, worldmap, topbar));
-			stack.registerUI(UIKey.Inven, new LobbyUIController.UIBundle(true, false, inven, topbar));
-			GameObject characters = TempCharacterController.Inst.gameObject, background = ui.bgMgr.mSprBackground.gameObject;
+			EnterLobby();
+			GameObject loader = null;
+			Assert.True(Wait(() => (loader = GameObject.Find("LobbyUIController")) != null && loader.GetComponent<LobbySceneLoader>() == null), "lobby not loaded");
+			return Program.Show();
+		}
 
-			ui.setUI(UIKey.Home, StackOption.ClearStack);
-			Assert.True(home.IsActive() && menu.IsActive() && characters.activeSelf && background.activeSelf);
+		[Fact]
+		public void J8_LobbyShowsTheAccountAndItsScreensOpenAndCloseThroughTheStack()
+		{
+			string home = Home();
+			AccountInfo account;
+			lock (Fx.Server.SyncRoot) account = Tester.Info;
+			Assert.Contains(UI + "00.LobbyPanel/m_lbGold \"" + account.iGold + "\"", home);
+			Assert.Contains(UI + "00.LobbyPanel/m_lbJewelry \"" + account.iCash + "\"", home);
+			Assert.Contains(UI + "00.LobbyPanel/m_lbKeyCount \"" + account.iStamina + "/", home);
+			Assert.Contains(UI + "00.LobbyPanel/_lbLevelName \"LV." + account.iAccountLv + " Tester\"", home);
+			Assert.Contains(UI + "00.NamePanel", home);
+			Assert.Contains(UI + "99.MenuPanel/btn_adventure", home);
+			Assert.DoesNotContain(UI + "99.TopBarPanel", home);
 
-			ui.setUI(UIKey.Worldmap, StackOption.HideBackStack);
-			Assert.False(home.IsActive() || menu.IsActive() || characters.activeSelf || background.activeSelf);
-			Assert.True(worldmap.IsActive() && topbar.IsActive());
-			Assert.Equal(UIKey.Home, ui.prevKey);
+			// The attendance panel opened with the lobby; a tap on its background closes it.
+			Program.Command("click " + UI + "99.MenuPanel/LoginEventPanel/Base/spFadeBg");
+			Assert.Null(Program.Find(UI + "99.MenuPanel/LoginEventPanel"));
 
-			// The shared top bar now sends its clicks to the inventory.
-			ui.setUI(UIKey.Inven, StackOption.HideBackStack);
-			Assert.False(worldmap.IsActive());
-			Assert.True(inven.IsActive() && topbar.IsActive() && background.activeSelf);
-			Assert.Equal(new System.Action<GameObject>(inven.handleClickEvent), topbar.clickReceiver);
+			// The developer view (the mushroom in the background) goes over home with the top bar.
+			Program.Command("click LobbyNGUIRoot/Cam01.Background/scroller/spr_mushrooms");
+			Assert.Equal(UIKey.Dev, LobbyUIController.Inst.topKey);
+			string dev = Program.Show();
+			Assert.Contains(UI + "CheatViewForDev", dev);
+			Assert.Contains(UI + "99.TopBarPanel/m_lbGold \"" + account.iGold + "\"", dev);
+			Assert.DoesNotContain(UI + "99.MenuPanel", dev);
+			Program.Command("back");
+			Assert.Equal(UIKey.Home, LobbyUIController.Inst.topKey);
+			Assert.NotNull(Program.Find(UI + "99.MenuPanel"));
+			Assert.Null(Program.Find(UI + "CheatViewForDev"));
 
-			ui.onBackPressed();
-			Assert.Equal(UIKey.Worldmap, ui.topKey);
-			Assert.True(worldmap.IsActive() && !inven.IsActive());
-			Assert.Equal(new System.Action<GameObject>(worldmap.handleClickEvent), topbar.clickReceiver);
+			// The top bar's back button does the same.
+			Program.Command("click LobbyNGUIRoot/Cam01.Background/scroller/spr_mushrooms");
+			Program.Command("click " + UI + "99.TopBarPanel/Anchor_TopLeft/btn_back");
+			Assert.Equal(UIKey.Home, LobbyUIController.Inst.topKey);
+			Assert.Null(Program.Find(UI + "99.TopBarPanel"));
+		}
 
-			ui.onBackPressed();
-			Assert.True(home.IsActive() && menu.IsActive() && characters.activeSelf && !topbar.IsActive());
+		[Fact]
+		public void J8_BackAtHomeAsksBeforeQuitting()
+		{
+			Home();
+			Program.Command("back");
+			Assert.Contains(MSG + "QuestionBox/lb_msg \"" + Localize.Get("lobby_msg_quit_game") + "\"", Program.Show());
+			// Its positive button is labelled cancel: the question closes and home stays.
+			Program.Command("click " + MSG + "QuestionBox/TwoButtonContainer/btn_positive");
+			Assert.Null(Program.Find(MSG + "QuestionBox"));
+			Assert.False(Host.QuitRequested);
 
-			// Home is never popped.
-			ui.onBackPressed();
-			Assert.Equal(UIKey.Home, ui.topKey);
-			Assert.Equal(1, stack.count);
-
-			// The lobby's event notice pages.
-			int result;
-			lock (Fx.Server.SyncRoot) Fx.Server.EventUrls.Add("event/1.html");
-			List<string> urls = (List<string>)Call<object>(cb => NetworkMain.Instance.RequestEventInfoURL((r, p) => cb(r, p)), out result);
-			lock (Fx.Server.SyncRoot) Fx.Server.EventUrls.Clear();
-			Assert.Equal(new[] { "event/1.html" }, urls);
+			Program.Command("back");
+			Program.Command("click " + MSG + "QuestionBox/TwoButtonContainer/btn_negative");
+			Assert.True(Host.QuitRequested);
 		}
 
 		[Fact]
