@@ -1,6 +1,6 @@
 /// <summary>
-/// Patch state for the BUNDLE load type. No bundle server is configured for this build, so a check
-/// finds no files to download and a started patch completes at once.
+/// Patch state for the BUNDLE load type. A check with files to download reports their count; with
+/// none it completes at once, and a started patch completes when processed.
 /// </summary>
 public class AssetBundlePatcher
 {

@@ -3,9 +3,8 @@ using UnityEngine;
 namespace KSPlugins
 {
     /// <summary>
-    /// Loads assets by path as the asset bundles hand them out, here from the project's Resources
-    /// folder; a path that finds nothing gives null. The bool is the bundle loader's flag and
-    /// changes nothing when every asset sits in Resources.
+    /// Loads assets by path from Resources; a path that finds nothing gives null. bBundle is the
+    /// asset-bundle flag, which these loaders do not read.
     /// </summary>
     public class KSResource
     {

@@ -1,5 +1,4 @@
 using Epic;
-using GameEnum;
 using Nettention.Proud;
 using System;
 using System.Collections;

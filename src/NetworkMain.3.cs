@@ -5,8 +5,6 @@ using UnityEngine;
 
 public partial class NetworkMain : MonoBehaviour
 {
-
-
     /// <summary>
     /// Stores the callback before sending, so it is already in place if the reply comes back
     /// quickly. This applies to every request method here.

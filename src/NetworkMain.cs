@@ -95,6 +95,10 @@ public partial class NetworkMain : MonoBehaviour
     public bool             m_IsInitialized;
     public bool             m_CanPlay;
 
+    /// <summary>
+    /// The stub receives server messages and the proxy sends requests. Every request in this class
+    /// goes to HostID.HostID_Server.
+    /// </summary>
     private EpicHeroC2S.Proxy       m_C2SProxy;
     private EpicHeroS2C.Stub        m_S2CStub;
 
@@ -168,6 +172,11 @@ public partial class NetworkMain : MonoBehaviour
 
     private ReceiveEventRMI         mCB_Exshop_MahonGetList;
     private ReceiveEventRMI         mCB_Exshop_MahonRefreshList_CASH;
+    /// <summary>
+    /// There is one callback field per request kind, so only one callback per kind can wait at a
+    /// time. A second request of the same kind, sent before the first reply, replaces the first
+    /// caller's callback.
+    /// </summary>
     private ReceiveEventRMI         mCB_Exshop_MahonChange;
     private ReceiveEventRMI         mCB_Exshop_ItemGetList;
     private ReceiveEventRMI         mCB_Exshop_ItemRefreshList_CASH;
@@ -188,6 +197,10 @@ public partial class NetworkMain : MonoBehaviour
     private ReceiveEventObj         mCB_Exshop_BuyPackage;
     private ReceiveEventObj         mCB_Exshop_BuyPackageConfirm;
 
+    /// <summary>
+    /// Fields set through Setup... methods are persistent notification callbacks. The others are
+    /// one-shot reply callbacks that the request methods set.
+    /// </summary>
     private ReceiveEventObjectOnly  _cbNotifyRevengeInfo;
     private ReceiveEventRMI         _cbFarmRecord;
     private ReceiveEventRMI         _cbPlunderList;

@@ -18,7 +18,7 @@ public static class ObjectUtils
 			SetActive(c.gameObject, _on);
 	}
 
-	// The same, for callers that name the flag active:
+	// A nullable flag: only true shows the object.
 	public static void SetActive(GameObject go, bool? active)
 	{
 		SetActive(go, active == true);

@@ -41,6 +41,9 @@ namespace EpicHeroS2C
         /// Stub.ReplySystemVersionDelegate and so on. Here Result is the only argument, an Int32
         /// that nothing in this class interprets.
         /// </summary>
+        /// <remarks>
+        /// Carries only a status code, with no payload.
+        /// </remarks>
         public delegate bool ReplySystemVersionDelegate( Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 Result );
         
         /** @ingroup EpicHeroDotNETS2C 
@@ -51,6 +54,9 @@ namespace EpicHeroS2C
         /// <summary>
         /// This carries only an Int32 Result. Nothing here limits which calls it may follow.
         /// </summary>
+        /// <remarks>
+        /// Carries only a status code. No payload says which request it answers.
+        /// </remarks>
         public delegate bool NotifyErrorDelegate( Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 Result );
         
         /** @ingroup EpicHeroDotNETS2C 
@@ -73,6 +79,10 @@ namespace EpicHeroS2C
         /// This has the same argument list as ReplyLogin. Either delegate type can wrap the same
         /// method, but each field has to be assigned separately.
         /// </summary>
+        /// <remarks>
+        /// This Google login reply, the guest login reply and the plain login reply share one
+        /// shape: status, nick, then a byte login type. They are still three separate messages.
+        /// </remarks>
         public delegate bool ReplyGooglePlusLoginDelegate( Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 Result, String Nick, Byte LoginType );
         
         /** @ingroup EpicHeroDotNETS2C 
@@ -137,6 +147,10 @@ namespace EpicHeroS2C
         /// and CheckResult is the Boolean outcome of the nick check. A handler reading only one of
         /// them loses information.
         /// </summary>
+        /// <remarks>
+        /// CheckResult is the answer to the nickname check and is kept apart from Result, the
+        /// status of the request itself.
+        /// </remarks>
         public delegate bool ReplyChangeNickCheckDelegate( Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 Result, Boolean CheckResult );
         
         /** @ingroup EpicHeroDotNETS2C 
@@ -158,6 +172,10 @@ namespace EpicHeroS2C
         /// TransResult is a Byte that is separate from the Int32 Result. Both reach the handler
         /// unchanged, and this class gives meaning to neither of them.
         /// </summary>
+        /// <remarks>
+        /// Two separate outcomes arrive here: the int Result and the byte TransResult. One does not
+        /// imply the other.
+        /// </remarks>
         public delegate bool ReplyAccountTransferToGoogleDelegate( Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 Result, Byte TransResult );
         
         /** @ingroup EpicHeroDotNETS2C 
@@ -209,6 +227,10 @@ namespace EpicHeroS2C
         /// vecClearList is a List&lt;Int32&gt;. It may be empty, for example before any tutorial
         /// step has been cleared, and nothing here sorts it or removes duplicates.
         /// </summary>
+        /// <remarks>
+        /// The clear list is a list of plain ints. This signature says nothing about their order or
+        /// whether duplicates can appear.
+        /// </remarks>
         public delegate bool ReplyTutorialInfomationDelegate( Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 Result, List<Int32> vecClearList );
         
         /** @ingroup EpicHeroDotNETS2C 
@@ -269,6 +291,10 @@ namespace EpicHeroS2C
         /// <summary>
         /// This has a single TeamInfo, unlike the PVP hero change, which sends raw bytes.
         /// </summary>
+        /// <remarks>
+        /// Like the PvP team replies, the hero, mercenary and transformer changes for the normal
+        /// team each return the full TeamInfo.
+        /// </remarks>
         public delegate bool ReplyTeamHeroChangeDelegate( Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 Result, TeamInfo Team );
         
         /** @ingroup EpicHeroDotNETS2C 
@@ -332,6 +358,10 @@ namespace EpicHeroS2C
         /// <summary>
         /// This has a single TeamInfo after Result.
         /// </summary>
+        /// <remarks>
+        /// Mercenary and transformer changes for PvP return the whole TeamInfo, so the handler can
+        /// replace its copy of the team instead of patching a single slot.
+        /// </remarks>
         public delegate bool ReplyPVPTeamMercenaryChangeDelegate( Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 Result, TeamInfo Team );
         
         /** @ingroup EpicHeroDotNETS2C 
@@ -342,6 +372,10 @@ namespace EpicHeroS2C
         /// <summary>
         /// This has a single TeamInfo after Result.
         /// </summary>
+        /// <remarks>
+        /// Identical signature to ReplyEquipMercenaryForTeamBuff, but a separate message. Keep the two handlers
+        /// distinct, or the PvP team and the normal team cannot be told apart.
+        /// </remarks>
         public delegate bool ReplyEquipMercenaryForPVPTeamBuffDelegate( Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 Result, TeamInfo Team );
         
         /** @ingroup EpicHeroDotNETS2C 
@@ -382,6 +416,10 @@ namespace EpicHeroS2C
         /// <summary>
         /// This has the same shape as ReplyItemNew: one ItemInfo after Result.
         /// </summary>
+        /// <remarks>
+        /// Returns a single typed ItemInfo for the bought item. The new-item reply (ReplyItemNew) has
+        /// the same shape.
+        /// </remarks>
         public delegate bool ReplyItemBuyDelegate( Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 Result, ItemInfo NewItem );
         
         /** @ingroup EpicHeroDotNETS2C 
@@ -496,6 +534,10 @@ namespace EpicHeroS2C
         /// Result are both Int32, swapping them in a handler compiles and gives wrong values. The
         /// list can be empty, and nothing here checks for null.
         /// </summary>
+        /// <remarks>
+        /// Carries the player's total cash alongside the new heroes, so a single reply updates both
+        /// the currency and the hero list.
+        /// </remarks>
         public delegate bool ReplyHeroNewDelegate( Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 Result, Int32 TotalCash, List<HeroInfo> Packet );
         
         /** @ingroup EpicHeroDotNETS2C 
@@ -667,6 +709,10 @@ namespace EpicHeroS2C
         /// RemainTime is an Int32 after Result. Its unit is not stated in this class, and zero or a
         /// negative value is passed on unchanged.
         /// </summary>
+        /// <remarks>
+        /// RemainTime is a plain int. This signature does not fix its unit, and the two other
+        /// free-time replies (ReplyDrawMercenaryItemFreeTime, ReplyDrawMercenaryGetFreeTime) have the same shape.
+        /// </remarks>
         public delegate bool ReplyDrawHeroItemFreeTimeDelegate( Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 Result, Int32 RemainTime );
         
         /** @ingroup EpicHeroDotNETS2C 
@@ -921,6 +967,10 @@ namespace EpicHeroS2C
         /// A notification with no Result: bOpen alone says whether PVP is open. If the server sends
         /// the same value twice, the handler receives both, so it should tolerate a repeated state.
         /// </summary>
+        /// <remarks>
+        /// One message both opens and closes PvP. The bool decides which, so a handler must act on
+        /// false as well as true.
+        /// </remarks>
         public delegate bool NotifyPvpOpenDelegate( Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Boolean bOpen );
         
         /** @ingroup EpicHeroDotNETS2C 
@@ -1273,6 +1323,10 @@ namespace EpicHeroS2C
         /// This has the same argument shape as ReplyExShopBuyPackage: one NetTotalShopInfoData
         /// after Result, not a list.
         /// </summary>
+        /// <remarks>
+        /// Carries a typed shop snapshot instead of raw bytes, so it is decoded by the stub rather
+        /// than by the handler. The package purchase (ReplyExShopBuyPackage) has the same shape.
+        /// </remarks>
         public delegate bool ReplyExShopBuyPackageConfirmDelegate( Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 Result, NetTotalShopInfoData totalshopData );
         
         /** @ingroup EpicHeroDotNETS2C 
@@ -1303,6 +1357,9 @@ namespace EpicHeroS2C
         /// <summary>
         /// pHero is a single HeroInfo, not a list, so only the changed hero arrives.
         /// </summary>
+        /// <remarks>
+        /// Returns the whole HeroInfo after a skill is equipped, not just the slot that changed.
+        /// </remarks>
         public delegate bool ReplySkillEquipDelegate( Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 Result, HeroInfo pHero );
         
         /** @ingroup EpicHeroDotNETS2C 
@@ -1355,6 +1412,10 @@ namespace EpicHeroS2C
         /// is only a Boolean bOpen and no Result, and repeated identical values are passed through
         /// unchanged.
         /// </summary>
+        /// <remarks>
+        /// Like the PvP toggle, a single message covers both opening and closing, depending on
+        /// bOpen.
+        /// </remarks>
         public delegate bool NotifyWorldUserBossEventOpenDelegate( Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Boolean bOpen );
         
         /** @ingroup EpicHeroDotNETS2C 
@@ -1489,6 +1550,10 @@ namespace EpicHeroS2C
         /// <summary>
         /// There is no Result. vecFriendList is a List&lt;NetFriendInfo_Game&gt; that may be empty.
         /// </summary>
+        /// <remarks>
+        /// Same element type as the friend-list reply (ReplyFriendList), but with no Result field. A
+        /// handler shared between the two has to cope with the status being absent here.
+        /// </remarks>
         public delegate bool NotifyFriendAddDelegate( Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, List<NetFriendInfo_Game> vecFriendList );
         
         /** @ingroup EpicHeroDotNETS2C 
@@ -1533,6 +1598,10 @@ namespace EpicHeroS2C
         /// The byte payload is named RecommandFriends, not Packet, but like every ByteArray payload
         /// it has to be decoded by the handler.
         /// </summary>
+        /// <remarks>
+        /// The payload is still raw bytes, only with the parameter named RecommandFriends instead
+        /// of Packet. Its position after Result is what matters when decoding.
+        /// </remarks>
         public delegate bool ReplyRecommendFriendsDelegate( Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 Result, Nettention.Proud.ByteArray RecommandFriends );
         
         /** @ingroup EpicHeroDotNETS2C 
@@ -1575,6 +1644,11 @@ namespace EpicHeroS2C
         /// <summary>
         /// This is another notification that carries a Result in front of its ByteArray Packet.
         /// </summary>
+        /// <remarks>
+        /// Where an int Result comes before a ByteArray Packet, the Packet is a raw payload that
+        /// the handler decodes itself. Nothing in this signature ties the Packet's layout to the
+        /// Result value, so the two have to be read together by whoever decodes them.
+        /// </remarks>
         public delegate bool NotifyAttendanceInfoDelegate( Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 Result, Nettention.Proud.ByteArray Packet );
         
         /** @ingroup EpicHeroDotNETS2C 
@@ -1598,6 +1672,10 @@ namespace EpicHeroS2C
         /// still compiles and shows the nick as the text. Nothing in this class checks either
         /// string for null or for being empty.
         /// </summary>
+        /// <remarks>
+        /// Sends back the target nick and the message text together with the status, so the handler
+        /// does not need to keep its own copy of what was sent.
+        /// </remarks>
         public delegate bool ReplyChatWisperDelegate( Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 Result, String TargetNick, String Msg );
         
         /** @ingroup EpicHeroDotNETS2C 
@@ -1720,6 +1798,9 @@ namespace EpicHeroS2C
         /// Result and no payload, so the call itself is the whole signal. Any state the handler
         /// needs has to come from what the game already holds.
         /// </summary>
+        /// <remarks>
+        /// Has no fields, so the arrival of the message is itself the whole signal.
+        /// </remarks>
         public delegate bool NotifyFarmTimeCompleteDelegate( Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext );
         
         /** @ingroup EpicHeroDotNETS2C 
@@ -1783,6 +1864,11 @@ namespace EpicHeroS2C
         /// order is enforced only by position, not by type. A handler should match them to
         /// ReplyEventClear and NotifyEventEnd by eventID.
         /// </summary>
+        /// <remarks>
+        /// Start carries a clear condition as well as the event ID, while the end message
+        /// (NotifyEventEnd) carries only the ID. A handler that needs the condition when an event ends
+        /// has to keep it from the start message.
+        /// </remarks>
         public delegate bool NotifyEventStartDelegate( Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 eventID, Int32 clearCondition );
         
         /** @ingroup EpicHeroDotNETS2C 
@@ -1808,6 +1894,10 @@ namespace EpicHeroS2C
         /// as an item ID or a count as gold. A reward of zero gold or zero count reaches the
         /// handler unchanged, because nothing here filters it out.
         /// </summary>
+        /// <remarks>
+        /// Rewards arrive as three separate ints rather than a packet. Changing any of them means
+        /// changing the order of the fields on both ends.
+        /// </remarks>
         public delegate bool ReplyEventClearDelegate( Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 result, Int32 rewardGold, Int32 rewardItemID, Int32 rewardItemCount );
         
         /** @ingroup EpicHeroDotNETS2C 
@@ -1870,6 +1960,15 @@ namespace EpicHeroS2C
         /// The lowercase result comes before a String Message. Nothing in this class acts on a
         /// kick, so disconnecting or leaving the current scene is up to the assigned handler.
         /// </summary>
+        /// <remarks>
+        /// Every handler takes the sending host, then the RMI context the message arrived with,
+        /// then the message's own fields in the order the server writes them. Reordering, retyping,
+        /// adding or dropping a field shifts every later field in that message, so a signature may
+        /// change only together with the server's matching declaration. The bool return tells
+        /// ProudNet whether the message was handled. Kick and the broadcast notice (NotifyAllClientNotify)
+        /// have identical signatures but are separate messages, so a shared handler cannot tell
+        /// them apart from its arguments.
+        /// </remarks>
         public delegate bool NotifyAllClientKickDelegate( Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, Int32 result, String Message );
         
         /** @ingroup EpicHeroDotNETS2C 
