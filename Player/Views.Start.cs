@@ -10,7 +10,9 @@ public static partial class Views
 		Worldmap();
 	}
 
-	/// <summary>Scene "MainTitle": the sign-up form that MainTitle shows when no login is stored.</summary>
+	/// <summary>Scene "MainTitle": the sign-up form that MainTitle shows when no login is stored, and the
+	/// LobbyUIController whose message box and loading panel (hidden until shown) the form's ID check and
+	/// MainTitle's refused replies and lost connection show their messages in.</summary>
 	static void Title()
 	{
 		Scene("MainTitle", () => Root("TitleNGUIRoot", root =>
@@ -23,6 +25,17 @@ public static partial class Views
 			Part(form, "Buttons/btnCancel");
 			Part(form, "Buttons/btnRegister");
 			Script<MembershipPopup>(form);
+
+			GameObject box = Part(root, "MessageBox");
+			Part(box, "lb_msg", typeof(UILabel));
+			Part(box, "btn_ok");
+			box.SetActive(false);
+			GameObject loading = Part(root, "UILoadingPanel");
+			Part(loading, "lbCount", typeof(UILabel));
+			loading.SetActive(false);
+			LobbyUIController ui = Part<LobbyUIController>(root, "LobbyUIController");
+			Set(ui, "mMessageView", Script<MessageBox>(box));
+			ui.mLoading = Script<UILoadingPanel>(loading);
 		}));
 	}
 

@@ -3,11 +3,14 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Driver of the MainTitle scene: loads the tables, strings and options, joins the game server,
-/// logs in with the stored ID (or the one MembershipPopup takes), reads the account data into
-/// InfoMgr and moves on to the lobby. Each reply starts the next request.
+/// logs in with the stored ID (or signs up through the scene's MembershipPopup), reads the account
+/// data into InfoMgr and moves on to the lobby. Each reply starts the next request; a refused one
+/// shows its message through the scene's LobbyUIController and stops there.
 /// </summary>
 public class MainTitle : MonoBehaviour
 {
+	private MembershipPopup m_pMembershipPopup;
+
 	void Start()
 	{
 		ResLoadMgr.PTR.Init();
@@ -15,6 +18,9 @@ public class MainTitle : MonoBehaviour
 		Localize.Load();
 		Localize.SelectLanguage(OptionMgr.PTR.eLanguage.ToString());
 		JsonLoader.CheckSoundOption();
+
+		// The scene's controller holds the message box and loading panel that the title's messages use.
+		LobbyUIController.Inst = FindObjectOfType<LobbyUIController>();
 
 		NetworkMain.Instance.InitializeNetworkSystem();
 		NetworkMain.Instance.SetupErrorMessageCallback(NotifyMgr.PTR._CbReceiveSystemMsg);
@@ -35,16 +41,46 @@ public class MainTitle : MonoBehaviour
 		NetworkMain.Instance.System_RequestVersion(CbVersion);
 	}
 
+	/// <summary>
+	/// A failed join (0) shows that the server is not reached; leaving (1) or the server going
+	/// offline (2) shows the lobby's disconnection message, out of game only, as the chat
+	/// connection's leave does.
+	/// </summary>
 	void OnDisconnect(int code)
 	{
 		Debug.LogError("MainTitle - server connection lost : " + code);
+		if (code == 0)
+		{
+			LobbyUIController.Inst.showMsgWithBtn(Networks.Msg.SERVER_NOT_CONNECTED, LobbyUIController.Inst.InitAndGotoLobby);
+		}
+		else if (InfoMgr.PTR.gameMode == GameMode.OUT_GAME)
+		{
+			LobbyUIController.Inst.SmServerDisconnected();
+		}
+	}
+
+	/// <summary>
+	/// A refused reply's result names its message (the eSE_TYPE name as the localization key), as
+	/// the lobby's reply handlers show theirs.
+	/// </summary>
+	bool IsRefused(int result)
+	{
+		if (result == (int)eSE_TYPE.eSE_OK)
+		{
+			return false;
+		}
+
+		Debug.LogError("MainTitle - refused : " + (eSE_TYPE)result);
+		LobbyUIController.Inst.showMsgWithBtn(Localize.Get(((eSE_TYPE)result).ToString()), null);
+		return true;
 	}
 
 	void CbVersion(int result)
 	{
 		if (result != (int)eSE_TYPE.eSE_OK)
 		{
-			Debug.LogError("MainTitle - version check failed : " + result);
+			Debug.LogError("MainTitle - version check failed : " + (eSE_TYPE)result);
+			LobbyUIController.Inst.showMsgWithBtn(Networks.Msg.LOW_VERSION, null);
 			return;
 		}
 
@@ -52,46 +88,140 @@ public class MainTitle : MonoBehaviour
 		InitialInfoLoader.Instance.LoadData();
 		if (string.IsNullOrEmpty(InitialInfoLoader.Instance.UserID))
 		{
-			MembershipPopup popup = FindObjectOfType<MembershipPopup>();
-			if (popup == null)
-			{
-				Debug.LogError("MainTitle - no stored ID and no MembershipPopup in the scene");
-				return;
-			}
-			popup.Show((id, pw) => NetworkMain.Instance.User_RequestRegisterUser(id, pw, (int)Application.platform, CbLogin, null));
+			m_pMembershipPopup = FindObjectOfType<MembershipPopup>();
+			m_pMembershipPopup.Show(OnRegister);
 			return;
 		}
 
 		NetworkMain.Instance.User_RequestLoginWithIdPw(InitialInfoLoader.Instance.UserID, InitialInfoLoader.Instance.Passwd, CbLogin);
 	}
 
+	/// <summary>A new account logs in with the same reply (CbLogin); CbRegister gets every result.</summary>
+	void OnRegister(string id, string pw)
+	{
+		NetworkMain.Instance.User_RequestRegisterUser(id, pw, (int)Application.platform, CbLogin, CbRegister);
+	}
+
+	/// <summary>A refused sign-up keeps the form open; an accepted one closes it.</summary>
+	void CbRegister(int result)
+	{
+		if (IsRefused(result))
+		{
+			return;
+		}
+
+		m_pMembershipPopup.Hide();
+		LobbyUIController.Inst.showMsg(Networks.Msg.REGISTER_COMPLETED, true);
+	}
+
 	void CbLogin(int result, object loginType)
 	{
-		if (result != (int)eSE_TYPE.eSE_OK)
+		if (IsRefused(result))
 		{
-			Debug.LogError("MainTitle - login failed : " + (eSE_TYPE)result);
 			return;
 		}
 
 		InfoMgr.PTR.strNickName = NetworkMain.Instance.m_nickName;
-		NetworkMain.Instance.BaseInfo_RequestAll(result2 =>
-			NetworkMain.Instance.Character_RequestHeroInformation(0, (r, p) => {
-				foreach (HeroInfo info in (List<HeroInfo>)p) InfoMgr.PTR.AddHeroInfo(info);
-			NetworkMain.Instance.Item_RequestItemInformation(0, (r2, p2) => {
-				foreach (ItemInfo info in (List<ItemInfo>)p2) InfoMgr.PTR.AddItemInfo(info);
-			NetworkMain.Instance.Character_RequestMercenaryInformation(0, (r3, p3) => {
-				foreach (MercenaryInfo info in (List<MercenaryInfo>)p3) InfoMgr.PTR.AddMercenaryInfo(info);
-			NetworkMain.Instance.BaseInfo_RequestTeamInformation((r4, p4) => {
-				InfoMgr.PTR.UpdateTeam((List<TeamInfo>)p4);
-			NetworkMain.Instance.Character_RequestTransInformation(0, (r5, p5) => {
-				foreach (TransformerInfo info in (List<TransformerInfo>)p5) InfoMgr.PTR.AddTransformerInfo(info);
-			NetworkMain.Instance.SkillGetlist((r6, p6) => {
-				InfoMgr.PTR._lsSkillData = (List<NetSkillData>)p6;
-			NetworkMain.Instance.BaseInfo_RequestUserGetDailyCount((r7, p7) =>
-			NetworkMain.Instance.RequestVIPInfomation((r8, p8) => {
-				InfoMgr.PTR._VIPInfo = (NetVIPData)p8;
-				EnterLobby();
-			}));});});});});});}));
+		NetworkMain.Instance.BaseInfo_RequestAll(CbBaseInfo);
+	}
+
+	/// <summary>NetworkMain has stored the account in InfoMgr.</summary>
+	void CbBaseInfo(int result)
+	{
+		if (IsRefused(result))
+		{
+			return;
+		}
+
+		NetworkMain.Instance.Character_RequestHeroInformation(0, CbHeroInfo);
+	}
+
+	void CbHeroInfo(int result, object packet)
+	{
+		if (IsRefused(result))
+		{
+			return;
+		}
+
+		foreach (HeroInfo info in (List<HeroInfo>)packet) InfoMgr.PTR.AddHeroInfo(info);
+		NetworkMain.Instance.Item_RequestItemInformation(0, CbItemInfo);
+	}
+
+	void CbItemInfo(int result, object packet)
+	{
+		if (IsRefused(result))
+		{
+			return;
+		}
+
+		foreach (ItemInfo info in (List<ItemInfo>)packet) InfoMgr.PTR.AddItemInfo(info);
+		NetworkMain.Instance.Character_RequestMercenaryInformation(0, CbMercenaryInfo);
+	}
+
+	void CbMercenaryInfo(int result, object packet)
+	{
+		if (IsRefused(result))
+		{
+			return;
+		}
+
+		foreach (MercenaryInfo info in (List<MercenaryInfo>)packet) InfoMgr.PTR.AddMercenaryInfo(info);
+		NetworkMain.Instance.BaseInfo_RequestTeamInformation(CbTeamInfo);
+	}
+
+	void CbTeamInfo(int result, object packet)
+	{
+		if (IsRefused(result))
+		{
+			return;
+		}
+
+		InfoMgr.PTR.UpdateTeam((List<TeamInfo>)packet);
+		NetworkMain.Instance.Character_RequestTransInformation(0, CbTransInfo);
+	}
+
+	void CbTransInfo(int result, object packet)
+	{
+		if (IsRefused(result))
+		{
+			return;
+		}
+
+		foreach (TransformerInfo info in (List<TransformerInfo>)packet) InfoMgr.PTR.AddTransformerInfo(info);
+		NetworkMain.Instance.SkillGetlist(CbSkillList);
+	}
+
+	void CbSkillList(int result, object packet)
+	{
+		if (IsRefused(result))
+		{
+			return;
+		}
+
+		InfoMgr.PTR._lsSkillData = (List<NetSkillData>)packet;
+		NetworkMain.Instance.BaseInfo_RequestUserGetDailyCount(CbDailyCount);
+	}
+
+	/// <summary>NetworkMain has stored the daily counts in InfoMgr.</summary>
+	void CbDailyCount(int result, object packet)
+	{
+		if (IsRefused(result))
+		{
+			return;
+		}
+
+		NetworkMain.Instance.RequestVIPInfomation(CbVIPInfo);
+	}
+
+	void CbVIPInfo(int result, object packet)
+	{
+		if (IsRefused(result))
+		{
+			return;
+		}
+
+		InfoMgr.PTR._VIPInfo = (NetVIPData)packet;
+		EnterLobby();
 	}
 
 	void EnterLobby()

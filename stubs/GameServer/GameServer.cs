@@ -70,11 +70,19 @@ namespace StandInServer
 			return m_sessions.TryGetValue(remote, out acc) ? acc : null;
 		}
 
+		// The service (NetworkMain.GetDbType: Adam) and version this server answers; the client's count of
+		// requests must be this server's.
+		const int DbType = 3, VerMajor = 0, VerMinor = 7, VerBuild = 0;
+
 		void InitSystem()
 		{
 			m_stub.RequestSystemVersion = (remote, ctx, type, major, minor, build, rmiCnt) =>
 			{
-				m_proxy.ReplySystemVersion(remote, RmiContext.ReliableSend, (int)eSE_TYPE.eSE_OK);
+				int result = (int)eSE_TYPE.eSE_OK;
+				if (type != DbType) result = (int)eSE_TYPE.eSE_SystemVersionFailed_ServiceNotMatch;
+				else if (major != VerMajor || minor != VerMinor || build != VerBuild) result = (int)eSE_TYPE.eSE_SystemVersionFailed_VersionNotMatch;
+				else if (rmiCnt != m_stub.GetRmiIDList.Length) result = (int)eSE_TYPE.eSE_SystemVersionFailed_ProtocolMissMatch;
+				m_proxy.ReplySystemVersion(remote, RmiContext.ReliableSend, result);
 				return true;
 			};
 

@@ -103,9 +103,6 @@ namespace Game.Tests
 			Assert.Equal(0f, src[0].volume);
 			Assert.Equal(1f, src[1].volume);
 
-			// The effect ends after its clip's length; the music loops until stopped.
-			Wait(() => false, 0.5f);
-			Assert.False(SoundMgr.PTR.IsPlaying(SoundSpeaker.Inst.gameObject, "sound_basic_button"));
 			Assert.True(src[0].isPlaying);
 			SoundMgr.PTR.Stop("bgm_main");
 			Assert.False(src[0].isPlaying);

@@ -1,24 +1,48 @@
 using System;
-using System.Collections.Generic;
 using StandInServer;
 using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
 {
-	/// <summary>J1 start, J2 sign-up and nickname, J3 connection events.</summary>
+	/// <summary>J1 start, J2 sign-up, J3 connection events: through the program's start and the title's
+	/// registered views.</summary>
 	public class StartTests : GameTest
 	{
 		public StartTests(GameFixture fx) : base(fx) { }
 
+		const string TitleMessage = "TitleNGUIRoot/MessageBox/lb_msg";
+		const string Form = "TitleNGUIRoot/MembershipPopup/";
+
+		/// <summary>The text of the active label at path, or null.</summary>
+		static string Label(string path)
+		{
+			GameObject go = Program.Find(path);
+			return go != null ? go.GetComponent<UILabel>().text : null;
+		}
+
+		/// <summary>The program's start with no stored login, up to the title's sign-up form.</summary>
+		static void StartWithoutLogin()
+		{
+			System.IO.File.Delete(System.IO.Path.Combine(Application.persistentDataPath, "IDFile"));
+			Program.RegisterScenes();
+			Application.LoadLevel(Program.FIRST_SCENE);
+			Assert.True(Wait(() => Application.loadedLevelName == "MainTitle" && NetworkMain.Instance.m_IsInitialized));
+			// The version reply shows the form.
+			Program.Command("wait 1");
+		}
+
+		static void SignUp(string id, string pw)
+		{
+			Program.Command("type " + Form + "Input/InputID " + id);
+			Program.Command("type " + Form + "Input/InputPW " + pw);
+			Program.Command("click " + Form + "Buttons/btnRegister");
+		}
+
 		[Fact]
 		public void J1_StartRunsFromFirstSceneThroughLoginToLobby()
 		{
-			Program.StoreLogin("tester", "tester1");
-			Program.RegisterScenes();
-			Application.LoadLevel(Program.FIRST_SCENE);
-
-			Assert.True(Wait(() => Application.loadedLevelName == "Lobby", 30f), "lobby not reached");
+			EnterLobby();
 			Account seed = Fx.Server.Accounts["tester"];
 			Assert.Equal(seed.Info.iGold, InfoMgr.PTR._kAccountInfo.iGold);
 			Assert.Equal(seed.Info.iCash, InfoMgr.PTR._kAccountInfo.iCash);
@@ -31,141 +55,67 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J1_WrongPasswordStopsAtLogin()
+		public void J1_RefusedLoginShowsItsMessageOnTheTitle()
 		{
-			Assert.Equal((int)eSE_TYPE.eSE_LoginFailed_PasswdNotMatch, Login("tester", "nope"));
-			Assert.Equal((int)eSE_TYPE.eSE_LoginFailed_NotExistUser, Login("nobody", "x"));
+			Program.StoreLogin("tester", "nope");
+			Program.RegisterScenes();
+			Application.LoadLevel(Program.FIRST_SCENE);
+			string expected = Localize.Get(eSE_TYPE.eSE_LoginFailed_PasswdNotMatch.ToString());
+			Assert.True(Wait(() => Label(TitleMessage) == expected), "no message");
+			Program.Command("wait 1");
+			Assert.Equal("MainTitle", Application.loadedLevelName);
+			Assert.Null(InfoMgr.PTR._kAccountInfo);
 		}
 
 		[Fact]
-		public void J2_TitleWithoutStoredIdSignsUpThroughMembershipPopup()
+		public void J2_SignUpOnTheTitleFormReachesTheLobby()
 		{
-			System.IO.File.Delete(System.IO.Path.Combine(Application.persistentDataPath, "IDFile"));
-			Program.RegisterScenes();
-			Application.LoadLevel(Program.FIRST_SCENE);
-			Assert.True(Wait(() => Application.loadedLevelName == "MainTitle"));
-
-			// The title scene's sign-up form, as its scene object would hold it.
-			GameObject form = new GameObject("MembershipPopup");
-			Func<string, Type, GameObject> part = (path, type) =>
-			{
-				GameObject go = form;
-				foreach (string name in path.Split('/'))
-				{
-					Transform t = go.transform.Find(name);
-					if (t == null) { t = new GameObject(name).transform; t.parent = go.transform; }
-					go = t.gameObject;
-				}
-				if (type != null) go.AddComponent(type);
-				return go;
-			};
-			UIInput id = part("Input/InputID", typeof(UIInput)).GetComponent<UIInput>();
-			UIInput pw = part("Input/InputPW", typeof(UIInput)).GetComponent<UIInput>();
-			part("Input/InputReconfirmPW", typeof(UIInput));
-			part("Buttons/btnCancel", null);
-			GameObject register = part("Buttons/btnRegister", null);
-			MembershipPopup popup = form.AddComponent<MembershipPopup>();
-			Assert.True(Wait(() => typeof(MembershipPopup).GetField("m_cbAction", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(popup) != null), "form not shown");
-
-			// Only letters and digits pass the ID check: nothing is sent for another ID.
-			id.value = "bad id!";
-			pw.value = "pw7";
-			register.SendMessage("OnClick");
-			Wait(() => false, 1f);
-			Assert.False(Fx.Server.Accounts.ContainsKey("bad id!"));
-
-			id.value = "signup7";
-			register.SendMessage("OnClick");
+			StartWithoutLogin();
+			SignUp("signup7", "pw7");
 			Assert.True(Wait(() => Application.loadedLevelName == "Lobby", 30f), "lobby not reached");
 			Assert.Equal("pw7", Fx.Server.Accounts["signup7"].Password);
 			Assert.Equal(1, InfoMgr.PTR._kAccountInfo.iAccountLv);
 		}
 
 		[Fact]
-		public void J2_RegisterThenCreateNickThenLogin()
+		public void J2_RefusedIdsShowTheirMessageAndStayOnTheForm()
 		{
-			Connect();
-			int login = -1, register = -1;
-			string id = "new" + Environment.TickCount % 100000;
-			NetworkMain.Instance.User_RequestRegisterUser(id, "pw1", 0, (r, t) => login = r, r => register = r);
-			Assert.True(Wait(() => register != -1));
-			Assert.Equal(0, register);
-			Assert.Equal(0, login);
+			StartWithoutLogin();
+			int accounts = Fx.Server.Accounts.Count;
 
-			int nick = -1;
-			NetworkMain.Instance.User_RequestCreateNick("Nick" + id, r => nick = r);
-			Assert.True(Wait(() => nick != -1));
-			Assert.Equal(0, nick);
+			// MembershipPopup's own check: only letters and digits; nothing is sent.
+			SignUp("bad id!", "pw7");
+			Assert.Equal(Localize.Get("msg_llimited_create_nick_name"), Label(TitleMessage));
+			Assert.Equal(accounts, Fx.Server.Accounts.Count);
+			Program.Command("click TitleNGUIRoot/MessageBox/btn_ok");
+			Assert.Null(Label(TitleMessage));
 
-			// The same ID again is refused, and the login callback stays waiting.
-			int again = -1, againLogin = -1;
-			NetworkMain.Instance.User_RequestRegisterUser(id, "pw1", 0, (r, t) => againLogin = r, r => again = r);
-			Assert.True(Wait(() => again != -1));
-			Assert.Equal((int)eSE_TYPE.eSE_NewUserFailed_Exist, again);
-			Assert.Equal(-1, againLogin);
-
-			// A taken nickname is refused.
-			int taken = -1;
-			NetworkMain.Instance.User_RequestCreateNick("Tester", r => taken = r);
-			Assert.True(Wait(() => taken != -1));
-			Assert.Equal((int)eSE_TYPE.eSE_CreateNick_NickExist, taken);
-
-			Assert.Equal(0, Login(id, "pw1"));
-			Assert.Equal("Nick" + id, NetworkMain.Instance.m_nickName);
+			// The server's refusal of a taken ID comes back through the sign-up's own callback.
+			SignUp("tester", "pw7");
+			string taken = Localize.Get(eSE_TYPE.eSE_NewUserFailed_Exist.ToString());
+			Assert.True(Wait(() => Label(TitleMessage) == taken), "no message");
+			Assert.Equal("tester1", Fx.Server.Accounts["tester"].Password);
+			Assert.NotNull(Program.Find(Form + "Buttons/btnRegister"));
+			Assert.Equal("MainTitle", Application.loadedLevelName);
 		}
 
 		[Fact]
-		public void J3_ConnectionEventsGiveTheirCodes()
+		public void J3_ServerDownAtStartShowsNotConnected()
 		{
-			using (GameServer other = new GameServer())
+			string port = Environment.GetEnvironmentVariable("EPIC_SERVER_PORT");
+			try
 			{
-				other.Start();
-				string port = Environment.GetEnvironmentVariable("EPIC_SERVER_PORT");
-				List<int> codes = new List<int>();
-				try
-				{
-					// A port nobody listens on: the join fails with code 0.
-					Environment.SetEnvironmentVariable("EPIC_SERVER_PORT", "1");
-					NetworkMain.Instance.InitializeNetworkSystem();
-					NetworkMain.Instance.ConnectServer(ok => { }, code => codes.Add(code));
-					Assert.True(Wait(() => codes.Count > 0));
-					Assert.Equal(0, codes[0]);
-					NetworkMain.ReleaseInstance();
-
-					// The server going away: offline (2), then leave (1).
-					Environment.SetEnvironmentVariable("EPIC_SERVER_PORT", other.Port.ToString());
-					codes.Clear();
-					bool joined = false;
-					NetworkMain.Instance.InitializeNetworkSystem();
-					NetworkMain.Instance.ConnectServer(ok => joined = ok, code => codes.Add(code));
-					Assert.True(Wait(() => joined));
-					other.Stop();
-					Assert.True(Wait(() => codes.Contains(1)));
-					Assert.Equal(2, codes[0]);
-				}
-				finally
-				{
-					Environment.SetEnvironmentVariable("EPIC_SERVER_PORT", port);
-				}
+				// A port nobody listens on: the join fails (code 0).
+				Environment.SetEnvironmentVariable("EPIC_SERVER_PORT", "1");
+				Program.StoreLogin("tester", "tester1");
+				Program.RegisterScenes();
+				Application.LoadLevel(Program.FIRST_SCENE);
+				Assert.True(Wait(() => Label(TitleMessage) == Networks.Msg.SERVER_NOT_CONNECTED), "no message");
 			}
-		}
-
-		[Fact]
-		public void J3_ServerPushesReachTheirCallbacks()
-		{
-			Assert.Equal(0, Login("tester", "tester1"));
-			int error = -1;
-			string kick = null, notice = null;
-			NetworkMain.Instance.SetupErrorMessageCallback(r => error = r);
-			NetworkMain.Instance.SetupAllClientKickCallback((r, p) => kick = (string)p);
-			NetworkMain.Instance.SetupAllClientNotifyCallback((r, p) => notice = (string)p);
-			Fx.Server.NotifyError(100);
-			Fx.Server.NoticeAll("maintenance soon");
-			Fx.Server.KickAll("bye");
-			Assert.True(Wait(() => error != -1 && kick != null && notice != null));
-			Assert.Equal(100, error);
-			Assert.Equal("maintenance soon", notice);
-			Assert.Equal("bye", kick);
+			finally
+			{
+				Environment.SetEnvironmentVariable("EPIC_SERVER_PORT", port);
+			}
 		}
 	}
 }
