@@ -254,6 +254,7 @@ public class PvpPanelNew : UIBase.MainPanel
         pPvPrecordInfo.iWin = info.iWin;
         pPvPrecordInfo.iLose = info.iLose;
         pPvPrecordInfo.iTeamScore = info.iTeamScore;
+        InfoMgr.PTR._pTradeShopCost.iPVPPoint = info.iTeamScore;
 
         // pvp 스다미나
         int iCurrentPvpStamina;

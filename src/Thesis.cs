@@ -318,7 +318,7 @@ public enum ItemQuality
 
 public enum ItemRewardTblId
 {
-    PVP_EXCHANGE_COUPON_ID,
+    PVP_EXCHANGE_COUPON_ID = 68,
 }
 
 public enum ItemWearable
@@ -681,8 +681,8 @@ public enum eITEM
 {
     GOLD = 66,
     RUBY = 67,
-    EXP,
-    WORLDBOSS,
+    EXP = 73,
+    WORLDBOSS = 69,
 }
 
 public enum eITEMINFO_GRADE

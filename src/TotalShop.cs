@@ -528,6 +528,7 @@ public class TotalShop : UIBase.MainPanel
 
         ItemInfo pEquipmentTokenItem = InfoMgr.PTR.GetItemInfoFromItemId((int)eSpecialItemKind.SK_SiegeItem);
         iAmount = pEquipmentTokenItem != null ? pEquipmentTokenItem.iCount : 0;
+        InfoMgr.PTR._pTradeShopCost.iEquipmentTokenAmount = iAmount;
         m_lbEquipmentTokenCount.text = string.Format("{0:0}", iAmount);
         pos = ObjectUtils.GetTextForwardPositionAnchorRight(m_spEquipmentTokenIcon, m_lbEquipmentTokenCount);
         m_spEquipmentTokenIcon.transform.localPosition = pos;

@@ -14,6 +14,8 @@ namespace StandInServer
 		public Dictionary<int, TradeShop> TradeShops = new Dictionary<int, TradeShop>();
 		/// <summary>Draws so far; each draw takes the next row of its pool.</summary>
 		public int Draws;
+		/// <summary>When the last free draw of each kind was taken (hero item, mercenary item, mercenary); never: MinValue.</summary>
+		public DateTime[] LastFreeDraws = { DateTime.MinValue, DateTime.MinValue, DateTime.MinValue };
 
 		public class TradeShop
 		{
@@ -28,6 +30,8 @@ namespace StandInServer
 			Info.iPlayPoint = I(a, "playPoint");
 			Vip._Exp = I(a, "vipExp");
 			foreach (JsonElement g in List(a, "vipGiftsBought")) Vip._lsGiftBought.Add(g.GetInt32());
+			int k = 0;
+			foreach (JsonElement h in List(a, "freeDrawsHoursAgo")) LastFreeDraws[k++] = DateTime.UtcNow.AddHours(-h.GetInt32());
 			foreach (JsonElement p in List(a, "packagesBought")) PackagesBought[I(p, "shopId")] = I(p, "count");
 			foreach (JsonElement i in List(a, "shopItems"))
 			{

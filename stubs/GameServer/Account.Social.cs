@@ -63,7 +63,6 @@ namespace StandInServer
 			LastAttend = DateTime.Today.AddDays(-1);
 			foreach (JsonElement t in List(a, "tutorials")) Tutorials.Add(t.GetInt32());
 			Info.sGreetings = a.TryGetProperty("greetings", out JsonElement g) ? g.GetString() : string.Empty;
-			Info.iPlayPoint = I(a, "socialPoints");
 		}
 	}
 }

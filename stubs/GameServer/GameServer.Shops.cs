@@ -16,6 +16,8 @@ namespace StandInServer
 		const int TradeListHours = 3;
 		/// <summary>Play points one RequestUsePlayPoint spends (VipLevelUpPopup's own minimum), each giving one VIP exp.</summary>
 		const int PlayPointUse = 100;
+		/// <summary>Hours from a free draw to the next one of its kind.</summary>
+		const int FreeDrawHours = 24;
 		/// <summary>The all-round soul stone that RequestExMahon trades (MahonTradePopup's item 76).</summary>
 		const int AllRoundSoulStone = 76;
 
@@ -305,10 +307,16 @@ namespace StandInServer
 				return true;
 			};
 
-			// No free draw is ever taken (no screen sends one), so each is ready: 0 seconds left.
-			m_stub.RequestDrawHeroItemFreeTime = (remote, ctx) => m_proxy.ReplyDrawHeroItemFreeTime(remote, RmiContext.ReliableSend, Result(Of(remote)), 0);
-			m_stub.RequestDrawMercenaryItemFreeTime = (remote, ctx) => m_proxy.ReplyDrawMercenaryItemFreeTime(remote, RmiContext.ReliableSend, Result(Of(remote)), 0);
-			m_stub.RequestDrawMercenaryGetFreeTime = (remote, ctx) => m_proxy.ReplyDrawMercenaryGetFreeTime(remote, RmiContext.ReliableSend, Result(Of(remote)), 0);
+			// The seconds until the next free draw: FreeDrawHours after the account's last one, 0 when ready.
+			m_stub.RequestDrawHeroItemFreeTime = (remote, ctx) => m_proxy.ReplyDrawHeroItemFreeTime(remote, RmiContext.ReliableSend, Result(Of(remote)), FreeIn(Of(remote), 0));
+			m_stub.RequestDrawMercenaryItemFreeTime = (remote, ctx) => m_proxy.ReplyDrawMercenaryItemFreeTime(remote, RmiContext.ReliableSend, Result(Of(remote)), FreeIn(Of(remote), 1));
+			m_stub.RequestDrawMercenaryGetFreeTime = (remote, ctx) => m_proxy.ReplyDrawMercenaryGetFreeTime(remote, RmiContext.ReliableSend, Result(Of(remote)), FreeIn(Of(remote), 2));
+		}
+
+		static int FreeIn(Account acc, int kind)
+		{
+			if (acc == null || acc.LastFreeDraws[kind] == DateTime.MinValue) return 0;
+			return Math.Max(0, (int)(acc.LastFreeDraws[kind].AddHours(FreeDrawHours) - DateTime.UtcNow).TotalSeconds);
 		}
 
 		/// <summary>TotalShop.CbResultEquipmentSummon reads the VIP flag, the two VIP counts (VIP only),

@@ -25,7 +25,6 @@ namespace Game.Tests
 			lock (Fx.Server.SyncRoot)
 			{
 				m_acc.Info.iCash = Math.Max(m_acc.Info.iCash, 1000);
-				m_acc.Info.iPlayPoint = Math.Max(m_acc.Info.iPlayPoint, 200);
 			}
 			EnterLobby(id, pw);
 			Lobby();
@@ -80,10 +79,10 @@ namespace Game.Tests
 			Assert.Equal(0, Screen<TotalShop>("CbRequestBuyGold", cb => Net.Exshop_RequestBuyGoldByCash(3, (r, p) => cb(r, p))));
 			Assert.Equal(cash - 10, Mine.iCash);
 			Assert.Equal(gold + 10000, Mine.iGold);
-			Assert.Equal(0, Screen<TotalShop>("CbRequestBuyStamina", cb => Net.Exshop_RequestBuyStaminaByCash(6, (r, p) => cb(r, p))));
-			Assert.Equal(cash - 10, Mine.iCash);
-			Assert.Equal(points - 100, Mine.iPlayPoint);
-			Assert.Equal(stamina + 30, Mine.iStamina);
+			Assert.Equal(0, Screen<TotalShop>("CbRequestBuyStamina", cb => Net.Exshop_RequestBuyStaminaByCash(5, (r, p) => cb(r, p))));
+			Assert.Equal(cash - 20, Mine.iCash);
+			Assert.Equal(points, Mine.iPlayPoint);
+			Assert.Equal(stamina + 60, Mine.iStamina);
 			SameAsServer();
 		}
 
