@@ -10,7 +10,8 @@ namespace StandInServer
 		const int SEASON = 7 * 86400, PVP_STAMINA_MAX = 5, PVP_RECOVERY = 1800, PVP_WIN = 20, PVP_LOSS = 10;
 		const int MODE_STAMINA = 6, BOSS_HP = 100000, INF_TOP = 100, FARM_REFRESH = 600, FARM_RUBY = 5, FARM_BUY_CASH = 50, FARM_CASH_ATTACKS = 4;
 		static readonly int[] FarmMapTime = { 0, 3600, 7200, 14400 }, FarmMapGold = { 0, 1000, 2000, 4000 };
-		static readonly int[,] InfPointRewards = { { 1, 100 }, { 2, 300 }, { 3, 600 } };
+		// Rank rewards: rank n takes the n-th rank reward row (itype 1) of PvpReward / WorldBossReward, the
+		// last row any lower rank; the tower's the InfinityRankingReward row whose iMinRank-iMaxRank holds it.
 
 		readonly DateTime m_seasonStart = DateTime.UtcNow;
 		readonly WorldUserBossInfo m_boss = new WorldUserBossInfo { iBossTableID = 1, iCurHP = BOSS_HP, iMaxHP = BOSS_HP, iIsActive = 1 };
@@ -41,6 +42,13 @@ namespace StandInServer
 				if (m != null) list.Add(m);
 			}
 			return list;
+		}
+
+		/// <summary>Gives a reward row's (item table id, quantity) pairs, skipping the empty ones.</summary>
+		static void GiveRewards(Account acc, params int[] pairs)
+		{
+			for (int i = 0; i + 1 < pairs.Length; i += 2)
+				if (pairs[i] > 0 && pairs[i + 1] > 0) Give(acc, pairs[i], pairs[i + 1]);
 		}
 
 		IEnumerable<HostID> SessionsOf(Account a)
@@ -237,7 +245,8 @@ namespace StandInServer
 				Account acc = Of(remote);
 				List<Account> ranking = PvpRanking();
 				List<PvPRankInfo> list = new List<PvPRankInfo>();
-				foreach (Account a in ranking.GetRange(0, Math.Min(50, ranking.Count))) list.Add(PvpRankOf(a, ranking));
+				int from = Math.Min(Math.Max(0, page) * 50, ranking.Count);
+				foreach (Account a in ranking.GetRange(from, Math.Min(50, ranking.Count - from))) list.Add(PvpRankOf(a, ranking));
 				m_proxy.ReplyPvpRankList(remote, RmiContext.ReliableSend, Result(acc), Pack(m => Epic.Marshaler.Write(m, list)));
 				return true;
 			};
@@ -247,7 +256,20 @@ namespace StandInServer
 				Account acc = Of(remote);
 				int result = Result(acc);
 				if (result == 0 && acc.PvpRewardTaken) result = (int)eSE_TYPE.eSE_PVP_RewardFailed_AlreadyGet;
-				if (result == 0) acc.PvpRewardTaken = true;
+				if (result == 0)
+				{
+					// PvpPanelNew says the reward comes by post.
+					acc.PvpRewardTaken = true;
+					PvpRewardTblMgr.PTR.Init();
+					List<PvpRewardTbl> rows = new List<PvpRewardTbl>(PvpRewardTblMgr.PTR.LISTS.Values).FindAll(r => r.itype == 1);
+					PvpRewardTbl row = rows[Math.Min(PvpRanking().IndexOf(acc), rows.Count - 1)];
+					List<NetPostData> posts = new List<NetPostData>();
+					foreach (int[] r in new[] { new[] { row.iReward1_ItemType, row.iReward1_Quantity }, new[] { row.iReward2_ItemType, row.iReward2_Quantity },
+						new[] { row.iReward3_ItemType, row.iReward3_Quantity }, new[] { row.iReward4_ItemType, row.iReward4_Quantity } })
+						if (r[0] > 0 && r[1] > 0)
+							posts.Add(acc.AddPost("PvP", "PvP rank reward", (byte)(r[0] == Const.ITEM_TABLE_ID_GOLD ? GameEnum.ePostContents.eGold : r[0] == Const.ITEM_TABLE_ID_RUBY ? GameEnum.ePostContents.eGem : GameEnum.ePostContents.eItem), r[0], r[1], 7));
+					m_proxy.NotifyPostInfomation(remote, RmiContext.ReliableSend, posts);
+				}
 				m_proxy.ReplyPvpRankReward(remote, RmiContext.ReliableSend, result);
 				return true;
 			};
@@ -356,7 +378,17 @@ namespace StandInServer
 				int result = Result(acc);
 				if (result == 0 && acc.BossDamage == 0) result = (int)eSE_TYPE.eSE_WorldUserBossGetBaseInfoFailed;
 				if (result == 0 && acc.BossRewardTaken) result = (int)eSE_TYPE.eSE_PVP_RewardFailed_AlreadyGet;
-				if (result == 0) acc.BossRewardTaken = true;
+				if (result == 0)
+				{
+					acc.BossRewardTaken = true;
+					WorldBossRewardTblMgr.PTR.Init();
+					List<Account> ranked = new List<Account>(Accounts.Values).FindAll(a => a.BossDamage > 0);
+					ranked.Sort((x, y) => y.BossDamage.CompareTo(x.BossDamage));
+					List<WorldBossRewardTbl> rows = new List<WorldBossRewardTbl>(WorldBossRewardTblMgr.PTR.LISTS.Values).FindAll(r => r.itype == 1);
+					WorldBossRewardTbl row = rows[Math.Min(ranked.IndexOf(acc), rows.Count - 1)];
+					GiveRewards(acc, row.iReward1_ItemType, row.iReward1_Quantity, row.iReward2_ItemType, row.iReward2_Quantity,
+						row.iReward3_ItemType, row.iReward3_Quantity, row.iReward4_ItemType, row.iReward4_Quantity);
+				}
 				m_proxy.ReplyWorldUserBossGetRankReward(remote, RmiContext.ReliableSend, result, new ByteArray());
 				return true;
 			};
@@ -453,8 +485,9 @@ namespace StandInServer
 			{
 				Account acc = Of(remote);
 				List<byte> states = new List<byte>();
-				for (int i = 0; acc != null && i < InfPointRewards.GetLength(0); ++i)
-					states.Add((byte)(acc.InfPointTaken.Contains(InfPointRewards[i, 0]) ? 2 : acc.InfScore >= InfPointRewards[i, 1] ? 1 : 0));
+				InfinityPointRewardTblMgr.PTR.Init();
+				foreach (InfinityPointRewardTbl r in InfinityPointRewardTblMgr.PTR.LISTS.Values)
+					if (acc != null) states.Add((byte)(acc.InfPointTaken.Contains(r.i_id) ? 2 : acc.InfScore >= r.iPointReward ? 1 : 0));
 				m_proxy.ReplyInfinityPointRewardInfo(remote, RmiContext.ReliableSend, Result(acc), Pack(m => Epic.Marshaler.Write(m, states)));
 				return true;
 			};
@@ -462,13 +495,17 @@ namespace StandInServer
 			m_stub.RequestInfinityPointRewardGet = (remote, ctx, rewardIdx) =>
 			{
 				Account acc = Of(remote);
-				int result = Result(acc), need = -1;
-				for (int i = 0; i < InfPointRewards.GetLength(0); ++i)
-					if (InfPointRewards[i, 0] == rewardIdx) need = InfPointRewards[i, 1];
-				if (result == 0 && need < 0) result = (int)eSE_TYPE.eSE_Infinity_NotExistUserData;
+				int result = Result(acc);
+				InfinityPointRewardTblMgr.PTR.Init();
+				InfinityPointRewardTbl row = InfinityPointRewardTblMgr.PTR.Find(rewardIdx);
+				if (result == 0 && row == null) result = (int)eSE_TYPE.eSE_Infinity_NotExistUserData;
 				else if (result == 0 && acc.InfPointTaken.Contains(rewardIdx)) result = (int)eSE_TYPE.eSE_Infinity_AlreadyGetReward;
-				else if (result == 0 && acc.InfScore < need) result = (int)eSE_TYPE.eSE_Infinity_InvalidRankReward;
-				if (result == 0) acc.InfPointTaken.Add(rewardIdx);
+				else if (result == 0 && acc.InfScore < row.iPointReward) result = (int)eSE_TYPE.eSE_Infinity_InvalidRankReward;
+				if (result == 0)
+				{
+					acc.InfPointTaken.Add(rewardIdx);
+					GiveRewards(acc, row.iReward1_ItemType, row.iReward1_Quantity, row.iReward2_ItemType, row.iReward2_Quantity, row.iReward3_ItemType, row.iReward3_Quantity);
+				}
 				m_proxy.ReplyInfinityPointRewardGet(remote, RmiContext.ReliableSend, result, Pack(m => m.Write(result == 0)));
 				return true;
 			};
@@ -495,7 +532,18 @@ namespace StandInServer
 				int result = Result(acc);
 				if (result == 0 && acc.InfScore == 0) result = (int)eSE_TYPE.eSE_Infinity_InvalidRankReward;
 				else if (result == 0 && acc.InfRankRewardTaken) result = (int)eSE_TYPE.eSE_Infinity_AlreadyGetReward;
-				if (result == 0) acc.InfRankRewardTaken = true;
+				if (result == 0)
+				{
+					acc.InfRankRewardTaken = true;
+					InfinityRankingRewardTblMgr.PTR.Init();
+					int rank = InfinityRanking().IndexOf(acc) + 1;
+					foreach (InfinityRankingRewardTbl r in InfinityRankingRewardTblMgr.PTR.LISTS.Values)
+						if (rank >= r.iMinRank && rank <= r.iMaxRank)
+						{
+							GiveRewards(acc, r.iReward1_ItemType, r.iReward1_Quantity, r.iReward2_ItemType, r.iReward2_Quantity,
+								r.iReward3_ItemType, r.iReward3_Quantity, r.iReward4_ItemType, r.iReward4_Quantity);
+						}
+				}
 				m_proxy.ReplyInfinityRankRewardGet(remote, RmiContext.ReliableSend, result);
 				return true;
 			};
@@ -563,7 +611,7 @@ namespace StandInServer
 				Account acc = Of(remote);
 				int result = Result(acc);
 				int[] deck = { f1, f2, m1, m2, back };
-				bool owned = Array.TrueForAll(deck, id => id == 0 || acc.Mercenaries.Exists(x => x.iServerId == id));
+				bool owned = acc != null && Array.TrueForAll(deck, id => id == 0 || acc.Mercenaries.Exists(x => x.iServerId == id));
 				if (result == 0 && (map < 1 || map >= FarmMapTime.Length)) result = (int)eSE_TYPE.eSE_FarmStartFailed_MapIDError;
 				else if (result == 0 && acc.Farm._IsActing == 1) result = (int)eSE_TYPE.eSE_FarmStartFailed_AlredayStart;
 				else if (result == 0 && (!owned || Array.TrueForAll(deck, id => id == 0))) result = (int)eSE_TYPE.eSE_FarmStartFailed_LimitDeck;
