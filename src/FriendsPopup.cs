@@ -189,7 +189,7 @@ public class FriendsPopup : BaseUI
         LobbyUIController.Inst.mLoading.hide();
 
         // An unknown nickname gets its own text instead of the generic text for the result code.
-        if (result == (int)eSE_TYPE.eSE_RequestFriendingFailed_UserLoadFailed)
+        if (result == (int)eSE_TYPE.eSE_SearchUserByNick_UserLoadFailed)
         {
             string msg = Localize.Get("txt_unkown_user");
             LobbyUIController.Inst.showMsgWithBtn(msg, null);

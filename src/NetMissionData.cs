@@ -53,6 +53,9 @@ public class NetMissionData
 		stageId = tbl.iStageClearID;
 		rewardTblId = tbl.iRewardItem;
 		rewardCnt = tbl.iRewardItem != 0 ? tbl.iRewardItemCount : ( tbl.iRewardRuby != 0 ? tbl.iRewardRuby : tbl.iRewardGold );
+		// A gold or ruby reward has no item id: its icon is the gold or ruby item's.
+		ItemTbl icon = tbl.iRewardItem != 0 ? null : ItemTblMgr.PTR.Find( tbl.iRewardRuby != 0 ? Const.ITEM_TABLE_ID_RUBY : Const.ITEM_TABLE_ID_GOLD );
+		srIcon = icon != null && rewardCnt != 0 ? icon.srIcon : null;
 
 		int[,] goals = {
 			{ tbl.byStageClearCount, byCurStageClearCount }, { tbl.byMercenaryEnchantCount, byCurMercenaryEnchantCnt },

@@ -1,7 +1,9 @@
 // Stand-in game server: an account's social state (user number, friends and friend requests, mail,
-// missions, attendance, used coupons and cleared events, tutorial groups).
+// missions, attendance, used coupons and cleared events, tutorial groups); and the server's coupon
+// events, coupons and running events.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Text.Json;
 
 namespace StandInServer
@@ -44,6 +46,21 @@ namespace StandInServer
 		public static DateTime Expiry(NetPostData p)
 		{
 			return new DateTime(p._ExpireYear, p._ExpireMonth, p._ExpireDay, p._ExpireHour, 0, 0);
+		}
+
+		/// <summary>The seed's coupon events, coupons (by code: event type and the mail they send) and
+		/// running events (id and the gold their clear gives).</summary>
+		public static void SeedEvents(string path, List<NetCouponEventInfo> couponEvents, Dictionary<string, GameServer.Coupon> coupons, Dictionary<int, int> events)
+		{
+			using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(path)))
+			{
+				JsonElement root = doc.RootElement;
+				foreach (JsonElement e in List(root, "couponEvents"))
+					couponEvents.Add(new NetCouponEventInfo { _CouponType = (byte)I(e, "type"), _CouponEventTitle = e.GetProperty("title").GetString(), _CouponEventText = e.GetProperty("text").GetString() });
+				foreach (JsonElement c in List(root, "coupons"))
+					coupons[c.GetProperty("code").GetString()] = new GameServer.Coupon { Type = (byte)I(c, "type"), Contents = (byte)I(c, "contents"), Id = I(c, "id"), Amount = I(c, "amount") };
+				foreach (JsonElement e in List(root, "events")) events[I(e, "id")] = I(e, "gold");
+			}
 		}
 
 		partial void SeedSocial(JsonElement a)

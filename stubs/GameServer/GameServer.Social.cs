@@ -18,16 +18,10 @@ namespace StandInServer
 		/// <summary>A redeemable coupon: its event type and the mail it sends.</summary>
 		public class Coupon { public byte Type; public byte Contents; public int Id; public int Amount; }
 
-		public readonly List<NetCouponEventInfo> CouponEvents = new List<NetCouponEventInfo>
-		{
-			new NetCouponEventInfo { _CouponType = 1, _CouponEventTitle = "Welcome", _CouponEventText = "A welcome gift of rubies." },
-		};
-		public readonly Dictionary<string, Coupon> Coupons = new Dictionary<string, Coupon>
-		{
-			{ "WELCOME100", new Coupon { Type = 1, Contents = (byte)GameEnum.ePostContents.eGem, Id = 67, Amount = 100 } },
-		};
-		/// <summary>Running events: event id → gold its clear gives.</summary>
-		public readonly Dictionary<int, int> Events = new Dictionary<int, int> { { 1, 1000 } };
+		// The coupon events, their coupons and the running events (event id → gold its clear gives) are seed data.
+		public readonly List<NetCouponEventInfo> CouponEvents = new List<NetCouponEventInfo>();
+		public readonly Dictionary<string, Coupon> Coupons = new Dictionary<string, Coupon>();
+		public readonly Dictionary<int, int> Events = new Dictionary<int, int>();
 
 		partial void InitSocial()
 		{
@@ -35,6 +29,7 @@ namespace StandInServer
 			PackageItemTblMgr.PTR.Init();
 			TutorialTblMgr.PTR.Init();
 			ItemTblMgr.PTR.Init();
+			Account.SeedEvents(SeedPath, CouponEvents, Coupons, Events);
 
 			// Login and leave also tell the friends, and the login pushes what the client waits for.
 			EpicHeroC2S.Stub.RequestLoginDelegate login = m_stub.RequestLogin;
@@ -269,12 +264,12 @@ namespace StandInServer
 				return true;
 			};
 
-			// Packet: nick and the profile (no greetings). FriendsPopup takes the friending code for an unknown nick.
+			// Packet: nick and the profile (no greetings).
 			m_stub.RequestSearchUserByNick = (remote, ctx, nick) =>
 			{
 				Account acc = Of(remote), a = FindByNick(nick);
 				int result = Result(acc);
-				if (result == 0 && a == null) result = (int)eSE_TYPE.eSE_RequestFriendingFailed_UserLoadFailed;
+				if (result == 0 && a == null) result = (int)eSE_TYPE.eSE_SearchUserByNick_UserLoadFailed;
 				Message m = new Message();
 				if (result == 0)
 				{

@@ -18,6 +18,7 @@ namespace StandInServer
 		readonly Dictionary<HostID, Account> m_sessions = new Dictionary<HostID, Account>();
 
 		public readonly Dictionary<string, Account> Accounts;
+		public readonly string SeedPath;
 		public readonly ChatServer Chat = new ChatServer();
 
 		public int Port { get { return m_server.Port; } }
@@ -25,7 +26,8 @@ namespace StandInServer
 
 		public GameServer(string seedPath = null)
 		{
-			Accounts = Account.LoadSeed(seedPath ?? Path.Combine(AppContext.BaseDirectory, "seed.json"));
+			SeedPath = seedPath ?? Path.Combine(AppContext.BaseDirectory, "seed.json");
+			Accounts = Account.LoadSeed(SeedPath);
 			m_server.AttachStub(m_stub);
 			m_server.AttachProxy(m_proxy);
 			m_server.ClientLeaveHandler = (HostID h) => m_sessions.Remove(h);

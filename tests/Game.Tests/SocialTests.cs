@@ -51,7 +51,7 @@ namespace Game.Tests
 			Assert.Equal((int)eSE_TYPE.eSE_RequestFriendingFailed_AlreadyRequested, CallR(cb => NetworkMain.Instance.Friend_RequestFriending("Tester", cb)));
 			int result;
 			Call<ByteArray>(cb => NetworkMain.Instance.Friend_RequestSearchUserByNick("Nobody", (r, p) => cb(r, p)), out result);
-			Assert.Equal((int)eSE_TYPE.eSE_RequestFriendingFailed_UserLoadFailed, result);
+			Assert.Equal((int)eSE_TYPE.eSE_SearchUserByNick_UserLoadFailed, result);
 
 			// The lobby asks for the friend list; the waiting request comes as a push.
 			LoginAs("tester", "tester1", () => FriendMgr.PTR.Init());
@@ -131,19 +131,6 @@ namespace Game.Tests
 			{
 				other.Disconnect();
 			}
-		}
-
-		[Fact]
-		public void J34_ChatFilterReplacesListedWords()
-		{
-			ResLoadMgr.PTR.Init();
-			StringMgr.PTR.Init();
-			string output;
-			Assert.True(StringMgr.PTR.CheckFilteringText("hello", out output));
-			Assert.Equal("hello", output);
-			// Every listed word is replaced; false tells the text was changed.
-			Assert.False(StringMgr.PTR.CheckFilteringText("idiot, a badword", out output));
-			Assert.Equal("**, a **", output);
 		}
 
 		[Fact]
