@@ -48,7 +48,7 @@ public class NetMissionData
 			eState = byCleared != 0 ? MissionStateType.Cleared : MissionStateType.Impossible;
 			return;
 		}
-		System.Enum.TryParse( tbl.srQuestType, out missionType );
+		System.Enum.TryParse( tbl.srQuestType, true, out missionType );
 		uiKey = (UI_KEY)tbl.iQuestUIFlow;
 		stageId = tbl.iStageClearID;
 		rewardTblId = tbl.iRewardItem;
