@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 
 /// <summary>The views of the start: the title's sign-up form, the lobby scene's roots and the lobby's prefabs.</summary>
@@ -50,7 +51,7 @@ public static partial class Views
 		Scene("Lobby", () => Root("LobbyNGUIRoot", root =>
 		{
 			root.AddComponent<UIRoot>();
-			Background(Part(root, "Cam01.Background"));
+			LobbyBackground(Part(root, "Cam01.Background"));
 			GameObject ui = Part(root, "Cam03.UI", typeof(Camera));
 			Script<UINamePanel>(Part(ui, "00.NamePanel"), (go, panel) =>
 			{
@@ -60,8 +61,8 @@ public static partial class Views
 				Set(panel, "mLbMerc2", Part<UILabel>(go, "lb_merc2"));
 			});
 			LobbyPanel(Part(ui, "00.LobbyPanel"));
-			Menu(Part(ui, "99.MenuPanel"));
-			TopBar(Part(ui, "99.TopBarPanel"));
+			LobbyMenu(Part(ui, "99.MenuPanel"));
+			LobbyTopBar(Part(ui, "99.TopBarPanel"));
 			// Shown only when the lobby pushes it (UIKey.Dev).
 			Script<CheatViewForDev>(Part(ui, "CheatViewForDev")).gameObject.SetActive(false);
 			GameObject message = Part(root, "Cam06.Message", typeof(Camera));
@@ -107,6 +108,7 @@ public static partial class Views
 		Prefab<TempCharacterController>("Prefab/UINew/LobbyCharacterRoot");
 		Prefab<OperatorController>("Prefab/UINew/LobbyOperator", (go, op) => Part(go, "OperatorRect", typeof(OperatorRect)));
 		Prefab<TutorialPanel>("Prefab/UINew/TutorialPanel");
+		LobbyPopups();
 		// The developer views: the new one's item list and its count buttons (the grant's rules are J7's).
 		Prefab<CheatViewForDevNew>("Prefab/UINew/CheatViewForDevNew", (go, view) =>
 		{
@@ -117,8 +119,119 @@ public static partial class Views
 		});
 	}
 
+	// The popups the lobby controller loads for the other screens: each with the parts its script looks up.
+	static void LobbyPopups()
+	{
+		Prefab<NoticePanel>("Prefab/UINew/NoticePanel", (go, panel) => { LobbyLabels(go, "lbUrl"); Part(go, "btnClose"); });
+		Prefab<NoticeMessagePanel>("Prefab/UINew/NoticeMessagePanel", (go, panel) => LobbyLabels(go, "lbMsg"));
+		Prefab<BandiWindow>("Prefab/UINew/BandiMsgBox", (go, window) =>
+		{
+			LobbyLabels(go, "lbMsg");
+			Part(go, "spBandi", typeof(UISprite));
+			Part(go, "GuideFinger");
+		});
+		Prefab<AccountInfoPopup>("Prefab/UINew/AccountInfoPopup", (go, popup) =>
+		{
+			Part(go, "spIconCharacter", typeof(UISprite));
+			Part(go, "Greetings", typeof(UIInput));
+			LobbyLabels(go, "Labels/lbNickName", "Labels/lbAccountLevel", "Labels/lbVIPLevel", "Labels/lbBattlePoint", "Labels/lbGuild", "Labels/lbMaxLevel",
+				"ChangeNickNamePopup/Price/lbPrice");
+			Part(go, "ChangeNickNamePopup/NickName", typeof(UIInput));
+			Part(go, "Base/spBgFade");
+			Part(go, "Buttons/btnChangeNickName");
+			Part(go, "Buttons/btnChangeGreetings");
+			Part(go, "ChangeNickNamePopup/btnChange");
+			Part(go, "ChangeNickNamePopup/btnCancel");
+		});
+		// The JJPopupBase popups make their backdrop themselves; their other fields are looked up.
+		LobbyJJPopup<RewardViewPopup>("Prefab/UINew/RewardViewPopup", go =>
+		{
+			Part(go, "ItemSlotPivot");
+			LobbyLabels(go, "lbItemName", "lbItemAmount", "lbMsg");
+			Part(go, "btnOk");
+		});
+		LobbyJJPopup<UserLevelUpPanel>("Prefab/UINew/UserLevelUpPanel", go =>
+		{
+			LobbyLabels(go, "Labels/lbAccountLevelBefore", "Labels/lbAccountLevelAfter", "Labels/lbMaxStaminaBefore", "Labels/lbMaxStaminaAfter",
+				"Labels/lbEventMessage", "Bandi/lbTxt");
+			Part(go, "Reward/ItemSlotPivot");
+			Part(go, "Buttons/btnOk");
+		});
+		LobbyJJPopup<HelpPopup>("Prefab/UINew/HelpPopup", go =>
+		{
+			LobbyLabels(go, "Base/spTitle/lbTxt", "Contents/ScrollView/lbTxt", "Description/lbName", "Description/lbText", "Evolve/lbName");
+			Part(go, "Evolve/BeforeSlotPivot");
+			Part(go, "Evolve/AfterSlotPivot");
+			for (int i = 1; i <= 3; i++)
+			{
+				Part(go, "Evolve/Terms/Terms" + i + "/spIconPositive");
+				Part(go, "Evolve/Terms/Terms" + i + "/spIconNegative");
+				LobbyLabels(go, "Evolve/Terms/Terms" + i + "/lbtxt");
+			}
+			Part(go, "btnOk");
+		});
+		LobbyJJPopup<ResultPopup>("Prefab/UINew/ResultPopup", go =>
+		{
+			LobbyLabels(go, "Enchant/Title/lbTxt", "Enchant/EnchantUp/lbBeforeValue", "Enchant/EnchantUp/lbAfterValue", "Enchant/lbName", "Evolve/Name/lbTxt");
+			Part(go, "Enchant/ItemSlotPivot");
+			Part(go, "Evolve/Model/CharacterCamera/Character/Pivot");
+			Part(go, "Evolve/GradeGroup/Grade1/star1");
+			// Grade n holds n stars, lit in child order.
+			for (int grade = 2; grade <= 5; grade++)
+				for (int star = 1; star <= grade; star++) Part(go, "Evolve/GradeGroup/Grade" + grade + "/star" + star);
+			Part(go, "spTouchBg");
+			Part(go, "Effect");
+		});
+		LobbyJJPopup<RewardInfoListPopup>("Prefab/UINew/RewardInfoListPopup", go =>
+		{
+			LobbyLabels(go, "Base/spTitleAreaBg/lbTitle");
+			Part(go, "PvpTabs");
+			Part(go, "WorldbossTabs");
+			foreach (string list in new[] { "ScrollViewRankReward", "ScrollViewScoreReward", "ScrollViewParticipationReward" })
+				Part(go, "RewardLists/" + list + "/Grid", typeof(UIGrid)).transform.parent.gameObject.AddComponent<UIScrollView>();
+			// The row template, kept under an inactive holder; each row is a copy with its own script.
+			GameObject child = Part(go, "RewardLists/Child");
+			child.SetActive(false);
+			GameObject item = Part(child, "RewardInfoListItem");
+			LobbyLabels(item, "RankReward/lbRank", "ScoreReward/lbCutOffScore", "ParticipationReward/lbParticipationCount");
+			Part(item, "ScoreReward/spIcon", typeof(UISprite));
+			Part(item, "RewardSlots/ItemSlotPivot1");
+			Part(item, "RewardSlots/ItemSlotPivot2");
+			Script<RewardInfoListItem>(item);
+		});
+		Prefab<Tooltip>("Prefab/UINew/Tooltip", (go, tooltip) =>
+		{
+			foreach (string info in new[] { "EquipItemInfo", "EtcItemInfo", "EnemyInfo", "MercenaryInfo", "SkillInfo" })
+			{
+				Part(go, info + "/Base/spBg", typeof(UIWidget));
+				LobbyLabels(go, info + "/lbName", info + "/lbContent", info + (info == "SkillInfo" ? "/lbCooltime" : "/lbCategory"));
+			}
+			LobbyLabels(go, "EquipItemInfo/StatusValue/lbValue1", "EquipItemInfo/StatusValue/lbValue2", "EquipItemInfo/StatusValue/lbValue3",
+				"EquipItemInfo/StatusValue/lbValue4", "EquipItemInfo/Price/lbValue", "EtcItemInfo/Price/lbValue");
+			Part(go, "EquipItemInfo/OffensiveStatus");
+			Part(go, "EquipItemInfo/DefensiveStatus");
+			Part(go, "EquipItemInfo/Price/lbValue/spIcon", typeof(UISprite));
+			Part(go, "EtcItemInfo/Price/lbValue/spIcon", typeof(UISprite));
+		});
+	}
+
+	// A JJPopupBase prefab: its parts, then the script (not filled: the backdrop it holds is made at its start).
+	static void LobbyJJPopup<T>(string path, Action<GameObject> parts) where T : SyriLix.JJPopupBase
+	{
+		Host.RegisterPrefab(path, go =>
+		{
+			parts(go);
+			go.AddComponent<T>();
+		});
+	}
+
+	static void LobbyLabels(GameObject go, params string[] paths)
+	{
+		foreach (string path in paths) Part(go, path, typeof(UILabel));
+	}
+
 	// The lobby's background: its camera, sprite and the scroller that moves the cameras.
-	static void Background(GameObject go)
+	static void LobbyBackground(GameObject go)
 	{
 		Script<BackgroundMgr>(go, (bg, mgr) =>
 		{
@@ -155,7 +268,7 @@ public static partial class Views
 
 	// The menu: its buttons, named as the lobby panel's click handler tells them apart, with their
 	// alarms, and the login event panel.
-	static void Menu(GameObject go)
+	static void LobbyMenu(GameObject go)
 	{
 		Script<MenuPanel>(go, (g, menu) =>
 		{
@@ -176,14 +289,14 @@ public static partial class Views
 			Part<UILabel>(g, "btnMercenary/Alarm/lbTxt");
 			Part(g, "btnParm/Alarm");
 			Part<UILabel>(g, "btnParm/Lock/lbLevel");
-			menu._loginEventPanel = LoginEvent(Part(g, "LoginEventPanel"));
+			menu._loginEventPanel = LobbyLoginEvent(Part(g, "LoginEventPanel"));
 			// Opened by the lobby once the event notices are checked.
 			menu._loginEventPanel.gameObject.SetActive(false);
 		});
 	}
 
 	// The attendance calendar: its labels, the tap that closes it and its day cells.
-	static LoginEventPanel LoginEvent(GameObject go)
+	static LoginEventPanel LobbyLoginEvent(GameObject go)
 	{
 		return Script<LoginEventPanel>(go, (g, panel) =>
 		{
@@ -203,7 +316,7 @@ public static partial class Views
 	}
 
 	// The top bar of the screens above home: back, friends, chat, the shops' buttons and the money.
-	static void TopBar(GameObject go)
+	static void LobbyTopBar(GameObject go)
 	{
 		Script<MoneyInfoUpdater>(go);
 		Script<TopBarMgr>(go, (g, bar) =>
