@@ -47,6 +47,17 @@ public static partial class Views
 		Scene("Lobby", () =>
 		{
 			foreach (OperatorTbl t in OperatorTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab1, go => Part(go, "bandi_a1"));
+			// The story team's models (missing art: blank, with the point the name panel's labels follow).
+			Action<GameObject> model = go =>
+			{
+				Part(go, "Model/BODYCOLLIDER", typeof(BoxCollider));
+				Part(go, "Model", typeof(Animation));
+				Part(go, "State", typeof(StateTarget));
+				Part(go, "Point_Top");
+			};
+			foreach (HeroTbl t in HeroTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab, model);
+			foreach (MercenaryTbl t in MercenaryTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab, model);
+			foreach (TransformerTbl t in TransformerTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab, model);
 		});
 		Scene("Lobby", () => Root("LobbyNGUIRoot", root =>
 		{

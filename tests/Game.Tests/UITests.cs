@@ -230,7 +230,9 @@ namespace Game.Tests
 			Assert.Contains(UI + "00.LobbyPanel/m_lbJewelry \"" + account.iCash + "\"", home);
 			Assert.Contains(UI + "00.LobbyPanel/m_lbKeyCount \"" + account.iStamina + "/", home);
 			Assert.Contains(UI + "00.LobbyPanel/_lbLevelName \"LV." + account.iAccountLv + " Tester\"", home);
-			Assert.Contains(UI + "00.NamePanel", home);
+			// The story team's names over their models.
+			HeroInfo hero = InfoMgr.PTR.GetHeroInfo(InfoMgr.PTR.GetStoryTeamInfo().iHero);
+			Assert.Contains(UI + "00.NamePanel/lb_hero \"LV." + hero.iLv + " [93CDE4]" + hero.GetHeroName() + "[-]\"", home);
 			Assert.Contains(UI + "99.MenuPanel/btn_adventure", home);
 			Assert.DoesNotContain(UI + "99.TopBarPanel", home);
 
