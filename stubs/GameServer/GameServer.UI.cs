@@ -1,5 +1,6 @@
-// Stand-in game server, UI area: stage play start (laid out as the world map's WorldmapStageInfo
-// reads it; the special dungeon start is the battle area's), stage treasures, event notice URLs and
+// Stand-in game server, UI area: the world map's progress by theme, stage play start (laid out as the
+// world map's WorldmapStageInfo reads it; the special dungeon start is the battle area's), stage
+// treasures and their rewards (the StageTreasureReward and PackageItem rows), event notice URLs and
 // the developer views' item grants.
 using System.Collections.Generic;
 using Nettention.Proud;
@@ -13,8 +14,9 @@ namespace StandInServer
 
 		partial void InitUI()
 		{
-			// The item rows are loaded here, before any connection.
+			// The item and treasure rows are loaded here, before any connection.
 			ItemTblMgr.PTR.Init();
+			StageTreasureRewardTblMgr.PTR.Init();
 
 			// The stage's stamina is taken. Packet: byte random monster flag (0: none).
 			m_stub.RequestStagePlayStart = (remote, ctx, stageId) =>
@@ -34,7 +36,26 @@ namespace StandInServer
 				return true;
 			};
 
-			// An open treasure becomes used. Packet: the theme's ThemeInfo.
+			// A theme's progress, as the title reads it before the lobby. Packet: the theme's ThemeInfo, then
+			// its cleared stages.
+			m_stub.RequestStageGetSave = (remote, ctx, themeId) =>
+			{
+				Account acc = Of(remote);
+				int result = Result(acc);
+				if (result == 0 && (themeId < 1 || themeId > WorldmapManager.THEME_COUNT)) result = (int)eSE_TYPE.eSE_StageGetSaveFailed_WorngTheme;
+				Message m = new Message();
+				if (result == 0)
+				{
+					Epic.Marshaler.Write(m, acc.ThemeOf(themeId));
+					Epic.Marshaler.Write(m, new List<StageInfo>(acc.ClearedStages.Values).FindAll(s => s.iTheme == themeId));
+				}
+				m_proxy.ReplyStageGetSave(remote, RmiContext.ReliableSend, result, m.data);
+				return true;
+			};
+
+			// An open treasure becomes used and its reward is given: the PackageItem rows of the group that
+			// the theme's StageTreasureReward row names for it (as StageRewardPopup shows them). Packet:
+			// the theme's ThemeInfo.
 			m_stub.RequestStageUseTreasure = (remote, ctx, themeId, kind) =>
 			{
 				Account acc = Of(remote);
@@ -48,6 +69,9 @@ namespace StandInServer
 				if (result == 0)
 				{
 					_Treasure(theme, kind) = StageUseState.Used;
+					int group = _TreasureGroup(StageTreasureRewardTblMgr.PTR.Find(themeId), kind);
+					foreach (PackageItemTbl row in PackageItemTblMgr.PTR.LISTS.Values)
+						if (row.iGroup_Id == group) Give(acc, row.iItem_Id, row.iItem_Amount);
 					Epic.Marshaler.Write(m, theme);
 				}
 				m_proxy.ReplyStageUseTreasure(remote, RmiContext.ReliableSend, result, m.data);
@@ -86,6 +110,14 @@ namespace StandInServer
 				case 4: return ref t.eStarTreasure2;
 				default: return ref t.eStarTreasure3;
 			}
+		}
+
+		// The package group a theme's treasure of that kind gives (0: none).
+		static int _TreasureGroup(StageTreasureRewardTbl t, int kind)
+		{
+			if (t == null) return 0;
+			int[] groups = { t.iStage4Item, t.iStage8Item, t.iStar10Item, t.iStar20Item, t.iStar30Item };
+			return groups[kind - 1];
 		}
 	}
 }
