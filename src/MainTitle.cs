@@ -96,11 +96,39 @@ public class MainTitle : MonoBehaviour
 
 	void EnterLobby()
 	{
+		// The world map's progress first, theme by theme: each reply comes back here.
+		int theme = InfoMgr.PTR._pWorldmapInfo.lsTheme.Count + 1;
+		if (theme <= WorldmapManager.THEME_COUNT)
+		{
+			NetworkMain.Instance.Stage_RequestStageGetSave(theme, CbStageSave);
+			return;
+		}
+
 		ChatMgr.PTR.Init();
 		FriendMgr.PTR.Init();
 		TutorialMgr.PTR.Init();
 		Debug.Log(string.Format("MainTitle - logged in as {0}: level {1}, gold {2}, cash {3}", InfoMgr.PTR.strNickName,
 			InfoMgr.PTR._kAccountInfo.iAccountLv, InfoMgr.PTR._kAccountInfo.iGold, InfoMgr.PTR._kAccountInfo.iCash));
 		LoadScene.ShowLoadScene("Lobby");
+	}
+
+	// A theme's treasures and its cleared stages, into the world map's progress.
+	void CbStageSave(int result, Nettention.Proud.ByteArray packet)
+	{
+		if (result != (int)eSE_TYPE.eSE_OK)
+		{
+			Debug.LogError("MainTitle - stage progress refused : " + (eSE_TYPE)result);
+			return;
+		}
+
+		Nettention.Proud.Message msg = new Nettention.Proud.Message(packet);
+		ThemeInfo theme;
+		List<StageInfo> stages;
+		Epic.Marshaler.Read(msg, out theme);
+		Epic.Marshaler.Read(msg, out stages);
+		InfoMgr.PTR._pWorldmapInfo.UpdateThemeInfo(theme.iThemeId, theme);
+		foreach (StageInfo stage in stages) InfoMgr.PTR._pWorldmapInfo.UpdateStageInfo(theme.iThemeId, stage);
+		// The next theme's request waits for the frame after this reply, whose slot is cleared on return.
+		Invoke("EnterLobby", 0f);
 	}
 }

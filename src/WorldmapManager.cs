@@ -9,7 +9,7 @@ using UnityEngine;
 public class WorldmapManager
 {
 	const int STAGE_PER_THEME = 10;
-	const int THEME_COUNT = 15;
+	public const int THEME_COUNT = 15;
 	const int LOW_SPECIAL_BASE = 2000;
 	const int HIGH_SPECIAL_BASE = 3000;
 
