@@ -35,5 +35,171 @@ public static partial class Views
 	/// rewards' popups.</summary>
 	static void Worldmap()
 	{
+		// The option popup: three setting tabs, the hidden language picker and the coupon panel (its
+		// parts: the social area's job).
+		Prefab<OptionPopup>("Prefab/UINew/OptionPopup", (go, popup) =>
+		{
+			Part(go, "Base/spFade");
+			foreach (string tab in new[] { "tabAccountSetting", "tabGameSetting", "tabAlarmSetting" })
+				Part<UIToggle>(go, "Tabs/" + tab).group = 1;
+			foreach (string language in new[] { "Korean", "English", "Chinese" })
+				Part<UIToggle>(go, "Language/" + language).group = 2;
+			CouponPanel coupon = Coupon(Part(go, "CouponPanel"));
+			Script<AccountSetting>(Part(go, "AccountSetting", typeof(UIWidget)), (setting, script) =>
+			{
+				Part(setting, "lbNickName", typeof(UILabel));
+				Part(setting, "btnInputCode");
+				script._Coupon = coupon;
+			});
+			GameObject game = Part(go, "GameSetting", typeof(UIWidget));
+			foreach (string toggle in new[] { "Sound", "Vibration", "SkillDirection" }) Part(game, toggle, typeof(UIToggle));
+			Script<GameSetting>(game).gameObject.SetActive(false);
+			Script<AlarmSetting>(Part(go, "AlarmSetting/PushAlarm", typeof(UIToggle)).transform.parent.gameObject).gameObject.SetActive(false);
+		});
+		// The developer views: the lobby's scene object (placed by the lobby's views) gets its tool's
+		// buttons, as the scene bound them to its handlers; the item list view is a prefab.
+		Scene("Lobby", () => CheatView());
+		Prefab<CheatViewForDevNew>("Prefab/UINew/CheatViewForDevNew", (go, view) =>
+		{
+			foreach (string count in new[] { "btn_1", "btn_10", "btn_100", "btn_500" }) Part(go, "Buttons/" + count);
+			Part(go, "Child/ItemSlotPivot");
+			Part(go, "lbItemName", typeof(UILabel));
+			Scroll(Part(go, "ScrollView"), 5, new Vector2(100f, 100f));
+		});
+		Prefab<WorldmapPanel>("Prefab/UINew/WorldmapPanel", (go, panel) =>
+		{
+			GameObject theme = Part(go, "Theme");
+			Part(theme, "spThemeBg", typeof(UISprite));
+			Part(theme, "lbThemeName", typeof(UILabel));
+			for (int i = 1; i <= 10; i++)
+			{
+				GameObject stage = Part(theme, "Stage/Stage" + i);
+				Part(stage, "Base/lbStageIdx", typeof(UILabel));
+				Part(stage, "spStar", typeof(UISprite));
+				Part(stage, "spClear");
+				Part(stage, "spLock");
+				Script<WorldmapStageIcon>(stage).StageIdx = i;
+			}
+			foreach (string bonus in new[] { "Reward01", "Reward02" })
+			{
+				GameObject icon = Part(theme, "BonusStage/" + bonus);
+				Part(icon, "spLock");
+				Part(icon, "spClear");
+				Script<WorldmapStageIcon>(icon);
+			}
+			Part(theme, "SpecialStage/Stage/SpecialLow");
+			Part(theme, "SpecialStage/Stage/SpecialHigh");
+			GameObject stars = Part(theme, "StarBonus");
+			Part(stars, "lbBonusCount", typeof(UILabel));
+			Part(stars, "BonusSlider", typeof(UISlider));
+			foreach (string medal in new[] { "Bronze", "Silver", "Gold" }) Part(stars, "spBonus" + medal);
+			for (int i = 1; i <= 3; i++) Part(stars, "Base/spLockStarReward" + i);
+			Script<WorldmapStarBonus>(stars);
+			Part(go, "Buttons/btnPrevMap");
+			Part(go, "Buttons/btnNextMap");
+			StageInfo(Part(go, "WorldmapStageInfo", typeof(UIPanel)));
+			GameObject reward = Part(go, "StageRewardPopup");
+			Part(reward, "Category/lbTxt", typeof(UILabel));
+			for (int i = 1; i <= 3; i++) Part(reward, "RewardGrid/Slot" + i);
+			Part(reward, "Buttons/btnOk");
+			Part(reward, "Buttons/btnReceive");
+			Part(reward, "Base/spFade");
+			Script<StageRewardPopup>(reward);
+		});
+		Prefab<TeamCheckPopup>("Prefab/UINew/TeamCheckPopup", (go, popup) =>
+		{
+			foreach (string label in new[] { "Base/spTitle/lbTxt", "Base/spNameBg1/lbTxt", "HeroAndTransformer/Name/lbTxt", "lbBattlePointValue",
+				"Buttons/btnStartStory/lbValue", "SupporterSkill/Skill1/lbTxt", "SupporterSkill/Skill2/lbTxt", "SupporterSkill/Skill3/lbTxt" })
+				Part(go, label, typeof(UILabel));
+			Part(go, "HeroAndTransformer/spHero", typeof(UISprite));
+			Part(go, "HeroAndTransformer/spTransformer", typeof(UISprite));
+			foreach (string pivot in new[] { "Mercenary/MercenarySlotPivot1", "Mercenary/MercenarySlotPivot2",
+				"Supporter/SupporterSlotPivot1", "Supporter/SupporterSlotPivot2", "Supporter/SupporterSlotPivot3" })
+				Part(go, pivot);
+			Part(go, "Base/spFade");
+			foreach (string button in new[] { "btnTeamManage", "btnStartStory", "btnStartPvp" }) Part(go, "Buttons/" + button);
+		});
+	}
+
+	/// <summary>The stage's info panel on the world map, with the random reward list it opens.</summary>
+	static void StageInfo(GameObject go)
+	{
+		foreach (string label in new[] { "Objects/lbTitle", "Objects/lbStory", "Objects/lbCondition1", "Objects/lbCondition2", "Objects/lbCondition3",
+			"Exp/UserExp/lbTxt", "Exp/UserExp/lbUserExp", "Exp/HeroExp/lbTxt", "Exp/HeroExp/lbHeroExp",
+			"Exp/MercenaryExp/lbTxt", "Exp/MercenaryExp/lbMercenaryExp", "Exp/SupporterExp/lbTxt", "Exp/SupporterExp/lbSupporterExp" })
+			Part(go, label, typeof(UILabel));
+		for (int i = 1; i <= 3; i++) Part(go, "Objects/spMissionGrade" + i, typeof(UISprite));
+		Part(go, "GridMonster", typeof(UIGrid));
+		Part(go, "GridItem");
+		Part(go, "GoldSlotPivot");
+		Part(go, "Buttons/btnReadyBattle/lbNeedAmount/spStaminaIcon", typeof(UISprite));
+		Part(go, "Buttons/btnReadyBattle/lbNeedAmount", typeof(UILabel));
+		Part(go, "Buttons/btnFastAutoBattle/spLock");
+		Part(go, "Base/spFadeBg");
+		GameObject random = Part(go, "StageRandomRewardPopup");
+		Part(random, "Category/lbTxt", typeof(UILabel));
+		Part(random, "ScrollView", typeof(UIScrollView));
+		Part(random, "ScrollView/Grid", typeof(UIGrid));
+		Part(random, "ScrollView/Child/ItemSlotPivot");
+		Part(random, "btnOk");
+		Script<StageRandomRewardPopup>(random);
+		Script<WorldmapStageInfo>(go);
+	}
+
+	/// <summary>An item list: the clipped panel and the grid that its rows are laid out on.</summary>
+	static EpicRecycledScrollView Scroll(GameObject go, int perLine, Vector2 itemSize)
+	{
+		go.AddComponent<UIPanel>().baseClipRegion = new Vector4(0f, 0f, itemSize.x * perLine, itemSize.y * 4);
+		Part<EpicGridForNGUI>(go, "Grid").maxPerLine = perLine;
+		return Script<EpicRecycledScrollView>(go, (g, view) =>
+		{
+			view.itemSize = itemSize;
+			Set(view, "mFlingBundle", new EpicRecycledScrollView.FlingBundle());
+		});
+	}
+
+	/// <summary>The coupon entry that the option popup's account tab opens.</summary>
+	static CouponPanel Coupon(GameObject go)
+	{
+		go.SetActive(false);
+		foreach (string label in new[] { "lbSubTitle", "Input/lbContent", "ResultPopup/lbText" }) Part(go, label, typeof(UILabel));
+		Part(go, "ScrollView/Grid", typeof(UIGrid));
+		Part(go, "ScrollView", typeof(UIScrollView));
+		GameObject button = Part(go, "ScrollView/Child/CouponButton");
+		Part(button, "Images/Event");
+		Part(button, "Images/Empty", typeof(UISprite));
+		Part(button, "lbTitle", typeof(UILabel));
+		Part(button, "lbDescription", typeof(UILabel));
+		Script<CouponButton>(button);
+		Part(go, "Input/InputCouponNumber", typeof(UIInput));
+		foreach (string b in new[] { "Buttons/btnBack", "Buttons/btnOk", "Buttons/btnClose", "ResultPopup/btnResultOk" }) Part(go, b);
+		return Script<CouponPanel>(go);
+	}
+
+	/// <summary>The lobby's developer tool (Cam03.UI/CheatViewForDev), hidden until the background's
+	/// mushrooms open it (the scene binds them to the scroller's click handler, as a button message):
+	/// its grant buttons as the scene bound them, each group to its handler. Nothing in the code checks
+	/// the password that the tool asks for, so its cheat page never opens: the buttons stand beside it.</summary>
+	static void CheatView()
+	{
+		GameObject root = System.Array.Find(Host.Roots(), r => r.name == "LobbyNGUIRoot");
+		Transform t = root != null ? root.transform.Find("Cam03.UI/CheatViewForDev") : null;
+		if (t == null) return;
+		t.gameObject.SetActive(false);
+		TempLobbyScroller scroller = root.GetComponentInChildren<BackgroundMgr>().scroller;
+		UIEventListener.Get(Part(scroller.transform.parent.gameObject, "spr_mushrooms", typeof(UISprite))).onClick =
+			go => scroller.SendMessage("onClickEvent", go);
+		CheatViewForDev cheat = t.GetComponent<CheatViewForDev>();
+		var groups = new (string, UIEventListener.VoidDelegate, string)[]
+		{
+			("Mahon", cheat.OnClickBtnMahon, "PonkiC Beetle Bee Doonchi Celena Garura Warchunze Cherno Lyuker Ain Zhda Riderponki Tobor Battaley Ifriman Goblinwarrior Chicaca Goblinreaper Nokong Betty Ruawu Egam Mio Cana Tray"),
+			("StarStone", cheat.OnClickBtnStarStone, "StarStone1 StarStone2 StarStone3 StarStone4 StarStone5"),
+			("Sibelon", cheat.OnClickBtnSibelon, "Sibelon1 Sibelon2 Sibelon3 Sibelon4 Sibelon5 Sibelon6 Sibelon7"),
+			("EnchantMat", cheat.OnClickBtnEnthantMat, "FilderSet StemSet WillowSet DivisionSet ShardSet UrbanSet MirageSet HalluciSet ConfusionSet SanctuarySet HeavenSet MiracleSet DestroySet OblivionSet ChaosSet"),
+			("Etc", cheat.OnClickBtnEtc, "EpicBall Soulgem MultiSoulgem ExpPotionBig ExpPotionMidium ExpPotionSmall HpPotionBig HpPotionMedium HpPotionSmall PvpToken WorldBossToken EquipmentToken EquipmentPiece FastAutoTiket Ok"),
+		};
+		foreach (var (group, handler, names) in groups)
+			foreach (string name in names.Split(' '))
+				UIEventListener.Get(Part(t.gameObject, "Tools/" + group + "/btn" + name)).onClick = handler;
 	}
 }

@@ -49,6 +49,9 @@ public class UIToggle : MonoBehaviour
 		}
 	}
 
+	// A tap flips it; the checked toggle of a group stays checked.
+	void OnClick() { if (enabled && (group == 0 || !mIsActive)) value = !mIsActive; }
+
 	void OnEnable() { list.Add(this); }
 	void OnDisable() { list.Remove(this); }
 }
