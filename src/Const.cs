@@ -138,8 +138,9 @@ public class Const
     }
 
     /// <summary>
-    /// Mercenary sub-class, numbered as eMercClass (1 to 6: physical then magical offense, defense,
-    /// support); each value is the class whose text Tooltip shows for the member.
+    /// The names Tooltip.GetMonsterCategory writes; each value is the table class (iclass_main: 1-2
+    /// offense, 3-4 defense, 5-6 support, physical then magical) whose text it shows under that
+    /// name: DEFENSE shows the physical offense text and SUPPORT the physical defense text.
     /// </summary>
     public enum eSUB_INDEX
     {

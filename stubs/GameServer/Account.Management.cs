@@ -1,15 +1,11 @@
 // Stand-in game server: the management part of an account's seed (worn gear, item stats, locked
-// team-buff slots, the pieces that unlock a mercenary).
-using System.Collections.Generic;
+// team-buff slots).
 using System.Text.Json;
 
 namespace StandInServer
 {
 	public partial class Account
 	{
-		/// <summary>Mercenary table id → (piece item table id, pieces needed).</summary>
-		public Dictionary<int, KeyValuePair<int, int>> MercPieces = new Dictionary<int, KeyValuePair<int, int>>();
-
 		partial void SeedManagement(JsonElement a)
 		{
 			int n = 0;
@@ -33,8 +29,6 @@ namespace StandInServer
 			int open = I(a, "buffSlotsOpen", 3);
 			foreach (TeamInfo team in Teams)
 				for (int s = open; s < team.lsTeamBuff.Count; ++s) team.lsTeamBuff[s] = -99999;
-			foreach (JsonElement p in List(a, "mercPieces"))
-				MercPieces[I(p, "merc")] = new KeyValuePair<int, int>(I(p, "item"), I(p, "count"));
 		}
 	}
 }

@@ -1,5 +1,8 @@
 // Stand-in game server: heroes, items, mercenaries, transformers and teams (jobs J16 to J23).
-// Prices are fixed sums of this stand-in; every reply is laid out as the client's screen reads it.
+// Prices, costs, materials and results come from the table rows the client's screens read; every
+// reply is laid out as the client's screen reads it. Invented values: a decomposition gives one
+// of the item table's destroy result; an exp potion gives 100 exp; a slot purchase adds 6 slots
+// for 100 rubies, up to 200.
 using System.Collections.Generic;
 using Nettention.Proud;
 
@@ -7,9 +10,64 @@ namespace StandInServer
 {
 	public partial class GameServer
 	{
-		public const int SellPrice = 10, LevelUpGold = 100, EnchantGold = 500, MercEnchantGold = 1000, GradeUpGold = 2000,
-			FusionGold = 1000, MercSellPrice = 100, SkillLevelGold = 100, ExpPerPotion = 100, NewHeroRuby = 100,
-			NewTransRuby = 100, SlotRuby = 100, SlotStep = 6, SlotMax = 200, LockedBuff = -99999;
+		// A hero costs 100 rubies and a team-buff slot 100 a slot open, as HeroSelect and BuySuppoterSlotPopup show.
+		public const int ExpPerPotion = 100, NewHeroRuby = 100, SlotRuby = 100, SlotStep = 6, SlotMax = 200, LockedBuff = -99999;
+
+		static ItemTbl ItemRow(int id) { ItemTblMgr.PTR.Init(); return ItemTblMgr.PTR.Find(id); }
+		static MercenaryTbl MercRow(int id) { MercenaryTblMgr.PTR.Init(); return MercenaryTblMgr.PTR.Find(id); }
+		static TransformerTbl TransRow(int id) { TransformerTblMgr.PTR.Init(); return TransformerTblMgr.PTR.Find(id); }
+
+		/// <summary>The item grow row of an enchant step, matched as InfoMgr.GetItemGrowTbl matches it.</summary>
+		static ItemGrowTbl ItemGrowRow(ItemTbl item, int enchant)
+		{
+			ItemGrowTblMgr.PTR.Init();
+			int type = item.iuse_character != 1 ? 0 : item.iuse_class == 1 ? 2 : item.iuse_class == 2 ? 3 : item.iuse_class == 3 ? 1 : 0;
+			foreach (ItemGrowTbl g in ItemGrowTblMgr.PTR.LISTS.Values)
+				if (g.iEquipType == type && g.iEquipGrade == item.iInfoGrade && g.iEnchantLv == enchant) return g;
+			return null;
+		}
+
+		/// <summary>Gold for levels from+1 to target of an item, from the item level rows as ItemLvupView sums them.</summary>
+		static int LevelUpCost(ItemTbl item, int from, int target)
+		{
+			ItemLevelTblMgr.PTR.Init();
+			int gold = 0;
+			for (int lv = from + 1; lv <= target; ++lv)
+			{
+				ItemLevelTbl row = ItemLevelTblMgr.PTR.Find(lv);
+				if (row != null) gold += item.iuse_character == (int)Const.eUSE_CHARACTER.HERO ? row.iHeroItemLvCost : item.iuse_character == (int)Const.eUSE_CHARACTER.MERCENARY ? row.iMercenaryItemLvCost : 0;
+			}
+			return gold;
+		}
+
+		/// <summary>Gold for a skill's next level: the skill level row of its group at that level.</summary>
+		static int SkillCost(NetSkillData skill)
+		{
+			SkillTblMgr.PTR.Init();
+			SkillLevelTblMgr.PTR.Init();
+			SkillTbl tbl = SkillTblMgr.PTR.Find(skill.iTableID);
+			foreach (SkillLevelTbl row in SkillLevelTblMgr.PTR.LISTS.Values)
+				if (tbl != null && row.iGroupID == tbl.iLevelGroupID && row.iLevel == skill.iLevel + 1) return row.iGoldCost;
+			return 0;
+		}
+
+		/// <summary>True when the account holds count of each (item table id, count) pair.</summary>
+		static bool Has(Account acc, List<KeyValuePair<int, int>> need)
+		{
+			return need.TrueForAll(n => n.Value <= 0 || acc.Items.Exists(i => i.iTableID == n.Key && i.iCount >= n.Value));
+		}
+
+		/// <summary>Takes each pair's count of its item; returns the stacks as (server id, count left), 0 left when used up.</summary>
+		static List<KeyValuePair<int, int>> TakeAll(Account acc, List<KeyValuePair<int, int>> need)
+		{
+			List<KeyValuePair<int, int>> left = new List<KeyValuePair<int, int>>();
+			foreach (KeyValuePair<int, int> n in need)
+			{
+				ItemInfo item = acc.Items.Find(i => i.iTableID == n.Key);
+				left.Add(item == null ? new KeyValuePair<int, int>(0, 0) : new KeyValuePair<int, int>(item.iServerId, Take(acc, item, n.Value)));
+			}
+			return left;
+		}
 
 		static ItemInfo ItemOf(Account acc, int sid) { return acc.Items.Find(i => i.iServerId == sid); }
 		static MercenaryInfo MercOf(Account acc, int sid) { return acc.Mercenaries.Find(m => m.iServerId == sid); }
@@ -104,7 +162,7 @@ namespace StandInServer
 				Message m = new Message();
 				if (result == 0)
 				{
-					acc.Info.iGold += SellPrice * amount;
+					acc.Info.iGold += ItemRow(item.iTableID).iinfo_sell_price * amount;
 					int left = Take(acc, item, amount);
 					m.Write(acc.Info.iGold);
 					m.Write(itemIdx);
@@ -130,8 +188,9 @@ namespace StandInServer
 				{
 					for (int i = 0; i + 1 < list.Count; i += 2)
 					{
-						acc.Info.iGold += SellPrice * list[i + 1];
-						Take(acc, ItemOf(acc, list[i]), list[i + 1]);
+						ItemInfo item = ItemOf(acc, list[i]);
+						acc.Info.iGold += ItemRow(item.iTableID).iinfo_sell_price * list[i + 1];
+						Take(acc, item, list[i + 1]);
 					}
 					m.Write(acc.Info.iGold);
 				}
@@ -139,29 +198,33 @@ namespace StandInServer
 				return true;
 			};
 
-			// Decomposing gives one equipment piece (item 71), added to the stack held.
+			// Decomposing gives one of the item table's destroy result, added to the stack held (none when the row names none).
 			m_stub.RequestItemDecomposition = (remote, ctx, itemIdx) =>
 			{
 				Account acc = Of(remote);
 				ItemInfo item = acc == null ? null : ItemOf(acc, itemIdx);
+				ItemTbl row = item == null ? null : ItemRow(item.iTableID);
 				int result = Result(acc);
 				if (result == 0 && item == null) result = (int)eSE_TYPE.eSE_ItemDeCompositionFailed_NotExistItem;
-				else if (result == 0 && IsWorn(acc, itemIdx)) result = (int)eSE_TYPE.eSE_ItemDeCompositionFailed;
+				else if (result == 0 && (IsWorn(acc, itemIdx) || row.iinfo_can_destroy == 0)) result = (int)eSE_TYPE.eSE_ItemDeCompositionFailed;
 				Message m = new Message();
 				if (result == 0)
 				{
 					acc.Items.Remove(item);
-					ItemInfo piece = acc.Items.Find(i => i.iTableID == 71);
-					if (piece == null) acc.Items.Add(piece = new ItemInfo { iServerId = acc.NextServerId++, iTableID = 71, iLv = 1 });
-					piece.iCount++;
-					m.Write(1);
-					Epic.Marshaler.Write(m, piece);
+					ItemInfo piece = row.iinfo_destroy_result == 0 ? null : acc.Items.Find(i => i.iTableID == row.iinfo_destroy_result);
+					if (piece == null && row.iinfo_destroy_result != 0) acc.Items.Add(piece = new ItemInfo { iServerId = acc.NextServerId++, iTableID = row.iinfo_destroy_result, iLv = 1 });
+					m.Write(piece == null ? 0 : 1);
+					if (piece != null)
+					{
+						piece.iCount++;
+						Epic.Marshaler.Write(m, piece);
+					}
 				}
 				Reply(remote, m_proxy.ReplyItemDecomposition, result, m);
 				return true;
 			};
 
-			// Five distinct unworn items become one new item of the first one's kind.
+			// Five distinct unworn items become one item of the first one's next grade (its table row's iNextGradeID).
 			m_stub.RequestItemCompound = (remote, ctx, i1, i2, i3, i4, i5) =>
 			{
 				Account acc = Of(remote);
@@ -169,10 +232,12 @@ namespace StandInServer
 				int result = Result(acc);
 				for (int i = 0; result == 0 && i < ids.Count; ++i)
 					if (ItemOf(acc, ids[i]) == null || ids.IndexOf(ids[i]) != i || IsWorn(acc, ids[i])) result = (int)eSE_TYPE.eSE_ItemCompoundFailed_ItemNotFound;
+				int next = result == 0 ? ItemRow(ItemOf(acc, i1).iTableID).iNextGradeID : 0;
+				if (result == 0 && ItemRow(next) == null) result = (int)eSE_TYPE.eSE_ItemCompoundFailed;
 				Message m = new Message();
 				if (result == 0)
 				{
-					ItemInfo made = new ItemInfo { iServerId = acc.NextServerId++, iTableID = ItemOf(acc, i1).iTableID, iCount = 1, iLv = 1, iIsNew = 1 };
+					ItemInfo made = new ItemInfo { iServerId = acc.NextServerId++, iTableID = next, iCount = 1, iLv = 1, iIsNew = 1 };
 					acc.Items.RemoveAll(i => ids.Contains(i.iServerId));
 					acc.Items.Add(made);
 					Epic.Marshaler.Write(m, made);
@@ -187,8 +252,8 @@ namespace StandInServer
 				ItemInfo item = acc == null ? null : ItemOf(acc, itemIdx);
 				int result = Result(acc);
 				if (result == 0 && item == null) result = (int)eSE_TYPE.eSE_ItemLevelFailed_NotExist;
-				else if (result == 0 && targetLv <= item.iLv) result = (int)eSE_TYPE.eSE_ItemLevelFailed_LevelError;
-				else if (result == 0 && !Spend(acc, LevelUpGold * (targetLv - item.iLv))) result = (int)eSE_TYPE.eSE_ItemLevelFailed_LimitGold;
+				else if (result == 0 && (targetLv <= item.iLv || targetLv > ItemRow(item.iTableID).iMaxLevel)) result = (int)eSE_TYPE.eSE_ItemLevelFailed_LevelError;
+				else if (result == 0 && !Spend(acc, LevelUpCost(ItemRow(item.iTableID), item.iLv, targetLv))) result = (int)eSE_TYPE.eSE_ItemLevelFailed_LimitGold;
 				Message m = new Message();
 				if (result == 0)
 				{
@@ -204,12 +269,18 @@ namespace StandInServer
 			{
 				Account acc = Of(remote);
 				ItemInfo item = acc == null ? null : ItemOf(acc, itemIdx);
+				ItemGrowTbl grow = item == null ? null : ItemGrowRow(ItemRow(item.iTableID), item.iEnchant + 1);
+				List<KeyValuePair<int, int>> stones = new List<KeyValuePair<int, int>>();
+				if (grow != null) stones.Add(new KeyValuePair<int, int>(grow.ienchant_statstone_id, grow.ienchant_starstone_amount));
 				int result = Result(acc);
 				if (result == 0 && item == null) result = (int)eSE_TYPE.eSE_ItemEnchantUpFailed_ItemNotFound;
-				else if (result == 0 && !Spend(acc, EnchantGold)) result = (int)eSE_TYPE.eSE_ItemEnchantUpFailed_LimitGold;
+				else if (result == 0 && grow == null) result = (int)eSE_TYPE.eSE_ItemEnchantUpFailed_LimitEnchant;
+				else if (result == 0 && !Has(acc, stones)) result = (int)eSE_TYPE.eSE_ItemEnchantUpFailed_LimitItem;
+				else if (result == 0 && !Spend(acc, grow.ienchant_need_gold)) result = (int)eSE_TYPE.eSE_ItemEnchantUpFailed_LimitGold;
 				Message m = new Message();
 				if (result == 0)
 				{
+					TakeAll(acc, stones);
 					item.iEnchant++;
 					m.Write(acc.Info.iGold);
 					Epic.Marshaler.Write(m, item);
@@ -313,7 +384,7 @@ namespace StandInServer
 				NetSkillData skill = acc == null ? null : acc.Skills.Find(s => s.iServerID == skillIdx);
 				int result = Result(acc);
 				if (result == 0 && skill == null) result = (int)eSE_TYPE.eSE_SkillLevelupFailed_SkillIdx;
-				else if (result == 0 && !Spend(acc, SkillLevelGold * skill.iLevel)) result = (int)eSE_TYPE.eSE_SkillLevelupFailed_LimitGold;
+				else if (result == 0 && !Spend(acc, SkillCost(skill))) result = (int)eSE_TYPE.eSE_SkillLevelupFailed_LimitGold;
 				Message m = new Message();
 				if (result == 0)
 				{
@@ -351,14 +422,15 @@ namespace StandInServer
 				return true;
 			};
 
-			// Unlocking (or rebirth) takes the pieces the seed names for that mercenary.
+			// Unlocking (or rebirth) takes the mercenary row's count (iInfoBuyMahonCnt) of its soul pieces (iEvoStoneId).
 			m_stub.RequestMercenaryNew = (remote, ctx, mercTblId) =>
 			{
 				Account acc = Of(remote);
 				int result = Result(acc);
-				KeyValuePair<int, int> rule = default(KeyValuePair<int, int>);
+				MercenaryTbl row = MercRow(mercTblId);
+				KeyValuePair<int, int> rule = row == null ? default(KeyValuePair<int, int>) : new KeyValuePair<int, int>(row.iEvoStoneId, row.iInfoBuyMahonCnt);
 				ItemInfo piece = null;
-				if (result == 0 && !acc.MercPieces.TryGetValue(mercTblId, out rule)) result = (int)eSE_TYPE.eSE_MercenaryNew_TargetMercenaryNotFound;
+				if (result == 0 && (row == null || rule.Value <= 0)) result = (int)eSE_TYPE.eSE_MercenaryNew_TargetMercenaryNotFound;
 				else if (result == 0 && acc.Mercenaries.Exists(x => x.iTableId == mercTblId)) result = (int)eSE_TYPE.eSE_MercenaryNew_AlreadyExist;
 				else if (result == 0 && acc.Mercenaries.Count >= acc.Info.iMerInventoryMax) result = (int)eSE_TYPE.eSE_MercenaryNew_LimitMercenaryCnt;
 				else if (result == 0 && ((piece = acc.Items.Find(i => i.iTableID == rule.Key)) == null || piece.iCount < rule.Value)) result = (int)eSE_TYPE.eSE_MercenaryNew_LimitMahon;
@@ -366,7 +438,7 @@ namespace StandInServer
 				if (result == 0)
 				{
 					Take(acc, piece, rule.Value);
-					MercenaryInfo merc = new MercenaryInfo { iServerId = acc.NextServerId++, iTableId = mercTblId, iBaseId = mercTblId, iGrade = 1 };
+					MercenaryInfo merc = new MercenaryInfo { iServerId = acc.NextServerId++, iTableId = mercTblId, iBaseId = row.iinfo_base_id, iGrade = row.iinfo_grade };
 					acc.Mercenaries.Add(merc);
 					m.Write((byte)1);
 					Epic.Marshaler.Write(m, piece);
@@ -380,58 +452,97 @@ namespace StandInServer
 			{
 				Account acc = Of(remote);
 				MercenaryInfo merc = acc == null ? null : MercOf(acc, mercIdx);
+				MercenaryGrowTbl grow = null;
+				List<KeyValuePair<int, int>> need = new List<KeyValuePair<int, int>>();
+				if (merc != null)
+				{
+					// The row MercEnchantView reads: the mercenary's grow table id plus its enchant.
+					MercenaryGrowTblMgr.PTR.Init();
+					grow = MercenaryGrowTblMgr.PTR.Find(MercRow(merc.iTableId).iinfo_grow_table_id + merc.iEnchantLv);
+				}
+				if (grow != null)
+				{
+					need.Add(new KeyValuePair<int, int>(grow.iitem_base_id, grow.iitem_base_amount));
+					if (grow.iitem_need_id_1 > 0) need.Add(new KeyValuePair<int, int>(grow.iitem_need_id_1, grow.iitem_need_amount_1));
+					if (grow.iitem_need_id_2 > 0) need.Add(new KeyValuePair<int, int>(grow.iitem_need_id_2, grow.iitem_need_amount_2));
+					if (grow.iitem_need_id_3 > 0) need.Add(new KeyValuePair<int, int>(grow.iitem_need_id_3, grow.iitem_need_amount_3));
+				}
 				int result = Result(acc);
 				if (result == 0 && merc == null) result = (int)eSE_TYPE.eSE_MercenaryEnchantFailed_Idx;
-				else if (result == 0 && merc.iEnchantLv >= 5) result = (int)eSE_TYPE.eSE_MercenaryEnchantFailed_LimitLevel;
-				else if (result == 0 && !Spend(acc, MercEnchantGold)) result = (int)eSE_TYPE.eSE_MercenaryEnchantFailed_LimitGold;
+				else if (result == 0 && (grow == null || merc.iEnchantLv >= MercRow(merc.iTableId).iMaxEnchant)) result = (int)eSE_TYPE.eSE_MercenaryEnchantFailed_LimitLevel;
+				else if (result == 0 && !Has(acc, need)) result = (int)eSE_TYPE.eSE_MercenaryEnchantFailed_LimitItem;
+				else if (result == 0 && !Spend(acc, grow.ienchant_need_gold)) result = (int)eSE_TYPE.eSE_MercenaryEnchantFailed_LimitGold;
 				Message m = new Message();
 				if (result == 0)
 				{
+					List<KeyValuePair<int, int>> left = TakeAll(acc, need);
 					merc.iEnchantLv++;
 					m.Write(acc.Info.iGold);
 					m.Write(mercIdx);
 					m.Write(merc.iEnchantLv);
-					m.Write(0);
+					m.Write(left.Count);
+					foreach (KeyValuePair<int, int> l in left) { m.Write(l.Key); m.Write(l.Value); }
 				}
 				Reply(remote, m_proxy.ReplyMercenaryEnchantUp, result, m);
 				return true;
 			};
 
-			// No evolution stone is kept by the stand-in: the stone record is empty.
+			// Evolving takes the row's stones (iEvoStoneId, iinfo_need_mahon) and the next row's gold; the
+			// mercenary becomes the next row at level 1, enchant 0, as MercEvolveView previews it.
 			m_stub.RequestMercenaryGradeUp = (remote, ctx, mercIdx) =>
 			{
 				Account acc = Of(remote);
 				MercenaryInfo merc = acc == null ? null : MercOf(acc, mercIdx);
+				MercenaryTbl row = merc == null ? null : MercRow(merc.iTableId);
+				MercenaryTbl next = row == null ? null : MercRow(row.iinfo_next_id);
+				List<KeyValuePair<int, int>> need = new List<KeyValuePair<int, int>>();
+				if (row != null) need.Add(new KeyValuePair<int, int>(row.iEvoStoneId, row.iinfo_need_mahon));
 				int result = Result(acc);
 				if (result == 0 && merc == null) result = (int)eSE_TYPE.eSE_MercenaryGradeUPFailed;
-				else if (result == 0 && merc.iGrade >= 5) result = (int)eSE_TYPE.eSE_MercenaryGradeUPFailed_LimitGrade;
-				else if (result == 0 && !Spend(acc, GradeUpGold)) result = (int)eSE_TYPE.eSE_MercenaryGradeUPFailed_LimitGold;
+				else if (result == 0 && next == null) result = (int)eSE_TYPE.eSE_MercenaryGradeUPFailed_LimitGrade;
+				else if (result == 0 && !Has(acc, need)) result = (int)eSE_TYPE.eSE_MercenaryGradeUPFailed_LimitItem;
+				else if (result == 0 && !Spend(acc, next.iGradeUpNeedGold)) result = (int)eSE_TYPE.eSE_MercenaryGradeUPFailed_LimitGold;
 				Message m = new Message();
 				if (result == 0)
 				{
-					merc.iGrade++;
+					ItemInfo stone = acc.Items.Find(i => i.iTableID == row.iEvoStoneId);
+					ItemInfo record = stone == null ? new ItemInfo() : new ItemInfo { iServerId = stone.iServerId, iTableID = stone.iTableID, iCount = Take(acc, stone, row.iinfo_need_mahon) };
+					merc.iTableId = next.i_id;
+					merc.iGrade = next.iinfo_grade;
+					merc.iLv = 1;
+					merc.iExp = 0;
+					merc.iEnchantLv = 0;
 					m.Write(acc.Info.iGold);
-					Epic.Marshaler.Write(m, new ItemInfo());
+					Epic.Marshaler.Write(m, record);
 					Epic.Marshaler.Write(m, merc);
 				}
 				Reply(remote, m_proxy.ReplyMercenaryGradeUp, result, m);
 				return true;
 			};
 
-			// The source mercenary is used up; the target takes the chosen skill as its auto active.
+			// The source mercenary is used up; the target's chosen skill (its auto or user active) goes up a
+			// level for the gold of its mercenary skill level row (MercenaryFusionPopup's cost).
 			m_stub.RequestMercenaryFusion = (remote, ctx, targetIdx, skillId, sourceIdx) =>
 			{
 				Account acc = Of(remote);
 				MercenaryInfo target = acc == null ? null : MercOf(acc, targetIdx);
 				MercenaryInfo source = acc == null ? null : MercOf(acc, sourceIdx);
 				int result = Result(acc);
+				bool auto = target != null && skillId == target.iSkillAutoActive;
+				int lv = target == null ? 0 : auto ? target.iSkillAutoActiveLv : target.iSkillUserActiveLv;
+				MercenarySkillLevelTblMgr.PTR.Init();
+				MercenarySkillLevelTbl row = null;
+				foreach (MercenarySkillLevelTbl r in MercenarySkillLevelTblMgr.PTR.LISTS.Values) if (r.iSkill_id == skillId) row = r;
+				int gold = row == null ? 0 : lv == 1 ? row.iLv2_GoldCost : lv == 2 ? row.iLv3_GoldCost : lv == 3 ? row.iLv4_GoldCost : lv == 4 ? row.iLv5_GoldCost : 0;
 				if (result == 0 && (target == null || source == null || target == source || InTeam(acc, sourceIdx))) result = (int)eSE_TYPE.eSE_MercenaryInfomationError;
-				else if (result == 0 && !Spend(acc, FusionGold)) result = (int)eSE_TYPE.eSE_MercenaryEnchantFailed_LimitGold;
+				else if (result == 0 && (skillId == 0 || (!auto && skillId != target.iSkillUserActive) || lv >= 5)) result = (int)eSE_TYPE.eSE_MercenaryInfomationError;
+				else if (result == 0 && !Spend(acc, gold)) result = (int)eSE_TYPE.eSE_MercenaryEnchantFailed_LimitGold;
 				Message m = new Message();
 				if (result == 0)
 				{
 					acc.Mercenaries.Remove(source);
-					target.iSkillAutoActive = skillId;
+					if (auto) target.iSkillAutoActiveLv++;
+					else target.iSkillUserActiveLv++;
 					m.Write(acc.Info.iGold);
 					Epic.Marshaler.Write(m, acc.Mercenaries);
 				}
@@ -448,7 +559,8 @@ namespace StandInServer
 				Message m = new Message();
 				if (result == 0)
 				{
-					acc.Info.iGold += MercSellPrice * acc.Mercenaries.RemoveAll(x => ids.Contains(x.iServerId));
+					foreach (int id in ids) acc.Info.iGold += MercRow(MercOf(acc, id).iTableId).iSell_price;
+					acc.Mercenaries.RemoveAll(x => ids.Contains(x.iServerId));
 					m.Write(acc.Info.iGold);
 					Epic.Marshaler.Write(m, acc.Mercenaries);
 				}
@@ -461,11 +573,12 @@ namespace StandInServer
 				Account acc = Of(remote);
 				int result = Result(acc);
 				if (result == 0 && acc.Transformers.Exists(t => t.iTableId == transId)) result = (int)eSE_TYPE.eSE_AddTransformerFailed_AlreadyExist;
-				else if (result == 0 && !Spend(acc, 0, NewTransRuby)) result = (int)eSE_TYPE.eSE_AddTransformerFailed_LimitCash;
+				else if (result == 0 && TransRow(transId) == null) result = (int)eSE_TYPE.eSE_AddTransformerFailed;
+				else if (result == 0 && !Spend(acc, 0, TransRow(transId).iRubyPrice)) result = (int)eSE_TYPE.eSE_AddTransformerFailed_LimitCash;
 				Message m = new Message();
 				if (result == 0)
 				{
-					TransformerInfo trans = new TransformerInfo { iServerId = acc.NextServerId++, iTableId = transId, iGrade = 1 };
+					TransformerInfo trans = new TransformerInfo { iServerId = acc.NextServerId++, iTableId = transId, iGrade = TransRow(transId).iinfo_grade };
 					acc.Transformers.Add(trans);
 					m.Write(acc.Info.iCash);
 					Epic.Marshaler.Write(m, trans);
@@ -474,21 +587,41 @@ namespace StandInServer
 				return true;
 			};
 
-			// No enchant stones are kept by the stand-in: the seven stone records are empty.
+			// Enchanting takes the gold and the seven stones of the transformer row's grow row; the reply
+			// carries each stone's stack (server id, count left).
 			m_stub.RequestTransEnchantUp = (remote, ctx, transIdx) =>
 			{
 				Account acc = Of(remote);
 				TransformerInfo trans = acc == null ? null : TransOf(acc, transIdx);
+				TransformerGrowTbl grow = null;
+				if (trans != null)
+				{
+					TransformerGrowTblMgr.PTR.Init();
+					grow = TransformerGrowTblMgr.PTR.Find(TransRow(trans.iTableId).iinfo_grow_table_id);
+				}
+				List<KeyValuePair<int, int>> need = new List<KeyValuePair<int, int>>();
+				if (grow != null)
+				{
+					need.Add(new KeyValuePair<int, int>(grow.iitem_id_1, grow.iitem_amount_1));
+					need.Add(new KeyValuePair<int, int>(grow.iitem_id_2, grow.iitem_amount_2));
+					need.Add(new KeyValuePair<int, int>(grow.iitem_id_3, grow.iitem_amount_3));
+					need.Add(new KeyValuePair<int, int>(grow.iitem_id_4, grow.iitem_amount_4));
+					need.Add(new KeyValuePair<int, int>(grow.iitem_id_5, grow.iitem_amount_5));
+					need.Add(new KeyValuePair<int, int>(grow.iitem_id_6, grow.iitem_amount_6));
+					need.Add(new KeyValuePair<int, int>(grow.iitem_id_7, grow.iitem_amount_7));
+				}
 				int result = Result(acc);
 				if (result == 0 && trans == null) result = (int)eSE_TYPE.eSE_TransformerEnchantUpFailed_NotExistID;
-				else if (result == 0 && trans.iEnchantLv >= 5) result = (int)eSE_TYPE.eSE_TransformerEnchantUpFailed_LimitEnchant;
-				else if (result == 0 && !Spend(acc, MercEnchantGold)) result = (int)eSE_TYPE.eSE_TransformerEnchantUpFailed_LimitGold;
+				else if (result == 0 && (grow == null || trans.iEnchantLv >= 5)) result = (int)eSE_TYPE.eSE_TransformerEnchantUpFailed_LimitEnchant;
+				else if (result == 0 && !Has(acc, need)) result = (int)eSE_TYPE.eSE_TransformerEnchantUpFailed_LimitItem;
+				else if (result == 0 && !Spend(acc, grow.ienchant_need_gold)) result = (int)eSE_TYPE.eSE_TransformerEnchantUpFailed_LimitGold;
 				Message m = new Message();
 				if (result == 0)
 				{
+					List<KeyValuePair<int, int>> left = TakeAll(acc, need);
 					trans.iEnchantLv++;
 					m.Write(acc.Info.iGold);
-					for (int i = 0; i < (int)CSV.En_NeedItem.KIND; ++i) { m.Write(0); m.Write(0); }
+					foreach (KeyValuePair<int, int> l in left) { m.Write(l.Key); m.Write(l.Value); }
 					m.Write(transIdx);
 					m.Write(trans.iEnchantLv);
 				}
@@ -500,17 +633,26 @@ namespace StandInServer
 			{
 				Account acc = Of(remote);
 				TransformerInfo trans = acc == null ? null : TransOf(acc, transIdx);
+				TransformerTbl row = trans == null ? null : TransRow(trans.iTableId);
+				TransformerTbl next = row == null ? null : TransRow(row.iinfo_next_id);
+				List<KeyValuePair<int, int>> need = new List<KeyValuePair<int, int>>();
+				if (row != null) need.Add(new KeyValuePair<int, int>((int)CSV.St_PrimaryStoneTID.MARBLE_01, row.imarble_amount_next));
 				int result = Result(acc);
 				if (result == 0 && trans == null) result = (int)eSE_TYPE.eSE_TransformerGradeUpFailed_NotExistID;
-				else if (result == 0 && trans.iGrade >= 5) result = (int)eSE_TYPE.eSE_TransformerGradeUpFailed_LimitGrade;
-				else if (result == 0 && !Spend(acc, GradeUpGold)) result = (int)eSE_TYPE.eSE_TransformerGradeUpFailed_LimitGold;
+				else if (result == 0 && next == null) result = (int)eSE_TYPE.eSE_TransformerGradeUpFailed_LimitGrade;
+				else if (result == 0 && !Has(acc, need)) result = (int)eSE_TYPE.eSE_TransformerGradeUpFailed_LimitItem;
+				else if (result == 0 && !Spend(acc, next.iGradeUpNeedGold)) result = (int)eSE_TYPE.eSE_TransformerGradeUpFailed_LimitGold;
 				Message m = new Message();
 				if (result == 0)
 				{
-					trans.iGrade++;
+					// The transformer becomes the next row at enchant 0, as TransformerEvolutionPopup previews it.
+					KeyValuePair<int, int> marble = TakeAll(acc, need)[0];
+					trans.iTableId = next.i_id;
+					trans.iGrade = next.iinfo_grade;
+					trans.iEnchantLv = 0;
 					m.Write(acc.Info.iGold);
-					m.Write(0);
-					m.Write(0);
+					m.Write(marble.Key);
+					m.Write(marble.Value);
 					Epic.Marshaler.Write(m, trans);
 				}
 				Reply(remote, m_proxy.ReplyTransGradeUp, result, m);

@@ -222,14 +222,14 @@ namespace Game.Tests
 			InvenView view = Screen<InvenView>("_selectedItemInfo", Item(150));
 			Run(view, "onClickButtonEvent", new GameObject("btnSell"), UIEffectSound.NONE);
 			Send(Yes);
-			Assert.Equal(gold + GameServer.SellPrice, mine.iGold);
+			Assert.Equal(gold + ItemTblMgr.PTR.Find(21130362).iinfo_sell_price, mine.iGold);
 			Assert.Null(Item(150));
 
 			// A selected sale subtracts what was offered.
 			int potions = Item(104).iCount;
 			Set(view, "_lsSelectedItems", new List<ItemInfo> { new ItemInfo { iServerId = 104, iCount = 1 } });
 			Send(() => Net.Item_ReqeustSelectedItemSell(new List<int> { 104, 1 }, Cb<NetworkMain.ReceiveEventRMI>(view, "CbReqeustSelectedItemSell")));
-			Assert.Equal(gold + 2 * GameServer.SellPrice, mine.iGold);
+			Assert.Equal(gold + ItemTblMgr.PTR.Find(21130362).iinfo_sell_price + ItemTblMgr.PTR.Find(1).iinfo_sell_price, mine.iGold);
 			Assert.Equal(potions - 1, Item(104).iCount);
 			Assert.Equal(Tester.Items.Find(i => i.iServerId == 104).iCount, Item(104).iCount);
 
@@ -274,11 +274,11 @@ namespace Game.Tests
 			int gold = mine.iGold;
 			Click(lvup, "onClickEvent", "btnLevelUp");
 			Assert.Equal(3, Item(made.iServerId).iLv);
-			Assert.Equal(gold - 2 * GameServer.LevelUpGold, mine.iGold);
+			Assert.Equal(gold - ItemLevelTblMgr.PTR.Find(2).iHeroItemLvCost - ItemLevelTblMgr.PTR.Find(3).iHeroItemLvCost, mine.iGold);
 
-			ItemEvolveView evolve = Screen<ItemEvolveView>("_pItemInfo", Item(made.iServerId), "_pGrowTbl", ItemGrowTblMgr.PTR.Find(1));
-			Send(() => Net.Item_RequestItemEnchantUp(made.iServerId, Cb<NetworkMain.ReceiveEventRMI>(evolve, "_CbItemEnchantUp")));
-			Assert.Equal(1, Item(made.iServerId).iEnchant);
+			ItemEvolveView evolve = Screen<ItemEvolveView>("_pItemInfo", Item(112), "_pGrowTbl", ItemGrowTblMgr.PTR.Find(1));
+			Send(() => Net.Item_RequestItemEnchantUp(112, Cb<NetworkMain.ReceiveEventRMI>(evolve, "_CbItemEnchantUp")));
+			Assert.Equal(1, Item(112).iEnchant);
 			Assert.Equal(Tester.Info.iGold, mine.iGold);
 
 			// An exp potion fed to a mercenary.
@@ -362,16 +362,16 @@ namespace Game.Tests
 			int cash = InfoMgr.PTR._kAccountInfo.iCash;
 			TransformerManageNew manage = Screen<TransformerManageNew>();
 			Send(() => Run(manage, "RequestUnlockTransformer", 2));
-			Assert.Equal(cash - GameServer.NewTransRuby, InfoMgr.PTR._kAccountInfo.iCash);
+			Assert.Equal(cash - TransformerTblMgr.PTR.Find(2).iRubyPrice, InfoMgr.PTR._kAccountInfo.iCash);
 			TransformerInfo trans = System.Linq.Enumerable.First(InfoMgr.PTR._dicTransformerInfos.Values, t => t.iTableId == 2);
 
 			TransformerEnchantPopup enchant = Screen<TransformerEnchantPopup>("_pTransformerInfo", trans);
 			Send(() => Net.Character_RequestTransEnchantUp(trans.iServerId, Cb<NetworkMain.ReceiveEventRMI>(enchant, "_CbEnchantTrans")));
 			Assert.Equal(1, trans.iEnchantLv);
 
-			TransformerEvolutionPopup evolve = Screen<TransformerEvolutionPopup>("_pTransformerInfo", trans);
-			Send(() => Net.Character_RequestTransGradeUp(trans.iServerId, Cb<NetworkMain.ReceiveEventRMI>(evolve, "CbRequestTransformerEvolution")));
-			Assert.Equal(2, InfoMgr.PTR._dicTransformerInfos[trans.iServerId].iGrade);
+			TransformerEvolutionPopup evolve = Screen<TransformerEvolutionPopup>("_pTransformerInfo", InfoMgr.PTR._dicTransformerInfos[301]);
+			Send(() => Net.Character_RequestTransGradeUp(301, Cb<NetworkMain.ReceiveEventRMI>(evolve, "CbRequestTransformerEvolution")));
+			Assert.Equal(2, InfoMgr.PTR._dicTransformerInfos[301].iGrade);
 			Assert.Equal(Tester.Info.iGold, InfoMgr.PTR._kAccountInfo.iGold);
 			int r;
 			Call<ByteArray>(cb => Net.Character_RequestTransNew(2, (x, p) => cb(x, p)), out r);
