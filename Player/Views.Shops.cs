@@ -1,0 +1,129 @@
+using System;
+using UnityEngine;
+
+/// <summary>The views of the shops: the total shop and its draw results, the trade shops, the purchases
+/// and VIP popups.</summary>
+public static partial class Views
+{
+	static partial void Shops()
+	{
+		TotalShopView();
+		Draws();
+		TradeShop<ItemTradeShop>("ItemTradeShop", "lbCostType1Value", "lbCostType2Value");
+		TradeShop<MahonTradeShop>("MahonTradeShop", "lbCostType1Value");
+		TradeShop<PVPTradeShop>("PVPTradeShop", "lbCostType1Value", "lbCostType2Value");
+		TradeShop<WorldBossTradeShop>("WorldBossTradeShop", "lbCostType1Value", "lbReflashCountValue");
+		TradeShop<NormalTradeShop>("NormalTradeShop", "lbCostType1Value", "lbReflashCountValue");
+	}
+
+	/// <summary>A trade shop: its six slots (ItemGrid/Item1-6, each with its icon pivot, name, price
+	/// template and lock), the refresh button and its popup, the costs held, the timer and the notice.</summary>
+	static void TradeShop<T>(string name, params string[] labels) where T : UIBase.MainPanel
+	{
+		Prefab<T>("Prefab/UINew/" + name, (go, shop) =>
+		{
+			Part(go, "lbReflashTime", typeof(UILabel));
+			foreach (string label in labels)
+			{
+				GameObject lb = Part(go, label, typeof(UILabel));
+				if (label.StartsWith("lbCost")) Part(lb, "spIcon", typeof(UISprite));
+			}
+			Part(go, "ItemGrid", typeof(UIGrid));
+			for (int i = 1; i <= 6; i++)
+			{
+				GameObject slot = Part(go, "ItemGrid/Item" + i, typeof(UIPanel), typeof(TradeShopSlot));
+				Part(slot, "btnBuy");
+				Part(slot, "ItemSlotPivot");
+				Part(slot, "lbItemName", typeof(UILabel));
+				Part(slot, "PriceObjects/Grid", typeof(UIGrid));
+				Part(slot, "PriceObjects/Dummy/Price/spIcon", typeof(UISprite));
+				Part(slot, "PriceObjects/Dummy/Price/lbPrice", typeof(UILabel));
+				Part(slot, "PriceObjects/Dummy").SetActive(false);
+				Part(slot, "LockPanel").SetActive(false);
+			}
+			Part(go, "btnReflash");
+			GameObject popup = Part(go, "ShopRefreshPopup", typeof(ShopRefreshPopup));
+			foreach (string label in new[] { "FreeRefresh/lbCount", "FreeRefresh/lbConfirm", "VipRefresh/lbCount", "VipRefresh/lbConfirm", "VipRefresh/Cost/lbCost" })
+				Part(popup, label, typeof(UILabel));
+			Part(popup, "Buttons/btnOk");
+			Part(popup, "Buttons/btnCancel");
+			popup.SetActive(false);
+			Script<MoveNotice>(Part(go, "MoveNotice"), (g, notice) => Part(g, "lbNotice", typeof(UILabel)));
+		});
+	}
+
+	/// <summary>The total shop: five tabs (summon, ruby, gold, stamina, package, in that order), a list
+	/// for each, the row template, what the player holds, the buy check and the draw rates.</summary>
+	static void TotalShopView()
+	{
+		Prefab<TotalShop>("Prefab/UINew/TotalShop", (go, shop) =>
+		{
+			foreach (string tab in new[] { "tabSummon", "tabRuby", "tabGold", "tabStamina", "tabPackage" })
+				Part<UIToggle>(go, "Tabs/" + tab).group = 1;
+			foreach (string list in new[] { "SummonShop", "RubyShop", "GoldShop", "StaminaShop", "PackageShop" })
+			{
+				Part(go, list + "/ScrollView", typeof(UIPanel), typeof(UIScrollView));
+				Part(go, list + "/ScrollView/Grid", typeof(UIGrid));
+				Part(go, list + "/EmptyShop");
+			}
+			// The row template, under a hidden parent: its copies are the rows.
+			GameObject goods = Part(go, "Child/ShopGoods", typeof(ShopGoods));
+			foreach (string sprite in new[] { "spRibbon", "spIcon", "spHelp", "btnBuy/lbPriceWithIcon/spIcon" }) Part(goods, sprite, typeof(UISprite));
+			foreach (string label in new[] { "lbName", "lbBuyCount", "lbEventMsg", "btnBuy/lbPriceWithIcon", "btnBuy/lbPriceOnlyText" }) Part(goods, label, typeof(UILabel));
+			Part(go, "Child").SetActive(false);
+			foreach (string button in new[] { "btnHelp", "btnEquipmentTradeShop", "btnMercenaryTradeShop" }) Part(go, "Buttons/" + button);
+			foreach (string count in new[] { "lbEquipmentPieceCount", "lbEquipmentTokenCount", "lbSoulStoneCount" })
+				Part(Part(go, "HavingPayment/" + count, typeof(UILabel)), "spIcon", typeof(UISprite));
+			// The buy check gets its script from the shop.
+			GameObject check = Part(go, "BuyCheckPopup");
+			Part(check, "Base/spTitleBg/lbTitle", typeof(UILabel));
+			Part(check, "Base/spIcon", typeof(UISprite));
+			Part(check, "lbName", typeof(UILabel));
+			Part(check, "lbPrice", typeof(UILabel));
+			Part(check, "Buttons/btnCancel");
+			Part(check, "Buttons/btnOk");
+			check.SetActive(false);
+			Script<SummonProbabilityPopup>(Part(go, "SummonProbabilityPopup")).gameObject.SetActive(false);
+		});
+	}
+
+	/// <summary>The draws' result popups; their scripts are added by the shop that loads them.</summary>
+	static void Draws()
+	{
+		Host.RegisterPrefab("Prefab/UINew/GachaOneViewPopup", go =>
+		{
+			Part(go, "ItemSlotPivot");
+			Part(go, "Base/spFade", typeof(UISprite));
+			Part(go, "Name/lbName", typeof(UILabel));
+			Part(go, "Effect");
+		});
+		Host.RegisterPrefab("Prefab/UINew/GachaTenViewPopup", go =>
+		{
+			Part(go, "ItemSlotPivot");
+			Part(go, "Name/lbName", typeof(UILabel));
+			Part(go, "lbCount", typeof(UILabel));
+			Part(go, "Base/spFade", typeof(UISprite));
+			Part(go, "btnSkip");
+			Part(go, "Effect");
+		});
+		Host.RegisterPrefab("Prefab/UINew/GachaTenViewResultPopup", go =>
+		{
+			for (int i = 1; i <= 10; i++) Part(go, "ItemGrid/" + i);
+			Part(go, "btnOneMore");
+			Part(go, "btnClose");
+			Part(go, "Effect");
+		});
+		Host.RegisterPrefab("Prefab/UINew/GachaMercOneViewPopup", go =>
+		{
+			Part(go, "Base/spFade", typeof(UISprite));
+			Part(go, "2dView/lbMercName", typeof(UILabel));
+			Part(go, "2dView/GradeGroup/Grade1/star1");
+			for (int grade = 2; grade <= 5; grade++)
+				for (int star = 1; star <= grade; star++) Part(go, "2dView/GradeGroup/Grade" + grade + "/star" + star);
+			Part(go, "3dView/CharacterCamera/Character/Pivot");
+			foreach (string egg in new[] { "SummonEgg_A1", "SummonEgg_A2" })
+				Part(go, "3dView/CharacterCamera/SummonEgg/" + egg + "/Model/Root").transform.parent.gameObject.AddComponent<Animation>();
+			Part(go, "Effect");
+		});
+	}
+}
