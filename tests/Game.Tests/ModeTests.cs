@@ -117,6 +117,92 @@ namespace Game.Tests
 			NetworkMain.Instance.SetupFarmCallback(NotifyMgr.PTR.CbComplateFarm);
 		}
 
+		/// <summary>Sends a request whose reply calls back (result) and waits for it.</summary>
+		static int Call(Action<Action<int>> send)
+		{
+			int r = -1;
+			send(x => r = x);
+			Assert.True(Wait(() => r != -1), "no reply");
+			return r;
+		}
+
+		[Fact]
+		public void J29_PvpRankRewardComesByPostOnceAndTheRankListPages()
+		{
+			EnterLobby("champion", "champion1");
+			Account champion = Server("champion");
+			// Page 0 holds the first fifty ranks; page 1 starts after them.
+			List<PvPRankInfo> ranks = Read(cb => NetworkMain.Instance.Pvp_RequestRankList(0, cb));
+			Assert.Equal(Fx.Server.Accounts.Count, ranks.Count);
+			Assert.Empty(Read(cb => NetworkMain.Instance.Pvp_RequestRankList(1, cb)));
+			// The rank reward: the PvpReward rank row of the account's rank (rows 1-3 for ranks 1, 2, 3 and
+			// below), one mail an item, in the post list.
+			int rank = ranks.Find(x => x.srAccount == "Champion").iRank;
+			Assert.Equal(0, Call(cb => NetworkMain.Instance.Pvp_RequestRankReward(x => cb(x))));
+			PvpRewardTbl row = PvpRewardTblMgr.PTR.Find(Math.Min(rank, 3));
+			Assert.Contains(champion.Posts, p => p._Sender == "PvP" && p._ContentsID == row.iReward1_ItemType && p._Amount == row.iReward1_Quantity);
+			Assert.Contains(champion.Posts, p => p._Sender == "PvP" && p._ContentsType == (byte)GameEnum.ePostContents.eGold && p._Amount == row.iReward2_Quantity);
+			Assert.Equal((int)eSE_TYPE.eSE_PVP_RewardFailed_AlreadyGet, Call(cb => NetworkMain.Instance.Pvp_RequestRankReward(x => cb(x))));
+		}
+
+		/// <summary>A rank list request's reply, as PvpRankingPopup reads it.</summary>
+		static List<PvPRankInfo> Read(Action<NetworkMain.ReceiveEventRMI> send)
+		{
+			int r;
+			ByteArray packet = Call<ByteArray>(cb => send((x, p) => cb(x, p)), out r);
+			Assert.Equal(0, r);
+			List<PvPRankInfo> list;
+			Epic.Marshaler.Read(new Message(packet), out list);
+			return list;
+		}
+
+		[Fact]
+		public void J30_J31_RankAndPointRewardsAreGivenFromTheirRows()
+		{
+			EnterLobby("rival", "rival1");
+			Account rival = Server("rival");
+			int gold = rival.Info.iGold, cash = rival.Info.iCash;
+			// The tower's point reward of 100 points (rival has 150) is given; the one of 300 is not reached.
+			Call<ByteArray>(cb => NetworkMain.Instance.Stage_ReplyInfinityPointRewardGet(1, (x, p) => cb(x, p)), out int r1);
+			Assert.Equal(0, r1);
+			Assert.Equal(gold + InfinityPointRewardTblMgr.PTR.Find(1).iReward1_Quantity, rival.Info.iGold);
+			Call<ByteArray>(cb => NetworkMain.Instance.Stage_ReplyInfinityPointRewardGet(2, (x, p) => cb(x, p)), out int r2);
+			Assert.Equal((int)eSE_TYPE.eSE_Infinity_InvalidRankReward, r2);
+			// The tower's rank reward: rank 1 takes the InfinityRankingReward row of ranks 1-1.
+			gold = rival.Info.iGold;
+			Assert.Equal(0, Call(cb => NetworkMain.Instance.Stage_ReplyInfinityRankRewardGet(x => cb(x))));
+			Assert.Equal(cash + InfinityRankingRewardTblMgr.PTR.Find(1).iReward1_Quantity, rival.Info.iCash);
+			Assert.Equal(gold + InfinityRankingRewardTblMgr.PTR.Find(1).iReward2_Quantity, rival.Info.iGold);
+			// The world boss rank reward: none without damage; with it, the first rank row's tokens.
+			Call<ByteArray>(cb => NetworkMain.Instance.WorldBoss_GetRankReward((x, p) => cb(x, p)), out int r3);
+			Assert.Equal((int)eSE_TYPE.eSE_WorldUserBossGetBaseInfoFailed, r3);
+			lock (Fx.Server.SyncRoot) rival.BossDamage = 500;
+			Call<ByteArray>(cb => NetworkMain.Instance.WorldBoss_GetRankReward((x, p) => cb(x, p)), out r3);
+			Assert.Equal(0, r3);
+			Assert.Equal(WorldBossRewardTblMgr.PTR.Find(1).iReward1_Quantity, rival.Items.Find(i => i.iTableID == Const.WORLDBOSS_TOKEN).iCount);
+		}
+
+		[Fact]
+		public void J32_FarmStartFromAClientNotLoggedInIsRefused()
+		{
+			using (NetClient client = new NetClient())
+			{
+				EpicHeroC2S.Proxy proxy = new EpicHeroC2S.Proxy();
+				EpicHeroS2C.Stub stub = new EpicHeroS2C.Stub();
+				int result = -1;
+				stub.ReplyFarmStart = (remote, ctx, r, p) => { result = r; return true; };
+				client.AttachProxy(proxy);
+				client.AttachStub(stub);
+				bool joined = false;
+				client.JoinServerCompleteHandler = (e, b) => joined = e.errorType == ErrorType.Ok;
+				client.Connect(new NetConnectionParam { serverIP = "127.0.0.1", serverPort = (ushort)Fx.Server.Port, protocolVersion = GameServer.Protocol });
+				Assert.True(Wait(() => { client.FrameMove(); return joined; }));
+				proxy.RequestFarmStart(HostID.HostID_Server, RmiContext.ReliableSend, 1, 201, 0, 0, 0, 0);
+				Assert.True(Wait(() => { client.FrameMove(); return result != -1; }));
+				Assert.NotEqual(0, result);
+			}
+		}
+
 		[Fact]
 		public void J29_PvpScreensApplyRecordMatchStartResultAndRanking()
 		{
@@ -378,43 +464,6 @@ namespace Game.Tests
 			InfiniteRankInfo mine = rows.ConvertAll(r => ((ItemCellData)r).m_pInfiniteRankInfo).Find(r => r.name == "Tester");
 			Assert.Equal(tester.InfScore, mine.score);
 			Assert.Equal(tester.InfMaxFloor, mine.floor);
-		}
-
-		[Fact]
-		public void J31_TowerFloorRowsClearWithoutStartAndPointRewardStates()
-		{
-			Lobby("rival", "rival1");
-			UIInfinityDungeon tower = OpenTower();
-			int floor = (int)Get(tower, "_iCurFloor");
-
-			// Row i is floor 100 - i; each row knows the current floor.
-			List<IReuseCellData> rows = ((UIReuseGrid)Get(tower, "_gdReuseGrid")).DataList;
-			Assert.Equal(100, ((ItemCellData)rows[0]).m_iIntinityFloorIndex);
-			Assert.Equal(floor, ((ItemCellData)rows[100 - floor]).m_iIntinityFloorIndex);
-			Assert.All(rows, r => Assert.Equal(floor, ((ItemCellData)r).m_iCurrentInfinityFloorIndex));
-
-			// A clear without its start is refused with the server's message.
-			TowerClear(floor);
-			Assert.True(Wait(() => Msg() == Localize.Get(eSE_TYPE.eSE_Infinity_ClearFailed_StartMarkingError.ToString())));
-
-			// InfinityPointRewardPopup: one row a table row; a reached reward is claimed once, an unreached one refused.
-			tower.onJJSoundClick(new GameObject("btnReward"), UIEffectSound.NONE);
-			InfinityPointRewardPopup popup = (InfinityPointRewardPopup)Get(tower, "_pInfinityPointRewardPopup");
-			List<IReuseCellData> rewards = ((UIReuseGrid)Get(popup, "_grGrid")).DataList;
-			Assert.True(Wait(() => rewards.Count > 0));
-			Assert.Equal(InfinityPointRewardTblMgr.PTR.LISTS.Count, rewards.Count);
-			Assert.Equal("150", Text(popup, "_lbPoint"));
-			InfinityPointRewardPopupItem item = Screen<InfinityPointRewardPopupItem>();
-			Slots();
-			item.SetItemData(150, InfinityPointRewardTblMgr.PTR.Find(1));
-			Invoke(item, "onClickEvent", new GameObject("btnTake"));
-			Assert.True(Wait(() => Get(item, "_eButtonState").Equals(InfinityPointRewardPopupItem.ButtonState.Clear)));
-			Assert.True(((GameObject)Get(item, "_goBtnDim")).activeSelf);
-			Invoke(item, "onClickEvent", new GameObject("btnTake"));
-			Assert.True(Wait(() => Msg() == Localize.Get(eSE_TYPE.eSE_Infinity_AlreadyGetReward.ToString())));
-			item.SetItemData(150, InfinityPointRewardTblMgr.PTR.Find(2));
-			Invoke(item, "onClickEvent", new GameObject("btnTake"));
-			Assert.True(Wait(() => Msg() == Localize.Get(eSE_TYPE.eSE_Infinity_InvalidRankReward.ToString())));
 		}
 
 		/// <summary>Opens FarmLobbyPanel (FarmLobbyPanel.Inst; each map row with the five deck slots its
