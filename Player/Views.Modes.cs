@@ -8,6 +8,7 @@ public static partial class Views
 	{
 		Stadium();
 		Pvp();
+		PvpInGame();
 		WorldBoss();
 		Tower();
 		Farm();
@@ -288,5 +289,56 @@ public static partial class Views
 			Part(go, "Base/spFadeBg");
 			Part(go, "btnOk");
 		});
+	}
+
+	/// <summary>A team's face in the PvP HUD: icon, life and skill gauges, guard bar, buff icons, death mask.</summary>
+	static void PvpTeamIcon(GameObject team, string name)
+	{
+		GameObject w = Part(team, name);
+		Sprites(w, "sprIcon", "LifeGauge/ForegroundSprite", "LifeGauge/spSubLifeGage", "spGuardBar", "SkillGauge/sprSkillGauge", "spDeathMask", "spActiveSkillEffect");
+		Part(w, "IconGrid");
+		Part(w, "spTargetMarker");
+	}
+
+	static void PvpInGame()
+	{
+		Prefab<PvpInGameUI>("Prefab/UINew/PvpInGameUI", (go, s) =>
+		{
+			GameObject cam = Part(go, "Camera", typeof(Camera), typeof(UICamera));
+			Part(cam, "DamageText");
+			GameObject main = Part(cam, "PvpMainPanel", typeof(UIPanel));
+			Labels(main, "lbTimeCount");
+			Part(main, "btnOption", typeof(EpicButton));
+			foreach (string team in new[] { "MyTeam", "EnemyTeam" })
+			{
+				GameObject t = Part(main, team);
+				foreach (string w in new[] { "Hero", "Mercenary1", "Mercenary2" }) PvpTeamIcon(t, w);
+				Sprites(t, "spIconSquad");
+				Labels(t, "UserName");
+			}
+			GameObject option = Part(cam, "PvpOptionPanel", typeof(UIPanel));
+			Part(option, "Objects/Buttons/btnExit");
+			Part(option, "Objects/Buttons/btnResume");
+			Labels(option, "MessagePopup/lbMsg");
+			Part(option, "MessagePopup/btnCancel");
+			Part(option, "MessagePopup/btnOk");
+			// The option and result panels open when the menu is pressed or the fight ends.
+			option.SetActive(false);
+			GameObject result = Part(cam, "PvpResultPanel", typeof(UIPanel));
+			Sprites(result, "spBgFade", "spWin", "spLose", "spTimeOver");
+			Labels(result, "lbPvpPoint", "lbPvpPointValue", "RewardSlot1/lbCount", "RewardSlot2/lbCount", "RewardSlot3/lbCount");
+			Part(result, "lbPvpReward");
+			Part(result, "btnOk");
+			result.SetActive(false);
+			GameObject ready = Part(cam, "PvpReadyPanel", typeof(UIPanel));
+			foreach (string team in new[] { "PlayerTeam", "EnemyTeam" })
+			{
+				Sprites(Part(ready, team), "spHeroIcon", "spMerc1Icon", "spMerc2Icon");
+				Labels(Part(ready, team), "lbName");
+			}
+			Part(ready, "FX_VS_");
+			Sprites(ready, "spFadeBg");
+		});
+		Host.RegisterPrefab("Prefab/UINew/BuffIcon", go => go.AddComponent<UISprite>());
 	}
 }
