@@ -12,6 +12,7 @@ public static partial class Views
 		WorldBoss();
 		Tower();
 		Farm();
+		StageCameras();
 	}
 
 	/// <summary>A cell template that a UIReuseGrid clones (as its prefab would reference it): an asset
@@ -340,5 +341,19 @@ public static partial class Views
 			Sprites(ready, "spFadeBg");
 		});
 		Host.RegisterPrefab("Prefab/UINew/BuffIcon", go => go.AddComponent<UISprite>());
+	}
+
+	/// <summary>The cameras the boss, PvP and tower stages find by name: each a rig with its MainCamera;
+	/// PvpCamera follows the CameraPivot.</summary>
+	static void StageCameras()
+	{
+		System.Action<string> rig = name => Root(name, go => Part(go, "MainCamera", typeof(Camera)));
+		Scene("Stage_WorldBoss", () => rig("BossCamera"));
+		Scene("Stage_InfiniteDungeon", () => rig("StageCamera"));
+		Scene("StagePvP", () =>
+		{
+			rig("PvpCamera");
+			Root("CameraPivot", go => { });
+		});
 	}
 }
