@@ -49,6 +49,9 @@ public class UIToggle : MonoBehaviour
 		}
 	}
 
+	// A tap flips it, as NGUI's does; one of a group is only switched on.
+	void OnClick() { if (enabled) value = group != 0 || !value; }
+
 	void OnEnable() { list.Add(this); }
 	void OnDisable() { list.Remove(this); }
 }
