@@ -10,6 +10,7 @@ public static partial class Views
 		Chatting();
 		Post();
 		Mission();
+		Tutorials();
 	}
 
 	/// <summary>A list's row template: kept inactive beside the list, each clone its own row.</summary>
@@ -133,5 +134,30 @@ public static partial class Views
 			Part(go, "Base/spFadeBg");
 			Part(go, "btnTakeAll/spDim");
 		});
+	}
+
+	/// <summary>The tutorial panel (its root is the lobby's, registered again here with its parts): one
+	/// controller a lobby tutorial, each with the layers it shows by index, and the world map guide
+	/// that the hero, mercenary and inventory tutorials end on.</summary>
+	static void Tutorials()
+	{
+		Prefab<TutorialPanel>("Prefab/UINew/TutorialPanel", (go, panel) =>
+		{
+			Tutorial<TutorialGacha>(go, 3, false);
+			Tutorial<TutorialHero>(go, 19, true);
+			Tutorial<TutorialMerc>(go, 16, true);
+			Tutorial<TutorialInven>(go, 14, true);
+			Tutorial<TutorialFarm>(go, 22, false);
+			Tutorial<TutorialInfinite>(go, 11, false);
+		});
+	}
+
+	static void Tutorial<T>(GameObject panel, int layers, bool guide) where T : TutorialController
+	{
+		GameObject go = Part(panel, typeof(T).Name);
+		go.SetActive(false);
+		for (int i = 0; i < layers; i++) Part(go, "Layer" + i).SetActive(false);
+		if (guide) Part(go, "WorldmapGuide").SetActive(false);
+		Script<T>(go);
 	}
 }
