@@ -29,6 +29,7 @@ namespace StandInServer
 			PackageItemTblMgr.PTR.Init();
 			TutorialTblMgr.PTR.Init();
 			ItemTblMgr.PTR.Init();
+			AttendanceTblMgr.PTR.Init();
 			Account.SeedEvents(SeedPath, CouponEvents, Coupons, Events);
 
 			// Login and leave also tell the friends, and the login pushes what the client waits for.
@@ -58,16 +59,30 @@ namespace StandInServer
 		{
 			acc.LastSeen = DateTime.Now;
 			NotifyConnection(acc, true);
-			m_proxy.NotifyMissionInfomation(remote, RmiContext.ReliableSend, acc.Missions);
-			m_proxy.NotifyPostInfomation(remote, RmiContext.ReliableSend, acc.Posts);
+			// The first login of a day counts one more day; that day's Attendance row is mailed.
 			if (acc.LastAttend < DateTime.Today)
 			{
 				acc.LastAttend = DateTime.Today;
 				acc.AttendDays++;
+				foreach (AttendanceTbl day in AttendanceTblMgr.PTR.LISTS.Values)
+					if (day.iMonth == DateTime.Today.Month && day.iCheckDays == acc.AttendDays)
+						AttendanceMail(acc, day);
 			}
+			m_proxy.NotifyMissionInfomation(remote, RmiContext.ReliableSend, acc.Missions);
+			m_proxy.NotifyPostInfomation(remote, RmiContext.ReliableSend, acc.Posts);
 			NotifyAttendance(remote, acc);
 			foreach (int ev in Events.Keys)
 				if (!acc.ClearedEvents.Contains(ev)) m_proxy.NotifyEventStart(remote, RmiContext.ReliableSend, ev, 0);
+		}
+
+		/// <summary>An Attendance row's reward as mail: gold, rubies, a mercenary or an item.</summary>
+		static void AttendanceMail(Account acc, AttendanceTbl day)
+		{
+			string message = "Attendance day " + day.iCheckDays;
+			if (day.iRewardGold != 0) acc.AddPost("GM", message, (byte)GameEnum.ePostContents.eGold, 66, day.iRewardGold, 7);
+			else if (day.iRewardRuby != 0) acc.AddPost("GM", message, (byte)GameEnum.ePostContents.eGem, 67, day.iRewardRuby, 7);
+			else if (day.iRewardMercenary != 0) acc.AddPost("GM", message, 2, day.iRewardMercenary, 1, 7);
+			else if (day.iRewardItem != 0) acc.AddPost("GM", message, (byte)GameEnum.ePostContents.eItem, day.iRewardItem, day.iRewardItemCount, 7);
 		}
 
 		HostID HostOf(Account acc)
