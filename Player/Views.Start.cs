@@ -120,14 +120,6 @@ public static partial class Views
 		Prefab<OperatorController>("Prefab/UINew/LobbyOperator", (go, op) => Part(go, "OperatorRect", typeof(OperatorRect)));
 		Prefab<TutorialPanel>("Prefab/UINew/TutorialPanel");
 		LobbyPopups();
-		// The developer views: the new one's item list and its count buttons (the grant's rules are J7's).
-		Prefab<CheatViewForDevNew>("Prefab/UINew/CheatViewForDevNew", (go, view) =>
-		{
-			foreach (string button in new[] { "btn_1", "btn_10", "btn_100", "btn_500" }) Part(go, "Buttons/" + button);
-			Script<EpicRecycledScrollView>(Part(go, "ScrollView", typeof(UIPanel)), (g, list) => Part(g, "Grid", typeof(EpicGridForNGUI)));
-			Part(go, "Child/ItemSlotPivot");
-			Part(go, "lbItemName", typeof(UILabel));
-		});
 	}
 
 	// The popups the lobby controller loads for the other screens: each with the parts its script looks up.
@@ -249,11 +241,7 @@ public static partial class Views
 			mgr.bgCamera = Part<Camera>(bg, "bgCamera");
 			mgr.mSprBackground = Part<UISprite>(bg, "mSprBackground");
 			mgr.scroller = Script<TempLobbyScroller>(Part(bg, "scroller"), (g, scroller) =>
-			{
-				scroller.mainScrollCamera = new TempLobbyScroller.CameraBundle { camera = mgr.bgCamera };
-				// The mushroom in the background opens the developer view: its tap goes to the scroller's handler.
-				UIEventListener.Get(Part(g, "spr_mushrooms")).onClick = button => scroller.SendMessage("onClickEvent", button);
-			});
+				scroller.mainScrollCamera = new TempLobbyScroller.CameraBundle { camera = mgr.bgCamera });
 		});
 	}
 

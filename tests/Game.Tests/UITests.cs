@@ -210,14 +210,30 @@ namespace Game.Tests
 
 		const string UI = "LobbyNGUIRoot/Cam03.UI/", MSG = "LobbyNGUIRoot/Cam06.Message/";
 
-		/// <summary>Enters the lobby as the program does and waits for the loader to finish: it renames its
-		/// object and removes itself.</summary>
-		static string Home()
+		List<int> m_tutorials;
+
+		/// <summary>Enters the lobby as the program does, as a player who has cleared the tutorials (a playing
+		/// tutorial holds the back key), and waits for the loader to finish: it renames its object and
+		/// removes itself.</summary>
+		string Home()
 		{
+			lock (Fx.Server.SyncRoot)
+			{
+				m_tutorials = new List<int>(Tester.Tutorials);
+				Tester.Tutorials.Clear();
+				Tester.Tutorials.AddRange(TutorialTblMgr.PTR.LISTS.Keys);
+			}
 			EnterLobby();
 			GameObject loader = null;
 			Assert.True(Wait(() => (loader = GameObject.Find("LobbyUIController")) != null && loader.GetComponent<LobbySceneLoader>() == null), "lobby not loaded");
 			return Program.Show();
+		}
+
+		public override void Dispose()
+		{
+			if (m_tutorials != null)
+				lock (Fx.Server.SyncRoot) { Tester.Tutorials.Clear(); Tester.Tutorials.AddRange(m_tutorials); }
+			base.Dispose();
 		}
 
 		[Fact]
@@ -241,7 +257,7 @@ namespace Game.Tests
 			Assert.Null(Program.Find(UI + "99.MenuPanel/LoginEventPanel"));
 
 			// The developer view (the mushroom in the background) goes over home with the top bar.
-			Program.Command("click LobbyNGUIRoot/Cam01.Background/scroller/spr_mushrooms");
+			Program.Command("click LobbyNGUIRoot/Cam01.Background/spr_mushrooms");
 			Assert.Equal(UIKey.Dev, LobbyUIController.Inst.topKey);
 			string dev = Program.Show();
 			Assert.Contains(UI + "CheatViewForDev", dev);
@@ -253,7 +269,7 @@ namespace Game.Tests
 			Assert.Null(Program.Find(UI + "CheatViewForDev"));
 
 			// The top bar's back button does the same.
-			Program.Command("click LobbyNGUIRoot/Cam01.Background/scroller/spr_mushrooms");
+			Program.Command("click LobbyNGUIRoot/Cam01.Background/spr_mushrooms");
 			Program.Command("click " + UI + "99.TopBarPanel/Anchor_TopLeft/btn_back");
 			Assert.Equal(UIKey.Home, LobbyUIController.Inst.topKey);
 			Assert.Null(Program.Find(UI + "99.TopBarPanel"));
