@@ -276,6 +276,23 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J8_MenuButtonsOpenTheirScreensOverHome()
+		{
+			Home();
+			Program.Command("click " + UI + "99.MenuPanel/LoginEventPanel/Base/spFadeBg");
+			var screens = new (string, UIKey)[] { ("btn_fight", UIKey.Stadium), ("btnParm", UIKey.FarmLobby), ("btn_adventure", UIKey.Worldmap),
+				("btnRandomShop", UIKey.TRADE_SHOP_NORMAL), ("btnSummonShop", UIKey.TOTAL_SHOP) };
+			foreach (var (button, key) in screens)
+			{
+				Program.Command("click " + UI + "99.MenuPanel/" + button);
+				Assert.Equal(key, LobbyUIController.Inst.topKey);
+				Assert.NotNull(Program.Find(UI + "99.TopBarPanel"));
+				Program.Command("back");
+				Assert.Equal(UIKey.Home, LobbyUIController.Inst.topKey);
+			}
+		}
+
+		[Fact]
 		public void J8_EventNoticesShowBeforeTheAttendancePanel()
 		{
 			lock (Fx.Server.SyncRoot) Fx.Server.EventUrls.AddRange(new[] { "event/1.html", "event/2.html" });
