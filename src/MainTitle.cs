@@ -242,12 +242,11 @@ public class MainTitle : MonoBehaviour
 		LoadScene.ShowLoadScene("Lobby");
 	}
 
-	// A theme's treasures and its cleared stages, into the world map's progress.
+	/// <summary>A theme's treasures and its cleared stages, into the world map's progress.</summary>
 	void CbStageSave(int result, Nettention.Proud.ByteArray packet)
 	{
-		if (result != (int)eSE_TYPE.eSE_OK)
+		if (IsRefused(result))
 		{
-			Debug.LogError("MainTitle - stage progress refused : " + (eSE_TYPE)result);
 			return;
 		}
 
