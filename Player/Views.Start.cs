@@ -363,19 +363,15 @@ public static partial class Views
 		return Script<CouponPanel>(go);
 	}
 
-	/// <summary>The lobby's developer tool (Cam03.UI/CheatViewForDev), hidden until the background's
-	/// mushrooms open it (the scene binds them to the scroller's click handler, as a button message):
-	/// its grant buttons as the scene bound them, each group to its handler. Nothing in the code checks
-	/// the password that the tool asks for, so its cheat page never opens: the buttons stand beside it.</summary>
+	/// <summary>The lobby's developer tool (Cam03.UI/CheatViewForDev, which the background's mushrooms
+	/// open): its grant buttons as the scene bound them, each group to its handler. Nothing in the code
+	/// checks the password that the tool asks for, so its cheat page never opens: the buttons stand
+	/// beside it.</summary>
 	static void CheatView()
 	{
 		GameObject root = System.Array.Find(Host.Roots(), r => r.name == "LobbyNGUIRoot");
 		Transform t = root != null ? root.transform.Find("Cam03.UI/CheatViewForDev") : null;
 		if (t == null) return;
-		t.gameObject.SetActive(false);
-		TempLobbyScroller scroller = root.GetComponentInChildren<BackgroundMgr>().scroller;
-		UIEventListener.Get(Part(scroller.transform.parent.gameObject, "spr_mushrooms", typeof(UISprite))).onClick =
-			go => scroller.SendMessage("onClickEvent", go);
 		CheatViewForDev cheat = t.GetComponent<CheatViewForDev>();
 		var groups = new (string, UIEventListener.VoidDelegate, string)[]
 		{
