@@ -47,40 +47,10 @@ public static class Program
 		Scene("Lobby", () => new GameObject("LobbySceneLoader").AddComponent<LobbySceneLoader>());
 		Scene("StagePvP", () => new GameObject("PvpMgr").AddComponent<PvpMgr>());
 		Scene("Stage_InfiniteDungeon", () => new GameObject("InfinityStageMgr").AddComponent<InfinityStageMgr>());
-		// Missing art: the actors' models are blank, the in-game UIs and the clear camera bare components.
-		Func<Transform, string, Type, Transform> part = (parent, name, type) =>
-		{
-			GameObject g = new GameObject(name);
-			g.transform.parent = parent;
-			g.AddComponent(type);
-			return g.transform;
-		};
-		Action prefabs = () =>
-		{
-			Action<GameObject> actor = go =>
-			{
-				part(part(go.transform, "Model", typeof(Animation)), "BODYCOLLIDER", typeof(BoxCollider));
-				part(go.transform, "State", typeof(StateTarget));
-			};
-			foreach (EnemyTbl t in EnemyTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab, actor);
-			foreach (HeroTbl t in HeroTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab, actor);
-			foreach (MercenaryTbl t in MercenaryTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab, actor);
-			foreach (TransformerTbl t in TransformerTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab, actor);
-			Host.RegisterPrefab("Prefab/UINew/IngameUI", go => go.AddComponent<StageIngameUI>());
-			Host.RegisterPrefab("Prefab/UINew/WorldBossInGameUI", go => go.AddComponent<WorldBossInGameUI>());
-			Host.RegisterPrefab("Prefab/UINew/DamageText", go =>
-			{
-				DamageText text = go.AddComponent<DamageText>();
-				foreach (System.Reflection.FieldInfo f in typeof(DamageText).GetFields())
-					if (f.FieldType.IsSubclassOf(typeof(Behaviour))) f.SetValue(text, part(go.transform, f.Name, f.FieldType).GetComponent(f.FieldType));
-			});
-			Host.RegisterPrefab("Prefab/Stage/ClearCamera", go => go.AddComponent<ClearCamera>());
-		};
 		// A stage's manager with each step's spots of the hero and mercenaries (Pos/<step>: H, M1, M2; a farm
 		// also has the 27 monster points E and 2 rival points B of each step) and its steps (Steps/<step>).
 		Action<int, StageMgr.eType> stage = (count, type) =>
 		{
-			prefabs();
 			GameObject mgr = new GameObject("StageMgr");
 			Transform pos = new GameObject("Pos").transform, steps = new GameObject("Steps").transform;
 			pos.parent = steps.parent = mgr.transform;
@@ -106,7 +76,6 @@ public static class Program
 		// The world boss stage: the boss manager with the hero and mercenary spots (Pos/H, M1, M2).
 		Scene("Stage_WorldBoss", () =>
 		{
-			prefabs();
 			GameObject mgr = new GameObject("BossStageMgr");
 			Transform pos = new GameObject("Pos").transform;
 			pos.parent = mgr.transform;

@@ -15,6 +15,13 @@ public class Creature : ActorUi
 	// HP percent at which the stage's HP respawn rule fires (0: none)
 	protected int _iRespawnHp = 0;
 
+	// the attack and critical damage the hit being taken recorded when it was made (AtkCollider.Atk)
+	protected int _iHitAtk;
+	protected float _fHitCrid;
+
+	// the last one that hit it: a STARTATTACK monster then chases at any range
+	protected Transform _tMyAttacker;
+
 	public bool isActive		{ get { return goMine.activeInHierarchy; } }
 	public bool isActiveSelf	{ get { return goMine.activeSelf; } }
 
@@ -40,15 +47,26 @@ public class Creature : ActorUi
 	}
 
 	/// <summary>
-	/// The suspect's attack of the type against this creature's defence of that type.
+	/// The attack the hit recorded against this creature's defence of its type.
 	/// </summary>
 	protected virtual int _CalculateDmg(bool isCri, AtkSkillType ast, Actor suspect)
 	{
-		int atk = ast == AtkSkillType.MAGIC ? suspect.pStats.pMax.iMatk : suspect.pStats.pMax.iPatk;
 		int def = ast == AtkSkillType.MAGIC ? pStats.pMax.iMdef : pStats.pMax.iPdef;
 		if (isCri)
-			return Formula.CriticalDamage(atk, def, pStats.pMax.iHp, suspect.pStats.pMax.fCriticalDamage);
-		return Formula.Damage(atk, def, pStats.pMax.iHp);
+			return Formula.CriticalDamage(_iHitAtk, def, pStats.pMax.iHp, _fHitCrid);
+		return Formula.Damage(_iHitAtk, def, pStats.pMax.iHp);
+	}
+
+	// A hero's (or transformer's) skill adds the skill's attack at its level: the player's own
+	// skill levels, or the PvP rival's for the rival's hero.
+	int _SkillDmg(Actor attacker, SkillInfo info, int dmg)
+	{
+		if (info == null || !attacker.IsUser())
+			return dmg;
+		SkillTbl tbl = SkillTblMgr.PTR.Find(info.iTblId);
+		if (attacker._ePvpActorType >= PvpActorType.OTHER_HERO)
+			return HeroSkillManager.GetPvpOrtheHeroSkillDamage(dmg, tbl);
+		return HeroSkillManager.GetSkillDamage(dmg, tbl);
 	}
 
 	protected virtual int _GetNormalAtkId()
@@ -70,7 +88,7 @@ public class Creature : ActorUi
 		if (!ac.Pass())
 			return null;
 
-		_Hit(ac.owner, ac.skillInfo, ac.eAtkSkillType, ac.Fx, ac.Ac, ac.fVolume, ac.bOnlyHit, ac.bOneKill);
+		_Hit(ac.owner, ac.skillInfo, ac.eAtkSkillType, ac.iAtk, ac.fCrir, ac.fCrid, ac.Fx, ac.Ac, ac.fVolume, ac.bOnlyHit, ac.bOneKill);
 		return ac;
 	}
 
@@ -102,10 +120,10 @@ public class Creature : ActorUi
 	}
 
 	/// <summary>
-	/// Damage from an attack: a dodge takes none, a critical one is rolled from the attacker's
-	/// ratio; the shield takes it first. Returns the damage dealt.
+	/// Damage from an attack: a dodge takes none, a critical one is rolled from the ratio the
+	/// attack recorded; the shield takes it first. Returns the damage dealt.
 	/// </summary>
-	protected int _Hit(Actor attacker, SkillInfo info, AtkSkillType ast, GameObject fx, AudioClip ac, float volume, bool onlyHit, bool oneKill)
+	protected int _Hit(Actor attacker, SkillInfo info, AtkSkillType ast, int atk, float crir, float crid, GameObject fx, AudioClip ac, float volume, bool onlyHit, bool oneKill)
 	{
 		if (pStats == null || attacker == null || attacker.pStats == null)
 			return 0;
@@ -122,8 +140,10 @@ public class Creature : ActorUi
 		{
 			if (pStats.pMax.fDodge > 0f && Utils.Random100F(1) < pStats.pMax.fDodge)
 				return 0;
-			cri = Utils.Random100F(1) < attacker.pStats.pMax.fCriticalRatio;
-			dmg = _CalculateDmg(cri, ast, attacker);
+			cri = Utils.Random100F(1) < crir;
+			_iHitAtk = atk;
+			_fHitCrid = crid;
+			dmg = _SkillDmg(attacker, info, _CalculateDmg(cri, ast, attacker));
 		}
 
 		bool alive = true;
@@ -143,11 +163,13 @@ public class Creature : ActorUi
 		if (ac)
 			SoundMgr.PTR.Play(goMine, SoundType.EFFECT, ac, false, volume);
 
-		_ReportDmg(attacker, dmg, cri, alive);
+		_ReportDmg(attacker, dmg, cri);
 
 		if (!alive)
 		{
 			_Death();
+			if (_eActorType == ActorType.HERO)
+				SendMessage("SendmsgHeroRevival", _GetClipLength(StateType.DEATH));
 			return dmg;
 		}
 
@@ -160,13 +182,14 @@ public class Creature : ActorUi
 			PlayDamageAni(cri, tbl != null ? tbl.iHitStiffen : 0);
 		}
 
+		_tMyAttacker = attacker.transform;
 		ChangeTarget(attacker);
 		aroundHelp(attacker);
 		return dmg;
 	}
 
 	// The stage manager counts the damage and fills the transformation gauge with it.
-	void _ReportDmg(Actor attacker, int dmg, bool cri, bool alive)
+	void _ReportDmg(Actor attacker, int dmg, bool cri)
 	{
 		GameObject mgr = PlayMode.gMgr;
 		if (mgr == null) return;
@@ -177,13 +200,6 @@ public class Creature : ActorUi
 		data.i3 = dmg;
 		data.b = cri;
 		mgr.SendMessage("SmAddDmg", data, SendMessageOptions.DontRequireReceiver);
-
-		cTransPoint tp = new cTransPoint();
-		tp.acType = attacker._eActorType;
-		tp.pvpAcType = attacker._ePvpActorType;
-		tp.bAlive = alive;
-		tp.bCri = cri;
-		mgr.SendMessage("SmNewAddDmg", tp, SendMessageOptions.DontRequireReceiver);
 	}
 
 	/// <summary>
@@ -220,14 +236,30 @@ public class Creature : ActorUi
 	public void SmDmg(AtkHelper p)
 	{
 		if (p == null) return;
-		if (_Hit(p.owner, p.skillInfo, p.eAtkSkillType, p.Fx, p.Ac, p.fVolume, false, false) > 0)
+		if (_Hit(p.owner, p.skillInfo, p.eAtkSkillType, p.iAtk, p.fCrir, p.fCrid, p.Fx, p.Ac, p.fVolume, false, false) > 0)
 			_HitReaction(p.owner, p.skillInfo);
 	}
 
 	public void sendMgrOneKill(AtkCollider ac)
 	{
 		if (ac == null) return;
-		_Hit(ac.owner, ac.skillInfo, ac.eAtkSkillType, ac.Fx, ac.Ac, ac.fVolume, ac.bOnlyHit, ac.bOneKill);
+		_Hit(ac.owner, ac.skillInfo, ac.eAtkSkillType, ac.iAtk, ac.fCrir, ac.fCrid, ac.Fx, ac.Ac, ac.fVolume, ac.bOnlyHit, ac.bOneKill);
+	}
+
+	public void sencdmgrMyAttackerSetting(ActionT1 result)
+	{
+		result.action(_tMyAttacker);
+	}
+
+	// A pattern object's death collider kills what runs into it.
+	public void SendmgrDeathCollider()
+	{
+		if (pStats == null || _eState == StateType.DEATH)
+			return;
+		pStats.Hp(-pStats.iHp);
+		_Death();
+		if (_eActorType == ActorType.HERO)
+			SendMessage("SendmsgHeroRevival", _GetClipLength(StateType.DEATH));
 	}
 
 	public void SmRespawnTypeHeroHp(int hp)

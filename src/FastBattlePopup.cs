@@ -218,6 +218,7 @@ public class FastBattlePopup : SyriLix.JJPopupBase
 
 	private void RequestResultFastBattle()
 	{
+		InfoMgr.PTR._pWorldmapInfo.IsFastAuto = true;
 		// Both counts share one callback, which reads as many reward lists as _eFastBattleCount
 		// holds when the reply arrives.
 		switch( _eFastBattleCount )

@@ -91,9 +91,15 @@ public class Hero : Creature
 		tfMine.position = nowStagePosStep(pos);
 	}
 
-	// A pattern object of the stage is made when the hero walks into its spot.
+	// A pattern object of the stage is made when the hero walks into its spot (the "Pattern" box).
 	public void PatternObjMakeCondition()
 	{
+		StageMgr mgr = StageMgr.PTR;
+		if (!mgr.IsStagePatternObj() || mgr.StagePatternObjActive())
+			return;
+		Transform box = mgr.transform.Find("Pattern");
+		if (box && box.GetComponent<BoxCollider>().bounds.Contains(tfMine.position))
+			mgr.PatternObjMake(0f);
 	}
 
 	public void SmHpPotionUse(PotionType type)

@@ -192,6 +192,18 @@ public class StageIngameUI : BaseIngameUI
         PlayerBtnMgr.SetMercenaryRevival(idx);
     }
 
+    // A fallen hero: once its death clip has played, the stage's manager
+    // offers the revival (a farm its loss).
+    void SmShowRevivalPopup(float time)
+    {
+        Invoke("_HandlePlayerKilled", time);
+    }
+
+    void _HandlePlayerKilled()
+    {
+        _gMgr.SendMessage("HandlePlayerKilled");
+    }
+
     void SmUsePotionToUI()
     {
 

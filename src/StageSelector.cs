@@ -36,6 +36,7 @@ public static class StageSelector
 			Debug.LogError("StageSelector: no scene for stage " + id);
 			return;
 		}
+		InfoMgr.PTR._pWorldmapInfo.IsFastAuto = false;
 		LoadScene.ShowLoadScene(scene);
 	}
 }

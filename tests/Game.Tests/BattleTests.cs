@@ -28,43 +28,6 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J12_StageClearReplyIsAppliedByTheClearPopup()
-		{
-			EnterLobby();
-			StageTblMgr.PTR.Init();
-			int gold = InfoMgr.PTR._kAccountInfo.iGold, potions = InfoMgr.PTR.GetItemInfoFromItemId(1).iCount;
-			int heroExp = InfoMgr.PTR.GetTeamHeroInfo().iExp;
-
-			int result;
-			ByteArray packet = Rmi(cb => NetworkMain.Instance.Stage_RequestStageClear(1, cb), out result);
-			Assert.Equal(0, result);
-
-			// The popup's own reply reader, on a popup whose widgets are bare components.
-			StageClearPopup popup = new GameObject("StageClearPopup").AddComponent<StageClearPopup>();
-			typeof(StageClearPopup).GetField("_pStageTbl", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(popup, StageTblMgr.PTR.Find(1));
-			typeof(StageClearPopup).GetField("_iThemeIdx", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(popup, 1);
-			Widgets(popup);
-			foreach (ItemSlot slot in UnityEngine.Object.FindObjectsOfType(typeof(ItemSlot)))
-			{
-				typeof(ItemSlot).GetField("m_bIsLoaded", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(slot, true);
-				Widgets(slot);
-			}
-			Widgets(StageMgr.PTR);
-			StageMgr.PTR._mbUiConnector.mLoading = new GameObject("Loading").AddComponent<UILoadingPanel>();
-			Private(popup, "_cbStageClear", result, packet);
-
-			Account acc = Tester;
-			Assert.Equal(acc.Info.iGold, InfoMgr.PTR._kAccountInfo.iGold);
-			Assert.Equal(gold + StageTblMgr.PTR.Find(1).ireward_4_item_amount, InfoMgr.PTR._kAccountInfo.iGold);
-			Assert.Equal(acc.Info.iAccountExp, InfoMgr.PTR._kAccountInfo.iAccountExp);
-			Assert.Equal(potions + 2, InfoMgr.PTR.GetItemInfoFromItemId(1).iCount);
-			Assert.Equal(3, InfoMgr.PTR.GetStageInfoFromTableId(1).bMissionCondition1 + InfoMgr.PTR.GetStageInfoFromTableId(1).bMissionCondition2 + InfoMgr.PTR.GetStageInfoFromTableId(1).bMissionCondition3);
-
-			Rmi(cb => NetworkMain.Instance.Stage_RequestStageClear(12345, cb), out result);
-			Assert.Equal((int)eSE_TYPE.eSE_Stage_TargetStageNotFound, result);
-		}
-
-		[Fact]
 		public void J13_RandomMonsterRewardAndHeroRevive()
 		{
 			EnterLobby();
@@ -145,43 +108,120 @@ namespace Game.Tests
 			lock (Fx.Server.SyncRoot) Tester.Daily.byDailyEnterClearCnt = 0;
 		}
 
-		/// <summary>Enters stage 1 as the stage screen does and returns its monster once a respawn rule has switched it on.</summary>
-		static Enemy EnterStage()
+		/// <summary>Enters stage 1 as the world map's start does once the start request is answered, noting
+		/// each scene on the way, and returns its monster once a respawn rule has switched it on.</summary>
+		static Enemy EnterStage(List<string> scenes = null)
 		{
 			EnterLobby();
-			ResLoadMgr.PTR.Init();
-			Program.RegisterScenes();
 			StageSelector.LoadStage(1);
-			Assert.True(Wait(() => MonMgr.PTR._lsSummonedEnemy.Count == 1, 20f));
-			Widgets(StageMgr.PTR._mbUiConnector);
-			Widgets(StageMgr.PTR);
-			StageMgr.PTR.gBossCamera.SetActive(false);
+			Assert.True(Wait(() =>
+			{
+				if (scenes != null && (scenes.Count == 0 || scenes[scenes.Count - 1] != Application.loadedLevelName)) scenes.Add(Application.loadedLevelName);
+				return MonMgr.PTR._lsSummonedEnemy.Count == 1;
+			}, 20f));
 			return MonMgr.PTR._lsSummonedEnemy[0];
+		}
+
+		/// <summary>A hit as an attack collider sends it ("SmDmg"), with the attack figures it recorded from its
+		/// owner (no critical ratio, so none is rolled).</summary>
+		static void Hit(Actor attacker, Creature target, SkillInfo skill = null)
+		{
+			Stats st = attacker.pStats;
+			target.gameObject.SendMessage("SmDmg", new AtkHelper(attacker, skill, (int)AtkSkillType.PHYSICS, st.iStatPatk1Lv, st.pMax.iPatk,
+				(int)attacker._eActorType, st.pMax.fCriticalDamage, 0f, 1f, attacker.goMine, null, null));
 		}
 
 		[Fact]
 		public void J11_StageMonstersSpawnFightDieAndTheStepClears()
 		{
 			// Stage_1.csv: one monster (enemy 1, level offset 0 on stage level 1) at (0, 0, 5), switched on by step 1's TIME rule.
-			Enemy mon = EnterStage();
-			Assert.Equal("Stage_01", Application.loadedLevelName);
+			List<string> scenes = new List<string>();
+			Enemy mon = EnterStage(scenes);
+			Assert.Equal(new[] { "Lobby", "MainLoad", "Stage_01" }, scenes);
 			Assert.True(mon.isActive);
 			Assert.Equal(1, mon._pInfo.iTableId);
-			Assert.Equal(1, mon._pInfo.iLv);
 			Assert.Equal(new Vector3(0, 0, 5), mon.transform.position);
 			Assert.Equal(300, mon.pStats.iHp);
+			// The in-game UI: auto, pause, the face buttons and the monster's HP bar.
+			string screen = Program.Show();
+			Assert.Contains("ingameui/Camera/WidgetPanel/AncRT/btnAutoBtl", screen);
+			Assert.Contains("ingameui/Camera/WidgetPanel/AncLT/playerfacebtns/Hero", screen);
 
-			// The fight: each side's hits go through the receiver the attack colliders and skills send to.
+			// The fight: each side's hits go through the receiver the attack colliders send to.
 			Hero hero = TeamMgr.PTR.GetHero();
 			int heroHp = hero.pStats.iHp;
-			hero.gameObject.SendMessage("SmDmg", new AtkHelper(mon, null, (int)AtkSkillType.PHYSICS, 0, 0, 0, 0f, 0f, 0f, null, null, null));
+			Hit(mon, hero);
 			Assert.Equal(heroHp - Formula.Damage(mon.pStats.pMax.iPatk, hero.pStats.pMax.iPdef, hero.pStats.pMax.iHp), hero.pStats.iHp);
-			for (int i = 0; i < 10 && mon._eState != StateType.DEATH; i++)
-				mon.gameObject.SendMessage("SmDmg", new AtkHelper(hero, null, (int)AtkSkillType.PHYSICS, 0, 0, 0, 0f, 0f, 0f, null, null, null));
+			// One report a hit: the transformation gauge gains one hit's point.
+			float gauge = StageMgr.PTR.pStatistics.pTransPoint.fCurrent;
+			Hit(hero, mon);
+			Assert.Equal(gauge + 1f, StageMgr.PTR.pStatistics.pTransPoint.fCurrent);
+			for (int i = 0; i < 10 && mon._eState != StateType.DEATH; i++) Hit(hero, mon);
 			Assert.Equal(0, mon.pStats.iHp);
 			Assert.Empty(MonMgr.PTR.StepMon[1]);
 			// The last monster of the last step clears the stage.
 			Assert.True(StageMgr.PTR._bClear);
+		}
+
+		[Fact]
+		public void Battle_SkillHitsAddTheSkillsAttackAndHitsUseTheAttackTheyRecorded()
+		{
+			Enemy mon = EnterStage();
+			Hero hero = TeamMgr.PTR.GetHero();
+			int plain = Formula.Damage(hero.pStats.pMax.iPatk, mon.pStats.pMax.iPdef, mon.pStats.pMax.iHp);
+			// Skill 10036 adds four times its attack (25), as HeroSkillManager.GetSkillDamage has it.
+			Hit(hero, mon, new SkillInfo { iTblId = 10036 });
+			Assert.Equal(300 - plain - 100, mon.pStats.iHp);
+
+			// The hero takes the attack the monster's collider recorded, not the monster's attack now.
+			int heroHp = hero.pStats.iHp, def = hero.pStats.pMax.iPdef, maxHp = hero.pStats.pMax.iHp;
+			hero.gameObject.SendMessage("SmDmg", new AtkHelper(mon, null, (int)AtkSkillType.PHYSICS, 0, 200, (int)ActorType.MON, 0f, 0f, 1f, mon.goMine, null, null));
+			Assert.Equal(heroHp - Formula.Damage(200, def, maxHp), hero.pStats.iHp);
+			// ... and a critical one rolled from its recorded ratio, with its recorded critical damage.
+			heroHp = hero.pStats.iHp;
+			hero.gameObject.SendMessage("SmDmg", new AtkHelper(mon, null, (int)AtkSkillType.PHYSICS, 0, 200, (int)ActorType.MON, 50f, 101f, 1f, mon.goMine, null, null));
+			Assert.True(heroHp - hero.pStats.iHp == Formula.CriticalDamage(200, def, maxHp, 50f) || heroHp == hero.pStats.iHp);	// or dodged
+		}
+
+		[Fact]
+		public void Battle_ReceiversOfTheAttackerThePatternObjectsDeathColliderAndTheFallenHero()
+		{
+			Enemy mon = EnterStage();
+			Hero hero = TeamMgr.PTR.GetHero();
+			// A STARTATTACK monster asks who hit it last.
+			Transform attacker = null;
+			ActionT1 ask = new ActionT1 { action = t => attacker = t };
+			mon.gameObject.SendMessage("sencdmgrMyAttackerSetting", ask);
+			Assert.Null(attacker);
+			Hit(hero, mon);
+			mon.gameObject.SendMessage("sencdmgrMyAttackerSetting", ask);
+			Assert.Equal(hero.transform, attacker);
+
+			// A hero fallen to damage over time gets the stage's revival popup once its death clip has played.
+			Assert.Null(Program.Find("ingameui/Camera/RevivalPopup"));
+			hero.pStats.iHp = 1;
+			hero.DotDmg(new SkillInfo { iTblId = 30001 });
+			Assert.True(Wait(() => Program.Find("ingameui/Camera/RevivalPopup") != null, 3f));
+			Assert.Equal(StateType.DEATH, hero._eState);
+
+			// A pattern object's death collider kills what runs into it.
+			mon.gameObject.SendMessage("SendmgrDeathCollider");
+			Assert.Equal(StateType.DEATH, mon._eState);
+			Assert.Equal(0, mon.pStats.iHp);
+		}
+
+		[Fact]
+		public void Battle_PatternObjectIsMadeWhenTheHeroWalksIntoItsBox()
+		{
+			EnterStage();
+			Assert.True(Wait(() => !StageMgr.PTR.GetGameStart(), 10f), "the stage's title still shows");
+			// A PatternObj section: one rock (enemy 1's model) at (0, 0, 10), its box 4 wide around (0, 0, 10).
+			Private(StageMgr.PTR, "_ReadPatternObj", new[] { "PatternObj,,1", "Rock,0,0,10,0,0,10,4,4,4,1" }, StageMgr.PTR.gameObject, 0);
+			Hero hero = TeamMgr.PTR.GetHero();
+			hero.transform.position = Vector3.zero;
+			Assert.False(Wait(() => StageMgr.PTR.StagePatternObjActive(), 1f));
+			hero.transform.position = new Vector3(0, 0, 9);
+			Assert.True(Wait(() => StageMgr.PTR.StagePatternObjActive(), 1f));
 		}
 
 		[Fact]

@@ -1,0 +1,221 @@
+using System;
+using UnityEngine;
+
+/// <summary>The views of battle: the stage scene's cameras and spots, the in-game UI with the popups it
+/// holds, the in-game message boxes, the fighters' placeholders and the lobby's battle popups.</summary>
+public static partial class Views
+{
+	static partial void Battle()
+	{
+		Actors();
+		foreach (string stage in new[] { "Stage_01", "Farm1", "Farm2", "Farm3" }) Scene(stage, Cameras);
+		IngameUI();
+		IngameParts();
+		Popups();
+	}
+
+	/// <summary>Missing art: each fighter of the tables is a blank model with its body collider, the state
+	/// clips' holder and the spot its HP bar hangs at; effects and obstacles are blank placeholders.</summary>
+	static void Actors()
+	{
+		// The tables are read in the title: every stage is reached through the loading scene.
+		Scene("MainLoad", () =>
+		{
+			Action<GameObject> actor = go =>
+			{
+				Part(go, "Model/BODYCOLLIDER", typeof(BoxCollider));
+				Part(go, "Model", typeof(Animation));
+				// Each state's clip is a blank one.
+				StateTarget states = Part<StateTarget>(go, "State");
+				foreach (StateType st in Enum.GetValues(typeof(StateType)))
+					states.lsState.Add(new StateInfo { eType = st, Ani = new AnimationClip { name = st.ToString() } });
+				Part(go, "Skill", typeof(SkillInfoTarget));
+				Part(go, "GeneralPosition/HPBar_Indicator");
+			};
+			foreach (EnemyTbl t in EnemyTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab, actor);
+			foreach (HeroTbl t in HeroTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab, actor);
+			foreach (MercenaryTbl t in MercenaryTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab, actor);
+			foreach (TransformerTbl t in TransformerTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab, actor);
+		});
+		Host.RegisterPrefab("Prefab/Effects/TeamMarking_Our", go => { });
+		Host.RegisterPrefab("Prefab/Stage/ClearCamera", go => Script<ClearCamera>(go, (g, c) => Part(g, "Camera", typeof(Animation), typeof(Camera))));
+	}
+
+	/// <summary>A stage scene's cameras: the main camera, the follow camera's rig (StageCamera/MainCamera)
+	/// and the boss appearance rig (BossCamera/Camera001/MainCamera), which the stage turns off.</summary>
+	static void Cameras()
+	{
+		GameObject main = new GameObject("Main Camera");
+		main.AddComponent<Camera>();
+		main.tag = "MainCamera";
+		Part(new GameObject("StageCamera"), "MainCamera", typeof(Camera));
+		Part(new GameObject("BossCamera"), "Camera001/MainCamera", typeof(Camera));
+	}
+
+	/// <summary>Prefab/UINew/IngameUI: StageIngameUI under its camera, with the widgets, the pause, revival
+	/// and fail panels and the stage clear popup it finds by path.</summary>
+	static void IngameUI()
+	{
+		// StageIngameUI finds every part itself; its serialized gauges are unused.
+		Host.RegisterPrefab("Prefab/UINew/IngameUI", go =>
+		{
+			go.AddComponent<UIRoot>();
+			GameObject cam = Part(go, "Camera", typeof(Camera), typeof(UICamera));
+			GameObject pause = Part(cam, "PausePanel");
+			Part(pause, "btnExit", typeof(EpicButton));
+			Part(pause, "btnResume", typeof(EpicButton));
+			GameObject widgets = Part(cam, "WidgetPanel", typeof(UIPanel));
+			GameObject rt = Part(widgets, "AncRT");
+			Part(rt, "btnPause", typeof(EpicButton));
+			Part(rt, "btnAutoBtl", typeof(EpicButton));
+			Part<UILabel>(rt, "StageWave/lbStap");
+			Script<HpGauge>(Part(rt, "HpGauge"), (g, h) =>
+			{
+				Part(g, "HpSlider", typeof(UISlider));
+				Part(g, "SubHpSlider", typeof(UISlider));
+				Part(g, "SkillSlider", typeof(UISlider));
+			});
+			Part(rt, "GoGoTexture");
+			Part<UILabel>(rt, "spTimeBg/lbTimer");
+			Part<UILabel>(rt, "spTimeLimitBg/lbTimeLimit");
+			Part(widgets, "AncLT");
+			GameObject rb = Part(widgets, "AncRB");
+			SkillButton(Part(rb, "ButtonMain"), SkillButtonType.Attack);
+			for (int i = 1; i <= 5; i++) SkillButton(Part(rb, "ButtonSkill" + i), SkillButtonType.Skill1 + i - 1);
+			SkillButton(Part(rb, "btnTransformer"), SkillButtonType.Transformer);
+			GameObject potion = Part(rb, "btnPotion", typeof(EpicButton));
+			Part(potion, "spItemIcon", typeof(UISprite));
+			Part(potion, "lbCnt", typeof(UILabel));
+			Part(widgets, "GaugeUIRoot");
+			Part(widgets, "DamageUI");
+			Part(widgets, "spBlood");
+			Part(widgets, "EnemyDirection/spArrowL");
+			Part(widgets, "EnemyDirection/spArrowR");
+			Script<JoysticHandler>(Part(cam, "JoystickPanel/JoystickHandler"), (g, j) => Part(g, "sprController"));
+			Part(cam, "ScreenEffect/spStartBattleTxt");
+			Part(cam, "ScreenEffect/spDmgDisplayEffect");
+			Part<UILabel>(cam, "AppearBossPanel/lbName");
+			Part(cam, "StageFailPanel");
+			Script<StageTitle>(Part(cam, "StageStartTitle"));
+			GameObject revival = Part(cam, "RevivalPopup");
+			Part(revival, "btnOk");
+			Part(revival, "btnCancle");
+			Part<UILabel>(revival, "Ruby/lbNeedRubyCnt");
+			Part<UILabel>(revival, "Ruby/lbhavingRubyCnt");
+			Part(cam, "FadePanel", typeof(UIPanel), typeof(CameraFade));
+			Part(cam, "UIEffect");
+			StageClearPopup(Part(cam, "StageClearPopup"));
+			go.AddComponent<StageIngameUI>();
+		});
+	}
+
+	static void SkillButton(GameObject go, SkillButtonType type)
+	{
+		Part(go, "Cooltime", typeof(UISprite));
+		Part(go, "spDim");
+		Part<UILabel>(go, "lbPoint");
+		Part(go, "Effect");
+		Part(go, "Background/spActiveFrame", typeof(UISprite));
+		go.AddComponent<EpicButton>();
+		Script<SkillButtonHandler>(go, (g, b) =>
+		{
+			b.ButtonType = type;
+			b._lbTimer = Part<UILabel>(g, "lbTimer");
+		});
+	}
+
+	/// <summary>The stage clear popup: stars, exp of the account and the team, the rewards and its buttons.</summary>
+	static void StageClearPopup(GameObject go)
+	{
+		Part(go, "FirstBase");
+		Part(go, "Base/spBase");
+		foreach (string star in new[] { "spStar1", "spStar2", "spStar3", "StarBgs", "spTxtClear" }) Part(go, star);
+		Part<UILabel>(go, "AccountExp/lbLevel");
+		Part<UILabel>(go, "AccountExp/lbExp");
+		foreach (string slot in new[] { "Hero", "Merc1", "Merc2", "Merc3", "Merc4", "Merc5" })
+		{
+			GameObject s = Part(go, "CharacterExp/Slots/" + slot);
+			Part(s, "ItemSlotPivot");
+			Part(s, "slExpBar", typeof(UISlider));
+			Part<UILabel>(s, "lbExpBar");
+			Part<UILabel>(s, "lbExp");
+		}
+		Part(go, "Reward/Slots", typeof(UIGrid));
+		for (int i = 1; i <= 4; i++) Part<UILabel>(go, "Reward/Labels/lbRewardName" + i);
+		Part<UILabel>(go, "Reward/ImpRewardSlotPivot/lbRewardName");
+		Part(go, "Reward/ImpRewardSlotPivot/spFrame", typeof(UISprite));
+		foreach (string b in new[] { "btnWorldmap", "btnReplay", "btnNextStage" }) Part(go, "Buttons/" + b);
+		Part(go, "TutorialButtonSet/btnReturnLobby");
+		for (int i = 1; i <= 3; i++) Part(go, "StarFx/fxStar" + i);
+		Part(go, "Effect/FX_StageClear");
+		Script<StageClearPopup>(go);
+	}
+
+	/// <summary>The in-game UI's own prefabs: message boxes, loading, face buttons, combo, damage numbers,
+	/// the monsters' HP bars, the transform panels and the battle tutorial.</summary>
+	static void IngameParts()
+	{
+		Prefab<MessageBox>("Prefab/UINew/MessageBox", (go, box) =>
+		{
+			go.AddComponent<UIPanel>();
+			Part<UILabel>(go, "lb_msg");
+			Part(go, "btn_ok");
+		});
+		Prefab<QuestionBox>("Prefab/UINew/QuestionBox", (go, box) =>
+		{
+			go.AddComponent<UIPanel>();
+			Part<UILabel>(go, "lb_msg");
+			foreach (string button in new[] { "TwoButtonContainer/btn_positive", "TwoButtonContainer/btn_negative", "OneButtonContainer/btn_ok" })
+				Part<UILabel>(Part(go, button, typeof(EpicButton)), "lbText");
+		});
+		Prefab<UILoadingPanel>("Prefab/UINew/UILoadingPanel", (go, panel) =>
+		{
+			go.AddComponent<UIPanel>();
+			Part<UILabel>(go, "lbCount");
+		});
+		Prefab<StagePlayerButtonManager>("Prefab/UINew/PlayerFaceBtns", (go, mgr) =>
+		{
+			Set(mgr, "_mbHero", FaceButton(Part(go, "Hero")));
+			Set(mgr, "_mbMercenarys", new[] { FaceButton(Part(go, "Mercenary1")), FaceButton(Part(go, "Mercenary2")) });
+		});
+		Prefab<ComboCalculation>("Prefab/UINew/ComboCalulatuion", (go, combo) =>
+			Part(go, "lbCombo", typeof(UILabel), typeof(TweenScale), typeof(TweenAlpha), typeof(TweenPosition)));
+		Prefab<DamageText>("Prefab/UINew/DamageText");
+		Prefab<MonsterLifeGauge>("Prefab/UINew/GaugeBarForNormalEnemy", (go, gauge) =>
+		{
+			Part(go, "spBar", typeof(UISprite));
+			Part(go, "spBg", typeof(UISprite));
+			Part(go, "spGuardBar", typeof(UISprite));
+			for (int i = 1; i <= 3; i++) Part(go, "BuffGrid/BuffIcon" + i, typeof(UISprite));
+			Part(go, "BuffGrid", typeof(UIGrid));
+			Part<UILabel>(go, "BuffFont/lbBuffTxt");
+			Part<UILabel>(go, "BuffFont/lbDeBuffTxt");
+		});
+		foreach (string name in new[] { "Elizabeth", "Sonokong", "Tan", "Rihul" })
+			Prefab<ChangeTransformerPanel>("Prefab/UI/Transformer/Change" + name + "Panel", (go, panel) =>
+			{
+				Part(go, "spTransformerL", typeof(Animation));
+				Part(go, "spTransformerR", typeof(Animation));
+			});
+	}
+
+	static StageFaceButton FaceButton(GameObject go)
+	{
+		Part(go, "sprIcon", typeof(UISprite));
+		Part(go, "LifeGauge/ForegroundSprite", typeof(UISprite));
+		Part(go, "LifeGauge/spSubLifeGage", typeof(UISprite));
+		Part(go, "SkillGauge/sprSkillGauge", typeof(UISprite));
+		Part(go, "spGuardBar", typeof(UISprite));
+		Part(go, "IconGrid", typeof(UIGrid));
+		return Script<StageFaceButton>(go, (g, face) =>
+		{
+			face._spDeathMask = Part<UISprite>(g, "spDeathMask");
+			face._spActiveSkillEffect = Part(g, "spActiveSkillEffect", typeof(UISprite), typeof(TweenAlpha)).GetComponent<UISprite>();
+		});
+	}
+
+	/// <summary>The lobby's battle popups.</summary>
+	static void Popups()
+	{
+	}
+}
