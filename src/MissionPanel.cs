@@ -1,5 +1,4 @@
 using Epic;
-using GameEnum;
 using Nettention.Proud;
 using System;
 using System.Collections;
@@ -248,6 +247,7 @@ public class MissionListItem : UIReuseScrollViewCell
 
 		switch(type)
 		{
+			case MissionStateType.Complete:
 			case MissionStateType.Reward:		_btnReward.SetActive(true);
 				break;
             case MissionStateType.prograss:
