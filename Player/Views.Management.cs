@@ -1,0 +1,178 @@
+using UnityEngine;
+
+/// <summary>The views of managing heroes, items, mercenaries, transformers and teams: the inventory and its
+/// item popups, the hero, skill, mercenary, transformer and team screens, and the item slot they share.</summary>
+public static partial class Views
+{
+	static partial void Management()
+	{
+		ItemSlotView();
+		Effects();
+		Inventory();
+		ItemPopups();
+	}
+
+	/// <summary>The effect templates the management screens copy (ResourceMgr's effect list, as its scene
+	/// object holds them): blank placeholders with the component each screen reads its play time from.</summary>
+	static void Effects()
+	{
+		Scene("Lobby", () =>
+		{
+			foreach (string name in new[] { "FX_ItemUP", "FX_UI_ItemEnchat", "FX_Item_Compose", "FX_ItemSlot", "FX_MonsterLevelUp", "FX_MonsterUp",
+				"FX_UI_SkillLevelup_Mon", "FX_Transformer_Compose", "FX_Transformer_UP" })
+				if (!ResourceMgr.PTR._lsEffects.Exists(e => e != null && e.name == name))
+				{
+					GameObject fx = new GameObject(name);
+					fx.AddComponent<ParticleRenderQueue>();
+					fx.AddComponent<SelfReturnAtTime>();
+					fx.SetActive(false);
+					Object.DontDestroyOnLoad(fx);
+					ResourceMgr.PTR._lsEffects.Add(fx);
+				}
+		});
+	}
+
+	static void Parts(GameObject go, System.Type type, params string[] paths)
+	{
+		foreach (string p in paths)
+			if (type == null) Part(go, p);
+			else Part(go, p, type);
+	}
+
+	/// <summary>A recycled scroll view (InventorySlot ...) with its Grid: a clip tall enough for every row,
+	/// the cell size and the cells per row, as the prefab sets them.</summary>
+	static EpicRecycledScrollView ScrollList(GameObject parent, string path, int perLine)
+	{
+		GameObject go = Part(parent, path, typeof(UIPanel));
+		go.GetComponent<UIPanel>().baseClipRegion = new Vector4(0, 0, 100 * perLine, 100000);
+		Part<EpicGridForNGUI>(go, "Grid").maxPerLine = perLine;
+		EpicRecycledScrollView view = Script<EpicRecycledScrollView>(go);
+		view.itemSize = new Vector2(100, 100);
+		return view;
+	}
+
+	/// <summary>Prefab/UINew/ItemSlot: the icon slot of an item, mercenary, hero or skill.</summary>
+	static void ItemSlotView()
+	{
+		Prefab<ItemSlot>("Prefab/UINew/ItemSlot", (go, s) =>
+		{
+			go.AddComponent<BoxCollider>();
+			Parts(go, typeof(UISprite), "spSlotBg", "spItemIcon", "spFrame", "spPuzzle", "spSelected", "spNewIcon", "spClassIcon", "spBossIcon", "spEquip", "spSellSelected");
+			Part(go, "spDimIcon", typeof(UISprite), typeof(BoxCollider));
+			Parts(go, typeof(UILabel), "lbLevel", "lbAmount", "lbEnchant", "spEquip/lbTxt", "spSellSelected/lbNumber", "lbLimitLevel");
+			for (int i = 1; i <= 5; ++i) Part(go, "Grade/spStar" + i, typeof(UISprite));
+		});
+	}
+
+	/// <summary>The inventory (lobby key Inven): UIRootInvenPanel with its InvenView, the bulk sale and its check.</summary>
+	static void Inventory()
+	{
+		Prefab<UIRootInvenPanel>("Prefab/UINew/UIRootInvenPanel");
+		Prefab<InvenView>("Prefab/UINew/InvenView", (go, s) =>
+		{
+			go.AddComponent<UIPanel>();
+			GameObject tabs = Part(go, "TopCategoryTabs");
+			foreach (string tab in new[] { "All", "HeroEquip", "MercEquip", "Piece", "Materials", "Consumable" })
+			{
+				Part(tabs, "Tab" + tab + "/lbTxt", typeof(UILabel));
+				Script<EpicButton>(Part(tabs, "Tab" + tab, typeof(BoxCollider)));
+			}
+			Script<EpicToggleGroup>(tabs);
+			ScrollList(go, "InventorySlot", 5);
+			Part(go, "DetailSort", typeof(BoxCollider));
+			Part(go, "DetailSort/lbSelectedSort", typeof(UILabel));
+			foreach (string sort in new[] { "lbAscendingObtentionSort", "lbDescendingObtentionSort", "lbAscendingGradeSort", "lbDescendingGradeSort", "lbAscendingLevelSort", "lbDescendingLevelSort" })
+				Part(go, "DetailSort/DetailSortList/" + sort, typeof(UILabel), typeof(UILocalize));
+			GameObject data = Part(go, "ItemInfo/ItemData");
+			Part(data, "ItemSlotPivot");
+			Parts(data, typeof(UILabel), "EquipItemLables/lbItemLevel", "EquipItemLables/lbItemName", "EquipItemLables/lbItemType", "lbSellPriceValue",
+				"SupplyItemLables/lbItemName", "SupplyItemLables/lbItemType", "SupplyItemLables/lbContentTxt");
+			for (int i = 1; i <= 4; ++i) Parts(data, typeof(UILabel), "EquipItemLables/lbStatusTxt" + i, "EquipItemLables/lbStatusValue" + i);
+			Part(data, "lbSellPriceValue/spCoinIcon", typeof(UISprite));
+			Part(go, "ItemInfo/RequestSelectItem");
+			foreach (string b in new[] { "btnEquip", "btnRelease", "btnUse", "btnLevelUp", "btnEnchant", "btnCombine", "btnSell", "btnDecompose" })
+				Part(go, "ItemInfo/Buttons/" + b + "/spDim", typeof(UISprite));
+			Part(go, "EmptyInventory/btnShortcut");
+			Part(go, "TotalItemCount/btnBundling/lbTxt", typeof(UILabel));
+			Part(go, "TotalItemCount/lbCount", typeof(UILabel));
+			Part(go, "TotalItemCount/btnPlus");
+			GameObject bulk = Part(go, "SaleByBulkItem");
+			Part(bulk, "SelectedItems", typeof(UIGrid));
+			Parts(bulk, typeof(UILabel), "SelectedCount/lbValue", "SellingPrice/lbValue");
+			Part(bulk, "SellingPrice/lbValue/spIcon", typeof(UISprite));
+			Part(bulk, "btnSell/spDim");
+			GameObject check = Part(bulk, "CheckSaleItemPopup");
+			Parts(check, typeof(UILabel), "Base/lbTitle", "lbMessage", "lbPrice");
+			Part(check, "DimButtons");
+			Part(check, "Buttons/btnCancel");
+			Part(check, "Buttons/btnOk");
+			Script<CheckSaleItemPopup>(check);
+			bulk.AddComponent<SaleByBulkItem>();
+		});
+	}
+
+	/// <summary>The inventory's item popups: equip swap, sale amount, slot purchase, level-up, enchant, combine, exp potion.</summary>
+	static void ItemPopups()
+	{
+		Prefab<EquipItemPopup>("Prefab/UINew/EquipItemPopup", (go, s) =>
+		{
+			Parts(go, null, "EquipItemSlotPivot", "SelectedItemSlotPivot", "Buttons/btnOk", "Buttons/btnCancle");
+			Parts(go, typeof(UILabel), "lbEquipName", "lbSelectedName", "lbEquipLv", "lbSelectedLv");
+			for (int i = 1; i <= 4; ++i) Parts(go, typeof(UILabel), "Stats/lbTitleStatus0" + i, "Stats/lbBeforeStatus0" + i, "Stats/lbAfterStatus0" + i);
+		});
+		Prefab<ItemSellPopup>("Prefab/UINew/ItemSellPopup", (go, s) =>
+		{
+			Part(go, "ItemInfo/ItemSlotPivot");
+			Parts(go, typeof(UILabel), "ItemInfo/lbName", "ItemInfo/lbAmount", "Price/lbPrice");
+			Part(go, "Price/lbPrice/spIcon", typeof(UISprite));
+			foreach (string b in new[] { "btnSub", "btnAdd", "btnMax", "btnOk" }) Part(go, "Buttons/" + b + "/spDim");
+		});
+		Prefab<PurchaseInvenSlotPopup>("Prefab/UINew/PurchaseInvenSlotPopup", (go, s) =>
+		{
+			Parts(go, typeof(UILabel), "lbPurchaseBeforeSlotCount", "lbPurchaseAfterSlotCount", "Cost/lbCount");
+			Parts(go, null, "btnCancel", "btnOk");
+		});
+		Prefab<ItemLvupView>("Prefab/UINew/ItemLvupView", (go, s) =>
+		{
+			go.AddComponent<UIPanel>();
+			Part(go, "Info/ItemSlotPivot");
+			Parts(go, typeof(UILabel), "Info/lbItemLevelName", "Info/lbPrice");
+			for (int i = 1; i <= 4; ++i) Parts(go, typeof(UILabel), "Info/lbBeforeStatus0" + i, "Info/lbAfterStatus0" + i, "Info/lbTitleStatus0" + i);
+			Part(go, "Info/lbPrice/spGold", typeof(UISprite));
+			Parts(go, null, "btnLevelUp/spDim", "Base/spFadeBg", "Effect");
+			Parts(go, typeof(UIToggle), "Tabs/TabOnce", "Tabs/TabMax");
+		});
+		Prefab<ItemEvolveView>("Prefab/UINew/ItemEvolveView", (go, s) =>
+		{
+			go.AddComponent<UIPanel>();
+			Parts(go, null, "Info/BeforeItemSlotPivot", "Info/AfterItemSlotPivot/spDim", "Material/ItemSlotPivot", "btnOk", "Base/spFadeBg", "Base/spEffect1", "Base/spEffect2", "Effect");
+			Parts(go, typeof(UILabel), "Info/lbItemName", "Material/lbMaterialName", "Material/lbMaterialCnt", "Info/lbPrice");
+			for (int i = 1; i <= 4; ++i) Parts(go, typeof(UILabel), "Info/lbBeforeStatus0" + i, "Info/lbAfterStatus0" + i, "Info/lbTitleStatus0" + i);
+			Part(go, "Info/lbPrice/spGold", typeof(UISprite));
+			Part(go, "btnOk/spDim", typeof(UISprite));
+		});
+		Prefab<ItemCombinePopup>("Prefab/UINew/ItemCombinePopup", (go, s) =>
+		{
+			for (int i = 1; i <= 4; ++i) Part(go, "MaterialPivots/MaterialPivot" + i);
+			Parts(go, null, "MainItemSlotPivot/Effect", "ResultItemSlotPivot", "Effect", "btnCombine", "btnAuto");
+			Part(go, "ScrollView", typeof(UIPanel), typeof(UIScrollView));
+			Part(go, "ScrollView/Grid", typeof(UIGrid));
+			Part(go, "lbPrice", typeof(UILabel));
+			Part(go, "lbPrice/spCoinIcon", typeof(UISprite));
+		});
+		Prefab<ExpPotionPopup>("Prefab/UINew/ExpPotionPopup", (go, s) =>
+		{
+			Part(go, "MercInfo/MercSlotPivot");
+			Parts(go, typeof(UILabel), "MercInfo/lbBeforeLv", "MercInfo/lbAfterLv", "MercInfo/lbName", "MercInfo/lbExpValue");
+			Parts(go, typeof(UISlider), "MercInfo/slExp", "MercInfo/slExpPreview");
+			foreach (string p in new[] { "SmallPotion", "MediumPotion", "BigPotion" })
+			{
+				Part(go, "Potions/" + p, typeof(UIToggle), typeof(BoxCollider));
+				Part(go, "Potions/" + p + "/lbCount", typeof(UILabel));
+				Part(go, "Potions/" + p + "/spDim", typeof(UISprite));
+			}
+			Parts(go, null, "Buttons/btnMaxCount", "Buttons/btnUse", "Buttons/btnAddCount", "Buttons/btnSubCount", "Effect",
+				"ButtonDims/spDimAddBtn", "ButtonDims/spDimSubBtn", "ButtonDims/spDimMaxBtn", "ButtonDims/spDimUseBtn");
+		});
+	}
+}
