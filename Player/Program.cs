@@ -160,7 +160,9 @@ public static class Program
 		{
 			case "click":
 				if (words.Length < 2) return "usage: click PATH\n";
-				if ((go = Await(words[1])) == null) return "no active object at " + words[1] + "\n";
+				// The rest of the line is the path: the code names some objects with spaces ("Item 0-1").
+				string path = line.Trim().Substring(words[0].Length).Trim();
+				if ((go = Await(path)) == null) return "no active object at " + path + "\n";
 				// As the event camera sends a tap: press, release, click.
 				UICamera.currentTouchID = -1;
 				UICamera.currentTouch = UICamera.GetTouch(-1);

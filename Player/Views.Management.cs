@@ -46,7 +46,7 @@ public static partial class Views
 		GameObject go = Part(parent, path, typeof(UIPanel));
 		go.GetComponent<UIPanel>().baseClipRegion = new Vector4(0, 0, 100 * perLine, 100000);
 		Part<EpicGridForNGUI>(go, "Grid").maxPerLine = perLine;
-		EpicRecycledScrollView view = Script<EpicRecycledScrollView>(go);
+		EpicRecycledScrollView view = Script<EpicRecycledScrollView>(go, (g, v) => Set(v, "mFlingBundle", new EpicRecycledScrollView.FlingBundle()));
 		view.itemSize = new Vector2(100, 100);
 		return view;
 	}
@@ -81,8 +81,10 @@ public static partial class Views
 			ScrollList(go, "InventorySlot", 5);
 			Part(go, "DetailSort", typeof(BoxCollider));
 			Part(go, "DetailSort/lbSelectedSort", typeof(UILabel));
-			foreach (string sort in new[] { "lbAscendingObtentionSort", "lbDescendingObtentionSort", "lbAscendingGradeSort", "lbDescendingGradeSort", "lbAscendingLevelSort", "lbDescendingLevelSort" })
-				Part(go, "DetailSort/DetailSortList/" + sort, typeof(UILabel), typeof(UILocalize));
+			// Each sort label's key, as the code names them elsewhere (txt_descending_grade_sort ...).
+			foreach (string dir in new[] { "Ascending", "Descending" })
+				foreach (string kind in new[] { "Obtention", "Grade", "Level" })
+					Part(go, "DetailSort/DetailSortList/lb" + dir + kind + "Sort", typeof(UILabel), typeof(UILocalize)).GetComponent<UILocalize>().key = "txt_" + dir.ToLower() + "_" + kind.ToLower() + "_sort";
 			GameObject data = Part(go, "ItemInfo/ItemData");
 			Part(data, "ItemSlotPivot");
 			Parts(data, typeof(UILabel), "EquipItemLables/lbItemLevel", "EquipItemLables/lbItemName", "EquipItemLables/lbItemType", "lbSellPriceValue",
@@ -108,6 +110,7 @@ public static partial class Views
 			Part(check, "Buttons/btnOk");
 			Script<CheckSaleItemPopup>(check);
 			bulk.AddComponent<SaleByBulkItem>();
+			bulk.SetActive(false);
 		});
 	}
 

@@ -27,7 +27,7 @@ public class EpicButton : BaseBehaviour
 		get
 		{
 			if (mLabel == null)
-				mLabel = GetComponentInChildren<UILabel>();
+				mLabel = GetComponentInChildren<UILabel>(true);
 			return mLabel;
 		}
 	}
@@ -37,7 +37,7 @@ public class EpicButton : BaseBehaviour
 		get
 		{
 			if (mSprite == null)
-				mSprite = GetComponentInChildren<UISprite>();
+				mSprite = GetComponentInChildren<UISprite>(true);
 			return mSprite;
 		}
 	}
