@@ -14,6 +14,82 @@ public static partial class Views
 		TradeShop<PVPTradeShop>("PVPTradeShop", "lbCostType1Value", "lbCostType2Value");
 		TradeShop<WorldBossTradeShop>("WorldBossTradeShop", "lbCostType1Value", "lbReflashCountValue");
 		TradeShop<NormalTradeShop>("NormalTradeShop", "lbCostType1Value", "lbReflashCountValue");
+		Purchases();
+		Vip();
+	}
+
+	/// <summary>An item row's template under a hidden parent: icon, name, amount, the icon's frame.</summary>
+	static void ItemRow(GameObject go, string path)
+	{
+		GameObject row = Part(go, path);
+		Part(row, "spIcon", typeof(UISprite));
+		Part(row, "lbName", typeof(UILabel));
+		Part(row, "lbAmount", typeof(UILabel));
+		Part(row, "Base/spIconBg", typeof(UISprite));
+		row.transform.parent.gameObject.SetActive(false);
+	}
+
+	/// <summary>A package's contents before it is bought.</summary>
+	static void Purchases()
+	{
+		Prefab<PackageComponentsPopup>("Prefab/UINew/PackageComponentsPopup", (go, popup) =>
+		{
+			Part(go, "Base/spTitle/lbTitle", typeof(UILabel));
+			Part(go, "ScrollView", typeof(UIPanel), typeof(UIScrollView));
+			Part(go, "ScrollView/Grid", typeof(UIGrid));
+			ItemRow(go, "ScrollView/Child/PackageComponent");
+			Part(go, "Buttons/btnCancel");
+			Part(go, "Buttons/btnBuy");
+		});
+	}
+
+	/// <summary>The VIP popups (their scripts make their own backdrop, so no field is filled for them).</summary>
+	static void Vip()
+	{
+		Host.RegisterPrefab("Prefab/UINew/VIPBenefitPopup", go =>
+		{
+			foreach (string label in new[] { "lbVIPLevel", "lbVIPExp", "lbRemainingRubyAmount", "lbBenefitTitle" }) Part(go, "Labels/" + label, typeof(UILabel));
+			Part(go, "ExpSlider", typeof(UISlider));
+			Part(go, "ScrollView", typeof(UIPanel), typeof(UIScrollView));
+			Part(go, "ScrollView/Grid", typeof(UIGrid));
+			Part(go, "ScrollView/Child/BenefitContent/lbText", typeof(UILabel));
+			Part(go, "ScrollView/Child").SetActive(false);
+			foreach (string button in new[] { "btnCharge", "btnArrowLeft", "btnArrowRight", "btnBuy/sPDim" }) Part(go, "Buttons/" + button);
+			Part(go, "Buttons/btnHelp", typeof(UISprite), typeof(BoxCollider));
+			Part(go, "VipGiftBox/Base/lbTitle", typeof(UILabel));
+			Part(go, "VipGiftBox/lbVipLevelZeroMessage", typeof(UILabel));
+			foreach (string label in new[] { "lbSaleRate", "lbCostBeforeSale", "lbCostAfterSale" }) Part(go, "VipGiftBox/Content/" + label, typeof(UILabel));
+			GameObject list = Part(go, "VipGiftBoxListPopup");
+			Part(list, "Base/spTitle/lbTitle", typeof(UILabel));
+			Part(list, "ScrollView", typeof(UIPanel), typeof(UIScrollView));
+			Part(list, "ScrollView/Grid", typeof(UIGrid));
+			ItemRow(list, "ScrollView/Child/VipGiftBoxListItem");
+			Part(list, "Buttons/btnCancel");
+			Part(list, "Buttons/btnBuy");
+			GameObject buy = Part(go, "BuyPopup");
+			Part(buy, "lbPrice", typeof(UILabel));
+			Part(buy, "Buttons/btnBuy");
+			Part(buy, "Buttons/btnCancel");
+			buy.SetActive(false);
+			go.AddComponent<VIPBenefitPopup>();
+		});
+		Host.RegisterPrefab("Prefab/UINew/PlayPointPopup", go =>
+		{
+			Part(go, "lbMsg", typeof(UILabel));
+			Part(go, "lbPlayPointCount", typeof(UILabel));
+			Part(go, "slPoint", typeof(UISlider));
+			Part(go, "btnTrade");
+			Part(go, "btnVIP");
+			go.AddComponent<PlayPointPopup>();
+		});
+		Host.RegisterPrefab("Prefab/UINew/VipLevelUpPopup", go =>
+		{
+			Part(go, "slPoint", typeof(UISlider));
+			foreach (string label in new[] { "lbSliderCnt", "lbVipLv", "lbQuestionMsg", "lbPlayPointCnt" }) Part(go, label, typeof(UILabel));
+			Part(go, "btnOk");
+			Part(go, "btnCancle");
+			go.AddComponent<VipLevelUpPopup>();
+		});
 	}
 
 	/// <summary>A trade shop: its six slots (ItemGrid/Item1-6, each with its icon pivot, name, price
