@@ -53,13 +53,18 @@ public static partial class Views
 		});
 	}
 
-	/// <summary>A PvP team row: rank, nick, score, rank icon, the four team icons and the selection frame.</summary>
-	static PvpUserInfoItem PvpUserInfo(GameObject parent, string path)
+	/// <summary>A PvP team row: nick, score, rank icon, the four team icons and the selection frame; a
+	/// ranking row also its rank.</summary>
+	static PvpUserInfoItem PvpUserInfo(GameObject parent, string path, bool rank)
 	{
 		GameObject go = Part(parent, path);
-		foreach (string l in new[] { "lbNickName", "lbScore", "Rank/lbRank" }) Part(go, l, typeof(UILabel));
-		foreach (string s in new[] { "spRankIcon", "Rank/spTop1", "Rank/spTop2", "Rank/spTop3", "TeamIcons/Hero/spIcon", "TeamIcons/Transformer/spIcon", "TeamIcons/Mercenary1/spIcon", "TeamIcons/Mercenary2/spIcon" })
-			Part(go, s, typeof(UISprite));
+		Labels(go, "lbNickName", "lbScore");
+		Sprites(go, "spRankIcon", "TeamIcons/Hero/spIcon", "TeamIcons/Transformer/spIcon", "TeamIcons/Mercenary1/spIcon", "TeamIcons/Mercenary2/spIcon");
+		if (rank)
+		{
+			Labels(go, "Rank/lbRank");
+			Sprites(go, "Rank/spTop1", "Rank/spTop2", "Rank/spTop3");
+		}
 		Part(go, "spActive");
 		return Script<PvpUserInfoItem>(go);
 	}
@@ -68,8 +73,8 @@ public static partial class Views
 	{
 		Prefab<PvpPanelNew>("Prefab/UINew/PvpPanelNew", (go, s) =>
 		{
-			PvpUserInfo(go, "MyPvpTeam/PvpUserInfo");
-			for (int i = 1; i <= 3; i++) PvpUserInfo(go, "UserPvpInfos/UserList/PvpUserInfo" + i);
+			PvpUserInfo(go, "MyPvpTeam/PvpUserInfo", false);
+			for (int i = 1; i <= 3; i++) PvpUserInfo(go, "UserPvpInfos/UserList/PvpUserInfo" + i, false);
 			Part(go, "UserPvpInfos/UserList/spDim");
 			Part(go, "MyPvpInfo/spRankIcon", typeof(UISprite));
 			foreach (string l in new[] { "MyPvpInfo/lbRankName", "MyPvpInfo/lbRecord", "MyPvpInfo/lbScore", "MyPvpInfo/lbTimer", "UserPvpInfos/lbReflashTimer", "Buttons/btnStartGame/lbPlayCount", "ReplayTimer/lbTimer" })
@@ -86,8 +91,8 @@ public static partial class Views
 
 		Prefab<PvpRankingPopup>("Prefab/UINew/PvpRankingPopup", (go, s) =>
 		{
-			PvpUserInfo(go, "Rank/PvpUserInfoItem");
-			PvpUserInfo(go, "Rank/Child/PvpUserInfoItem");
+			PvpUserInfo(go, "Rank/PvpUserInfoItem", true);
+			PvpUserInfo(go, "Rank/Child/PvpUserInfoItem", true);
 			Part(go, "Rank/ScrollView/Grid", typeof(UIGrid));
 			GameObject grade = Part(go, "Info/Child/PvpRankGradeItem");
 			Part(grade, "spIcon", typeof(UISprite));

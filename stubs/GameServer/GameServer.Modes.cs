@@ -87,6 +87,18 @@ namespace StandInServer
 		{
 			int farmId = 0;
 			foreach (Account a in Accounts.Values) a.FarmId = ++farmId;
+			// A login is told whether PvP and the world boss are open, as SetModesOpen tells everyone.
+			EpicHeroC2S.Stub.RequestLoginDelegate login = m_stub.RequestLogin;
+			m_stub.RequestLogin = (remote, ctx, id, pw) =>
+			{
+				bool ok = login(remote, ctx, id, pw);
+				if (Of(remote) != null)
+				{
+					m_proxy.NotifyPvpOpen(remote, RmiContext.ReliableSend, m_pvpOpen);
+					m_proxy.NotifyWorldUserBossEventOpen(remote, RmiContext.ReliableSend, m_bossOpen);
+				}
+				return ok;
+			};
 			InitPvp();
 			InitWorldBoss();
 			InitInfinity();
