@@ -196,7 +196,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J31_TowerLobbyShowsScoreFloorsAndRanking()
+		public void J31_TowerLobbyShowsScoreFloorsRankingAndRefusesAStartWithoutStamina()
 		{
 			EnterLobby("rival", "rival1");
 			Account rival = Server("rival");
@@ -208,6 +208,14 @@ namespace Game.Tests
 			Transform floors = Program.Find(TOWER + "ReuseScrollView/ReuseGrid").transform;
 			Assert.Equal(100, floors.childCount);
 			Assert.StartsWith("100", floors.GetChild(0).Find("lbFloor").GetComponent<UILabel>().text);
+
+			// Without the stamina a floor takes, the server refuses the start and the lobby says so.
+			int stamina = rival.Info.iStamina;
+			lock (Fx.Server.SyncRoot) rival.Info.iStamina = 0;
+			Click(TOWER + "Buttons/btnStartGame");
+			Assert.True(Message(Localize.Get(eSE_TYPE.eSE_Infinity_LimitStamina.ToString())));
+			Assert.Equal("Lobby", Application.loadedLevelName);
+			lock (Fx.Server.SyncRoot) rival.Info.iStamina = stamina;
 
 			Click(TOWER + "Buttons/btnRank");
 			Assert.True(Shows(Quoted(TOWER + "InfinityRankPopup/ReuseScrollView/ReuseGrid/InfinityRankPopupItem(Clone)/lbName", "Rival")));
