@@ -49,8 +49,8 @@ public class UIToggle : MonoBehaviour
 		}
 	}
 
-	// A tap flips it, as NGUI's does; one of a group is only switched on.
-	void OnClick() { if (enabled) value = group != 0 || !value; }
+	// A tap flips it; the checked toggle of a group stays checked.
+	void OnClick() { if (enabled && (group == 0 || !mIsActive)) value = !mIsActive; }
 
 	void OnEnable() { list.Add(this); }
 	void OnDisable() { list.Remove(this); }
