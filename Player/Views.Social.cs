@@ -161,29 +161,4 @@ public static partial class Views
 		if (guide) Part(go, "WorldmapGuide").SetActive(false);
 		Script<T>(go);
 	}
-
-	/// <summary>The coupon panel that the option popup holds at "CouponPanel" (the popup is the lobby's):
-	/// the coupon events' list with its button template, the code input, its buttons and the result.</summary>
-	static CouponPanel Coupon(GameObject go)
-	{
-		return Script<CouponPanel>(go, (g, panel) =>
-		{
-			Part(g, "lbSubTitle", typeof(UILabel));
-			Part(g, "ScrollView", typeof(UIScrollView));
-			Part(g, "ScrollView/Grid", typeof(UIGrid));
-			Part(g, "ScrollView/Child").SetActive(false);
-			GameObject button = Part(g, "ScrollView/Child/CouponButton");
-			Part(button, "Images/Event");
-			Part(button, "Images/Empty", typeof(UISprite));
-			Part(button, "lbTitle", typeof(UILabel));
-			Part(button, "lbDescription", typeof(UILabel));
-			Script<CouponButton>(button);
-			Input(g, "Input/InputCouponNumber");
-			Part(g, "Input/lbContent", typeof(UILabel));
-			foreach (string b in new[] { "btnBack", "btnOk", "btnClose" }) Part(g, "Buttons/" + b);
-			Part(g, "ResultPopup/lbText", typeof(UILabel));
-			Part(g, "ResultPopup/btnResultOk");
-			Part(g, "ResultPopup").SetActive(false);
-		});
-	}
 }

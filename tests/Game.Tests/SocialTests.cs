@@ -43,47 +43,61 @@ namespace Game.Tests
 
 		Account Acc(string id) { return Fx.Server.Accounts[id]; }
 
+		const string LOBBY = "LobbyNGUIRoot/Cam03.UI/00.LobbyPanel/Anchor_TopRight/";
+		const string MESSAGE = "LobbyNGUIRoot/Cam06.Message/";
+		const string FRIENDS = MESSAGE + "friendspopup/";
+		const string ROW = "/ReuseScrollView/ReuseGrid/ReuseFriendsPopupListItem(Clone)/";
+		const string CHAT = MESSAGE + "chattingpopup/";
+
+		static void Click(string path) { Assert.Equal("", Program.Command("click " + path)); }
+		static void Type(string path, string text) { Assert.Equal("", Program.Command("type " + path + " " + text)); }
+		static void Yes() { Click(MESSAGE + "QuestionBox/TwoButtonContainer/btn_positive"); }
+		static string Message() { return Program.Find(MESSAGE + "MessageBox/lb_msg").GetComponent<UILabel>().text; }
+
 		[Fact]
-		public void J33_FriendRequestAcceptAndRemoveKeepFriendMgrLists()
+		public void J33_FriendsPopupAcceptsSearchesRequestsAndRemoves()
 		{
-			LoginAs("rival", "rival1");
-			Assert.Equal(0, CallR(cb => NetworkMain.Instance.Friend_RequestFriending("Tester", cb)));
-			Assert.Equal((int)eSE_TYPE.eSE_RequestFriendingFailed_AlreadyRequested, CallR(cb => NetworkMain.Instance.Friend_RequestFriending("Tester", cb)));
-			int result;
-			Call<ByteArray>(cb => NetworkMain.Instance.Friend_RequestSearchUserByNick("Nobody", (r, p) => cb(r, p)), out result);
-			Assert.Equal((int)eSE_TYPE.eSE_SearchUserByNick_UserLoadFailed, result);
-
-			// The lobby asks for the friend list; the waiting request comes as a push.
-			LoginAs("tester", "tester1", () => FriendMgr.PTR.Init());
-			Lobby();
-			Assert.True(Wait(() => FriendMgr.PTR.FindFriendRequestInfo("Rival") != null));
-			int rivalNo = FriendMgr.PTR.FindFriendRequestInfo("Rival")._Index;
-			Assert.Equal("Rival", FriendMgr.PTR.FindNickNameWithServerID(rivalNo));
-
-			NetworkMain.Instance.Friend_RequestFriendingAccept(new List<int> { rivalNo });
-			FriendMgr.PTR.RemoveFriendRequestInfo(rivalNo);
+			Account tester = Acc("tester"), rival = Acc("rival"), duelist = Acc("duelist");
+			lock (Fx.Server.SyncRoot) tester.FriendRequests[rival.UserNo] = DateTime.Now;
+			EnterLobby();
+			Click(LOBBY + "btn_Friends");
+			Click(FRIENDS + "Tabs/tabRequestList");
+			Assert.Contains(FRIENDS + "Lists/ListRequestList" + ROW + "lbNickName \"Rival\"", Program.Show());
+			Click(FRIENDS + "Lists/ListRequestList" + ROW + "Buttons/btnAccept");
+			Yes();
 			Assert.True(Wait(() => FriendMgr.PTR.FindFriendInfo("Rival") != null));
-			NetFriendInfo_Game friend = FriendMgr.PTR.FindFriendInfo("Rival");
-			Assert.Equal(rivalNo, friend._ServerID);
-			Assert.Equal(6, friend._AccountLv);
-			Assert.Equal("Hi there", friend._Greetings);
-			Assert.Empty(FriendMgr.PTR._lsFriendRequestInfo);
+			Assert.True(tester.Friends.ContainsKey(rival.UserNo) && rival.Friends.ContainsKey(tester.UserNo));
 
-			NetworkMain.Instance.Friend_RequestFriendRmove(rivalNo);
+			// An unknown nickname gets the search's own message; a found one can be asked.
+			Click(FRIENDS + "Tabs/tabAddFriends");
+			Type(FRIENDS + "Lists/ListAddFriends/Search/InputNickName", "Nobody");
+			Click(FRIENDS + "Lists/ListAddFriends/Search/btnSearch");
+			Assert.Equal(Localize.Get("txt_unkown_user"), Message());
+			Type(FRIENDS + "Lists/ListAddFriends/Search/InputNickName", "Duelist");
+			Click(FRIENDS + "Lists/ListAddFriends/Search/btnSearch");
+			Assert.Contains(FRIENDS + "Lists/ListAddFriends" + ROW + "lbNickName \"Duelist\"", Program.Show());
+			Click(FRIENDS + "Lists/ListAddFriends" + ROW + "Buttons/btnRequest");
+			Yes();
+			Assert.True(Wait(() => duelist.FriendRequests.ContainsKey(tester.UserNo)));
+			Assert.Equal(Localize.Get("txt_complete_request_friend"), Message());
+
+			// The friend's card, then removing the friend.
+			Click(FRIENDS + "Tabs/tabAccountFriends");
+			Click(FRIENDS + "Lists/ListAccountFriends" + ROW + "spIcon");
+			Assert.Contains(FRIENDS + "UserInfoPopup/Labels/lbSpeechBubble \"Hi there\"", Program.Show());
+			Click(FRIENDS + "UserInfoPopup/Buttons/btnDelete");
 			Assert.True(Wait(() => FriendMgr.PTR._lsFriendInfo.Count == 0));
+			Assert.False(tester.Friends.ContainsKey(rival.UserNo));
+			lock (Fx.Server.SyncRoot) duelist.FriendRequests.Remove(tester.UserNo);
 		}
 
 		[Fact]
-		public void J34_ChannelChatFromASecondClientWhispersAndChannelSelectReachChatMgr()
+		public void J34_ChattingPopupSendsToTheChannelWhispersAndChangesChannel()
 		{
-			ResLoadMgr.PTR.Init();
-			StringMgr.PTR.Init();
-			LoginAs("tester", "tester1");
-			Lobby();
-			ChatMgr.PTR.Init();
-			Assert.True(Wait(() => ChatMgr.PTR._iChatChannelNum == 1));
+			EnterLobby();
+			Click(LOBBY + "btnChat");
 
-			// A second client on channel 1 with the project's chat proxies and stubs.
+			// A second player on channel 1 with the project's chat proxies and stubs.
 			NetClient other = new NetClient();
 			EpicChatC2S.Proxy c2s = new EpicChatC2S.Proxy();
 			EpicChatC2C.Proxy c2c = new EpicChatC2C.Proxy();
@@ -101,30 +115,32 @@ namespace Game.Tests
 			{
 				Assert.True(Wait(() => { other.FrameMove(); return group != HostID.HostID_None; }));
 				c2c.NotifyChatMsg(group, RmiContext.ReliableSend, "Rival", "hello all");
-				Assert.True(Wait(() => ChatMgr.PTR._commonTxt.Contains("hello all")));
-				Assert.Contains("Rival", ChatMgr.PTR._commonTxt);
+				Assert.True(Wait(() => Program.Find(CHAT + "ChatList/Server/Label").GetComponent<UILabel>().text.Contains("Rival[-] [A3B0BF]: hello all")));
 
-				// ChattingPopup.SendMsg sends the filtered text to the server and the group.
-				string filtered;
-				StringMgr.PTR.CheckFilteringText("you idiot", out filtered);
-				NetworkMain.Instance.ChatSend(ChatMgr.PTR._sMyNickName, filtered);
+				// What the player types goes filtered to the server and the group.
+				Type(CHAT + "Input/Input", "you idiot");
+				Click(CHAT + "btnSendMsg");
 				Assert.True(Wait(() => { other.FrameMove(); return heard != null; }));
 				Assert.Equal("you **", heard);
 				Assert.Contains("Tester: you **", Fx.Server.Chat.Log);
 
-				NetworkMain.Instance.ChatWisper("Rival", "psst");
-				Assert.True(Wait(() => { other.FrameMove(); return whisper != null && ChatMgr.PTR._whisperTxt.Contains("psst"); }));
-				Assert.Equal("Tester: psst", whisper);
-				Assert.Equal(0, ChatMgr.PTR._iNewMessegeCnt);
+				// On the whisper tab, "/nick text" whispers; the answer is on the whisper list.
+				Click(CHAT + "Tabs/tabWhisper");
+				Type(CHAT + "Input/Input", "/Rival psst");
+				Click(CHAT + "btnSendMsg");
+				Assert.True(Wait(() => { other.FrameMove(); return whisper != null; }));
+				Assert.Equal("Tester:  psst", whisper);
 				Assert.True(Fx.Server.Chat.Whisper("Rival", "Tester", "back"));
-				Assert.True(Wait(() => ChatMgr.PTR._iNewMessegeCnt == 1));
-				Assert.Equal("Rival", ChatMgr.PTR._sWisperNickName);
-
+				Assert.True(Wait(() => Program.Find(CHAT + "ChatList/Whisper/Label").GetComponent<UILabel>().text.Contains("Rival[-] [A3B0BF]: back")));
 				Fx.Server.Chat.SystemMessage("maintenance at noon");
-				Assert.True(Wait(() => ChatMgr.PTR._systemTxt.Contains("maintenance at noon")));
+				Assert.True(Wait(() => Program.Find(CHAT + "ChatList/System/Label").GetComponent<UILabel>().text.Contains("maintenance at noon")));
 
-				Assert.Equal((int)eSE_TYPE.eSE_ChattingLogonFailed_NotExistChannel, CallR(cb => NetworkMain.Instance.RequestChannelSelect(99, cb)));
-				Assert.Equal(0, CallR(cb => NetworkMain.Instance.RequestChannelSelect(3, cb)));
+				// A channel out of the range is refused by the popup; one in range is joined.
+				Type(CHAT + "SelectServer/InputServer", "99");
+				Click(CHAT + "SelectServer/btnSelectServer");
+				Assert.Contains("1 ~ 10", Message());
+				Type(CHAT + "SelectServer/InputServer", "3");
+				Click(CHAT + "SelectServer/btnSelectServer");
 				Assert.True(Wait(() => ChatMgr.PTR._iChatChannelNum == 3));
 			}
 			finally
