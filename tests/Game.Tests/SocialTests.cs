@@ -305,16 +305,30 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J40_TutorialGroupsOpenByLevelAndAdvanceOnClear()
+		public void J40_GachaTutorialLeadsThroughItsLayersAndClears()
 		{
-			LoginAs("tester", "tester1");
-			TutorialMgr.PTR.Init();
-			Assert.True(Wait(() => TutorialMgr.PTR.GetTutorialGroup() == TutorialOrder.Gacha));
-			Assert.True(TutorialMgr.PTR.CheckIsRelayTutorial());
+			const string GACHA = MESSAGE + "tutorialpanel/TutorialGacha/";
+			const string MENU = "LobbyNGUIRoot/Cam03.UI/99.MenuPanel/";
 			try
 			{
-				TutorialMgr.PTR.SaveComplateTutorial(TutorialOrder.Gacha);
-				Assert.True(Wait(() => TutorialMgr.PTR.GetTutorialGroup() == TutorialOrder.Team));
+				// The tester has done the battle tutorial: the gacha one opens at the first lobby.
+				EnterLobby();
+				Assert.True(Wait(() => Program.Find(GACHA + "Layer0") != null));
+				Assert.Equal(TutorialOrder.Gacha, TutorialMgr.PTR.GetTutorialGroup());
+
+				// The lobby's own buttons move it on: the mission button, the mission panel's close.
+				Click(MENU + "btnMission");
+				Assert.NotNull(Program.Find(GACHA + "Layer1"));
+				Click(MESSAGE + "missionpanel/Base/spFadeBg");
+				Assert.Null(Program.Find(GACHA + "Layer1"));
+				Click(MENU + "btnMission");
+				Assert.NotNull(Program.Find(GACHA + "Layer2"));
+				Click(MESSAGE + "missionpanel/Base/spFadeBg");
+				Assert.True(Wait(() => Acc("tester").Tutorials.Contains((int)TutorialOrder.Gacha)));
+				Assert.True(Wait(() => Program.Find(MESSAGE + "tutorialpanel/TutorialGacha") == null));
+				Assert.Equal(TutorialOrder.Team, TutorialMgr.PTR.GetTutorialGroup());
+
+				// Clearing it again is refused.
 				int result;
 				Call<ByteArray>(cb => NetworkMain.Instance.RequestTutorialClear((int)TutorialOrder.Gacha, (r, p) => cb(r, p)), out result);
 				Assert.Equal((int)eSE_TYPE.eSE_TutorialClearFailed_AlreadyClear, result);
