@@ -54,8 +54,6 @@ public class UIToggle : MonoBehaviour
 
 	void OnEnable() { list.Add(this); }
 	void OnDisable() { list.Remove(this); }
-	// A tap flips it; one of a group stays on when tapped again.
-	void OnClick() { if (enabled) value = group == 0 || !mIsActive ? !mIsActive : true; }
 }
 
 public class UISlider : MonoBehaviour
