@@ -241,7 +241,11 @@ public static partial class Views
 			mgr.bgCamera = Part<Camera>(bg, "bgCamera");
 			mgr.mSprBackground = Part<UISprite>(bg, "mSprBackground");
 			mgr.scroller = Script<TempLobbyScroller>(Part(bg, "scroller"), (g, scroller) =>
-				scroller.mainScrollCamera = new TempLobbyScroller.CameraBundle { camera = mgr.bgCamera });
+			{
+				scroller.mainScrollCamera = new TempLobbyScroller.CameraBundle { camera = mgr.bgCamera };
+				// The mushrooms in the background open the developer view: their tap goes to the scroller's handler.
+				UIEventListener.Get(Part(g, "spr_mushrooms", typeof(UISprite))).onClick = button => scroller.SendMessage("onClickEvent", button);
+			});
 		});
 	}
 

@@ -257,7 +257,7 @@ namespace Game.Tests
 			Assert.Null(Program.Find(UI + "99.MenuPanel/LoginEventPanel"));
 
 			// The developer view (the mushroom in the background) goes over home with the top bar.
-			Program.Command("click LobbyNGUIRoot/Cam01.Background/spr_mushrooms");
+			Program.Command("click LobbyNGUIRoot/Cam01.Background/scroller/spr_mushrooms");
 			Assert.Equal(UIKey.Dev, LobbyUIController.Inst.topKey);
 			string dev = Program.Show();
 			Assert.Contains(UI + "CheatViewForDev", dev);
@@ -269,7 +269,7 @@ namespace Game.Tests
 			Assert.Null(Program.Find(UI + "CheatViewForDev"));
 
 			// The top bar's back button does the same.
-			Program.Command("click LobbyNGUIRoot/Cam01.Background/spr_mushrooms");
+			Program.Command("click LobbyNGUIRoot/Cam01.Background/scroller/spr_mushrooms");
 			Program.Command("click " + UI + "99.TopBarPanel/Anchor_TopLeft/btn_back");
 			Assert.Equal(UIKey.Home, LobbyUIController.Inst.topKey);
 			Assert.Null(Program.Find(UI + "99.TopBarPanel"));
@@ -281,7 +281,7 @@ namespace Game.Tests
 			Home();
 			Program.Command("click " + UI + "99.MenuPanel/LoginEventPanel/Base/spFadeBg");
 			var screens = new (string, UIKey)[] { ("btn_fight", UIKey.Stadium), ("btnParm", UIKey.FarmLobby), ("btn_adventure", UIKey.Worldmap),
-				("btnRandomShop", UIKey.TRADE_SHOP_NORMAL), ("btnSummonShop", UIKey.TOTAL_SHOP) };
+				("btnRandomShop", UIKey.TRADE_SHOP_NORMAL), ("btnSummonShop", UIKey.TOTAL_SHOP), ("btnInventory", UIKey.Inven) };
 			foreach (var (button, key) in screens)
 			{
 				Program.Command("click " + UI + "99.MenuPanel/" + button);
