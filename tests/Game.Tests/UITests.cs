@@ -293,6 +293,23 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J8_BuyQuestionOpensOverATradeShopAndItsCancelBuysNothing()
+		{
+			Home();
+			Program.Command("click " + UI + "99.MenuPanel/LoginEventPanel/Base/spFadeBg");
+			Program.Command("click " + UI + "99.MenuPanel/btnRandomShop");
+			Program.Command("click " + UI + "normaltradeshop/ItemGrid/Item1/btnBuy");
+			string name = Program.Find(UI + "normaltradeshop/ItemGrid/Item1/lbItemName").GetComponent<UILabel>().text;
+			Assert.Contains(MSG + "BuyQuestionBox/lbItemName \"" + name + "\"", Program.Show());
+			int gold = InfoMgr.PTR._kAccountInfo.iGold, items = InfoMgr.PTR._lsItemInfos.Count;
+			Program.Command("click " + MSG + "BuyQuestionBox/btnCancle");
+			Assert.Null(Program.Find(MSG + "BuyQuestionBox"));
+			Assert.Equal(UIKey.TRADE_SHOP_NORMAL, LobbyUIController.Inst.topKey);
+			Assert.Equal(gold, InfoMgr.PTR._kAccountInfo.iGold);
+			Assert.Equal(items, InfoMgr.PTR._lsItemInfos.Count);
+		}
+
+		[Fact]
 		public void J8_EventNoticesShowBeforeTheAttendancePanel()
 		{
 			lock (Fx.Server.SyncRoot) Fx.Server.EventUrls.AddRange(new[] { "event/1.html", "event/2.html" });
