@@ -245,9 +245,8 @@ public class MainTitle : MonoBehaviour
 	// A theme's treasures and its cleared stages, into the world map's progress.
 	void CbStageSave(int result, Nettention.Proud.ByteArray packet)
 	{
-		if (result != (int)eSE_TYPE.eSE_OK)
+		if (IsRefused(result))
 		{
-			Debug.LogError("MainTitle - stage progress refused : " + (eSE_TYPE)result);
 			return;
 		}
 

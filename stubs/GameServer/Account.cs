@@ -36,6 +36,19 @@ namespace StandInServer
 			return accounts;
 		}
 
+		/// <summary>The account that sign-up makes: the seed's "newAccount" (the starting hero with its gear,
+		/// transformer and teams that the new-user replies' codes name) with this ID and password.</summary>
+		public static Account New(string path, string id, string password)
+		{
+			using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(path)))
+			{
+				Account acc = FromSeed(doc.RootElement.GetProperty("newAccount"));
+				acc.Id = id;
+				acc.Password = password;
+				return acc;
+			}
+		}
+
 		// Each area reads its own part of an account's seed in its own file.
 		partial void SeedUI(JsonElement a);
 		partial void SeedBattle(JsonElement a);

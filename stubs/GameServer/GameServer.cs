@@ -107,9 +107,7 @@ namespace StandInServer
 				if (string.IsNullOrEmpty(id) || Accounts.ContainsKey(id)) result = (int)eSE_TYPE.eSE_NewUserFailed_Exist;
 				else
 				{
-					acc = new Account { Id = id, Password = pw };
-					acc.Info.iAccountLv = 1;
-					acc.Info.sGreetings = string.Empty;
+					acc = Account.New(SeedPath, id, pw);
 					Accounts[id] = acc;
 					LogIn(remote, acc);
 				}

@@ -12,6 +12,7 @@ namespace Game.Tests
 		public StartTests(GameFixture fx) : base(fx) { }
 
 		const string TitleMessage = "TitleNGUIRoot/MessageBox/lb_msg";
+		const string LobbyMessage = "LobbyNGUIRoot/Cam06.Message/MessageBox/lb_msg";
 		const string Form = "TitleNGUIRoot/MembershipPopup/";
 
 		/// <summary>The text of the active label at path, or null.</summary>
@@ -116,6 +117,37 @@ namespace Game.Tests
 			{
 				Environment.SetEnvironmentVariable("EPIC_SERVER_PORT", port);
 			}
+		}
+
+		[Fact]
+		public void J3_ServerStoppedInTheLobbyShowsDisconnected()
+		{
+			using (GameServer other = new GameServer())
+			{
+				other.Start();
+				string port = Environment.GetEnvironmentVariable("EPIC_SERVER_PORT");
+				try
+				{
+					Environment.SetEnvironmentVariable("EPIC_SERVER_PORT", other.Port.ToString());
+					EnterLobby();
+					other.Stop();
+					Assert.True(Wait(() => Label(LobbyMessage) == Localize.Get("msg_disconnected_server")), "no message");
+				}
+				finally
+				{
+					Environment.SetEnvironmentVariable("EPIC_SERVER_PORT", port);
+				}
+			}
+		}
+
+		[Fact]
+		public void J3_ServerPushesShowTheirMessagesInTheLobby()
+		{
+			EnterLobby();
+			Fx.Server.NotifyError(100);
+			Assert.True(Wait(() => Label(LobbyMessage) == Localize.Get("msg_login_already_connected_account")), "no error message");
+			Fx.Server.KickAll("bye");
+			Assert.True(Wait(() => Label(LobbyMessage) == "bye"), "no kick message");
 		}
 	}
 }
