@@ -242,7 +242,7 @@ public class MainTitle : MonoBehaviour
 		LoadScene.ShowLoadScene("Lobby");
 	}
 
-	// A theme's treasures and its cleared stages, into the world map's progress.
+	/// <summary>A theme's treasures and its cleared stages, into the world map's progress.</summary>
 	void CbStageSave(int result, Nettention.Proud.ByteArray packet)
 	{
 		if (IsRefused(result))
