@@ -37,6 +37,8 @@ public static partial class Views
 			LobbyUIController ui = Part<LobbyUIController>(root, "LobbyUIController");
 			Set(ui, "mMessageView", Script<MessageBox>(box));
 			ui.mLoading = Script<UILoadingPanel>(loading);
+			// Only its messages serve here: the lobby's back handling (its Update) stays off.
+			ui.enabled = false;
 		}));
 	}
 
