@@ -210,14 +210,30 @@ namespace Game.Tests
 
 		const string UI = "LobbyNGUIRoot/Cam03.UI/", MSG = "LobbyNGUIRoot/Cam06.Message/";
 
-		/// <summary>Enters the lobby as the program does and waits for the loader to finish: it renames its
-		/// object and removes itself.</summary>
-		static string Home()
+		List<int> m_tutorials;
+
+		/// <summary>Enters the lobby as the program does, as a player who has cleared the tutorials (a playing
+		/// tutorial holds the back key), and waits for the loader to finish: it renames its object and
+		/// removes itself.</summary>
+		string Home()
 		{
+			lock (Fx.Server.SyncRoot)
+			{
+				m_tutorials = new List<int>(Tester.Tutorials);
+				Tester.Tutorials.Clear();
+				Tester.Tutorials.AddRange(TutorialTblMgr.PTR.LISTS.Keys);
+			}
 			EnterLobby();
 			GameObject loader = null;
 			Assert.True(Wait(() => (loader = GameObject.Find("LobbyUIController")) != null && loader.GetComponent<LobbySceneLoader>() == null), "lobby not loaded");
 			return Program.Show();
+		}
+
+		public override void Dispose()
+		{
+			if (m_tutorials != null)
+				lock (Fx.Server.SyncRoot) { Tester.Tutorials.Clear(); Tester.Tutorials.AddRange(m_tutorials); }
+			base.Dispose();
 		}
 
 		[Fact]
@@ -257,6 +273,23 @@ namespace Game.Tests
 			Program.Command("click " + UI + "99.TopBarPanel/Anchor_TopLeft/btn_back");
 			Assert.Equal(UIKey.Home, LobbyUIController.Inst.topKey);
 			Assert.Null(Program.Find(UI + "99.TopBarPanel"));
+		}
+
+		[Fact]
+		public void J8_MenuButtonsOpenTheirScreensOverHome()
+		{
+			Home();
+			Program.Command("click " + UI + "99.MenuPanel/LoginEventPanel/Base/spFadeBg");
+			var screens = new (string, UIKey)[] { ("btn_fight", UIKey.Stadium), ("btnParm", UIKey.FarmLobby), ("btn_adventure", UIKey.Worldmap),
+				("btnRandomShop", UIKey.TRADE_SHOP_NORMAL), ("btnSummonShop", UIKey.TOTAL_SHOP), ("btnInventory", UIKey.Inven) };
+			foreach (var (button, key) in screens)
+			{
+				Program.Command("click " + UI + "99.MenuPanel/" + button);
+				Assert.Equal(key, LobbyUIController.Inst.topKey);
+				Assert.NotNull(Program.Find(UI + "99.TopBarPanel"));
+				Program.Command("back");
+				Assert.Equal(UIKey.Home, LobbyUIController.Inst.topKey);
+			}
 		}
 
 		[Fact]
