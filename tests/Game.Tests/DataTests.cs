@@ -80,34 +80,48 @@ namespace Game.Tests
 			}
 		}
 
+		const string OPTION = "LobbyNGUIRoot/Cam03.UI/optionpopup/";
+
+		// The popup's opening sound, at the volume the options give the UI sounds.
+		static float OpenOptionPopup()
+		{
+			Program.Command("click LobbyNGUIRoot/Cam03.UI/00.LobbyPanel/Anchor_TopRight/btn_option");
+			return SoundSpeaker.Inst.GetComponents<AudioSource>().First(a => a.clip.name == "sound_popup_open_close").volume;
+		}
+
 		[Fact]
-		public void J5_OptionsSaveReloadAndSoundPlaysThroughAudioSource()
+		public void J5_OptionPopupSavesTheSoundChoiceAndTheSavedOptionsHoldOnTheNextStart()
 		{
 			File.Delete(OptionFile);
+			EnterLobby();
+			// The day's attendance reward, shown as the lobby opens, is closed first (back would close it).
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/rewardviewpopup/btnOk");
+			Assert.Equal(1f, OpenOptionPopup());
+			// The popup hides its language picker as it is made.
+			Assert.DoesNotContain(OPTION + "Language", Program.Show());
+			Program.Command("click " + OPTION + "Tabs/tabGameSetting");
+			Assert.Contains(OPTION + "GameSetting/Sound [on]", Program.Show());
+			Program.Command("click " + OPTION + "GameSetting/Sound");
+			Assert.Contains("\"sound\":\"False\"", File.ReadAllText(OptionFile));
+			Program.Command("click " + OPTION + "Base/spFade");
+			Assert.DoesNotContain(OPTION, Program.Show());
+
+			// A language saved as the popup saves a change, and music turned off in the stage's sound
+			// file, then the next start: all hold.
 			OptionMgr.PTR.eLanguage = Language.English;
-			OptionMgr.PTR.fBgmVolume = 0.5f;
 			OptionMgr.PTR.Save();
-			OptionMgr.PTR.Clear();
-			Assert.Equal(Language.English, OptionMgr.PTR.eLanguage);
-			Assert.Equal(0.5f, OptionMgr.PTR.fBgmVolume);
-			Localize.SelectLanguage(OptionMgr.PTR.eLanguage.ToString());
-			Assert.Equal("Gold", Localize.Get("txt_gold"));
-
 			JsonLoader.SetSoundOption(false, true);
-			JsonLoader.CheckSoundOption();
-			SoundSpeaker.Inst.PlayBGM("Sound/Bgm/bgm_main");
-			SoundSpeaker.Inst.PlayUISound(UIEffectSound.UI_SOUND_01);
-			AudioSource[] src = SoundSpeaker.Inst.GetComponents<AudioSource>();
-			Assert.Equal(2, src.Length);
-			Assert.True(SoundMgr.PTR.IsPlaying(SoundSpeaker.Inst.gameObject, "bgm_main"));
-			Assert.Equal(0f, src[0].volume);
-			Assert.Equal(1f, src[1].volume);
-
-			Assert.True(src[0].isPlaying);
-			SoundMgr.PTR.Stop("bgm_main");
-			Assert.False(src[0].isPlaying);
+			NetworkMain.ReleaseInstance();
+			Host.Reset();
+			EnterLobby();
+			Assert.Equal("Gold", Localize.Get("txt_gold"));
+			Assert.Equal(0f, SoundMgr.PTR.BgmVolume);
+			Assert.Equal(0f, OpenOptionPopup());
+			Program.Command("click " + OPTION + "Tabs/tabGameSetting");
+			Assert.Contains(OPTION + "GameSetting/Sound [off]", Program.Show());
 			File.Delete(OptionFile);
 			File.Delete(JsonLoader.GetFilePath());
+			SoundMgr.PTR.BgmVolume = 1f;
 		}
 
 		[Fact]

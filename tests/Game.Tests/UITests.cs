@@ -162,25 +162,42 @@ namespace Game.Tests
 			Assert.Equal(1, InfoMgr.PTR.GetLastThemeIndex());
 		}
 
+		const string CHEAT = "LobbyNGUIRoot/Cam03.UI/CheatViewForDev/";
+		const string MESSAGE = "LobbyNGUIRoot/Cam06.Message/MessageBox/";
+
 		[Fact]
-		public void J7_DeveloperViewsGrantItemsAndCheatClear()
+		public void J7_DeveloperToolsGrantItemsWithTheResultOnScreen()
 		{
-			GameObject holder = LobbyWithParts();
-			ItemInfo potions = InfoMgr.PTR.GetItemInfoFromItemId(1);
-			int before = potions.iCount;
-			Part<CheatViewForDev>(holder).OnClickBtnEtc(new GameObject("btnHpPotionBig"));
-			Assert.True(Wait(() => potions.iCount == before + 100));
+			EnterLobby();
+			Assert.DoesNotContain("CheatViewForDev", Program.Show());
+			Program.Command("click LobbyNGUIRoot/Cam01.Background/scroller/spr_mushrooms");
+			Assert.Contains(CHEAT + "mPwdView", Program.Show());
 
-			// An equipment piece does not stack: the new view's x1 button makes one more.
-			int count = InfoMgr.PTR._lsItemInfos.Count;
-			CheatViewForDevNew view = Part<CheatViewForDevNew>(holder);
-			Set(view, "_iSelectItemId", 21130362);
-			Invoke(view, "onClickBtn", new GameObject("btn_1"), UIEffectSound.NONE);
-			Assert.True(Wait(() => InfoMgr.PTR._lsItemInfos.Count == count + 1));
+			// By table id and count, then by a group's button (100 of it).
+			int potions = InfoMgr.PTR.GetItemInfoFromItemId(4).iCount;
+			Program.Command("type " + CHEAT + "mIpTblId 4/7");
+			Program.Command("click " + CHEAT + "Tools/Etc/btnOk");
+			Assert.True(Wait(() => InfoMgr.PTR.GetItemInfoFromItemId(4).iCount == potions + 7));
+			Assert.Contains(MESSAGE + "lb_msg \"Created Exp Potion S\"", Program.Show());
+			int hp = InfoMgr.PTR.GetItemInfoFromItemId(1).iCount;
+			Program.Command("click " + CHEAT + "Tools/Etc/btnHpPotionBig");
+			Assert.True(Wait(() => InfoMgr.PTR.GetItemInfoFromItemId(1).iCount == hp + 100));
+			lock (Fx.Server.SyncRoot) Assert.Equal(hp + 100, Tester.Items.Find(i => i.iTableID == 1).iCount);
 
-			int result;
-			Call<ByteArray>(cb => NetworkMain.Instance.Stage_RequestStageClearCheat(1, (r, p) => cb(r, p)), out result);
-			Assert.Equal(0, result);
+			// An id with no table row is refused before any request.
+			Program.Command("type " + CHEAT + "mIpTblId 999999/1");
+			Program.Command("click " + CHEAT + "Tools/Etc/btnOk");
+			Assert.Contains(MESSAGE + "lb_msg \"Fail Find Item\"", Program.Show());
+
+			// The item list view, as the lobby panel's developer button opens it: the first item, x1.
+			LobbyUIController.Inst.setUI(UIKey.DevNew, StackOption.HideBackStack);
+			string list = "LobbyNGUIRoot/Cam03.UI/cheatviewfordevnew/";
+			Assert.True(Wait(() => Program.Find(list + "ScrollView/Grid/Item 0-0") != null));
+			Program.Find(list + "ScrollView/Grid/Item 0-0").SendMessage("OnClick");
+			Assert.Contains(list + "lbItemName \"HP Potion S\"", Program.Show());
+			hp = InfoMgr.PTR.GetItemInfoFromItemId(1).iCount;
+			Program.Command("click " + list + "Buttons/btn_1");
+			Assert.True(Wait(() => InfoMgr.PTR.GetItemInfoFromItemId(1).iCount == hp + 1));
 		}
 
 		[Fact]
@@ -297,36 +314,46 @@ namespace Game.Tests
 			Assert.True(Host.QuitRequested);
 		}
 
-		[Fact]
-		public void J9_WorldmapStartsASpecialDungeonAndAStoryStage()
+		const string WORLDMAP = "LobbyNGUIRoot/Cam03.UI/worldmappanel/";
+
+		/// <summary>Into the lobby and onto the world map through the menu.</summary>
+		static void Worldmap()
 		{
-			lock (Fx.Server.SyncRoot)
-			{
-				Tester.Info.iStamina = 60;
-				Tester.ThemeOf(1).iSpecialLowDungeonCnt = 0;
-			}
-			GameObject holder = LobbyWithParts();
-			// Theme 1 as its stage clears leave it.
-			InfoMgr.PTR._pWorldmapInfo.UpdateThemeInfo(1, new ThemeInfo { iThemeId = 1 });
-			WorldmapStageInfo info = Part<WorldmapStageInfo>(holder);
-
-			Enter(info, 2001);
-			Assert.True(Wait(() => InfoMgr.PTR._pWorldmapInfo.lsTheme[0].iSpecialLowDungeonCnt == 1));
-
-			InfoMgr.PTR._pWorldmapInfo.IsFirstPlay = false;
-			LoadScene.TargetSceneName = string.Empty;
-			Enter(info, 1);
-			Assert.True(Wait(() => LoadScene.TargetSceneName == "Stage_01"));
-			Assert.True(InfoMgr.PTR._pWorldmapInfo.IsFirstPlay);
-			lock (Fx.Server.SyncRoot) Assert.Equal(60 - 12, Tester.Info.iStamina);
+			EnterLobby();
+			Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btn_adventure");
+			Assert.Contains(WORLDMAP + "Theme/lbThemeName", Program.Show());
 		}
 
-		// As OpenStageInfoPopup keeps the stage, then the team check popup's start with the theme.
-		static void Enter(WorldmapStageInfo info, int stageId)
+		[Fact]
+		public void J9_WorldmapShowsTheThemesStagesAndStartsAStageThroughTheTeamCheck()
 		{
-			Set(info, "_iStageId", stageId);
-			Set(info, "_iThemeIdx", WorldmapManager.GetStageTheme(stageId));
-			Invoke(info, "DungeonEnter", WorldmapManager.GetStageTheme(stageId));
+			int stamina;
+			lock (Fx.Server.SyncRoot) stamina = Tester.Info.iStamina;
+			Worldmap();
+			// The account's next stage (1) is open; the later ones are locked.
+			string map = Program.Show(), name;
+			Assert.Contains(WORLDMAP + "Theme/lbThemeName \"1. " + StringMgr.PTR.GetThemeName(1, out name) + "\"", map);
+			Assert.Contains(WORLDMAP + "Theme/Stage/Stage10/Base/lbStageIdx \"1-10\"", map);
+			Assert.DoesNotContain(WORLDMAP + "Theme/Stage/Stage1/spLock", map);
+			Assert.Contains(WORLDMAP + "Theme/Stage/Stage2/spLock", map);
+			Assert.Contains(WORLDMAP + "Theme/StarBonus/lbBonusCount \"0/30\"", map);
+
+			// The arrows page through the 15 themes, wrapping at both ends.
+			Program.Command("click " + WORLDMAP + "Buttons/btnPrevMap");
+			Assert.Contains(WORLDMAP + "Theme/Stage/Stage1/Base/lbStageIdx \"15-1\"", Program.Show());
+			Program.Command("click " + WORLDMAP + "Buttons/btnNextMap");
+			Assert.Contains(WORLDMAP + "Theme/Stage/Stage1/Base/lbStageIdx \"1-1\"", Program.Show());
+
+			Program.Command("click " + WORLDMAP + "Theme/Stage/Stage1");
+			string info = Program.Show();
+			Assert.Contains(WORLDMAP + "WorldmapStageInfo/Buttons/btnReadyBattle/lbNeedAmount \"x6\"", info);
+			Assert.Contains(WORLDMAP + "WorldmapStageInfo/GridMonster/MonSlot1", info);
+			Program.Command("click " + WORLDMAP + "WorldmapStageInfo/Buttons/btnReadyBattle");
+			Assert.Contains("LobbyNGUIRoot/Cam06.Message/teamcheckpopup/Buttons/btnStartStory/lbValue \"x6\"", Program.Show());
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/teamcheckpopup/Buttons/btnStartStory");
+			Assert.True(Wait(() => LoadScene.TargetSceneName == "Stage_01"));
+			Assert.True(InfoMgr.PTR._pWorldmapInfo.IsFirstPlay);
+			lock (Fx.Server.SyncRoot) Assert.Equal(stamina - 6, Tester.Info.iStamina);
 		}
 
 		static int PlayStart(int stageId)
@@ -355,29 +382,52 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J10_TreasureUseMarksTheThemeTreasureUsed()
+		public void J10_TreasureAndStarBonusShowTheirRewardAndGiveIt()
 		{
-			lock (Fx.Server.SyncRoot) Tester.ThemeOf(1).eStageTreasure2 = StageUseState.Open;
-			GameObject holder = LobbyWithParts();
-			InfoMgr.PTR._pWorldmapInfo.UpdateThemeInfo(1, new ThemeInfo { iThemeId = 1, eStageTreasure2 = StageUseState.Open });
-			StageRewardPopup popup = Part<StageRewardPopup>(holder);
-			Set(popup, "m_iThemeId", 1);
-			Set(popup, "m_eRewardType", StageRewardPopup.eREWARD_TYPE.STAGE_REWARD_2);
-			popup.onJJSoundClick(new GameObject("btnReceive"), UIEffectSound.NONE);
-			Assert.True(Wait(() => InfoMgr.PTR.GetThemeInfo(1).eStageTreasure2 == StageUseState.Used));
-			Assert.True(((MessageBox)Get(LobbyUIController.Inst, "mMessageView")).IsActive());
+			int gold, cash, potions;
+			lock (Fx.Server.SyncRoot)
+			{
+				Tester.ThemeOf(1).eStageTreasure1 = Tester.ThemeOf(1).eStarTreasure1 = StageUseState.Open;
+				gold = Tester.Info.iGold;
+				cash = Tester.Info.iCash;
+				potions = Tester.Items.Find(i => i.iTableID == 1).iCount;
+			}
+			Worldmap();
+			// The first stage treasure: its package's three items, then the claim.
+			Program.Command("click " + WORLDMAP + "Theme/BonusStage/Reward01");
+			string popup = Program.Show();
+			foreach (string amount in new[] { "1000", "2", "1" })
+				Assert.Contains("/itemslot/lbAmount \"" + amount + "\"", popup);
+			Program.Command("click " + WORLDMAP + "StageRewardPopup/Buttons/btnReceive");
+			Assert.Contains(MESSAGE + "lb_msg \"" + Localize.Get("msg_receive_complete") + "\"", Program.Show());
+			Program.Command("click " + MESSAGE + "btn_ok");
+			string map = Program.Show();
+			Assert.Contains(WORLDMAP + "Theme/BonusStage/Reward01/spClear", map);
+			Assert.Equal(StageUseState.Used, InfoMgr.PTR.GetThemeInfo(1).eStageTreasure1);
 
-			// Used, closed and unknown treasures are refused.
+			// The bronze star bonus: its icon goes once claimed.
+			Program.Command("click " + WORLDMAP + "Theme/StarBonus/spBonusBronze");
+			Program.Command("click " + WORLDMAP + "StageRewardPopup/Buttons/btnReceive");
+			Program.Command("click " + MESSAGE + "btn_ok");
+			Assert.DoesNotContain(WORLDMAP + "Theme/StarBonus/spBonusBronze", Program.Show());
+			lock (Fx.Server.SyncRoot)
+			{
+				Assert.Equal(gold + 1000 + 3000, Tester.Info.iGold);
+				Assert.Equal(cash + 10, Tester.Info.iCash);
+				Assert.Equal(potions + 2, Tester.Items.Find(i => i.iTableID == 1).iCount);
+			}
+
+			// Used, closed and unknown treasures are refused, and give nothing.
 			int result;
-			ReceiveUse(1, 2, out result);
+			ReceiveUse(1, 1, out result);
 			Assert.Equal((int)eSE_TYPE.eSE_StageUseTreasureFailed_AlreadyReward, result);
-			lock (Fx.Server.SyncRoot) Tester.ThemeOf(1).eStarTreasure3 = StageUseState.Disable;
 			ReceiveUse(1, 5, out result);
 			Assert.Equal((int)eSE_TYPE.eSE_StageUseTreasureFailed_LimitState, result);
 			ReceiveUse(1, 6, out result);
 			Assert.Equal((int)eSE_TYPE.eSE_StageUseTreasureFailed_RewardKind, result);
 			ReceiveUse(99, 1, out result);
 			Assert.Equal((int)eSE_TYPE.eSE_StageUseTreasureFailed_NotExistInfo, result);
+			lock (Fx.Server.SyncRoot) Assert.Equal(gold + 4000, Tester.Info.iGold);
 		}
 
 		static void ReceiveUse(int theme, int kind, out int result)
