@@ -1,8 +1,7 @@
 // Stand-in game server: heroes, items, mercenaries, transformers and teams (jobs J16 to J23).
 // Prices, costs, materials and results come from the table rows the client's screens read; every
 // reply is laid out as the client's screen reads it. Invented values: a decomposition gives one
-// of the item table's destroy result; an exp potion gives 100 exp; a slot purchase adds 6 slots
-// for 100 rubies, up to 200.
+// of the item table's destroy result; an exp potion gives 100 exp.
 using System.Collections.Generic;
 using Nettention.Proud;
 
@@ -10,7 +9,8 @@ namespace StandInServer
 {
 	public partial class GameServer
 	{
-		// A hero costs 100 rubies and a team-buff slot 100 a slot open, as HeroSelect and BuySuppoterSlotPopup show.
+		// A hero costs 100 rubies, a team-buff slot 100 a slot open, and a slot purchase adds 6 slots for 100
+		// rubies up to 200, as HeroSelect, BuySuppoterSlotPopup and PurchaseInvenSlotPopup show.
 		public const int ExpPerPotion = 100, NewHeroRuby = 100, SlotRuby = 100, SlotStep = 6, SlotMax = 200, LockedBuff = -99999;
 
 		static ItemTbl ItemRow(int id) { ItemTblMgr.PTR.Init(); return ItemTblMgr.PTR.Find(id); }

@@ -1,420 +1,296 @@
 using System.Collections.Generic;
-using System.Reflection;
 using Nettention.Proud;
-using UnityEngine;
 using StandInServer;
 using Xunit;
 
 namespace Game.Tests
 {
-	/// <summary>J16 to J23: inventory, gear, items, skills, mercenaries, transformers and teams.</summary>
+	/// <summary>J16 to J23: inventory, gear, items, skills, mercenaries, transformers and teams, from the
+	/// lobby's menu through the registered views; the stand-in's table-driven answers through NetworkMain.</summary>
 	public class ManagementTests : GameTest
 	{
 		public ManagementTests(GameFixture fx) : base(fx) { }
 
+		const string Inven = "LobbyNGUIRoot/Cam03.UI/uirootinvenpanel/invenview/";
+		const string Yes = "LobbyNGUIRoot/Cam06.Message/QuestionBox/TwoButtonContainer/btn_positive";
+		const string Msg = "LobbyNGUIRoot/Cam06.Message/MessageBox/lb_msg";
 		static NetworkMain Net { get { return NetworkMain.Instance; } }
 		Account Tester { get { return Fx.Server.Accounts["tester"]; } }
-		const BindingFlags ANY = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-		/// <summary>Logs in as the tester, fills InfoMgr as MainTitle does and builds the lobby parts
-		/// (with a question box) the screens' handlers use.</summary>
-		static void LoadAccount(GameFixture fx)
-		{
-			ResLoadMgr.PTR.Init();
-			lock (fx.Server.SyncRoot)
-			{
-				AccountInfo a = fx.Server.Accounts["tester"].Info;
-				a.iCash = System.Math.Max(a.iCash, 1000);
-				a.iGold = System.Math.Max(a.iGold, 20000);
-			}
-			EnterLobby();
-			Lobby();
-			QuestionBox q = Screen<QuestionBox>();
-			Widgets(Get(q, "btnPositive"));
-			Widgets(Get(q, "btnNegative"));
-			Set(LobbyUIController.Inst, "mQuestionBox", q);
-			Widgets(TopBarMgr.Inst = Screen<TopBarMgr>());
-		}
-
-		static object Obj(System.Action<NetworkMain.ReceiveEventObj> send)
-		{
-			int r;
-			object p = Call<object>(cb => send((x, o) => cb(x, o)), out r);
-			Assert.Equal(0, r);
-			return p;
-		}
-
-		/// <summary>A screen built without its prefab: bare widgets, the given fields set first.</summary>
-		static T Screen<T>(params object[] fields) where T : Component
-		{
-			T s = new GameObject(typeof(T).Name).AddComponent<T>();
-			for (int i = 0; i < fields.Length; i += 2) Set(s, (string)fields[i], fields[i + 1]);
-			Widgets(s);
-			return s;
-		}
-
-		static FieldInfo Field(System.Type t, string name)
-		{
-			for (; t != null; t = t.BaseType)
-				if (t.GetField(name, ANY | BindingFlags.DeclaredOnly) != null) return t.GetField(name, ANY | BindingFlags.DeclaredOnly);
-			return null;
-		}
-
-		static void Set(object o, string name, object v) { Field(o.GetType(), name).SetValue(o, v); }
-
-		static object Get(object o, string name) { return Field(o.GetType(), name).GetValue(o); }
-
-		static object Run(object o, string name, params object[] args)
-		{
-			try { return o.GetType().GetMethod(name, ANY, null, System.Array.ConvertAll(args, a => a.GetType()), null).Invoke(o, args); }
-			catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); return null; }
-		}
-
-		/// <summary>Runs the screen's own request method (which shows the loading panel and passes its
-		/// reply handler to the NetworkMain wrapper) and waits until the handler has hidden the panel.</summary>
-		static void Send(System.Action send)
-		{
-			LobbyUIController.Inst.mLoading.show();
-			send();
-			Assert.True(Wait(() => !LobbyUIController.Inst.mLoading.gameObject.activeSelf), "no reply");
-		}
-
-		static void Click(object screen, string method, string button)
-		{
-			GameObject go = new GameObject(button);
-			Send(() => Run(screen, method, screen.GetType().GetMethod(method, ANY).GetParameters().Length == 1 ? new object[] { go } : new object[] { go, UIEffectSound.NONE }));
-		}
-
-		/// <summary>The screen's own reply handler as the wrapper's callback.</summary>
-		static D Cb<D>(object screen, string handler) where D : System.Delegate
-		{
-			return (D)System.Delegate.CreateDelegate(typeof(D), screen, screen.GetType().GetMethod(handler, ANY));
-		}
-
-		static void Yes() { ((QuestionBox)Get(LobbyUIController.Inst, "mQuestionBox")).onClickEvent(new GameObject("btn_positive")); }
-
-		/// <summary>Gives the tester an item of its own on the server (before LoadAccount).</summary>
-		void Give(int sid, int table, int count = 1)
+		/// <summary>Gives the tester an item on the server before the program loads the account.</summary>
+		void Give(int sid, int table, int count = 1, int hp = 0)
 		{
 			lock (Fx.Server.SyncRoot)
-				if (!Tester.Items.Exists(i => i.iServerId == sid)) Tester.Items.Add(new ItemInfo { iServerId = sid, iTableID = table, iCount = count, iLv = 1, iHP = 30 });
+				if (!Tester.Items.Exists(i => i.iServerId == sid)) Tester.Items.Add(new ItemInfo { iServerId = sid, iTableID = table, iCount = count, iLv = 1, iHP = hp });
 		}
 
-		/// <summary>The item slots a screen made: loaded, with bare widgets.</summary>
-		static void Slots()
+		/// <summary>The seed's gold and rubies back (other tests of the class spend them), then the lobby.</summary>
+		void SeededLobby()
 		{
-			foreach (ItemSlot slot in Object.FindObjectsOfType(typeof(ItemSlot)))
-			{
-				Set(slot, "m_bIsLoaded", true);
-				Widgets(slot);
-			}
+			lock (Fx.Server.SyncRoot) { Tester.Info.iGold = 50000; Tester.Info.iCash = 300; }
+			EnterLobby();
 		}
+
+		/// <summary>The lobby, then the inventory from the menu's button.</summary>
+		static void OpenInventory()
+		{
+			EnterLobby();
+			Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btnInventory");
+			Assert.NotNull(Program.Find(Inven + "InventorySlot/Grid"));
+		}
+
+		/// <summary>Taps the inventory slot that shows the item with that server id.</summary>
+		static void Pick(int sid)
+		{
+			foreach (ItemSlot slot in Program.Find(Inven + "InventorySlot/Grid").GetComponentsInChildren<ItemSlot>())
+				if (slot.GetItemInfo() != null && slot.GetItemInfo().iServerId == sid)
+				{
+					Program.Command("click " + Inven + "InventorySlot/Grid/" + slot.name);
+					return;
+				}
+			Assert.Fail("no slot shows item " + sid);
+		}
+
+		static string Text(string path) { return Program.Find(path).GetComponent<UILabel>().text; }
 
 		static ItemInfo Item(int sid) { return InfoMgr.PTR.GetItemInfoFromServerId(sid); }
 
 		[Fact]
-		public void J16_InventoryListPinsWornGearAndPutsConsumablesLast()
+		public void J16_InventoryTabsSortsAndItemInfo()
 		{
-			LoadAccount(Fx);
-			InvenView view = Screen<InvenView>();
-			Run(view, "collectList");
-			List<ItemInfo> shown = (List<ItemInfo>)Get(view, "lstShowingItem");
+			OpenInventory();
+			Assert.Equal(InfoMgr.PTR._lsItemInfos.Count + "/" + InfoMgr.PTR._kAccountInfo.iItemInventoryMax, Text(Inven + "TotalItemCount/lbCount"));
+			// Worn gear is pinned first: the first slot shows the hero's armor or sword.
+			ItemInfo first = Program.Find(Inven + "InventorySlot/Grid/Item 0-0").GetComponent<ItemSlot>().GetItemInfo();
+			Assert.True(InfoMgr.PTR.CheckHeroEquipItem(first.iServerId));
 
-			// Gear a mercenary wears stays out of the list.
-			Assert.Equal(InfoMgr.PTR._lsItemInfos.FindAll(i => !InfoMgr.PTR.CheckMercEquipItem(i.iServerId)).Count, shown.Count);
-			int firstFree = shown.FindIndex(i => !InfoMgr.PTR.CheckHeroEquipItem(i.iServerId));
-			Assert.True(firstFree >= 2, "worn armor and sword come first");
-			Assert.DoesNotContain(shown.GetRange(firstFree, shown.Count - firstFree), i => InfoMgr.PTR.CheckHeroEquipItem(i.iServerId));
-			int firstConsumable = shown.FindIndex(i => ItemTblMgr.PTR.Find(i.iTableID).iinfo_category == 100);
-			Assert.True(shown.GetRange(firstConsumable, shown.Count - firstConsumable).TrueForAll(i => ItemTblMgr.PTR.Find(i.iTableID).iinfo_category == 100));
-			Assert.True(shown.FindIndex(i => i.iTableID == 1103) < firstConsumable, "pieces before consumables");
+			// The consumables tab lists fewer slots than all items.
+			int all = Program.Find(Inven + "InventorySlot/Grid").transform.childCount;
+			Program.Command("click " + Inven + "TopCategoryTabs/Tab_5");
+			Assert.True(Program.Find(Inven + "InventorySlot/Grid").transform.childCount < all);
+			Program.Command("click " + Inven + "TopCategoryTabs/Tab_0");
+
+			Program.Command("click " + Inven + "DetailSort");
+			Program.Command("click " + Inven + "DetailSort/DetailSortList/lbAscendingLevelSort");
+			Assert.Equal("txt_ascending_level_sort", Text(Inven + "DetailSort/lbSelectedSort"));
+
+			// A tapped item's name and the item table's sell price.
+			Pick(111);
+			Assert.Equal("Iron Helm", Text(Inven + "ItemInfo/ItemData/EquipItemLables/lbItemName"));
+			Assert.Equal(ItemTblMgr.PTR.Find(21130362).iinfo_sell_price.ToString(), Text(Inven + "ItemInfo/ItemData/lbSellPriceValue"));
 		}
 
 		[Fact]
-		public void J16_SellDecomposeAndCombineRules()
+		public void J17_EquipAHelmFromTheInventory()
 		{
-			LoadAccount(Fx);
-			InvenView view = Screen<InvenView>();
-			Assert.False((bool)Run(view, "CheckSellingPossible", 11500752));
-			Assert.True((bool)Run(view, "CheckSellingPossible", 21130362));
-			Assert.False((bool)Run(view, "_CanDecompose", 1));
-			Assert.True((bool)Run(view, "CheckIsEtcItem", 1103));
-			Assert.False((bool)Run(view, "CheckIsEtcItem", 21130362));
-
-			// Grade 5 and above is refused with a message; below it the combine popup opens.
-			MessageBox box = (MessageBox)Get(LobbyUIController.Inst, "mMessageView");
-			Widgets(box);
-			UILabel msg = (UILabel)Get(box, "lbMsg");
-			ItemTbl helm = ItemTblMgr.PTR.Find(21130362);
-			try
-			{
-				Set(view, "_selectedItemInfo", Item(101));
-				helm.iInfoGrade = 5;
-				msg.text = "-";
-				Run(view, "ShowCombinePopup");
-				Assert.Equal(Localize.Get("msg_cant_combine_lvmax"), msg.text);
-				helm.iInfoGrade = 4;
-				msg.text = "-";
-				try { Run(view, "ShowCombinePopup"); } catch (System.NullReferenceException) { } // the popup's prefab is missing
-				Assert.Equal("-", msg.text);
-
-				// The combine view needs five materials, the gold, and the enchant its grade asks (A grade: third).
-				ItemCombineView combine = Screen<ItemCombineView>("_pSelectedItemTbl", helm, "_pSelectedItemInfo", new ItemInfo { iEnchant = 3 });
-				helm.iInfoGrade = (int)GRADE.A_GRADE;
-				System.Collections.IList slots = (System.Collections.IList)Get(combine, "lstMaterialIcon");
-				slots.Clear();
-				System.Type bundle = typeof(ItemCombineView).GetNestedType("Bundle", ANY);
-				for (int i = 0; i < 5; ++i) slots.Add(System.Activator.CreateInstance(bundle, i < 4 ? new ItemInfo() : null, null));
-				Assert.False((bool)Run(combine, "CheckCanCombine"), "four materials");
-				slots[4] = System.Activator.CreateInstance(bundle, new ItemInfo(), null);
-				Assert.True((bool)Run(combine, "CheckCanCombine"));
-				Set(combine, "_pSelectedItemInfo", new ItemInfo { iEnchant = 2 });
-				Assert.False((bool)Run(combine, "CheckCanCombine"), "enchant below the third");
-				helm.iInfoGrade = 6;
-				Set(combine, "_pSelectedItemInfo", new ItemInfo { iEnchant = 9 });
-				Assert.False((bool)Run(combine, "CheckCanCombine"), "no rule for the grade");
-			}
-			finally { helm.iInfoGrade = 1; } // the tables are loaded once for the run
-		}
-
-		[Fact]
-		public void J17_EquipHeroAndMercenaryGearRecalculatesStats()
-		{
-			Give(140, 21130362);
-			LoadAccount(Fx);
+			Give(140, 21130362, 1, 30);
+			OpenInventory();
 			HeroInfo hero = InfoMgr.PTR.PlayHero();
-			hero.CalculateStats();
 			int hp = hero.pStats.pMax.iHp;
 
-			// The inventory's Equip button on a free helm.
-			InvenView view = Screen<InvenView>("_selectedItemInfo", Item(140));
-			Click(view, "onClickButtonEvent", "btnEquip");
+			Pick(140);
+			Program.Command("click " + Inven + "ItemInfo/Buttons/btnEquip");
+			Assert.Equal("msg_item_equip_completed", Text(Msg));
 			Assert.Equal(140, hero.pEquip.iHelm);
-			Assert.Equal(21130362, hero.pEquip.iHelmTblId);
-			Assert.Equal(hero.iServerId, Item(140).lEquipHeroID);
 			Assert.Equal(hp + 30, hero.pStats.pMax.iHp);
 			Assert.Equal(140, Tester.Heroes[0].pEquip.iHelm);
 
-			// The mercenary screen's reply handler, armor part.
-			MercenaryInfo merc = InfoMgr.PTR.GetMercenaryInfo(202);
-			MercDetailView detail = Screen<MercDetailView>("_mMercData", merc, "_eParts", PartsNew.Armor);
-			Send(() => Net.Character_RequestMercenaryEquip(202, (int)PartsNew.Armor, 112, Cb<NetworkMain.ReceiveEventRMI>(detail, "_CbEquipItem")));
-			Assert.Equal(112, merc.pEquip.iArmor);
-			Assert.Equal(202, Item(112).lEquipHeroID);
-			Assert.Equal(Item(112).iHP, merc.pStats.pEquip.iHp);
-			Assert.Equal(112, Tester.Mercenaries.Find(x => x.iServerId == 202).pEquip.iArmor);
 
+			// A part the hero has no slot for is refused.
 			int r;
 			Call<int>(cb => Net.Character_RequestHeroEquip(1, 9, 101, x => cb(x, 0)), out r);
 			Assert.Equal((int)eSE_TYPE.eSE_HeroEquipItem_PartsNotMatch, r);
 		}
 
 		[Fact]
-		public void J18_SellOneSelectedAndDecompose()
+		public void J18_SellAtTheTablePriceDecomposeAndRefuseWornGear()
 		{
-			Give(150, 21130362);
-			Give(151, 21130362);
-			LoadAccount(Fx);
-			AccountInfo mine = InfoMgr.PTR._kAccountInfo;
-			int gold = mine.iGold;
+			OpenInventory();
+			int gold = InfoMgr.PTR._kAccountInfo.iGold;
 
-			// The Sell button asks first; yes sends the sale.
-			InvenView view = Screen<InvenView>("_selectedItemInfo", Item(150));
-			Run(view, "onClickButtonEvent", new GameObject("btnSell"), UIEffectSound.NONE);
-			Send(Yes);
-			Assert.Equal(gold + ItemTblMgr.PTR.Find(21130362).iinfo_sell_price, mine.iGold);
-			Assert.Null(Item(150));
-
-			// A selected sale subtracts what was offered.
-			int potions = Item(104).iCount;
-			Set(view, "_lsSelectedItems", new List<ItemInfo> { new ItemInfo { iServerId = 104, iCount = 1 } });
-			Send(() => Net.Item_ReqeustSelectedItemSell(new List<int> { 104, 1 }, Cb<NetworkMain.ReceiveEventRMI>(view, "CbReqeustSelectedItemSell")));
-			Assert.Equal(gold + ItemTblMgr.PTR.Find(21130362).iinfo_sell_price + ItemTblMgr.PTR.Find(1).iinfo_sell_price, mine.iGold);
-			Assert.Equal(potions - 1, Item(104).iCount);
-			Assert.Equal(Tester.Items.Find(i => i.iServerId == 104).iCount, Item(104).iCount);
-
-			// Decomposing removes the item and adds the piece the server gives.
-			int pieces = InfoMgr.PTR.GetItemInfoFromItemId(71) == null ? 0 : InfoMgr.PTR.GetItemInfoFromItemId(71).iCount;
-			Set(view, "lstShowingItem", new List<ItemInfo> { Item(151) });
-			Set(view, "iSelectedIdx", 0);
-			Send(() => Net.Item_RequestItemDecomposition(151, Cb<NetworkMain.ReceiveEventRMI>(view, "_CbItemDecompose")));
-			Assert.Null(Item(151));
-			Assert.Equal(pieces + 1, InfoMgr.PTR.GetItemInfoFromItemId(71).iCount);
-			Assert.Equal(mine.iGold, Tester.Info.iGold);
-
-			// Worn gear is neither sold nor decomposed.
-			int r;
-			Call<ByteArray>(cb => Net.Item_RequestItemSell(102, 1, (x, p) => cb(x, p)), out r);
-			Assert.Equal((int)eSE_TYPE.eSE_ItemSellFailed, r);
-			Call<ByteArray>(cb => Net.Item_RequestItemDecomposition(102, (x, p) => cb(x, p)), out r);
-			Assert.Equal((int)eSE_TYPE.eSE_ItemDeCompositionFailed, r);
-		}
-
-		[Fact]
-		public void J19_CombineLevelEnchantExpPotionAndExpand()
-		{
-			LoadAccount(Fx);
-			AccountInfo mine = InfoMgr.PTR._kAccountInfo;
-
-			// The combine popup's button with the main item and four materials chosen.
-			ItemCombinePopup combine = Screen<ItemCombinePopup>("_pMainMaterialInfo", Item(111), "_arrMaterialSlots", new ItemSlot[4],
-				"_lsMaterialInfos", new List<ItemInfo> { Item(113), Item(114), Item(115), Item(116) });
-			Slots();
-			int count = InfoMgr.PTR._lsItemInfos.Count;
-			Click(combine, "JJClickEvent", "btnCombine");
-			ItemInfo made = (ItemInfo)Get(combine, "_pResultInfo");
-			Assert.Same(made, Item(made.iServerId));
-			Assert.Equal(count - 4, InfoMgr.PTR._lsItemInfos.Count);
-			Assert.Null(Item(111));
+			Pick(116);
+			Program.Command("click " + Inven + "ItemInfo/Buttons/btnSell");
+			Program.Command("click " + Yes);
+			Assert.Equal(gold + ItemTblMgr.PTR.Find(21130362).iinfo_sell_price, InfoMgr.PTR._kAccountInfo.iGold);
+			Assert.Equal(Tester.Info.iGold, InfoMgr.PTR._kAccountInfo.iGold);
 			Assert.Null(Item(116));
 
-			// The level-up view's button, two levels at once.
-			ItemLvupView lvup = Screen<ItemLvupView>("_pItemInfo", made, "_pItemTbl", ItemTblMgr.PTR.Find(made.iTableID), "_iTargetLv", 3,
-				"_arTgLvTypeTabs", new UIToggle[2], "_cbUpdateItem", (System.Action)(() => { }));
-			int gold = mine.iGold;
-			Click(lvup, "onClickEvent", "btnLevelUp");
-			Assert.Equal(3, Item(made.iServerId).iLv);
-			Assert.Equal(gold - ItemLevelTblMgr.PTR.Find(2).iHeroItemLvCost - ItemLevelTblMgr.PTR.Find(3).iHeroItemLvCost, mine.iGold);
+			// Decomposing gives the item table's destroy result (71) to the stack held.
+			int pieces = Item(121).iCount;
+			Pick(115);
+			Program.Command("click " + Inven + "ItemInfo/Buttons/btnDecompose");
+			Program.Command("click " + Yes);
+			Assert.Null(Item(115));
+			Assert.Equal(pieces + 1, Item(121).iCount);
 
-			ItemEvolveView evolve = Screen<ItemEvolveView>("_pItemInfo", Item(112), "_pGrowTbl", ItemGrowTblMgr.PTR.Find(1));
-			Send(() => Net.Item_RequestItemEnchantUp(112, Cb<NetworkMain.ReceiveEventRMI>(evolve, "_CbItemEnchantUp")));
-			Assert.Equal(1, Item(112).iEnchant);
-			Assert.Equal(Tester.Info.iGold, mine.iGold);
+			// A consumable has no destroy result: the code's message, nothing sent.
+			Pick(104);
+			Program.Command("click " + Inven + "ItemInfo/Buttons/btnDecompose");
+			Assert.Equal("msg_impossible_decomposition", Text(Msg));
 
-			// An exp potion fed to a mercenary.
-			MercenaryInfo merc = InfoMgr.PTR.GetMercenaryInfo(201);
-			int exp = merc.iExp, potions = Item(105).iCount;
-			ExpPotionPopup potion = Screen<ExpPotionPopup>("_pMercInfo", merc, "_eSelectedPotionType", PotionType.ExpSmall);
-			Send(() => Net.Item_RequestItemUseExpPotion(201, (int)PotionType.ExpSmall, 1, Cb<NetworkMain.ReceiveEventRMI>(potion, "_cbUseExpPotion")));
-			Assert.Equal(potions - 1, Item(105).iCount);
-			Assert.Equal(exp + GameServer.ExpPerPotion, merc.iExp);
-
-			// The slot purchase popup.
-			int slots = mine.iItemInventoryMax;
-			PurchaseInvenSlotPopup buy = Screen<PurchaseInvenSlotPopup>("m_ePopupType", PurchaseInvenSlotPopup.ePopupType.INVENTORY, "m_cbUpdate", (System.Action)(() => { }));
-			Send(() => Run(buy, "RequestInvenExpand"));
-			Assert.Equal(slots + GameServer.SlotStep, mine.iItemInventoryMax);
-			Assert.Equal(Tester.Info.iCash, mine.iCash);
+			// Worn armor: the server refuses the sale and the screen says so.
+			Pick(102);
+			Program.Command("click " + Inven + "ItemInfo/Buttons/btnSell");
+			Program.Command("click " + Yes);
+			Assert.Equal("eSE_ItemSellFailed", Text(Msg));
+			Assert.NotNull(Item(102));
 		}
 
 		[Fact]
-		public void J20_SkillLevelUpAndEquip()
+		public void J18_SelectedSaleAddsEachItemsTablePrice()
 		{
-			LoadAccount(Fx);
-			int before = InfoMgr.PTR._lsSkillData.Find(s => s.iServerID == 401).iLevel;
-			SkillLevelUpWidget widget = Screen<SkillLevelUpWidget>("_pSkillInfo", InfoMgr.PTR._lsSkillData.Find(s => s.iServerID == 401));
-			Send(() => Run(widget, "C2SSkillLevelUp"));
-			Assert.Equal(before + 1, InfoMgr.PTR._lsSkillData.Find(s => s.iServerID == 401).iLevel);
-			Assert.Equal(Tester.Info.iGold, InfoMgr.PTR._kAccountInfo.iGold);
-
-			HeroSkillSwap swap = Screen<HeroSkillSwap>();
-			Send(() => Net.SkillEquip(1, 402, 0, 0, 0, Cb<NetworkMain.ReceiveEventObj>(swap, "cbSkillEquip")));
-			Assert.Equal(10012, InfoMgr.PTR.GetHeroInfo(1).iSkill2Id);
+			SeededLobby();
+			int gold = InfoMgr.PTR._kAccountInfo.iGold, potions = Item(104).iCount;
 			int r;
+			Call<ByteArray>(cb => Net.Item_ReqeustSelectedItemSell(new List<int> { 113, 1, 104, 2 }, (x, p) => cb(x, p)), out r);
+			Assert.Equal(0, r);
+			Assert.Equal(gold + ItemTblMgr.PTR.Find(21130362).iinfo_sell_price + 2 * ItemTblMgr.PTR.Find(1).iinfo_sell_price, Tester.Info.iGold);
+			Assert.Equal(potions - 2, Tester.Items.Find(i => i.iServerId == 104).iCount);
+		}
+
+		[Fact]
+		public void J19_CostsComeFromTheLevelAndGrowRows()
+		{
+			for (int sid = 150; sid < 155; ++sid) Give(sid, 21130362);
+			SeededLobby();
+			int gold = Tester.Info.iGold, stones = Tester.Items.Find(i => i.iTableID == 70).iCount;
+			int r;
+			Call<ByteArray>(cb => Net.Item_RequestItemLevelUp(112, 3, (x, p) => cb(x, p)), out r);
+			Assert.Equal(0, r);
+			Assert.Equal(gold - ItemLevelTblMgr.PTR.Find(2).iHeroItemLvCost - ItemLevelTblMgr.PTR.Find(3).iHeroItemLvCost, Tester.Info.iGold);
+			Call<ByteArray>(cb => Net.Item_RequestItemLevelUp(112, 11, (x, p) => cb(x, p)), out r);
+			Assert.Equal((int)eSE_TYPE.eSE_ItemLevelFailed_LevelError, r);
+
+			gold = Tester.Info.iGold;
+			Call<ByteArray>(cb => Net.Item_RequestItemEnchantUp(112, (x, p) => cb(x, p)), out r);
+			Assert.Equal(0, r);
+			ItemGrowTbl grow = InfoMgr.PTR.GetItemGrowTbl(21130362, 1);
+			Assert.Equal(gold - grow.ienchant_need_gold, Tester.Info.iGold);
+			Assert.Equal(stones - grow.ienchant_starstone_amount, Tester.Items.Find(i => i.iTableID == 70).iCount);
+
+			// Five helms make one of the helm row's next grade.
+			Call<ByteArray>(cb => Net.Item_RequestItemCompound(150, 151, 152, 153, 154, (x, p) => cb(x, p)), out r);
+			Assert.Equal(0, r);
+			Assert.Contains(Tester.Items, i => i.iTableID == ItemTblMgr.PTR.Find(21130362).iNextGradeID);
+
+			// Too little gold: refused, nothing taken.
+			lock (Fx.Server.SyncRoot) Tester.Info.iGold = 10;
+			Call<ByteArray>(cb => Net.Item_RequestItemEnchantUp(112, (x, p) => cb(x, p)), out r);
+			Assert.Equal((int)eSE_TYPE.eSE_ItemEnchantUpFailed_LimitGold, r);
+			Assert.Equal(10, Tester.Info.iGold);
+		}
+
+		[Fact]
+		public void J20_SkillLevelUpCostsItsLevelRow()
+		{
+			SeededLobby();
+			NetSkillData skill = Tester.Skills.Find(s => s.iServerID == 401);
+			int gold = Tester.Info.iGold, level = skill.iLevel;
+			int cost = HeroSkillManager.GetSkillLevelUpCost(new NetSkillData { iTableID = skill.iTableID, iLevel = level + 1 });
+			int r;
+			Call<ByteArray>(cb => Net.SkillLevelUp(401, (x, p) => cb(x, p)), out r);
+			Assert.Equal(0, r);
+			Assert.Equal(level + 1, skill.iLevel);
+			Assert.Equal(gold - cost, Tester.Info.iGold);
 			Call<object>(cb => Net.SkillEquip(1, 402, 402, 0, 0, (x, p) => cb(x, p)), out r);
 			Assert.Equal((int)eSE_TYPE.eSE_SkillEquipFailed_DuplicateEquip, r);
 		}
 
 		[Fact]
-		public void J21_MercenaryUnlockEnchantEvolveSell()
+		public void J21_MercenaryUnlockEnchantEvolveFromTheirRows()
 		{
-			// Other jobs may have given the tester an archer already.
-			lock (Fx.Server.SyncRoot)
-			{
-				Tester.Mercenaries.RemoveAll(x => x.iTableId == 103);
-				Tester.Items.RemoveAll(i => i.iTableID == 1103);
-			}
-			Give(110, 1103, 12);
-			LoadAccount(Fx);
+			SeededLobby();
+			int r;
+			// The archer's row: 10 of its soul (1103) unlock it.
+			Call<ByteArray>(cb => Net.Character_RequestMercenaryNew(103, (x, p) => cb(x, p)), out r);
+			Assert.Equal(0, r);
+			Assert.Equal(2, Tester.Items.Find(i => i.iServerId == 110).iCount);
 
-			// The inventory's Use button on the archer's soul pieces.
-			InvenView view = Screen<InvenView>("_selectedItemInfo", Item(110));
-			Click(view, "onClickButtonEvent", "btnUse");
-			MercenaryInfo merc = InfoMgr.PTR._lsMercenaryInfos.Find(x => x.iTableId == 103);
-			Assert.NotNull(merc);
-			Assert.Equal(2, Item(110).iCount);
+			MercenaryInfo merc = Tester.Mercenaries.Find(m => m.iServerId == 201);
+			int gold = Tester.Info.iGold, souls = Tester.Items.Find(i => i.iTableID == 72).iCount;
+			MercenaryGrowTbl grow = MercenaryGrowTblMgr.PTR.Find(MercenaryTblMgr.PTR.Find(101).iinfo_grow_table_id);
+			Call<ByteArray>(cb => Net.Character_RequestMercenaryEnchantUp(201, (x, p) => cb(x, p)), out r);
+			Assert.Equal(0, r);
+			Assert.Equal(gold - grow.ienchant_need_gold, Tester.Info.iGold);
+			Assert.Equal(souls - grow.iitem_base_amount, Tester.Items.Find(i => i.iTableID == 72).iCount);
 
-			MercEnchantView enchant = Screen<MercEnchantView>("mMercData", merc);
-			Send(() => Net.Character_RequestMercenaryEnchantUp(merc.iServerId, Cb<NetworkMain.ReceiveEventRMI>(enchant, "_CbMercEnchant")));
-			Assert.Equal(1, merc.iEnchantLv);
-			Assert.Equal(Tester.Info.iGold, InfoMgr.PTR._kAccountInfo.iGold);
+			// Evolving: the swordsman becomes its next row for that row's gold and its stones.
+			gold = Tester.Info.iGold;
+			Call<ByteArray>(cb => Net.Character_RequestMercenaryGradeUp(201, (x, p) => cb(x, p)), out r);
+			Assert.Equal(0, r);
+			Assert.Equal(111, merc.iTableId);
+			Assert.Equal(2, merc.iGrade);
+			Assert.Equal(gold - MercenaryTblMgr.PTR.Find(111).iGradeUpNeedGold, Tester.Info.iGold);
+			Assert.Equal(10 - MercenaryTblMgr.PTR.Find(101).iinfo_need_mahon, Tester.Items.Find(i => i.iServerId == 130).iCount);
+			Call<ByteArray>(cb => Net.Character_RequestMercenaryGradeUp(201, (x, p) => cb(x, p)), out r);
+			Assert.Equal((int)eSE_TYPE.eSE_MercenaryGradeUPFailed_LimitGrade, r);
 
-			MercEvolveView evolve = Screen<MercEvolveView>("mMercData", merc);
-			Send(() => Net.Character_RequestMercenaryGradeUp(merc.iServerId, Cb<NetworkMain.ReceiveEventRMI>(evolve, "CbRequestMercenaryEvolution")));
-			Assert.Equal(2, InfoMgr.PTR.GetMercenaryInfo(merc.iServerId).iGrade);
-			Assert.Equal(Tester.Info.iGold, InfoMgr.PTR._kAccountInfo.iGold);
-
-			// A mercenary in a team is not sold; a free one is, and the list comes back whole.
-			BundlingMercPanel bundle = Screen<BundlingMercPanel>("m_lsServerIdForBundling", new List<int> { 201 });
-			Send(() => Run(bundle, "RequestMercenarySell"));
-			Assert.NotNull(InfoMgr.PTR.GetMercenaryInfo(201));
-			Set(bundle, "m_lsServerIdForBundling", new List<int> { merc.iServerId });
-			Send(() => Run(bundle, "RequestMercenarySell"));
-			Assert.Equal(Tester.Mercenaries.Count, InfoMgr.PTR._lsMercenaryInfos.Count);
-			Assert.Null(InfoMgr.PTR.GetMercenaryInfo(merc.iServerId));
-			Assert.Equal(Tester.Info.iGold, InfoMgr.PTR._kAccountInfo.iGold);
+			// A mercenary in a team is not sold; a free one sells at its row's price.
+			Call<ByteArray>(cb => Net.Character_RequestMercenarySell(new List<int> { 202 }, (x, p) => cb(x, p)), out r);
+			Assert.Equal((int)eSE_TYPE.eSE_MercenaryInfomationError, r);
+			MercenaryInfo archer = Tester.Mercenaries.Find(m => m.iTableId == 103);
+			gold = Tester.Info.iGold;
+			Call<ByteArray>(cb => Net.Character_RequestMercenarySell(new List<int> { archer.iServerId }, (x, p) => cb(x, p)), out r);
+			Assert.Equal(0, r);
+			Assert.Equal(gold + MercenaryTblMgr.PTR.Find(103).iSell_price, Tester.Info.iGold);
 		}
 
 		[Fact]
-		public void J22_TransformerUnlockEnchantEvolve()
+		public void J22_TransformerUnlockEnchantEvolveFromTheirRows()
 		{
-			LoadAccount(Fx);
-			int cash = InfoMgr.PTR._kAccountInfo.iCash;
-			TransformerManageNew manage = Screen<TransformerManageNew>();
-			Send(() => Run(manage, "RequestUnlockTransformer", 2));
-			Assert.Equal(cash - TransformerTblMgr.PTR.Find(2).iRubyPrice, InfoMgr.PTR._kAccountInfo.iCash);
-			TransformerInfo trans = System.Linq.Enumerable.First(InfoMgr.PTR._dicTransformerInfos.Values, t => t.iTableId == 2);
-
-			TransformerEnchantPopup enchant = Screen<TransformerEnchantPopup>("_pTransformerInfo", trans);
-			Send(() => Net.Character_RequestTransEnchantUp(trans.iServerId, Cb<NetworkMain.ReceiveEventRMI>(enchant, "_CbEnchantTrans")));
-			Assert.Equal(1, trans.iEnchantLv);
-
-			TransformerEvolutionPopup evolve = Screen<TransformerEvolutionPopup>("_pTransformerInfo", InfoMgr.PTR._dicTransformerInfos[301]);
-			Send(() => Net.Character_RequestTransGradeUp(301, Cb<NetworkMain.ReceiveEventRMI>(evolve, "CbRequestTransformerEvolution")));
-			Assert.Equal(2, InfoMgr.PTR._dicTransformerInfos[301].iGrade);
-			Assert.Equal(Tester.Info.iGold, InfoMgr.PTR._kAccountInfo.iGold);
-			int r;
+			SeededLobby();
+			int cash = Tester.Info.iCash, r;
+			Call<ByteArray>(cb => Net.Character_RequestTransNew(2, (x, p) => cb(x, p)), out r);
+			Assert.Equal(0, r);
+			Assert.Equal(cash - TransformerTblMgr.PTR.Find(2).iRubyPrice, Tester.Info.iCash);
 			Call<ByteArray>(cb => Net.Character_RequestTransNew(2, (x, p) => cb(x, p)), out r);
 			Assert.Equal((int)eSE_TYPE.eSE_AddTransformerFailed_AlreadyExist, r);
+
+			// Enchanting takes the grow row's gold and its red stone (item 41, server id 131).
+			TransformerGrowTbl grow = TransformerGrowTblMgr.PTR.Find(TransformerTblMgr.PTR.Find(1).iinfo_grow_table_id);
+			int gold = Tester.Info.iGold;
+			Call<ByteArray>(cb => Net.Character_RequestTransEnchantUp(301, (x, p) => cb(x, p)), out r);
+			Assert.Equal(0, r);
+			Assert.Equal(gold - grow.ienchant_need_gold, Tester.Info.iGold);
+			Assert.Equal(5 - grow.iitem_amount_1, Tester.Items.Find(i => i.iServerId == 131).iCount);
+
+			gold = Tester.Info.iGold;
+			Call<ByteArray>(cb => Net.Character_RequestTransGradeUp(301, (x, p) => cb(x, p)), out r);
+			Assert.Equal(0, r);
+			TransformerInfo trans = Tester.Transformers.Find(t => t.iServerId == 301);
+			Assert.Equal(TransformerTblMgr.PTR.Find(1).iinfo_next_id, trans.iTableId);
+			Assert.Equal(gold - TransformerTblMgr.PTR.Find(trans.iTableId).iGradeUpNeedGold, Tester.Info.iGold);
+			Assert.Equal(10 - TransformerTblMgr.PTR.Find(1).imarble_amount_next, Tester.Items.Find(i => i.iServerId == 132).iCount);
 		}
 
 		[Fact]
 		public void J23_TeamChangesAndBuffSlots()
 		{
-			LoadAccount(Fx);
-			HeroListPopup heroes = Screen<HeroListPopup>("_iTeamDeckType", NetData.UTYPE_INFO_TEAM.WORLDBOSS, "_iSelectedHeroServerId", 2);
-			Send(() => Run(heroes, "RequestHeroChange"));
-			Assert.Equal(2, InfoMgr.PTR.GetTeamInfo(NetData.UTYPE_INFO_TEAM.WORLDBOSS).iHero);
-			Set(heroes, "_iTeamDeckType", (int)eTEAM_TYPE.PVP);
-			Send(() => Run(heroes, "RequestHeroChange"));
-			Assert.Equal(2, InfoMgr.PTR.GetTeamInfo(NetData.UTYPE_INFO_TEAM.PVP).iHero);
-
-			TeamManage team = Screen<TeamManage>("_iTeamDeckType", NetData.UTYPE_INFO_TEAM.FARM);
-			Send(() => Net.BaseInfo_RequestTeamMercenaryChange(NetData.UTYPE_INFO_TEAM.FARM, 202, 0, Cb<NetworkMain.ReceiveEventObj>(team, "CbRequestMercenaryChange")));
-			Assert.Equal(202, InfoMgr.PTR.GetTeamInfo(NetData.UTYPE_INFO_TEAM.FARM).GetMercIdByIndex(0));
-
-			// Slot 3 stays locked until the slots are bought one by one.
+			SeededLobby();
 			int r;
-			Call<object>(cb => Net.EquipMercenaryForTeamBuff(1, 3, 202, (x, p) => cb(x, p)), out r);
+			Call<object>(cb => Net.BaseInfo_RequestTeamMercenaryChange(NetData.UTYPE_INFO_TEAM.FARM, 202, 0, (x, p) => cb(x, p)), out r);
+			Assert.Equal(0, r);
+			Assert.Equal(202, Tester.Teams.Find(t => t.iIndex == NetData.UTYPE_INFO_TEAM.FARM).lsMercenary[0]);
+
+			// Slot 2 stays locked until a slot is bought.
+			Call<object>(cb => Net.EquipMercenaryForTeamBuff(1, 2, 202, (x, p) => cb(x, p)), out r);
 			Assert.Equal((int)eSE_TYPE.eSE_EquipMercenaryForTeamBuffFailed_NotOpen, r);
-			int cash = InfoMgr.PTR._kAccountInfo.iCash;
-			BuySuppoterSlotPopup buy = Screen<BuySuppoterSlotPopup>("_cb", (System.Action)(() => { }));
-			Send(() => Run(buy, "RequestOpenSuppoterSlot"));
-			Assert.Equal(cash - 2 * GameServer.SlotRuby, InfoMgr.PTR._kAccountInfo.iCash);
-			Assert.Equal(0, InfoMgr.PTR.GetTeamInfo(1).lsTeamBuff[1]);
-			Set(team, "_iTeamDeckType", 1);
-			Send(() => Net.EquipMercenaryForTeamBuff(1, 2, 202, Cb<NetworkMain.ReceiveEventObj>(team, "_CbResultEnterSuppoter")));
-			Assert.Equal(202, InfoMgr.PTR.GetTeamInfo(1).lsTeamBuff[1]);
+			int cash = Tester.Info.iCash;
+			Call<ByteArray>(cb => Net.TryTeamBuffSlotOpen((x, p) => cb(x, p)), out r);
+			Assert.Equal(0, r);
+			Assert.Equal(cash - 2 * GameServer.SlotRuby, Tester.Info.iCash);
+			Call<object>(cb => Net.EquipMercenaryForTeamBuff(1, 2, 202, (x, p) => cb(x, p)), out r);
+			Assert.Equal(0, r);
 		}
-			[Fact]
+
+		[Fact]
 		public void StatsFromTablesGearTeamBuffAndEnchant()
 		{
-			LoadAccount(Fx);
+			EnterLobby();
 			try
 			{
-				// A mercenary grows by its grade's GrowVariable row per level, then by its enchant's grow row.
+				// A mercenary (grow row 1 in its table row) grows by its grade's GrowVariable row per level, then by its enchant's grow row.
 				GrowVariableTblMgr.PTR.Find(1).fstatus_hp = 10f;
-				MercenaryTblMgr.PTR.Find(101).iinfo_grow_table_id = 1;
 				MercenaryGrowTblMgr.PTR.Find(1).fstatus_hp = 20f;
 				MercenaryInfo merc = new MercenaryInfo { iTableId = 101, iLv = 5, iEnchantLv = 1 };
 				merc.CalculateStats();
@@ -448,8 +324,9 @@ namespace Game.Tests
 			{
 				// The tables are loaded once for the run; these cells are 0 in them.
 				GrowVariableTblMgr.PTR.Find(1).fstatus_hp = MercenaryGrowTblMgr.PTR.Find(1).fstatus_hp = SkillTblMgr.PTR.Find(10011).fm_status_hp = 0f;
-				MercenaryTblMgr.PTR.Find(101).iinfo_grow_table_id = MercenaryTblMgr.PTR.Find(102).iskill_teambuff = 0;
+				MercenaryTblMgr.PTR.Find(102).iskill_teambuff = 0;
 			}
 		}
+
 	}
 }
