@@ -33,8 +33,9 @@ public static partial class Views
 	/// <summary>An input with the label it writes to.</summary>
 	static UIInput Input(GameObject parent, string path)
 	{
-		Part(parent, path + "/Label", typeof(UILabel));
-		return Part<UIInput>(parent, path);
+		UIInput input = Part<UIInput>(parent, path);
+		input.label = Part<UILabel>(input.gameObject, "Label");
+		return input;
 	}
 
 	static void Friends()

@@ -230,7 +230,9 @@ namespace Game.Tests
 			Assert.Contains(UI + "00.LobbyPanel/m_lbJewelry \"" + account.iCash + "\"", home);
 			Assert.Contains(UI + "00.LobbyPanel/m_lbKeyCount \"" + account.iStamina + "/", home);
 			Assert.Contains(UI + "00.LobbyPanel/_lbLevelName \"LV." + account.iAccountLv + " Tester\"", home);
-			Assert.Contains(UI + "00.NamePanel", home);
+			// The story team's names over their models.
+			HeroInfo hero = InfoMgr.PTR.GetHeroInfo(InfoMgr.PTR.GetStoryTeamInfo().iHero);
+			Assert.Contains(UI + "00.NamePanel/lb_hero \"LV." + hero.iLv + " [93CDE4]" + hero.GetHeroName() + "[-]\"", home);
 			Assert.Contains(UI + "99.MenuPanel/btn_adventure", home);
 			Assert.DoesNotContain(UI + "99.TopBarPanel", home);
 
@@ -255,6 +257,28 @@ namespace Game.Tests
 			Program.Command("click " + UI + "99.TopBarPanel/Anchor_TopLeft/btn_back");
 			Assert.Equal(UIKey.Home, LobbyUIController.Inst.topKey);
 			Assert.Null(Program.Find(UI + "99.TopBarPanel"));
+		}
+
+		[Fact]
+		public void J8_EventNoticesShowBeforeTheAttendancePanel()
+		{
+			lock (Fx.Server.SyncRoot) Fx.Server.EventUrls.AddRange(new[] { "event/1.html", "event/2.html" });
+			try
+			{
+				Home();
+				Assert.True(Wait(() => Program.Find(MSG + "noticepanel") != null));
+				Assert.Contains(MSG + "noticepanel/lbUrl \"event/1.html\"", Program.Show());
+				Assert.Null(Program.Find(UI + "99.MenuPanel/LoginEventPanel"));
+				Program.Command("click " + MSG + "noticepanel/btnClose");
+				Assert.Contains(MSG + "noticepanel/lbUrl \"event/2.html\"", Program.Show());
+				Program.Command("click " + MSG + "noticepanel/btnClose");
+				Assert.Null(Program.Find(MSG + "noticepanel"));
+				Assert.NotNull(Program.Find(UI + "99.MenuPanel/LoginEventPanel"));
+			}
+			finally
+			{
+				lock (Fx.Server.SyncRoot) Fx.Server.EventUrls.Clear();
+			}
 		}
 
 		[Fact]
