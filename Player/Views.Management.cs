@@ -12,14 +12,14 @@ public static partial class Views
 		ItemPopups();
 	}
 
-	/// <summary>The effect templates the management screens copy (ResourceMgr's effect list, as its scene
-	/// object holds them): blank placeholders with the component each screen reads its play time from.</summary>
+	/// <summary>The effect templates the management screens and their result popups copy (ResourceMgr's effect
+	/// list, as its scene object holds them): blank placeholders with the component each reads its play time from.</summary>
 	static void Effects()
 	{
 		Scene("Lobby", () =>
 		{
 			foreach (string name in new[] { "FX_ItemUP", "FX_UI_ItemEnchat", "FX_Item_Compose", "FX_ItemSlot", "FX_MonsterLevelUp", "FX_MonsterUp",
-				"FX_UI_SkillLevelup_Mon", "FX_Transformer_Compose", "FX_Transformer_UP" })
+				"FX_UI_SkillLevelup_Mon", "FX_Transformer_Compose", "FX_Transformer_UP", "Gacha_FX01_A", "Gacha_FX01_B" })
 				if (!ResourceMgr.PTR._lsEffects.Exists(e => e != null && e.name == name))
 				{
 					GameObject fx = new GameObject(name);

@@ -274,7 +274,7 @@ namespace StandInServer
 				if (grow != null) stones.Add(new KeyValuePair<int, int>(grow.ienchant_statstone_id, grow.ienchant_starstone_amount));
 				int result = Result(acc);
 				if (result == 0 && item == null) result = (int)eSE_TYPE.eSE_ItemEnchantUpFailed_ItemNotFound;
-				else if (result == 0 && grow == null) result = (int)eSE_TYPE.eSE_ItemEnchantUpFailed_LimitEnchant;
+				else if (result == 0 && (grow == null || item.iEnchant >= ItemRow(item.iTableID).iinfo_limit_enchant)) result = (int)eSE_TYPE.eSE_ItemEnchantUpFailed_LimitEnchant;
 				else if (result == 0 && !Has(acc, stones)) result = (int)eSE_TYPE.eSE_ItemEnchantUpFailed_LimitItem;
 				else if (result == 0 && !Spend(acc, grow.ienchant_need_gold)) result = (int)eSE_TYPE.eSE_ItemEnchantUpFailed_LimitGold;
 				Message m = new Message();
