@@ -694,12 +694,16 @@ public enum eITEMINFO_GRADE
     ItemInfo_Grade_S,
 }
 
+/// <summary>
+/// Item categories (iinfo_category) that ItemCombinePopup keeps out of the combine materials: the
+/// stones are materials (98) and the consumables are 100, as ItemCategory numbers them.
+/// </summary>
 public enum eITEM_INFO_TYPE
 {
-    ItemInfo_Manual_Enchant,
-    ItemInfo_CantTouch,
-    ItemInfo_JangShin_Altar_Stone,
-    ItemInfo_Refine,
+    ItemInfo_Manual_Enchant = 98,
+    ItemInfo_CantTouch = 100,
+    ItemInfo_JangShin_Altar_Stone = 98,
+    ItemInfo_Refine = 98,
 }
 
 public enum eITEM_TYPE
