@@ -10,6 +10,7 @@ public static partial class Views
 		Effects();
 		Inventory();
 		ItemPopups();
+		HeroScreen();
 	}
 
 	/// <summary>The effect templates the management screens and their result popups copy (ResourceMgr's effect
@@ -176,6 +177,66 @@ public static partial class Views
 			}
 			Parts(go, null, "Buttons/btnMaxCount", "Buttons/btnUse", "Buttons/btnAddCount", "Buttons/btnSubCount", "Effect",
 				"ButtonDims/spDimAddBtn", "ButtonDims/spDimSubBtn", "ButtonDims/spDimMaxBtn", "ButtonDims/spDimUseBtn");
+		});
+	}
+
+	/// <summary>A prefab whose script holds the named fields empty (the code sets them while the screen runs):
+	/// the helper's bare children for them are taken away again.</summary>
+	static void PrefabWithout<T>(string path, string[] empty, System.Action<GameObject, T> parts) where T : Component
+	{
+		Host.RegisterPrefab(path, go =>
+		{
+			T script = Script<T>(go, parts);
+			foreach (string field in empty)
+			{
+				Set(script, field, null);
+				Object.DestroyImmediate(go.transform.Find(field).gameObject);
+			}
+		});
+	}
+
+	/// <summary>A skill icon slot (SkillSlot) at path.</summary>
+	static SkillSlot SkillSlotView(GameObject parent, string path)
+	{
+		GameObject go = Part(parent, path, typeof(BoxCollider));
+		Parts(go, typeof(UISprite), "spSlotBg", "spSkillIcon", "spSelected", "spBgLevel");
+		Part(go, "spBgLevel/lbLevel", typeof(UILabel));
+		return Script<SkillSlot>(go);
+	}
+
+	/// <summary>The hero screen (lobby key TEAMMANAGE, TeamMgmt): the hero's gear, stats and skills, and its inventory.</summary>
+	static void HeroScreen()
+	{
+		PrefabWithout<TeamMgmt>("Prefab/UINew/TeamMgmt", new[] { "_pSelectedItem", "_heroSkillManager" }, (go, s) =>
+		{
+			foreach (string tab in new[] { "tabMercenary", "tabTransformer", "tabTeamManage", "tabRebirth" }) Part(go, "Tabs/" + tab);
+			GameObject equip = Part(go, "HeroEquipments");
+			Parts(equip, typeof(UILabel), "HeroSlot/lbName", "HeroSlot/lbLevel", "slExp/lbExpValue", "BattlePoint/lbValue");
+			Parts(equip, typeof(UISprite), "HeroSlot/ClassType/spClassNoo", "HeroSlot/ClassType/spClassCoon");
+			foreach (string slot in new[] { "EqipSlotsL/HelmetSlotPivot", "EqipSlotsR/ArmorSlotPivot", "EqipSlotsL/WeaponSlotPivot", "EqipSlotsR/ShieldSlotPivot" })
+				Part(equip, slot + "/spEquipIcon");
+			Part(equip, "slExp", typeof(UISlider));
+			Parts(equip, null, "HeroCamera/Pivot", "btnHeroChange", "Base/spBg");
+			Part(equip, "ClipingCollider", typeof(BoxCollider));
+			Script<HeroEquipments>(equip);
+			GameObject status = Part(go, "HeroStatus");
+			foreach (string stat in new[] { "HealthPoint", "PhysicalAttack", "MagicAttack", "AttackSpeed", "CriticalRate", "Recovery", "PhysicalDefence", "MagicDefence", "DodgeRate", "CriticalDamage" })
+				Part(status, "Status/Value/lb" + stat, typeof(UILabel));
+			Part(status, "Skills/Grid", typeof(UIGrid));
+			for (int i = 0; i < 5; ++i) SkillSlotView(status, "Skills/Grid/SkillSlot" + i);
+			Part(status, "Buttons/btnSkill");
+			Script<HeroStatus>(status);
+			GameObject inven = Part(go, "HeroInventory");
+			Part(inven, "ItemInfo/ItemSlotPivot");
+			Parts(inven, typeof(UILabel), "ItemInfo/lbItemLevel", "ItemInfo/lbItemName", "ItemInfo/lbItemType", "ItemInfo/lbSellPriceValue");
+			for (int i = 1; i <= 4; ++i) Parts(inven, typeof(UILabel), "ItemInfo/lbStatusTxt" + i, "ItemInfo/lbStatusValue" + i);
+			Part(inven, "ItemInfo/lbSellPriceValue/spCoinIcon", typeof(UISprite));
+			Part(inven, "Inventory/ScrollView", typeof(UIPanel), typeof(UIScrollView));
+			Part(inven, "Inventory/ScrollView/Grid", typeof(UIGrid));
+			foreach (string b in new[] { "btnLevelUp", "btnEnchant", "btnCombine", "btnSell", "btnEquip", "btnRelease" })
+				Part(inven, "Buttons/" + b + "/spDim", typeof(UISprite));
+			Parts(inven, null, "EmptyInventory/btnShortcut", "RequestSelectItem");
+			Script<HeroInventory>(inven);
 		});
 	}
 }
