@@ -122,4 +122,89 @@ namespace Game.Tests
 			}
 		}
 	}
+
+	public class DrawShopTests : ShopTests
+	{
+		public DrawShopTests(GameFixture fx) : base(fx) { }
+
+		const string Rows = Shop + "SummonShop/ScrollView/Grid";
+
+		void Buy(int row)
+		{
+			Tap(Rows, row, "btnBuy");
+			Click(Shop + "BuyCheckPopup/Buttons/btnOk");
+		}
+
+		[Fact]
+		public void J25_TenAndOneHeroItemDraws()
+		{
+			Enter();
+			Click(UI + "99.MenuPanel/btnSummonShop");
+			int items = InfoMgr.PTR._lsItemInfos.Count, tokens = Held(70);
+
+			// Ten hero items (rule 2, 270 ruby): shown one by one (skipped here), then all ten.
+			Buy(1);
+			Program.Command("wait 1");
+			Click(UI + "gachatenviewpopup/btnSkip");
+			Program.Command("wait 1");
+			Assert.Null(Program.Find(UI + "gachatenviewpopup"));
+			Assert.NotNull(Program.Find(Shop + "gachatenviewresultpopup/ItemGrid/10"));
+			Assert.Equal(tokens + 10, Held(70));
+			Click(Shop + "gachatenviewresultpopup/btnClose");
+
+			// One hero item (rule 1, 30 ruby): the item and the rule's token.
+			Buy(0);
+			Assert.StartsWith("Iron ", Label(UI + "gachaoneviewpopup/Name/lbName"));
+			Assert.Equal(tokens + 11, Held(70));
+			Click(UI + "gachaoneviewpopup/Base/spFade");
+			Program.Command("wait 1");
+			Assert.Null(Program.Find(UI + "gachaoneviewpopup"));
+			Assert.Equal(0, Mine.iCash);
+			lock (Fx.Server.SyncRoot) Assert.Equal(Tester.Items.Count, InfoMgr.PTR._lsItemInfos.Count);
+			Assert.Equal(items + 11 + (tokens == 0 ? 1 : 0), InfoMgr.PTR._lsItemInfos.Count);
+
+			// No ruby left: the screen refuses the next draw.
+			Buy(0);
+			Assert.Equal("msg_not_enough_ruby", Label(Message));
+			SameAsServer();
+		}
+
+		[Fact]
+		public void J25_MercenaryDrawsAndTheDailyVipDraw()
+		{
+			int cash;
+			lock (Fx.Server.SyncRoot) { cash = Tester.Info.iCash; Tester.Info.iCash = 50 + 40 + 40; }
+			try
+			{
+				Enter();
+				Click(UI + "99.MenuPanel/btnSummonShop");
+				int mercs = InfoMgr.PTR._lsMercenaryInfos.Count;
+
+				// One mercenary (rule 5): the egg opens on the first tap, the second closes it.
+				Buy(3);
+				Click(UI + "gachamerconeviewpopup/Base/spFade");
+				Program.Command("wait 5");
+				Assert.NotEqual("", Label(UI + "gachamerconeviewpopup/2dView/lbMercName"));
+				Click(UI + "gachamerconeviewpopup/Base/spFade");
+				Assert.Null(Program.Find(UI + "gachamerconeviewpopup"));
+
+				// The VIP mercenary (rule 11): once a day, then refused on the screen.
+				Buy(4);
+				Click(UI + "gachamerconeviewpopup/Base/spFade");
+				Program.Command("wait 5");
+				Click(UI + "gachamerconeviewpopup/Base/spFade");
+				Assert.Equal(1, InfoMgr.PTR._pDailyInfo.byVIPDrawMercenaryCnt);
+				Assert.Contains("txt_can_buy_count 0/1", Program.Show());
+				Buy(4);
+				Assert.Equal("msg_daily_buy_count_limited", Label(Message));
+				Assert.Equal(mercs + 2, InfoMgr.PTR._lsMercenaryInfos.Count);
+				lock (Fx.Server.SyncRoot) Assert.Equal(Tester.Mercenaries.Count, InfoMgr.PTR._lsMercenaryInfos.Count);
+				SameAsServer();
+			}
+			finally
+			{
+				lock (Fx.Server.SyncRoot) Tester.Info.iCash = cash;
+			}
+		}
+	}
 }
