@@ -77,7 +77,7 @@ public static partial class Views
 			Part(go, "UserPvpInfos/btnReflashList/spDim");
 			Part(go, "MoveNotice/lbNotice", typeof(UILabel));
 			Script<MoveNotice>(Part(go, "MoveNotice"));
-			foreach (string b in new[] { "btnRank", "btnTeamManage", "btnReward", "btnReceiveReward" }) Part(go, "Buttons/" + b);
+			foreach (string b in new[] { "btnRank", "btnTeamManage", "btnReward", "btnReceiveReward", "btnPvpShop" }) Part(go, "Buttons/" + b);
 			// The squad toggles, in the order of PvpSquadType from ATTACK.
 			foreach (string b in new[] { "btnTypeAtk", "btnTypeDef", "btnTypeBalance" }) Part(go, "MyPvpInfo/Buttons/" + b, typeof(UIToggle));
 		});
@@ -126,7 +126,7 @@ public static partial class Views
 			Part(go, "BossInfo/slSeasonTimerGauge", typeof(UISlider));
 			Part(go, "PopupBtnStart/btnOk");
 			Script<MoveNotice>(Part(go, "MoveNotice"));
-			foreach (string b in new[] { "btnRank", "btnTeam", "btnStart" }) Part(go, "Buttons/" + b, typeof(EpicButton));
+			foreach (string b in new[] { "btnRank", "btnTeam", "btnStart", "btnShop" }) Part(go, "Buttons/" + b, typeof(EpicButton));
 		});
 		Prefab<UIWbPersonalRecordPanel>("Prefab/UINew/UIWbPersonalRecordPanel", (go, s) =>
 		{

@@ -14,6 +14,7 @@ namespace Game.Tests
 
 		protected const string UI = "LobbyNGUIRoot/Cam03.UI/";
 		protected const string Shop = UI + "totalshop/";
+		protected const string Back = UI + "99.TopBarPanel/Anchor_TopLeft/btn_back";
 		protected const string Message = "LobbyNGUIRoot/Cam06.Message/MessageBox/lb_msg";
 
 		protected Account Tester { get { return Fx.Server.Accounts["tester"]; } }
@@ -205,6 +206,62 @@ namespace Game.Tests
 			{
 				lock (Fx.Server.SyncRoot) Tester.Info.iCash = cash;
 			}
+		}
+	}
+
+	public class TradeShopTests : ShopTests
+	{
+		public TradeShopTests(GameFixture fx) : base(fx) { }
+
+		const string Question = "LobbyNGUIRoot/Cam06.Message/BuyQuestionBox/btnOk";
+		const string Reward = "LobbyNGUIRoot/Cam06.Message/rewardviewpopup/";
+
+		[Fact]
+		public void J26_NormalEquipmentAndSoulShops()
+		{
+			Enter();
+			// The normal shop: a gold row (3 HP potions S for 500), then a free refresh draws a new list.
+			Click(UI + "99.MenuPanel/btnRandomShop");
+			string shop = UI + "normaltradeshop/";
+			Assert.Equal("HP Potion S", Label(shop + "ItemGrid/Item1/lbItemName"));
+			int potions = Held(1), gold = Mine.iGold;
+			Click(shop + "ItemGrid/Item1/btnBuy");
+			Click(Question);
+			Assert.Equal(potions + 3, Held(1));
+			Assert.Equal(gold - 500, Mine.iGold);
+			Assert.Equal("HP Potion S", Label(Reward + "lbItemName"));
+			Click(Reward + "btnOk");
+			Assert.NotNull(Program.Find(shop + "ItemGrid/Item1/LockPanel"));
+			Click(shop + "btnReflash");
+			Click(shop + "ShopRefreshPopup/Buttons/btnOk");
+			Assert.Equal("HP Potion M", Label(shop + "ItemGrid/Item1/lbItemName"));
+			Assert.Null(Program.Find(shop + "ItemGrid/Item1/LockPanel"));
+			Assert.Equal(1, InfoMgr.PTR._pTradeShopCount.iNormalRFCount);
+			Click(Back);
+
+			// The equipment shop, from the total shop: pieces (71) and tokens (70).
+			Click(UI + "99.MenuPanel/btnSummonShop");
+			Click(Shop + "Buttons/btnEquipmentTradeShop");
+			shop = UI + "itemtradeshop/";
+			int pieces = Held(71), tokens = Held(70), items = InfoMgr.PTR._lsItemInfos.Count;
+			Click(shop + "ItemGrid/Item1/btnBuy");
+			Click(Question);
+			Assert.Equal(pieces - 5, Held(71));
+			Assert.Equal(tokens - 1, Held(70));
+			Assert.Equal(items + 1, InfoMgr.PTR._lsItemInfos.Count);
+			Click(Reward + "btnOk");
+			Click(Back);
+
+			// The soul shop, from the total shop that back returned to: soul coins (72) for soul stones.
+			Click(Shop + "Buttons/btnMercenaryTradeShop");
+			shop = UI + "mahontradeshop/";
+			int coins = Held(72), souls = Held(1101);
+			Click(shop + "ItemGrid/Item1/btnBuy");
+			Click(Question);
+			Assert.Equal(coins - 10, Held(72));
+			Assert.Equal(souls + 5, Held(1101));
+			lock (Fx.Server.SyncRoot) Assert.Equal(Tester.Items.Count, InfoMgr.PTR._lsItemInfos.Count);
+			SameAsServer();
 		}
 	}
 }
