@@ -49,10 +49,11 @@ public class UIToggle : MonoBehaviour
 		}
 	}
 
+	// A tap flips it; the checked toggle of a group stays checked.
+	void OnClick() { if (enabled && (group == 0 || !mIsActive)) value = !mIsActive; }
+
 	void OnEnable() { list.Add(this); }
 	void OnDisable() { list.Remove(this); }
-	// A tap flips it; one of a group stays on when tapped again.
-	void OnClick() { if (enabled) value = group == 0 || !mIsActive ? !mIsActive : true; }
 }
 
 public class UISlider : MonoBehaviour
