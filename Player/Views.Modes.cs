@@ -308,7 +308,8 @@ public static partial class Views
 
 	static void PvpInGame()
 	{
-		Prefab<PvpInGameUI>("Prefab/UINew/PvpInGameUI", (go, s) =>
+		// PvpInGameUI finds every part itself; its loading panel it makes at its start.
+		Host.RegisterPrefab("Prefab/UINew/PvpInGameUI", go =>
 		{
 			GameObject cam = Part(go, "Camera", typeof(Camera), typeof(UICamera));
 			Part(cam, "DamageText");
@@ -344,6 +345,7 @@ public static partial class Views
 			}
 			Part(ready, "FX_VS_");
 			Sprites(ready, "spFadeBg");
+			go.AddComponent<PvpInGameUI>();
 		});
 		Host.RegisterPrefab("Prefab/UINew/BuffIcon", go => go.AddComponent<UISprite>());
 	}
