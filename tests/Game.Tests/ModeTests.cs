@@ -222,6 +222,58 @@ namespace Game.Tests
 			Assert.True(Shows(Quoted(TOWER + "InfinityRankPopup/ReuseScrollView/ReuseGrid/InfinityRankPopupItem(Clone)/lbPoint", rival.InfScore + Localize.Get("txt_score"))));
 		}
 
+		const string FARM = UI + "farmlobbypanel/ScrollView/Grid/";
+
+		[Fact]
+		public void J32_FarmDefenceStartsAndAPlunderOfTheListedFarmLoadsItsStage()
+		{
+			EnterLobby("champion", "champion1");
+			Account champion = Server("champion"), rival = Server("rival");
+			Click(UI + "99.MenuPanel/btnParm");
+			Click(FARM + "FarmItem01/Buttons/btnJoin");
+			// The deck of the farm record goes out on map 1: the run's window counts its time and attacks.
+			Click(UI + "farmuserpanel/Buttons/btnDef");
+			Assert.True(Wait(() => champion.Farm._IsActing == 1));
+			Assert.Equal(1, champion.Farm._MapID);
+			Assert.True(Shows(Quoted(UI + "farmuserpanel/farmuserinfowindow/lbAtkCnt", Const.FARM_ATK_CNT + "/" + Const.FARM_ATK_CNT)));
+			// The plunder map lists the running farms; the rival's team and map, then the attack: its farm stage.
+			Click(UI + "farmuserpanel/Buttons/btnAtk");
+			Assert.True(Shows(Quoted(UI + "farmworldmappanel/EnemyIcons/EnemyIcon0/lbName", "Rival")));
+			Click(UI + "farmworldmappanel/EnemyIcons/EnemyIcon0");
+			Assert.True(Shows(Quoted(UI + "farmenemypanel/lbMapName", "Rival")));
+			Click(UI + "farmenemypanel/Buttons/btnStart");
+			Assert.True(Wait(() => Application.loadedLevelName == "Farm" + rival.Farm._MapID, 20f));
+			Assert.Equal(1, champion.Farm._AttackCnt);
+			Assert.Equal(rival.FarmId, champion.FarmPlunderTarget);
+		}
+
+		[Fact]
+		public void J32_FarmRunPaysItsRewardOnceItsTimeIsUp()
+		{
+			EnterLobby("rival", "rival1");
+			Account rival = Server("rival");
+			Fx.Server.CompleteFarm("rival");
+			Assert.True(Wait(() => NotifyMgr.PTR._bIsComplateFarm));
+			int gold = rival.Info.iGold, map = rival.Farm._MapID;
+			Click(UI + "99.MenuPanel/btnParm");
+			Click(FARM + "FarmItem0" + map + "/Buttons/btnReward");
+			Assert.True(Wait(() => rival.Farm._IsActing == 0));
+			Assert.Equal(gold + FarmMapDataTblMgr.PTR.Find(map).iRewardGold, rival.Info.iGold);
+			Assert.True(Shows(Quoted(MSG + "farmlobbyrewardpopup/lbRewardGoldCnt", FarmMapDataTblMgr.PTR.Find(map).iRewardGold)));
+			Assert.Equal(rival.Info.iGold, InfoMgr.PTR._kAccountInfo.iGold);
+		}
+
+		[Fact]
+		public void J32_FarmDefenceWithAnEmptyDeckIsRefused()
+		{
+			EnterLobby("brawler", "brawler1");
+			Click(UI + "99.MenuPanel/btnParm");
+			Click(FARM + "FarmItem01/Buttons/btnJoin");
+			Click(UI + "farmuserpanel/Buttons/btnDef");
+			Assert.True(Message("용병을 장착해주세요."));
+			Assert.Equal(0, Server("brawler").Farm._IsActing);
+		}
+
 		[Fact]
 		public void J32_FarmStartFromAClientNotLoggedInIsRefused()
 		{
