@@ -255,21 +255,28 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J38_AttendancePushGivesNotifyMgrTheLoginEventDays()
+		public void J38_LoginEventPanelShowsTheDaysAndTheDayIsRewardedByMail()
 		{
-			LoginAs("tester", "tester1", () => NetworkMain.Instance.SetupAttendanceInfoCallBack(NotifyMgr.PTR.CbLoginEvent));
-			Assert.True(Wait(() => NotifyMgr.PTR._loginEventData != null));
-			I3 data = NotifyMgr.PTR._loginEventData;
-			Assert.Equal(DateTime.Today.Year, data.i1);
-			Assert.Equal(DateTime.Today.Month, data.i2);
-			Assert.Equal(Acc("tester").AttendDays, data.i3);
-			Assert.False(NotifyMgr.PTR.bIsOpenedLoginEventPanel);
+			const string EVENT = "LobbyNGUIRoot/Cam03.UI/99.MenuPanel/LoginEventPanel/";
+			Account acc = Acc("tester");
+			lock (Fx.Server.SyncRoot) { acc.AttendDays = 4; acc.LastAttend = DateTime.Today.AddDays(-1); }
+			EnterLobby();
+
+			// The first lobby of the day: the fifth day counted, its row's rubies mailed.
+			Assert.True(Wait(() => Program.Find(EVENT + "Base/lbDays") != null));
+			Assert.Equal("5" + Localize.Get("txt_time_day"), Program.Find(EVENT + "Base/lbDays").GetComponent<UILabel>().text);
+			AttendanceTbl day = null;
+			foreach (AttendanceTbl t in AttendanceTblMgr.PTR.LISTS.Values)
+				if (t.iMonth == DateTime.Today.Month && t.iCheckDays == 5) day = t;
+			Assert.True(Wait(() => PostMgr.PTR._lsPostData.Exists(p => p._StrMessage == "Attendance day 5" && p._Amount == day.iRewardRuby)));
+			Click(EVENT + "Base/spFadeBg");
+			Assert.Null(Program.Find(EVENT + "Base/lbDays"));
 
 			// Asking again the same day counts no new day.
 			NotifyMgr.PTR._loginEventData = null;
 			NetworkMain.Instance.Attend_RequestAttendanceInfo();
 			Assert.True(Wait(() => NotifyMgr.PTR._loginEventData != null));
-			Assert.Equal(data.i3, NotifyMgr.PTR._loginEventData.i3);
+			Assert.Equal(5, NotifyMgr.PTR._loginEventData.i3);
 		}
 
 		[Fact]
