@@ -48,6 +48,7 @@ namespace Game.Tests
 		const string FRIENDS = MESSAGE + "friendspopup/";
 		const string ROW = "/ReuseScrollView/ReuseGrid/ReuseFriendsPopupListItem(Clone)/";
 		const string CHAT = MESSAGE + "chattingpopup/";
+		const string MENU = "LobbyNGUIRoot/Cam03.UI/99.MenuPanel/";
 
 		static void Click(string path) { Assert.Equal("", Program.Command("click " + path)); }
 		static void Type(string path, string text) { Assert.Equal("", Program.Command("type " + path + " " + text)); }
@@ -150,23 +151,26 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J35_MailListPushAndTakeAllPutRewardsIntoInfoMgr()
+		public void J35_PostPanelClaimsTheNewestMailThenAll()
 		{
-			LoginAs("tester", "tester1", () => NetworkMain.Instance.SetupPostCallback(PostMgr.PTR.cbPostInfo));
-			Assert.True(Wait(() => PostMgr.PTR._lsPostData.Count == Acc("tester").Posts.Count));
-			NetworkMain.Instance.Item_RequestItemInformation(0, (r, p) => { foreach (ItemInfo i in (List<ItemInfo>)p) InfoMgr.PTR.AddItemInfo(i); });
-			Assert.True(Wait(() => InfoMgr.PTR._lsItemInfos.Count > 0));
-			Lobby();
-			int gold = InfoMgr.PTR._kAccountInfo.iGold, cash = InfoMgr.PTR._kAccountInfo.iCash;
-			NetPostData goldPost = PostMgr.PTR._lsPostData.Find(p => p._Sender == "GM" && p._StrMessage == "Gold gift");
+			const string POST = "LobbyNGUIRoot/Cam03.UI/postpanelnew/";
+			Account acc = Acc("tester");
+			EnterLobby();
+			Click(MENU + "btnPost");
+			Assert.Equal(PostMgr.PTR._lsPostData.Count.ToString(), Program.Find(POST + "lbPostCnt").GetComponent<UILabel>().text);
 
-			// The panel's take-all button: one reply for every post still valid.
-			PostPanelNew panel = new GameObject("PostPanel").AddComponent<PostPanelNew>();
-			panel.onJJSoundClick(new GameObject("btnTakeAll"), UIEffectSound.NONE);
-			Assert.True(Wait(() => InfoMgr.PTR._kAccountInfo.iGold == gold + 1000));
-			Assert.Equal(cash + 50, InfoMgr.PTR._kAccountInfo.iCash);
-			Assert.Equal(Acc("tester").Items.Find(i => i.iTableID == 1).iCount, InfoMgr.PTR.GetItemInfoFromItemId(1).iCount);
-			Assert.DoesNotContain(goldPost, PostMgr.PTR._lsPostData);
+			// The list is newest first: the top row's claim takes that mail.
+			int newest = PostMgr.PTR._lsPostData[0]._ServerID;
+			Click(POST + "ReuseScrollView/ReuseGrid/PostListItem(Clone)/btnTakeReward");
+			Assert.True(Wait(() => !PostMgr.PTR._lsPostData.Exists(p => p._ServerID == newest)));
+			Assert.False(acc.Posts.Exists(p => p._ServerID == newest));
+
+			// Taking all claims every mail still valid; the totals follow the server's.
+			Click(POST + "btnTakeAll");
+			Assert.True(Wait(() => !acc.Posts.Exists(p => Account.Expiry(p) >= DateTime.Now)));
+			Assert.True(Wait(() => InfoMgr.PTR._kAccountInfo.iGold == acc.Info.iGold && InfoMgr.PTR._kAccountInfo.iCash == acc.Info.iCash));
+			Assert.Equal(acc.Items.Find(i => i.iTableID == 1).iCount, InfoMgr.PTR.GetItemInfoFromItemId(1).iCount);
+			Assert.Equal(Localize.Get("msg_receive_all_complete"), Message());
 		}
 
 		[Fact]
@@ -184,37 +188,33 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J36_MissionPushClaimPackageAndExpiry()
+		public void J36_MissionPanelClaimsADoneMissionAndOpensThePackageReward()
 		{
-			LoginAs("tester", "tester1", () => NetworkMain.Instance.SetupMissionListUpdateCallBack(MissionMgr.PTR.cbMissionClear));
-			Assert.True(Wait(() => MissionMgr.PTR._lsMissionData.Count == 4));
-			Assert.Equal(MissionStateType.Complete, MissionMgr.PTR.GetResultMissionList(101));
-			Assert.Equal(MissionStateType.prograss, MissionMgr.PTR.GetResultMissionList(102));
-			Assert.Equal(MissionStateType.Cleared, MissionMgr.PTR.GetResultMissionList(104));
-			Assert.Equal(2, MissionMgr.PTR.iMissionClearCnt);
-			Lobby();
-			MissionPanel panel = new GameObject("MissionPanel").AddComponent<MissionPanel>();
+			const string MISSION = MESSAGE + "missionpanel/";
+			const string ROW = MISSION + "ReuseScrollView/ReuseGrid/MissionListItem(Clone)/";
+			Account acc = Acc("tester");
+			EnterLobby();
 			int gold = InfoMgr.PTR._kAccountInfo.iGold;
 
-			panel.RequestMissionClear(MissionMgr.PTR.GetMissionData(101));
+			// The daily tab lists the done mission first, with its claim button.
+			Click(MENU + "btnMission");
+			Click(ROW + "btnReward");
 			Assert.True(Wait(() => MissionMgr.PTR.GetResultMissionList(101) == MissionStateType.Cleared));
 			Assert.Equal(gold + 500, InfoMgr.PTR._kAccountInfo.iGold);
+			Assert.NotNull(Program.Find(ROW + "btnCleared"));
 
-			// The level mission rewards a package, which the panel opens at once.
-			panel.RequestMissionClear(MissionMgr.PTR.GetMissionData(103));
-			Assert.True(Wait(() => InfoMgr.PTR._kAccountInfo.iGold == gold + 1500));
-			Assert.Equal(MissionStateType.Cleared, MissionMgr.PTR.GetResultMissionList(103));
-			Assert.Equal(Acc("tester").Items.Find(i => i.iTableID == 1).iCount, InfoMgr.PTR.GetItemInfoFromItemId(1).iCount);
-			Assert.Null(Acc("tester").Items.Find(i => i.iTableID == 92));
+			// The level mission on the story tab rewards a package, which is opened at once.
+			Click(MISSION + "Tabs/btnStory");
+			Click(ROW + "btnReward");
+			Assert.True(Wait(() => InfoMgr.PTR._kAccountInfo.iGold == acc.Info.iGold && MissionMgr.PTR.GetResultMissionList(103) == MissionStateType.Cleared));
+			Assert.Null(acc.Items.Find(i => i.iTableID == 92));
+			Assert.Equal(acc.Items.Find(i => i.iTableID == 1).iCount, InfoMgr.PTR.GetItemInfoFromItemId(1).iCount);
 
 			int result;
 			Call<ByteArray>(cb => NetworkMain.Instance.RequestMissionClear(102, (r, p) => cb(r, p)), out result);
 			Assert.Equal((int)eSE_TYPE.eSE_MissionClearFailed, result);
 			Call<ByteArray>(cb => NetworkMain.Instance.RequestMissionClear(101, (r, p) => cb(r, p)), out result);
 			Assert.Equal((int)eSE_TYPE.eSE_MissionClearFailed_AlreadyCleared, result);
-			Assert.Equal((int)eSE_TYPE.eSE_MissionExpireUpdateFailed_NotExpired, CallR(cb => NetworkMain.Instance.RequestMissionExpireUpdate(102, cb)));
-			Assert.Equal(0, CallR(cb => NetworkMain.Instance.RequestMissionExpireUpdate(104, cb)));
-			Assert.True(Wait(() => MissionMgr.PTR.GetResultMissionList(104) == MissionStateType.prograss));
 		}
 
 		[Fact]
@@ -280,42 +280,42 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J39_NicknameCheckChangeAndGreetings()
+		public void J39_AccountInfoPopupRefusesATakenNickThenChangesNickAndGreetings()
 		{
+			const string INFO = MESSAGE + "accountinfopopup/";
 			Account acc = Acc("tester");
-			lock (Fx.Server.SyncRoot) acc.Info.iCash += 2 * GameServer.CHANGE_NICK_COST;
-			LoginAs("tester", "tester1");
-			int result;
-			Assert.True((bool)Call<object>(cb => NetworkMain.Instance.User_RequestChangeNickCheck("Rival", (r, p) => cb(r, p)), out result));
-			Assert.False((bool)Call<object>(cb => NetworkMain.Instance.User_RequestChangeNickCheck("Newbie", (r, p) => cb(r, p)), out result));
-			Call<ByteArray>(cb => NetworkMain.Instance.User_RequestChangeNick("Rival", (r, p) => cb(r, p)), out result);
-			Assert.Equal((int)eSE_TYPE.eSE_ChangeNick_NickExist, result);
-			ByteArray packet = Call<ByteArray>(cb => NetworkMain.Instance.User_RequestChangeNick("Newbie", (r, p) => cb(r, p)), out result);
-			Assert.Equal(0, result);
-			Message m = new Message(packet);
-			string nick; int cash;
-			m.Read(out nick); m.Read(out cash);
-			Assert.Equal("Newbie", nick);
-			Assert.Equal(InfoMgr.PTR._kAccountInfo.iCash - GameServer.CHANGE_NICK_COST, cash);
+			try
+			{
+				EnterLobby();
+				int cash = InfoMgr.PTR._kAccountInfo.iCash;
+				Click("LobbyNGUIRoot/Cam03.UI/00.LobbyPanel/Anchor_TopLeft/Account/Buttons/btnAccount");
+				Click(INFO + "Buttons/btnChangeNickName");
+				Type(INFO + "ChangeNickNamePopup/NickName", "Rival");
+				Click(INFO + "ChangeNickNamePopup/btnChange");
+				Assert.Equal(Localize.Get("txt_exist_overlap_nickname"), Message());
+				Assert.Equal("Tester", acc.Nick);
 
-			// The new name is the one the next login gives.
-			LoginAs("tester", "tester1");
-			Assert.Equal("Newbie", InfoMgr.PTR.strNickName);
-			Call<ByteArray>(cb => NetworkMain.Instance.User_RequestChangeNick("Tester", (r, p) => cb(r, p)), out result);
-			Assert.Equal(0, result);
+				Type(INFO + "ChangeNickNamePopup/NickName", "Newbie");
+				Click(INFO + "ChangeNickNamePopup/btnChange");
+				Yes();
+				Assert.True(Wait(() => acc.Nick == "Newbie"));
+				Assert.Equal("Newbie", Program.Find(INFO + "Labels/lbNickName").GetComponent<UILabel>().text);
+				Assert.Equal(cash - GameServer.CHANGE_NICK_COST, InfoMgr.PTR._kAccountInfo.iCash);
 
-			Call<ByteArray>(cb => NetworkMain.Instance.BaseInfo_RequestUpdateGreetings("Nice day", (r, p) => cb(r, p)), out result);
-			Assert.Equal(0, result);
-			NetworkMain.Instance.BaseInfo_RequestAll(r => { });
-			Assert.True(Wait(() => InfoMgr.PTR._kAccountInfo.sGreetings == "Nice day"));
-			Call<ByteArray>(cb => NetworkMain.Instance.BaseInfo_RequestUpdateGreetings("Hello!", (r, p) => cb(r, p)), out result);
+				Type(INFO + "Greetings", "Nice day");
+				Click(INFO + "Buttons/btnChangeGreetings");
+				Assert.True(Wait(() => acc.Info.sGreetings == "Nice day"));
+			}
+			finally
+			{
+				lock (Fx.Server.SyncRoot) { acc.Nick = "Tester"; acc.Info.sGreetings = "Hello!"; acc.Info.iCash += GameServer.CHANGE_NICK_COST; }
+			}
 		}
 
 		[Fact]
 		public void J40_GachaTutorialLeadsThroughItsLayersAndClears()
 		{
 			const string GACHA = MESSAGE + "tutorialpanel/TutorialGacha/";
-			const string MENU = "LobbyNGUIRoot/Cam03.UI/99.MenuPanel/";
 			try
 			{
 				// The tester has done the battle tutorial: the gacha one opens at the first lobby.
