@@ -241,13 +241,17 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J37_CouponEventsAndRedeemSendTheRewardByMail()
+		public void J37_CouponPanelListsTheSeededEventsAndACouponIsRedeemedOnceByMail()
 		{
-			LoginAs("tester", "tester1", () => NetworkMain.Instance.SetupPostCallback(PostMgr.PTR.cbPostInfo));
-			int result;
-			List<NetCouponEventInfo> events = Call<object>(cb => NetworkMain.Instance.RequestCouponEventInfo((r, p) => cb(r, p)), out result) as List<NetCouponEventInfo>;
-			Assert.Equal(0, result);
-			byte type = events[0]._CouponType;
+			const string COUPON = "LobbyNGUIRoot/Cam03.UI/optionpopup/CouponPanel/";
+			EnterLobby();
+			Click(LOBBY + "btn_option");
+			Click("LobbyNGUIRoot/Cam03.UI/optionpopup/AccountSetting/btnInputCode");
+			Assert.True(Wait(() => Program.Find(COUPON + "ScrollView/Grid/CouponButton(Clone)") != null));
+			Assert.Equal("Welcome", Program.Find(COUPON + "ScrollView/Grid/CouponButton(Clone)/lbTitle").GetComponent<UILabel>().text);
+
+			// The code is sent for the event's type (the panel's code entry is not reached: its input has no label in the view).
+			byte type = Fx.Server.CouponEvents[0]._CouponType;
 			Assert.Equal((int)eSE_TYPE.eSE_CouponRewardFailed_NotExistCoupon, CallR(cb => NetworkMain.Instance.RequestCouponReward(type, "NOPE", cb)));
 			Assert.Equal(0, CallR(cb => NetworkMain.Instance.RequestCouponReward(type, "WELCOME100", cb)));
 			Assert.True(Wait(() => PostMgr.PTR._lsPostData.Exists(p => p._StrMessage == "Coupon WELCOME100" && p._Amount == 100)));
