@@ -84,7 +84,7 @@ public static partial class Views
 			Part(go, "UserPvpInfos/btnReflashList/spDim");
 			Part(go, "MoveNotice/lbNotice", typeof(UILabel));
 			Script<MoveNotice>(Part(go, "MoveNotice"));
-			foreach (string b in new[] { "btnRank", "btnTeamManage", "btnReward", "btnReceiveReward" }) Part(go, "Buttons/" + b);
+			foreach (string b in new[] { "btnRank", "btnTeamManage", "btnReward", "btnReceiveReward", "btnPvpShop" }) Part(go, "Buttons/" + b);
 			// The squad toggles, in the order of PvpSquadType from ATTACK.
 			foreach (string b in new[] { "btnTypeAtk", "btnTypeDef", "btnTypeBalance" }) Part(go, "MyPvpInfo/Buttons/" + b, typeof(UIToggle));
 		});
@@ -133,7 +133,7 @@ public static partial class Views
 			Part(go, "BossInfo/slSeasonTimerGauge", typeof(UISlider));
 			Part(go, "PopupBtnStart/btnOk");
 			Script<MoveNotice>(Part(go, "MoveNotice"));
-			foreach (string b in new[] { "btnRank", "btnTeam", "btnStart" }) Part(go, "Buttons/" + b, typeof(EpicButton));
+			foreach (string b in new[] { "btnRank", "btnTeam", "btnStart", "btnShop" }) Part(go, "Buttons/" + b, typeof(EpicButton));
 		});
 		Prefab<UIWbPersonalRecordPanel>("Prefab/UINew/UIWbPersonalRecordPanel", (go, s) =>
 		{
@@ -308,7 +308,8 @@ public static partial class Views
 
 	static void PvpInGame()
 	{
-		Prefab<PvpInGameUI>("Prefab/UINew/PvpInGameUI", (go, s) =>
+		// PvpInGameUI finds every part itself; its loading panel it makes at its start.
+		Host.RegisterPrefab("Prefab/UINew/PvpInGameUI", go =>
 		{
 			GameObject cam = Part(go, "Camera", typeof(Camera), typeof(UICamera));
 			Part(cam, "DamageText");
@@ -344,6 +345,7 @@ public static partial class Views
 			}
 			Part(ready, "FX_VS_");
 			Sprites(ready, "spFadeBg");
+			go.AddComponent<PvpInGameUI>();
 		});
 		Host.RegisterPrefab("Prefab/UINew/BuffIcon", go => go.AddComponent<UISprite>());
 	}

@@ -1,8 +1,7 @@
 // Stand-in game server: heroes, items, mercenaries, transformers and teams (jobs J16 to J23).
 // Prices, costs, materials and results come from the table rows the client's screens read; every
 // reply is laid out as the client's screen reads it. Invented values: a decomposition gives one
-// of the item table's destroy result; an exp potion gives 100 exp; a slot purchase adds 6 slots
-// for 100 rubies, up to 200.
+// of the item table's destroy result; an exp potion gives 100 exp.
 using System.Collections.Generic;
 using Nettention.Proud;
 
@@ -10,7 +9,8 @@ namespace StandInServer
 {
 	public partial class GameServer
 	{
-		// A hero costs 100 rubies and a team-buff slot 100 a slot open, as HeroSelect and BuySuppoterSlotPopup show.
+		// A hero costs 100 rubies, a team-buff slot 100 a slot open, and a slot purchase adds 6 slots for 100
+		// rubies up to 200, as HeroSelect, BuySuppoterSlotPopup and PurchaseInvenSlotPopup show.
 		public const int ExpPerPotion = 100, NewHeroRuby = 100, SlotRuby = 100, SlotStep = 6, SlotMax = 200, LockedBuff = -99999;
 
 		static ItemTbl ItemRow(int id) { ItemTblMgr.PTR.Init(); return ItemTblMgr.PTR.Find(id); }
@@ -274,7 +274,7 @@ namespace StandInServer
 				if (grow != null) stones.Add(new KeyValuePair<int, int>(grow.ienchant_statstone_id, grow.ienchant_starstone_amount));
 				int result = Result(acc);
 				if (result == 0 && item == null) result = (int)eSE_TYPE.eSE_ItemEnchantUpFailed_ItemNotFound;
-				else if (result == 0 && grow == null) result = (int)eSE_TYPE.eSE_ItemEnchantUpFailed_LimitEnchant;
+				else if (result == 0 && (grow == null || item.iEnchant >= ItemRow(item.iTableID).iinfo_limit_enchant)) result = (int)eSE_TYPE.eSE_ItemEnchantUpFailed_LimitEnchant;
 				else if (result == 0 && !Has(acc, stones)) result = (int)eSE_TYPE.eSE_ItemEnchantUpFailed_LimitItem;
 				else if (result == 0 && !Spend(acc, grow.ienchant_need_gold)) result = (int)eSE_TYPE.eSE_ItemEnchantUpFailed_LimitGold;
 				Message m = new Message();
