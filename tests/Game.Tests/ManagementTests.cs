@@ -93,6 +93,10 @@ namespace Game.Tests
 			Assert.Equal("msg_item_equip_completed", Text(Msg));
 			Assert.Equal(140, hero.pEquip.iHelm);
 			Assert.Equal(hp + 30, hero.pStats.pMax.iHp);
+
+			// The message's OK opens the hero screen, whose status shows the new maximum.
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/MessageBox/btn_ok");
+			Assert.Equal((hp + 30).ToString(), Text("LobbyNGUIRoot/Cam03.UI/teammgmt/HeroStatus/Status/Value/lbHealthPoint"));
 			Assert.Equal(140, Tester.Heroes[0].pEquip.iHelm);
 
 
@@ -149,29 +153,57 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J19_CostsComeFromTheLevelAndGrowRows()
+		public void J19_LevelUpEnchantCombineAndSlotsFromTheInventory()
+		{
+			lock (Fx.Server.SyncRoot) { Tester.Info.iGold = 50000; Tester.Info.iCash = 300; }
+			OpenInventory();
+			AccountInfo mine = InfoMgr.PTR._kAccountInfo;
+			int gold = mine.iGold, stones = Item(120).iCount;
+			Pick(112);
+			Program.Command("click " + Inven + "ItemInfo/Buttons/btnLevelUp");
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/itemlvupview/btnLevelUp");
+			Assert.Equal(2, Item(112).iLv);
+			Assert.Equal(gold - ItemLevelTblMgr.PTR.Find(2).iHeroItemLvCost, mine.iGold);
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/itemlvupview/Base/spFadeBg");
+
+			gold = mine.iGold;
+			Program.Command("click " + Inven + "ItemInfo/Buttons/btnEnchant");
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/itemevolveview/btnOk");
+			ItemGrowTbl grow = InfoMgr.PTR.GetItemGrowTbl(21130362, 1);
+			Assert.Equal(1, Item(112).iEnchant);
+			Assert.Equal(gold - grow.ienchant_need_gold, mine.iGold);
+			Assert.Equal(stones - grow.ienchant_starstone_amount, Tester.Items.Find(i => i.iServerId == 120).iCount);
+			Assert.Equal(Tester.Info.iGold, mine.iGold);
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/resultpopup/spTouchBg");
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/itemevolveview/Base/spFadeBg");
+
+			// Combining below the item's enchant limit, with no materials: the code's lack message.
+			Program.Command("click " + Inven + "ItemInfo/Buttons/btnCombine");
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/itemcombinepopup/btnCombine");
+			Assert.Equal(Localize.Get("msg_lack_of_material") + "\n" + Localize.Get("msg_enchant_is_low_level"), Text(Msg));
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/MessageBox/btn_ok");
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/itemcombinepopup/spFadeBg");
+
+			// Six more item slots for 100 rubies, as PurchaseInvenSlotPopup shows.
+			int slots = mine.iItemInventoryMax, cash = mine.iCash;
+			Program.Command("click " + Inven + "TotalItemCount/btnPlus");
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/purchaseinvenslotpopup/btnOk");
+			Assert.Equal(slots + GameServer.SlotStep, mine.iItemInventoryMax);
+			Assert.Equal(cash - GameServer.SlotRuby, mine.iCash);
+			Assert.EndsWith("/" + mine.iItemInventoryMax, Text(Inven + "TotalItemCount/lbCount"));
+		}
+
+		[Fact]
+		public void J19_CombineMakesTheRowsNextGradeAndLimitsAreRefused()
 		{
 			for (int sid = 150; sid < 155; ++sid) Give(sid, 21130362);
 			SeededLobby();
-			int gold = Tester.Info.iGold, stones = Tester.Items.Find(i => i.iTableID == 70).iCount;
 			int r;
-			Call<ByteArray>(cb => Net.Item_RequestItemLevelUp(112, 3, (x, p) => cb(x, p)), out r);
-			Assert.Equal(0, r);
-			Assert.Equal(gold - ItemLevelTblMgr.PTR.Find(2).iHeroItemLvCost - ItemLevelTblMgr.PTR.Find(3).iHeroItemLvCost, Tester.Info.iGold);
-			Call<ByteArray>(cb => Net.Item_RequestItemLevelUp(112, 11, (x, p) => cb(x, p)), out r);
-			Assert.Equal((int)eSE_TYPE.eSE_ItemLevelFailed_LevelError, r);
-
-			gold = Tester.Info.iGold;
-			Call<ByteArray>(cb => Net.Item_RequestItemEnchantUp(112, (x, p) => cb(x, p)), out r);
-			Assert.Equal(0, r);
-			ItemGrowTbl grow = InfoMgr.PTR.GetItemGrowTbl(21130362, 1);
-			Assert.Equal(gold - grow.ienchant_need_gold, Tester.Info.iGold);
-			Assert.Equal(stones - grow.ienchant_starstone_amount, Tester.Items.Find(i => i.iTableID == 70).iCount);
-
-			// Five helms make one of the helm row's next grade.
 			Call<ByteArray>(cb => Net.Item_RequestItemCompound(150, 151, 152, 153, 154, (x, p) => cb(x, p)), out r);
 			Assert.Equal(0, r);
 			Assert.Contains(Tester.Items, i => i.iTableID == ItemTblMgr.PTR.Find(21130362).iNextGradeID);
+			Call<ByteArray>(cb => Net.Item_RequestItemLevelUp(112, 11, (x, p) => cb(x, p)), out r);
+			Assert.Equal((int)eSE_TYPE.eSE_ItemLevelFailed_LevelError, r);
 
 			// Too little gold: refused, nothing taken.
 			lock (Fx.Server.SyncRoot) Tester.Info.iGold = 10;
