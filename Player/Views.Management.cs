@@ -11,6 +11,7 @@ public static partial class Views
 		Inventory();
 		ItemPopups();
 		HeroScreen();
+		HeroSkills();
 	}
 
 	/// <summary>The effect templates the management screens and their result popups copy (ResourceMgr's effect
@@ -20,7 +21,7 @@ public static partial class Views
 		Scene("Lobby", () =>
 		{
 			foreach (string name in new[] { "FX_ItemUP", "FX_UI_ItemEnchat", "FX_Item_Compose", "FX_ItemSlot", "FX_MonsterLevelUp", "FX_MonsterUp",
-				"FX_UI_SkillLevelup_Mon", "FX_Transformer_Compose", "FX_Transformer_UP", "Gacha_FX01_A", "Gacha_FX01_B" })
+				"FX_UI_SkillLevelup_Mon", "FX_Transformer_Compose", "FX_Transformer_UP", "Gacha_FX01_A", "Gacha_FX01_B", "FX_UI_SkillLevelup" })
 				if (!ResourceMgr.PTR._lsEffects.Exists(e => e != null && e.name == name))
 				{
 					GameObject fx = new GameObject(name);
@@ -237,6 +238,37 @@ public static partial class Views
 				Part(inven, "Buttons/" + b + "/spDim", typeof(UISprite));
 			Parts(inven, null, "EmptyInventory/btnShortcut", "RequestSelectItem");
 			Script<HeroInventory>(inven);
+		});
+	}
+
+	/// <summary>The hero's skills (HeroSkillManager, opened by the hero status's skill button): level-up list,
+	/// swap and the level-up popup; SkillLevelUpWidget the list's row.</summary>
+	static void HeroSkills()
+	{
+		Prefab<SkillLevelUpWidget>("Prefab/UINew/SkillLevelUpWidget", (go, s) =>
+		{
+			Parts(go, typeof(UILabel), "lbLvAndName", "lbCoolTime", "lbPrice");
+			Parts(go, null, "btnUpgrade", "spBtnLock", "Effect");
+			SkillSlotView(go, "SkillSlot");
+		});
+		Prefab<HeroSkillManager>("Prefab/UINew/HeroSkillManager", (go, s) =>
+		{
+			GameObject up = Part(go, "HeroSkillLevelUp");
+			Part(up, "ScrollView/Grid", typeof(UIGrid));
+			Part(up, "btnSwap");
+			Script<HeroSkillLevelUp>(up);
+			GameObject swap = Part(go, "HeroSkillSwap");
+			SkillSlotView(swap, "SkillList/Child/SkillSlot");
+			Part(swap, "SkillList/ScrollView/Grid", typeof(UIGrid));
+			Part(swap, "HeroSkillInfo/spSkillIcon", typeof(UISprite));
+			Parts(swap, typeof(UILabel), "HeroSkillInfo/lbLvAndName", "HeroSkillInfo/lbCoolTime", "HeroSkillInfo/lbDesc", "lbNotice");
+			for (int i = 0; i < (int)SkillType.MAX; ++i) SkillSlotView(swap, "EquipSkill/SkillSlot" + i);
+			Script<HeroSkillSwap>(swap);
+			GameObject popup = Part(go, "HeroSkillLevelUpPopup");
+			Parts(popup, typeof(UILabel), "lbSkillName", "lbPrevLv", "lbAfterLv", "lbPrevStat01", "lbPrevStat02", "lbAfterStat01", "lbAfterStat02", "spPrice");
+			Parts(popup, typeof(UISprite), "spPriceIcon", "spSkillIcon");
+			Parts(popup, null, "btnOk", "Base/spFadeBg");
+			Script<HeroSkillLevelUpPopup>(popup);
 		});
 	}
 }

@@ -216,6 +216,15 @@ namespace Game.Tests
 		public void J20_SkillLevelUpCostsItsLevelRow()
 		{
 			SeededLobby();
+			// The hero screen's skill button opens the skill list: a row a skill of the played hero, priced
+			// from its level row.
+			Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btnHero");
+			Program.Command("click LobbyNGUIRoot/Cam03.UI/teammgmt/HeroStatus/Buttons/btnSkill");
+			string list = Program.Show();
+			// The hero's first skill heads the list, then the tester's two skills.
+			Assert.Equal(3, Program.Find("LobbyNGUIRoot/Cam06.Message/heroskillmanager/HeroSkillLevelUp/ScrollView/Grid").transform.childCount);
+			Assert.Contains("skilllevelupwidget/lbPrice \"" + HeroSkillManager.GetSkillLevelUpCost(new NetSkillData { iTableID = 10011, iLevel = 2 }) + "\"", list);
+
 			NetSkillData skill = Tester.Skills.Find(s => s.iServerID == 401);
 			int gold = Tester.Info.iGold, level = skill.iLevel;
 			int cost = HeroSkillManager.GetSkillLevelUpCost(new NetSkillData { iTableID = skill.iTableID, iLevel = level + 1 });
