@@ -12,6 +12,7 @@ public static partial class Views
 		ItemPopups();
 		HeroScreen();
 		HeroSkills();
+		TeamScreen();
 	}
 
 	/// <summary>The effect templates the management screens and their result popups copy (ResourceMgr's effect
@@ -269,6 +270,37 @@ public static partial class Views
 			Parts(popup, typeof(UISprite), "spPriceIcon", "spSkillIcon");
 			Parts(popup, null, "btnOk", "Base/spFadeBg");
 			Script<HeroSkillLevelUpPopup>(popup);
+		});
+	}
+
+	/// <summary>The team screen (lobby key Team, TeamManage): the deck's hero, transformer and mercenaries, the
+	/// three supporters, the selected character's info, the deck tabs and the buff slot purchase.</summary>
+	static void TeamScreen()
+	{
+		Prefab<TeamManage>("Prefab/UINew/TeamManage", (go, s) =>
+		{
+			Part(go, "ActiveTeam/Hero/spHeroIcon", typeof(UISprite), typeof(BoxCollider));
+			Parts(go, typeof(UILabel), "ActiveTeam/Hero/lbHeroLevelName", "ActiveTeam/lbBattlePointValue", "ActiveTeam/Base/lbTitle",
+				"ActiveTeam/Tabs/spTab1/lbText", "ActiveTeam/Tabs/spTab2/lbText", "CharacterInfo/lbName", "CharacterInfo/Status/lbStatusValue1",
+				"CharacterInfo/Status/lbStatusValue2", "CharacterInfo/SuppoterSkill/lbDescription");
+			foreach (string slot in new[] { "SlotTransformer", "SlotMerc01", "SlotMerc02" }) Part(go, "ActiveTeam/Slots/" + slot + "/ItemSlotPivot");
+			foreach (string sup in new[] { "Supporter1st", "Supporter2st", "Supporter3st" })
+			{
+				GameObject slot = Part(go, "Suppoters/Slots/" + sup, typeof(BoxCollider));
+				Part(slot, "ItemSlotPivot");
+				Parts(slot, typeof(UILabel), "Labels/lbGrade", "Labels/lbLevel", "Labels/lbEmpty", "Labels/lbLock", "Labels/lbBan");
+			}
+			Part(go, "CharacterInfo/IconSlot/ItemSlotPivot");
+			Part(go, "CharacterInfo/btnChange/spDim", typeof(UISprite));
+			foreach (string page in new[] { "page1", "page2", "page3" }) Part(go, "Page/" + page, typeof(UIToggle));
+			foreach (string tab in new[] { "tabHero", "tabMercenary", "tabTransformer", "tabRebirth" }) Part(go, "Tabs/" + tab);
+			GameObject buy = Part(go, "BuySuppoterSlotPopup");
+			Part(buy, "Cost/lbCost", typeof(UILabel));
+			Parts(buy, null, "Base/spFade", "btnCancel", "btnBuy");
+			Script<BuySuppoterSlotPopup>(buy);
+			buy.SetActive(false);
+			Part(go, "MoveNotice/lbNotice", typeof(UILabel));
+			Script<MoveNotice>(Part(go, "MoveNotice"));
 		});
 	}
 }
