@@ -11,6 +11,8 @@ public static partial class Views
 		Inventory();
 		ItemPopups();
 		HeroScreen();
+		HeroSkills();
+		TeamScreen();
 	}
 
 	/// <summary>The effect templates the management screens and their result popups copy (ResourceMgr's effect
@@ -20,7 +22,7 @@ public static partial class Views
 		Scene("Lobby", () =>
 		{
 			foreach (string name in new[] { "FX_ItemUP", "FX_UI_ItemEnchat", "FX_Item_Compose", "FX_ItemSlot", "FX_MonsterLevelUp", "FX_MonsterUp",
-				"FX_UI_SkillLevelup_Mon", "FX_Transformer_Compose", "FX_Transformer_UP", "Gacha_FX01_A", "Gacha_FX01_B" })
+				"FX_UI_SkillLevelup_Mon", "FX_Transformer_Compose", "FX_Transformer_UP", "Gacha_FX01_A", "Gacha_FX01_B", "FX_UI_SkillLevelup" })
 				if (!ResourceMgr.PTR._lsEffects.Exists(e => e != null && e.name == name))
 				{
 					GameObject fx = new GameObject(name);
@@ -237,6 +239,68 @@ public static partial class Views
 				Part(inven, "Buttons/" + b + "/spDim", typeof(UISprite));
 			Parts(inven, null, "EmptyInventory/btnShortcut", "RequestSelectItem");
 			Script<HeroInventory>(inven);
+		});
+	}
+
+	/// <summary>The hero's skills (HeroSkillManager, opened by the hero status's skill button): level-up list,
+	/// swap and the level-up popup; SkillLevelUpWidget the list's row.</summary>
+	static void HeroSkills()
+	{
+		Prefab<SkillLevelUpWidget>("Prefab/UINew/SkillLevelUpWidget", (go, s) =>
+		{
+			Parts(go, typeof(UILabel), "lbLvAndName", "lbCoolTime", "lbPrice");
+			Parts(go, null, "btnUpgrade", "spBtnLock", "Effect");
+			SkillSlotView(go, "SkillSlot");
+		});
+		Prefab<HeroSkillManager>("Prefab/UINew/HeroSkillManager", (go, s) =>
+		{
+			GameObject up = Part(go, "HeroSkillLevelUp");
+			Part(up, "ScrollView/Grid", typeof(UIGrid));
+			Part(up, "btnSwap");
+			Script<HeroSkillLevelUp>(up);
+			GameObject swap = Part(go, "HeroSkillSwap");
+			SkillSlotView(swap, "SkillList/Child/SkillSlot");
+			Part(swap, "SkillList/ScrollView/Grid", typeof(UIGrid));
+			Part(swap, "HeroSkillInfo/spSkillIcon", typeof(UISprite));
+			Parts(swap, typeof(UILabel), "HeroSkillInfo/lbLvAndName", "HeroSkillInfo/lbCoolTime", "HeroSkillInfo/lbDesc", "lbNotice");
+			for (int i = 0; i < (int)SkillType.MAX; ++i) SkillSlotView(swap, "EquipSkill/SkillSlot" + i);
+			Script<HeroSkillSwap>(swap);
+			GameObject popup = Part(go, "HeroSkillLevelUpPopup");
+			Parts(popup, typeof(UILabel), "lbSkillName", "lbPrevLv", "lbAfterLv", "lbPrevStat01", "lbPrevStat02", "lbAfterStat01", "lbAfterStat02", "spPrice");
+			Parts(popup, typeof(UISprite), "spPriceIcon", "spSkillIcon");
+			Parts(popup, null, "btnOk", "Base/spFadeBg");
+			Script<HeroSkillLevelUpPopup>(popup);
+		});
+	}
+
+	/// <summary>The team screen (lobby key Team, TeamManage): the deck's hero, transformer and mercenaries, the
+	/// three supporters, the selected character's info, the deck tabs and the buff slot purchase.</summary>
+	static void TeamScreen()
+	{
+		Prefab<TeamManage>("Prefab/UINew/TeamManage", (go, s) =>
+		{
+			Part(go, "ActiveTeam/Hero/spHeroIcon", typeof(UISprite), typeof(BoxCollider));
+			Parts(go, typeof(UILabel), "ActiveTeam/Hero/lbHeroLevelName", "ActiveTeam/lbBattlePointValue", "ActiveTeam/Base/lbTitle",
+				"ActiveTeam/Tabs/spTab1/lbText", "ActiveTeam/Tabs/spTab2/lbText", "CharacterInfo/lbName", "CharacterInfo/Status/lbStatusValue1",
+				"CharacterInfo/Status/lbStatusValue2", "CharacterInfo/SuppoterSkill/lbDescription");
+			foreach (string slot in new[] { "SlotTransformer", "SlotMerc01", "SlotMerc02" }) Part(go, "ActiveTeam/Slots/" + slot + "/ItemSlotPivot");
+			foreach (string sup in new[] { "Supporter1st", "Supporter2st", "Supporter3st" })
+			{
+				GameObject slot = Part(go, "Suppoters/Slots/" + sup, typeof(BoxCollider));
+				Part(slot, "ItemSlotPivot");
+				Parts(slot, typeof(UILabel), "Labels/lbGrade", "Labels/lbLevel", "Labels/lbEmpty", "Labels/lbLock", "Labels/lbBan");
+			}
+			Part(go, "CharacterInfo/IconSlot/ItemSlotPivot");
+			Part(go, "CharacterInfo/btnChange/spDim", typeof(UISprite));
+			foreach (string page in new[] { "page1", "page2", "page3" }) Part(go, "Page/" + page, typeof(UIToggle));
+			foreach (string tab in new[] { "tabHero", "tabMercenary", "tabTransformer", "tabRebirth" }) Part(go, "Tabs/" + tab);
+			GameObject buy = Part(go, "BuySuppoterSlotPopup");
+			Part(buy, "Cost/lbCost", typeof(UILabel));
+			Parts(buy, null, "Base/spFade", "btnCancel", "btnBuy");
+			Script<BuySuppoterSlotPopup>(buy);
+			buy.SetActive(false);
+			Part(go, "MoveNotice/lbNotice", typeof(UILabel));
+			Script<MoveNotice>(Part(go, "MoveNotice"));
 		});
 	}
 }
