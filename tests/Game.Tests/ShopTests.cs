@@ -264,4 +264,90 @@ namespace Game.Tests
 			SameAsServer();
 		}
 	}
+
+	public class PurchaseShopTests : ShopTests
+	{
+		public PurchaseShopTests(GameFixture fx) : base(fx) { }
+
+		[Fact]
+		public void J27_CashAndPackagesComeBackUnpaid()
+		{
+			Enter();
+			int cash = Mine.iCash;
+			// 100 rubies for money: the store stand-in leaves it unpaid, the server says so, no ruby comes.
+			Click(UI + "00.LobbyPanel/Anchor_TopRight/3.Jewelry/btn_jwShop");
+			Assert.Contains("totalshop/Tabs/tabRuby [on]", Program.Show());
+			Click(Shop + "RubyShop/ScrollView/Grid/ShopGoods(Clone)/btnBuy");
+			Click(Shop + "BuyCheckPopup/Buttons/btnOk");
+			Program.Command("wait 1");
+			Assert.Equal(eSE_TYPE.eSE_ExShopBuyCashFailed.ToString(), Label(Message));
+			Click("LobbyNGUIRoot/Cam06.Message/MessageBox/btn_ok");
+
+			// The growth package: its contents first, then the same unpaid answer.
+			Click(Shop + "Tabs/tabPackage");
+			string popup = "LobbyNGUIRoot/Cam06.Message/packagecomponentspopup/";
+			Tap(Shop + "PackageShop/ScrollView/Grid", 1, "btnBuy");
+			Assert.Contains("packagecomponentspopup/ScrollView/Grid/PackageComponent(Clone)/lbName", Program.Show());
+			Click(popup + "Buttons/btnBuy");
+			Program.Command("wait 1");
+			Assert.Equal(eSE_TYPE.eSE_ExShopBuyPackageFailed.ToString(), Label(Message));
+			Click("LobbyNGUIRoot/Cam06.Message/MessageBox/btn_ok");
+
+			// The starter package is bought up (1 of 1): refused on the screen.
+			Click(Shop + "PackageShop/ScrollView/Grid/ShopGoods(Clone)/btnBuy");
+			Click(popup + "Buttons/btnBuy");
+			Assert.Equal("msg_limited_buy_count", Label(Message));
+			Assert.Equal(cash, Mine.iCash);
+			lock (Fx.Server.SyncRoot) Assert.Single(Tester.PackagesBought);
+			SameAsServer();
+		}
+	}
+
+	public class VipShopTests : ShopTests
+	{
+		public VipShopTests(GameFixture fx) : base(fx) { }
+
+		const string Popups = "LobbyNGUIRoot/Cam06.Message/";
+
+		[Fact]
+		public void J28_GiftBoxAndPlayPointsToTheNextVipLevel()
+		{
+			Enter();
+			// VIP 1's gift box: 50 rubies, once.
+			Click(UI + "00.LobbyPanel/Anchor_TopLeft/Account/Buttons/btnVip");
+			string vip = Popups + "vipbenefitpopup/";
+			Assert.Equal("1", Label(vip + "Labels/lbVIPLevel"));
+			Click(vip + "Buttons/btnBuy");
+			Click(vip + "VipGiftBoxListPopup/Buttons/btnBuy");
+			Assert.Equal("50", Label(vip + "BuyPopup/lbPrice"));
+			Click(vip + "BuyPopup/Buttons/btnBuy");
+			Assert.Equal("billing_ok", Label(Message));
+			Assert.Equal(300 - 50, Mine.iCash);
+			Assert.Equal(new List<int> { 1 }, InfoMgr.PTR._VIPInfo._lsGiftBought);
+			Click(Popups + "MessageBox/btn_ok");
+			Click(vip + "Buttons/btnBuy");
+			Click(vip + "VipGiftBoxListPopup/Buttons/btnBuy");
+			Click(vip + "BuyPopup/Buttons/btnBuy");
+			Assert.Equal(eSE_TYPE.eSE_ExVIPGiftBoxFailed_AlreadyBought.ToString(), Label(Message));
+			Click(Popups + "MessageBox/btn_ok");
+			Click(vip + "spFadeBg");
+
+			// 100 of the 150 play points: VIP exp 250 to 350, past level 1's bound (300); then too few.
+			Click(UI + "00.LobbyPanel/Anchor_TopRight/4.PlayPoint/btn_playPoint");
+			Click(Popups + "playpointpopup/btnVIP");
+			Click(Popups + "vipleveluppopup/btnOk");
+			Assert.Equal("2", Label(Popups + "vipleveluppopup/lbVipLv"));
+			Assert.Equal(2, InfoMgr.PTR._VIPInfo._byVIPLv);
+			Assert.Equal(350, InfoMgr.PTR._VIPInfo._Exp);
+			Assert.Equal(50, Mine.iPlayPoint);
+			Click(Popups + "vipleveluppopup/btnOk");
+			Assert.Equal("플레이 포인트가 부족합니다.", Label(Message));
+			lock (Fx.Server.SyncRoot)
+			{
+				Assert.Equal(2, Tester.Vip._byVIPLv);
+				Assert.Equal(350, Tester.Vip._Exp);
+			}
+			SameAsServer();
+		}
+	}
 }
