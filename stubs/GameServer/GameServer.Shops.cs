@@ -112,10 +112,11 @@ namespace StandInServer
 				foreach (PvpExchangeShopTbl t in Table<PvpExchangeShopTbl>("PvpExchangeShop").Values)
 					s.Rows.Add(new Goods { Id = t.i_id, Kind = t.itype, Contents = t.iTargetID, Amount = t.iamount, Cost1 = eCOST_TYPE.PVPToken, Item1 = (int)ItemRewardTblId.PVP_EXCHANGE_COUPON_ID, Price1 = t.iprice_1, Cost2 = eCOST_TYPE.Ruby, Price2 = t.iprice_2 });
 			});
+			// WorldBossTradeShop shows a row's itype 0 as an item and 1 as a mercenary; its buy reply names them 1 and 2.
 			Trade(TradeShopType.WORLD_BOSS_TRADE_SHOP, new[] { 3751, 3752, 3753, 3711, 3712 }, s =>
 			{
 				foreach (WorldBossExchangeShopTbl t in Table<WorldBossExchangeShopTbl>("WorldBossExchangeShop").Values)
-					s.Rows.Add(new Goods { Id = t.i_id, Kind = t.itype, Contents = t.iTargetID, Amount = t.iamount, Cost1 = eCOST_TYPE.WorldBossToken, Item1 = (int)eITEM.WORLDBOSS, Price1 = t.iprice_1, Cost2 = eCOST_TYPE.Ruby, Price2 = t.iprice_2 });
+					s.Rows.Add(new Goods { Id = t.i_id, Kind = t.itype == 1 ? (int)eShopItemType.Mercenary : (int)eShopItemType.Item, Contents = t.iTargetID, Amount = t.iamount, Cost1 = eCOST_TYPE.WorldBossToken, Item1 = (int)eITEM.WORLDBOSS, Price1 = t.iprice_1, Cost2 = eCOST_TYPE.Ruby, Price2 = t.iprice_2 });
 			});
 
 			InitTotalShop();

@@ -31,7 +31,7 @@ namespace Game.Tests
 		protected static void Click(string path)
 		{
 			string said = Program.Command("click " + path);
-			Assert.True(said == "", said);
+			if (said != "") Assert.Fail(said + Program.Show());
 		}
 
 		/// <summary>The n-th copy of a list's row template (copies share their name, so only the first has
@@ -260,6 +260,58 @@ namespace Game.Tests
 			Click(Question);
 			Assert.Equal(coins - 10, Held(72));
 			Assert.Equal(souls + 5, Held(1101));
+			lock (Fx.Server.SyncRoot) Assert.Equal(Tester.Items.Count, InfoMgr.PTR._lsItemInfos.Count);
+			SameAsServer();
+		}
+	}
+
+	public class ModeShopTests : ShopTests
+	{
+		public ModeShopTests(GameFixture fx) : base(fx) { }
+
+		const string Question = "LobbyNGUIRoot/Cam06.Message/BuyQuestionBox/btnOk";
+		const string Reward = "LobbyNGUIRoot/Cam06.Message/rewardviewpopup/btnOk";
+
+		[Fact]
+		public void J26_PvpAndWorldBossShops()
+		{
+			// A tester grown to PvP's level 10 with two mercenaries in the PvP team.
+			lock (Fx.Server.SyncRoot)
+			{
+				Tester.Info.iAccountLv = 10;
+				Tester.Teams.Find(t => t.iIndex == 2).lsMercenary = new List<int> { 201, 202 };
+			}
+			Fx.Server.SetModesOpen(true, true);
+			Enter();
+			Click(UI + "99.MenuPanel/btn_fight");
+			Click(UI + "uistadiumpanel/btnPvp");
+			Click(UI + "pvppanelnew/Buttons/btnPvpShop");
+			string shop = UI + "pvptradeshop/";
+			// The PvP points of the record the PvP panel got; the PvP tokens held (68).
+			Assert.Equal(InfoMgr.PTR._kPvPRankInfo.iTeamScore.ToString(), Label(shop + "lbCostType1Value"));
+			Assert.Equal("20", Label(shop + "lbCostType2Value"));
+			Click(shop + "ItemGrid/Item1/btnBuy");
+			Click(Question);
+			Click(Reward);
+			Assert.Equal("10", Label(shop + "lbCostType2Value"));
+			Assert.Equal(10, Held(68));
+			// 30 tokens for the third: refused on the screen.
+			Click(shop + "ItemGrid/Item3/btnBuy");
+			Assert.Equal("msg_cant_buy\nmsg_not_enough_cost", Label(Message));
+			Click("LobbyNGUIRoot/Cam06.Message/MessageBox/btn_ok");
+			Click(Back);
+			Click(Back);
+
+			// The world boss shop, from the boss lobby: world boss tokens (69).
+			Click(UI + "uistadiumpanel/btnWorldBoss");
+			Click(UI + "uirootwbpersonal/uiwbpersonalselectpanel/ScrollView/Grid/Item0");
+			Click(UI + "uirootwbpersonal/uiwbpersonallobbypanel/Buttons/btnShop");
+			shop = UI + "worldbosstradeshop/";
+			Assert.Equal("10", Label(shop + "lbCostType1Value"));
+			Click(shop + "ItemGrid/Item1/btnBuy");
+			Click(Question);
+			Click(Reward);
+			Assert.Equal("8", Label(shop + "lbCostType1Value"));
 			lock (Fx.Server.SyncRoot) Assert.Equal(Tester.Items.Count, InfoMgr.PTR._lsItemInfos.Count);
 			SameAsServer();
 		}
