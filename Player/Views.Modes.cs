@@ -10,6 +10,7 @@ public static partial class Views
 		Pvp();
 		PvpInGame();
 		WorldBoss();
+		WorldBossInGame();
 		Tower();
 		Farm();
 		StageCameras();
@@ -361,6 +362,58 @@ public static partial class Views
 		{
 			rig("PvpCamera");
 			Root("CameraPivot", go => { });
+		});
+	}
+
+	/// <summary>Prefab/UINew/WorldBossInGameUI: its camera with the main, option and result panels it finds by
+	/// path (each panel adds its own script), the fade, title and the gauge and damage roots.</summary>
+	static void WorldBossInGame()
+	{
+		Host.RegisterPrefab("Prefab/UINew/WorldBossInGameUI", go =>
+		{
+			go.AddComponent<UIRoot>();
+			go.AddComponent<UIPanel>();
+			GameObject cam = Part(go, "Camera", typeof(Camera), typeof(UICamera));
+			GameObject main = Part(cam, "MainPanel");
+			Script<JoysticHandler>(Part(main, "JoystickPanel/JoystickHandler"), (g, j) => Part(g, "sprController"));
+			Labels(main, "AncRT/lbTimer");
+			Part(main, "AncRT/btnOption");
+			Part(main, "AncRT/btnAuto", typeof(EpicButton));
+			Part(main, "AncLT");
+			GameObject gauge = Part(main, "WorldBossLifeGuage");
+			Labels(gauge, "lbHp");
+			Part(gauge, "HpSlider", typeof(UISlider));
+			Part(gauge, "HpEffectSlider", typeof(UISlider));
+			foreach (string p in new[] { "spBossSkill_1", "spBossSkill_2", "spBossSkill_3", "spSubBossSkill_1", "spSubBossSkill_2", "spSubBossSkill_3" }) Part(main, p);
+			foreach (string name in new[] { "Elizabeth", "Sonokong", "Tan", "Rihul" })
+			{
+				GameObject change = Part(main, "Change" + name + "Panel");
+				Part(change, "spTransformerL", typeof(Animation));
+				Part(change, "spTransformerR", typeof(Animation));
+				Script<ChangeTransformerPanel>(change);
+			}
+			GameObject skills = Part(main, "SkillButtons");
+			SkillButton(Part(skills, "ButtonMain"), SkillButtonType.Attack);
+			for (int i = 1; i <= 5; i++) SkillButton(Part(skills, "ButtonSkill" + i), SkillButtonType.Skill1 + i - 1);
+			SkillButton(Part(skills, "btnTransformer"), SkillButtonType.Transformer);
+			GameObject option = Part(cam, "OptionPanel");
+			Part(option, "btnExit");
+			Part(option, "btnResume");
+			foreach (string result in new[] { "FailResultPanel", "ClearResultPanel" })
+			{
+				GameObject r = Part(cam, result);
+				Part(r, "Reward/ItemSlotPivot");
+				Labels(r, "Reward/lbRewardContent");
+				Part(r, "btnOk");
+			}
+			Labels(cam, "ClearResultPanel/WorldBoss/lbLevelName");
+			Part(cam, "Child/spBossSkillEffect");
+			Script<StageTitle>(Part(cam, "StageStartTitle"));
+			Part(cam, "FadePanel", typeof(UIPanel), typeof(CameraFade));
+			Part(cam, "GaugeUIRoot");
+			Part(cam, "DamageUI");
+			Part(cam, "StartTxt");
+			go.AddComponent<WorldBossInGameUI>();
 		});
 	}
 }
