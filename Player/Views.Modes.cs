@@ -351,11 +351,19 @@ public static partial class Views
 		Host.RegisterPrefab("Prefab/UINew/BuffIcon", go => go.AddComponent<UISprite>());
 	}
 
-	/// <summary>The cameras the boss, PvP and tower stages find by name: each a rig with its MainCamera;
-	/// PvpCamera follows the CameraPivot.</summary>
+	/// <summary>The cameras the boss, PvP and tower stages find: the main camera (the joystick reads its
+	/// turn) and a rig with its MainCamera found by name; PvpCamera follows the CameraPivot.</summary>
 	static void StageCameras()
 	{
-		System.Action<string> rig = name => Root(name, go => Part(go, "MainCamera", typeof(Camera)));
+		System.Action<string> rig = name =>
+		{
+			Root("Main Camera", go =>
+			{
+				go.AddComponent<Camera>();
+				go.tag = "MainCamera";
+			});
+			Root(name, go => Part(go, "MainCamera", typeof(Camera)));
+		};
 		Scene("Stage_WorldBoss", () => rig("BossCamera"));
 		Scene("Stage_InfiniteDungeon", () => rig("StageCamera"));
 		Scene("StagePvP", () =>
