@@ -322,8 +322,8 @@ namespace Game.Tests
 			const string GACHA = MESSAGE + "tutorialpanel/TutorialGacha/";
 			try
 			{
-				// The tester has done the battle tutorial: the gacha one opens at the first lobby.
-				EnterLobby();
+				// A new player who has done the battle tutorial: the gacha one opens at the first lobby.
+				EnterLobby("rookie", "rookie1");
 				Assert.True(Wait(() => Program.Find(GACHA + "Layer0") != null));
 				Assert.Equal(TutorialOrder.Gacha, TutorialMgr.PTR.GetTutorialGroup());
 
@@ -335,9 +335,10 @@ namespace Game.Tests
 				Click(MENU + "btnMission");
 				Assert.NotNull(Program.Find(GACHA + "Layer2"));
 				Click(MESSAGE + "missionpanel/Base/spFadeBg");
-				Assert.True(Wait(() => Acc("tester").Tutorials.Contains((int)TutorialOrder.Gacha)));
+				Assert.True(Wait(() => Acc("rookie").Tutorials.Contains((int)TutorialOrder.Gacha)));
 				Assert.True(Wait(() => Program.Find(MESSAGE + "tutorialpanel/TutorialGacha") == null));
-				Assert.Equal(TutorialOrder.Team, TutorialMgr.PTR.GetTutorialGroup());
+				// The next group, the team's, opens at level 2.
+				Assert.Equal(TutorialOrder.End, TutorialMgr.PTR.GetTutorialGroup());
 
 				// Clearing it again is refused.
 				int result;
@@ -346,7 +347,7 @@ namespace Game.Tests
 			}
 			finally
 			{
-				lock (Fx.Server.SyncRoot) Acc("tester").Tutorials.Remove((int)TutorialOrder.Gacha);
+				lock (Fx.Server.SyncRoot) Acc("rookie").Tutorials.Remove((int)TutorialOrder.Gacha);
 			}
 		}
 	}
