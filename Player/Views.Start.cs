@@ -350,16 +350,18 @@ public static partial class Views
 			foreach (string language in new[] { "Korean", "English", "Chinese" })
 				Part<UIToggle>(go, "Language/" + language).group = 2;
 			CouponPanel coupon = Coupon(Part(go, "CouponPanel"));
-			Script<AccountSetting>(Part(go, "AccountSetting", typeof(UIWidget)), (setting, script) =>
+			Script<AccountSetting>(Part(go, "AccountSetting"), (setting, script) =>
 			{
 				Part(setting, "lbNickName", typeof(UILabel));
 				Part(setting, "btnInputCode");
 				script._Coupon = coupon;
 			});
-			GameObject game = Part(go, "GameSetting", typeof(UIWidget));
+			// The other tabs' pages open when their tab is tapped.
+			GameObject game = Part(go, "GameSetting"), alarm = Part(go, "AlarmSetting");
 			foreach (string toggle in new[] { "Sound", "Vibration", "SkillDirection" }) Part(game, toggle, typeof(UIToggle));
+			Part(alarm, "PushAlarm", typeof(UIToggle));
 			Script<GameSetting>(game).gameObject.SetActive(false);
-			Script<AlarmSetting>(Part(go, "AlarmSetting/PushAlarm", typeof(UIToggle)).transform.parent.gameObject).gameObject.SetActive(false);
+			Script<AlarmSetting>(alarm).gameObject.SetActive(false);
 		});
 		// The developer views: the lobby's scene object (placed by the lobby's views) gets its tool's
 		// buttons, as the scene bound them to its handlers; the item list view is a prefab.
