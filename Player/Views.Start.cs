@@ -478,8 +478,10 @@ public static partial class Views
 		Part(button, "lbTitle", typeof(UILabel));
 		Part(button, "lbDescription", typeof(UILabel));
 		Script<CouponButton>(button);
-		Part(go, "Input/InputCouponNumber", typeof(UIInput));
+		Part(go, "ScrollView/Child").SetActive(false);
+		Input(go, "Input/InputCouponNumber");
 		foreach (string b in new[] { "Buttons/btnBack", "Buttons/btnOk", "Buttons/btnClose", "ResultPopup/btnResultOk" }) Part(go, b);
+		Part(go, "ResultPopup").SetActive(false);
 		return Script<CouponPanel>(go);
 	}
 
