@@ -32,15 +32,6 @@ namespace Game.Tests
 			Assert.True(Wait(() => done));
 		}
 
-		/// <summary>The lobby's controller with its loading overlay and money panel, which the callbacks reach for.</summary>
-		static int CallR(Action<NetworkMain.ReceiveEvent> send)
-		{
-			int r = -1;
-			send(res => r = res);
-			Assert.True(Wait(() => r != -1), "no reply");
-			return r;
-		}
-
 		Account Acc(string id) { return Fx.Server.Accounts[id]; }
 
 		const string LOBBY = "LobbyNGUIRoot/Cam03.UI/00.LobbyPanel/Anchor_TopRight/";
@@ -241,21 +232,36 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J37_CouponPanelListsTheSeededEventsAndACouponIsRedeemedOnceByMail()
+		public void J37_CouponPanelRedeemsTheChosenEventsCodeOnceByMail()
 		{
 			const string COUPON = "LobbyNGUIRoot/Cam03.UI/optionpopup/CouponPanel/";
+			Account acc = Acc("tester");
+			lock (Fx.Server.SyncRoot) acc.UsedCoupons.Clear();
 			EnterLobby();
 			Click(LOBBY + "btn_option");
+			Click("LobbyNGUIRoot/Cam03.UI/optionpopup/Tabs/tabAccountSetting");
 			Click("LobbyNGUIRoot/Cam03.UI/optionpopup/AccountSetting/btnInputCode");
-			Assert.True(Wait(() => Program.Find(COUPON + "ScrollView/Grid/CouponButton(Clone)") != null));
-			Assert.Equal("Welcome", Program.Find(COUPON + "ScrollView/Grid/CouponButton(Clone)/lbTitle").GetComponent<UILabel>().text);
+			Assert.Contains(COUPON + "ScrollView/Grid/CouponButton(Clone)/lbTitle \"Welcome\"", Program.Show());
+			Click(COUPON + "ScrollView/Grid/CouponButton(Clone)");
+			Assert.Contains(COUPON + "Input/lbContent \"A welcome gift of rubies.\"", Program.Show());
 
-			// The code is sent for the event's type (the panel's code entry is not reached: its input has no label in the view).
-			byte type = Fx.Server.CouponEvents[0]._CouponType;
-			Assert.Equal((int)eSE_TYPE.eSE_CouponRewardFailed_NotExistCoupon, CallR(cb => NetworkMain.Instance.RequestCouponReward(type, "NOPE", cb)));
-			Assert.Equal(0, CallR(cb => NetworkMain.Instance.RequestCouponReward(type, "WELCOME100", cb)));
+			// Punctuation is refused before sending; an unknown code and a used one get the invalid coupon message.
+			Func<string, string> redeem = code =>
+			{
+				Type(COUPON + "Input/InputCouponNumber", code);
+				Click(COUPON + "Buttons/btnOk");
+				Assert.True(Wait(() => Program.Find(COUPON + "ResultPopup") != null));
+				string text = Program.Find(COUPON + "ResultPopup/lbText").GetComponent<UILabel>().text;
+				Click(COUPON + "ResultPopup/btnResultOk");
+				return text;
+			};
+			Assert.Equal(Localize.Get("txt_notice_limited_nickname"), redeem("WELCOME-100"));
+			Assert.Equal(Localize.Get("txt_notice_invalid_coupon"), redeem("NOPE"));
+			Assert.Empty(acc.UsedCoupons);
+			Assert.Equal(Localize.Get("msg_coupon_used_success"), redeem("WELCOME100"));
 			Assert.True(Wait(() => PostMgr.PTR._lsPostData.Exists(p => p._StrMessage == "Coupon WELCOME100" && p._Amount == 100)));
-			Assert.Equal((int)eSE_TYPE.eSE_CouponRewardFailed_DuplicatedGroup, CallR(cb => NetworkMain.Instance.RequestCouponReward(type, "WELCOME100", cb)));
+			Assert.Equal(Localize.Get("txt_notice_invalid_coupon"), redeem("WELCOME100"));
+			Assert.Single(acc.Posts.FindAll(p => p._StrMessage == "Coupon WELCOME100"));
 		}
 
 		[Fact]
