@@ -20,7 +20,9 @@ public class MainTitle : MonoBehaviour
 		JsonLoader.CheckSoundOption();
 
 		// The scene's controller holds the message box and loading panel that the title's messages use.
+		// Its stack is made as the lobby's loader makes it, for the pushes that ask for the top screen.
 		LobbyUIController.Inst = FindObjectOfType<LobbyUIController>();
+		LobbyUIController.Inst.init();
 
 		NetworkMain.Instance.InitializeNetworkSystem();
 		NetworkMain.Instance.SetupErrorMessageCallback(NotifyMgr.PTR._CbReceiveSystemMsg);
