@@ -120,7 +120,6 @@ public static partial class Views
 		}));
 		Prefab<TempCharacterController>("Prefab/UINew/LobbyCharacterRoot");
 		Prefab<OperatorController>("Prefab/UINew/LobbyOperator", (go, op) => Part(go, "OperatorRect", typeof(OperatorRect)));
-		Prefab<TutorialPanel>("Prefab/UINew/TutorialPanel");
 		LobbyPopups();
 	}
 
