@@ -10,6 +10,7 @@ public static partial class Views
 		Pvp();
 		PvpInGame();
 		WorldBoss();
+		WorldBossInGame();
 		Tower();
 		Farm();
 		StageCameras();
@@ -350,17 +351,77 @@ public static partial class Views
 		Host.RegisterPrefab("Prefab/UINew/BuffIcon", go => go.AddComponent<UISprite>());
 	}
 
-	/// <summary>The cameras the boss, PvP and tower stages find by name: each a rig with its MainCamera;
-	/// PvpCamera follows the CameraPivot.</summary>
+	/// <summary>The cameras the boss, PvP and tower stages find: the main camera (the joystick reads its
+	/// turn) and a rig with its MainCamera found by name; PvpCamera follows the CameraPivot.</summary>
 	static void StageCameras()
 	{
-		System.Action<string> rig = name => Root(name, go => Part(go, "MainCamera", typeof(Camera)));
+		System.Action<string> rig = name =>
+		{
+			Root("Main Camera", go =>
+			{
+				go.AddComponent<Camera>();
+				go.tag = "MainCamera";
+			});
+			Root(name, go => Part(go, "MainCamera", typeof(Camera)));
+		};
 		Scene("Stage_WorldBoss", () => rig("BossCamera"));
 		Scene("Stage_InfiniteDungeon", () => rig("StageCamera"));
 		Scene("StagePvP", () =>
 		{
 			rig("PvpCamera");
 			Root("CameraPivot", go => { });
+		});
+	}
+
+	/// <summary>Prefab/UINew/WorldBossInGameUI: its camera with the main, option and result panels it finds by
+	/// path (each panel adds its own script), the fade, title and the gauge and damage roots.</summary>
+	static void WorldBossInGame()
+	{
+		Host.RegisterPrefab("Prefab/UINew/WorldBossInGameUI", go =>
+		{
+			go.AddComponent<UIRoot>();
+			go.AddComponent<UIPanel>();
+			GameObject cam = Part(go, "Camera", typeof(Camera), typeof(UICamera));
+			GameObject main = Part(cam, "MainPanel");
+			Script<JoysticHandler>(Part(main, "JoystickPanel/JoystickHandler"), (g, j) => Part(g, "sprController"));
+			Labels(main, "AncRT/lbTimer");
+			Part(main, "AncRT/btnOption");
+			Part(main, "AncRT/btnAuto", typeof(EpicButton));
+			Part(main, "AncLT");
+			GameObject gauge = Part(main, "WorldBossLifeGuage");
+			Labels(gauge, "lbHp");
+			Part(gauge, "HpSlider", typeof(UISlider));
+			Part(gauge, "HpEffectSlider", typeof(UISlider));
+			foreach (string p in new[] { "spBossSkill_1", "spBossSkill_2", "spBossSkill_3", "spSubBossSkill_1", "spSubBossSkill_2", "spSubBossSkill_3" }) Part(main, p);
+			foreach (string name in new[] { "Elizabeth", "Sonokong", "Tan", "Rihul" })
+			{
+				GameObject change = Part(main, "Change" + name + "Panel");
+				Part(change, "spTransformerL", typeof(Animation));
+				Part(change, "spTransformerR", typeof(Animation));
+				Script<ChangeTransformerPanel>(change);
+			}
+			GameObject skills = Part(main, "SkillButtons");
+			SkillButton(Part(skills, "ButtonMain"), SkillButtonType.Attack);
+			for (int i = 1; i <= 5; i++) SkillButton(Part(skills, "ButtonSkill" + i), SkillButtonType.Skill1 + i - 1);
+			SkillButton(Part(skills, "btnTransformer"), SkillButtonType.Transformer);
+			GameObject option = Part(cam, "OptionPanel");
+			Part(option, "btnExit");
+			Part(option, "btnResume");
+			foreach (string result in new[] { "FailResultPanel", "ClearResultPanel" })
+			{
+				GameObject r = Part(cam, result);
+				Part(r, "Reward/ItemSlotPivot");
+				Labels(r, "Reward/lbRewardContent");
+				Part(r, "btnOk");
+			}
+			Labels(cam, "ClearResultPanel/WorldBoss/lbLevelName");
+			Part(cam, "Child/spBossSkillEffect");
+			Script<StageTitle>(Part(cam, "StageStartTitle"));
+			Part(cam, "FadePanel", typeof(UIPanel), typeof(CameraFade));
+			Part(cam, "GaugeUIRoot");
+			Part(cam, "DamageUI");
+			Part(cam, "StartTxt");
+			go.AddComponent<WorldBossInGameUI>();
 		});
 	}
 }
