@@ -299,7 +299,7 @@ namespace Game.Tests
 			Program.Command("click " + UI + "99.MenuPanel/LoginEventPanel/Base/spFadeBg");
 			var screens = new (string, UIKey)[] { ("btn_fight", UIKey.Stadium), ("btnParm", UIKey.FarmLobby), ("btn_adventure", UIKey.Worldmap),
 				("btnRandomShop", UIKey.TRADE_SHOP_NORMAL), ("btnSummonShop", UIKey.TOTAL_SHOP), ("btnInventory", UIKey.Inven),
-				("btnHero", UIKey.TEAMMANAGE) };
+				("btnHero", UIKey.TEAMMANAGE), ("btnTeam", UIKey.Team) };
 			foreach (var (button, key) in screens)
 			{
 				Program.Command("click " + UI + "99.MenuPanel/" + button);
