@@ -76,6 +76,8 @@ public static class Program
 		// The world boss stage: the boss manager with the hero and mercenary spots (Pos/H, M1, M2).
 		Scene("Stage_WorldBoss", () =>
 		{
+			// The boss's in-game UI as a bare component (its view is the modes area's).
+			Host.RegisterPrefab("Prefab/UINew/WorldBossInGameUI", go => go.AddComponent<WorldBossInGameUI>());
 			GameObject mgr = new GameObject("BossStageMgr");
 			Transform pos = new GameObject("Pos").transform;
 			pos.parent = mgr.transform;

@@ -95,7 +95,7 @@ public static partial class Views
 			Part(cam, "ScreenEffect/spStartBattleTxt");
 			Part(cam, "ScreenEffect/spDmgDisplayEffect");
 			Part<UILabel>(cam, "AppearBossPanel/lbName");
-			Part(cam, "StageFailPanel");
+			Part(cam, "StageFailPanel").SetActive(false);
 			Script<StageTitle>(Part(cam, "StageStartTitle"));
 			GameObject revival = Part(cam, "RevivalPopup");
 			Part(revival, "btnOk");
@@ -214,8 +214,55 @@ public static partial class Views
 		});
 	}
 
-	/// <summary>The lobby's battle popups.</summary>
+	/// <summary>The lobby's battle screens: the sweep popup (with its reward row template), the daily
+	/// dungeons' panel and the random monster's reward popup.</summary>
 	static void Popups()
 	{
+		Prefab<FastBattlePopup>("Prefab/UINew/FastBattlePopup", (go, popup) =>
+		{
+			Part(go, "Select/HavingCount/lbCount/spIcon", typeof(UISprite));
+			Part<UILabel>(go, "Select/HavingCount/lbCount");
+			Part(go, "Select/btnOnce");
+			Part(go, "Select/btnFiveTimes");
+			Part(go, "Result/ScrollView", typeof(UIScrollView));
+			Part(go, "Result/ScrollView/Grid", typeof(UIGrid));
+			GameObject row = Part(go, "Result/ScrollView/Child/FastAutoPlayResultItem");
+			Part<UILabel>(row, "Base/MainTitle/lbTxt");
+			foreach (string exp in new[] { "AccountExp", "HeroExp", "MercenaryExp", "SupporterExp" })
+			{
+				Part<UILabel>(row, "Exp/" + exp + "/lbTxt");
+				Part<UILabel>(row, "Exp/" + exp + "/lbValue");
+			}
+			for (int i = 1; i <= 4; i++) Part<UILabel>(row, "Item/Reward" + i + "/lbType");
+			Part(go, "Complete/spFadeComplete");
+		});
+		Prefab<LobbyDailyDungeon>("Prefab/UINew/LobbyDailyDungeon", (go, panel) =>
+		{
+			// The tabs and the monster grids, five each, in the dungeons' order.
+			string[] tabs = { "ExpDungeon", "GoldDungeon", "EnchantDungeon", "StarstoneDungeon", "SibelonDungeon" };
+			for (int i = 0; i < tabs.Length; i++)
+			{
+				Part(go, "DailyDungeonList/" + tabs[i] + "/spDim");
+				Part(go, "DailyDungeonList/" + tabs[i], typeof(UIToggle));
+				Part(go, "DungeonInfo/Monster/Grid" + (i + 1), typeof(UIGrid));
+			}
+			Part(go, "DungeonInfo/Reward");
+			Part<UILabel>(go, "DungeonInfo/lbName");
+			Part<UILabel>(go, "DungeonInfo/lbDescription");
+			Part<UILabel>(go, "DungeonInfo/GradeLTab/lbSelectedGrade");
+			foreach (string grade in new[] { "Low", "Middle", "High" }) Part(go, "DungeonInfo/GradeLTab/GradeList/" + grade);
+			Part<UILabel>(go, "btnReady/lbStaminaCnt");
+			Part(go, "btnReady/lbStaminaCnt/spIcon", typeof(UISprite));
+			Part(go, "btnReady/spDim");
+			Part<UILabel>(go, "PlayCount/lbCount");
+		});
+		Prefab<StageRandomRewardPopup>("Prefab/UINew/StageRandomRewardPopup", (go, popup) =>
+		{
+			Part<UILabel>(go, "Category/lbTxt");
+			Part(go, "ScrollView", typeof(UIScrollView));
+			Part(go, "ScrollView/Grid", typeof(UIGrid));
+			Part(go, "ScrollView/Child/ItemSlotPivot");
+			Part(go, "btnOk");
+		});
 	}
 }

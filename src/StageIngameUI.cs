@@ -1145,11 +1145,11 @@ public class StageIngameUI : BaseIngameUI
     }
 
     /// <summary>
-    /// Behaves as if Ok were chosen in the return-to-lobby question.
+    /// Behaves as if Ok (the positive button) were chosen in the return-to-lobby question.
     /// </summary>
     public void ShowLose()
     {
-        _cbReturnToLobby(QuestionBox.Select.Ok);
+        _cbReturnToLobby(QuestionBox.Select.Positive);
     }
 
 	/// <summary>
@@ -1286,13 +1286,13 @@ public class StageIngameUI : BaseIngameUI
     }
 
     /// <summary>
-    /// Only Ok acts. Resume comes first so the pause panel and game pause are lifted before AI is
+    /// Only Ok (the positive button) acts. Resume comes first so the pause panel and game pause are lifted before AI is
     /// ended. A farm run then shows its result panel marked as a loss; every other run shows the
     /// fail panel in slow motion.
     /// </summary>
     void _cbReturnToLobby( QuestionBox.Select select )
 	{
-        if (select == QuestionBox.Select.Ok)
+        if (select == QuestionBox.Select.Positive)
         {
             _OnResume();
             ObjectUtils.SetActive( _goRevivalPopup, false );

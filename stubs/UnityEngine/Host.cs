@@ -347,6 +347,8 @@ namespace UnityEngine
                     if (m.Name != name || m.IsGenericMethodDefinition) continue;
                     int n = m.GetParameters().Length;
                     if (n == 1 && withArg && (argType == null || m.GetParameters()[0].ParameterType.IsAssignableFrom(argType))) { found = m; break; }
+                    // Called without an argument, the overload without one wins, as Invoke("Name") calls it.
+                    if (n == 0 && !withArg) { found = m; break; }
                     if (n == 0 && found == null) found = m;
                     if (n == 1 && found == null) found = m;
                 }

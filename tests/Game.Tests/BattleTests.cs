@@ -27,8 +27,61 @@ namespace Game.Tests
 			return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
 		}
 
+		// A monster's blow past the hero's HP, as its attack collider sends it.
+		static void Fell(Hero hero, Enemy mon)
+		{
+			hero.gameObject.SendMessage("SmDmg", new AtkHelper(mon, null, (int)AtkSkillType.PHYSICS, 0, 1000000, (int)ActorType.MON, 0f, 0f, 1f, mon.goMine, null, null));
+		}
+
 		[Fact]
-		public void J13_RandomMonsterRewardAndHeroRevive()
+		public void J13_ReviveWhenTheHeroFallsThenTheTimeLimitFailsTheStage()
+		{
+			Enemy mon = EnterStage();
+			Assert.True(Wait(() => !StageMgr.PTR.GetGameStart(), 10f), "the stage's title still shows");
+			Hero hero = TeamMgr.PTR.GetHero();
+			int cash = InfoMgr.PTR._kAccountInfo.iCash;
+			Fell(hero, mon);
+			Assert.Equal(StateType.DEATH, hero._eState);
+			Assert.True(Wait(() => Program.Find("ingameui/Camera/RevivalPopup") != null, 3f));
+			Assert.Contains("ingameui/Camera/RevivalPopup/Ruby/lbhavingRubyCnt \"txt_having_ruby_count : " + cash + "\"", Program.Show());
+			Program.Command("click ingameui/Camera/RevivalPopup/btnOk");
+			Assert.True(Wait(() => Program.Find("ingameui/Camera/RevivalPopup") == null, 5f));
+			Assert.Equal(cash - GameServer.REVIVE_CASH, InfoMgr.PTR._kAccountInfo.iCash);
+			Assert.Equal(Tester.Info.iCash, InfoMgr.PTR._kAccountInfo.iCash);
+			Assert.Equal(hero.pStats.pMax.iHp, hero.pStats.iHp);
+
+			// The time limit runs out (it counts hundredths, one a frame): one revival a stage is had, so the
+			// stage says so and fails back to the world map.
+			StageMgr.PTR._mbUiConnector.StartTimeLimit(1);
+			Assert.True(Wait(() => Program.Find("ingameui/Camera/messagebox/btn_ok") != null, 8f), Program.Show());
+			Assert.Contains("ingameui/Camera/messagebox/lb_msg \"msg_return_to_lobby\"", Program.Show());
+			Program.Command("click ingameui/Camera/messagebox/btn_ok");
+			Assert.NotNull(Program.Find("ingameui/Camera/StageFailPanel"));
+			List<string> scenes = new List<string>();
+			Assert.True(Wait(() =>
+			{
+				if (scenes.Count == 0 || scenes[scenes.Count - 1] != Application.loadedLevelName) scenes.Add(Application.loadedLevelName);
+				return Application.loadedLevelName == "Lobby";
+			}, 20f));
+			Assert.Equal(new[] { "Stage_01", "MainLoad", "Lobby" }, scenes);
+		}
+
+		[Fact]
+		public void J13_GiveUpFromThePausePopup()
+		{
+			EnterStage();
+			Assert.True(Wait(() => !StageMgr.PTR.GetGameStart(), 10f), "the stage's title still shows");
+			Program.Command("click ingameui/Camera/WidgetPanel/AncRT/btnPause");
+			Assert.NotNull(Program.Find("ingameui/Camera/PausePanel"));
+			Assert.Equal(0f, Time.timeScale);
+			Program.Command("click ingameui/Camera/PausePanel/btnExit");
+			Assert.True(Wait(() => Program.Find("ingameui/Camera/questionbox/TwoButtonContainer/btn_positive") != null, 3f), Program.Show());
+			Program.Command("click ingameui/Camera/questionbox/TwoButtonContainer/btn_positive");
+			Assert.True(Wait(() => Application.loadedLevelName == "Lobby", 20f));
+		}
+
+		[Fact]
+		public void J13_RandomMonsterRewardAndReviveWithTooFewRubies()
 		{
 			EnterLobby();
 			int result, gold = Tester.Info.iGold, cash = Tester.Info.iCash;
@@ -38,9 +91,6 @@ namespace Game.Tests
 			Assert.Equal((byte)E_TreasureType.POINT_GOLD, type);
 			Assert.Equal(gold + amount, Tester.Info.iGold);
 
-			m = new Message(Rmi(NetworkMain.Instance.RequestHeroRevive, out result));
-			int left; m.Read(out left);
-			Assert.Equal(cash - GameServer.REVIVE_CASH, left);
 			lock (Fx.Server.SyncRoot) Tester.Info.iCash = 5;
 			Rmi(NetworkMain.Instance.RequestHeroRevive, out result);
 			Assert.Equal((int)eSE_TYPE.eSE_HeroReviveFailed_LimitCost, result);
