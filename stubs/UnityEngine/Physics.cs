@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: colliders, Rigidbody and Physics queries; nothing is simulated, so queries hit nothing.
+// Stand-in for the Unity engine: colliders, Rigidbody and Physics queries; nothing is simulated: a raycast hits colliders' bounds.
 namespace UnityEngine
 {
     public class Collider : Component
@@ -54,10 +54,47 @@ namespace UnityEngine
 
     public static class Physics
     {
+        // The nearest enabled collider of an active object whose bounds the ray enters within maxDistance
+        // (a ray starting inside a collider does not hit it; "Ignore Raycast" objects are skipped).
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
         {
             hitInfo = new RaycastHit();
-            return false;
+            Vector3 d = direction.normalized;
+            float best = maxDistance;
+            foreach (GameObject go in Host.s_objects.ToArray())
+            {
+                if (!Object.Alive(go) || !go.activeInHierarchy || go.layer == 2) continue;
+                foreach (Component c in go.m_components)
+                {
+                    Collider col = c as Collider;
+                    float t;
+                    if (col != null && col.enabled && Enters(col.bounds, origin, d, out t) && t <= best)
+                    {
+                        best = t;
+                        hitInfo = new RaycastHit { collider = col, distance = t, point = origin + d * t, normal = -d };
+                    }
+                }
+            }
+            return hitInfo.collider != null;
+        }
+
+        static bool Enters(Bounds b, Vector3 o, Vector3 d, out float t)
+        {
+            float[] os = { o.x, o.y, o.z }, ds = { d.x, d.y, d.z }, mins = { b.min.x, b.min.y, b.min.z }, maxs = { b.max.x, b.max.y, b.max.z };
+            float enter = float.NegativeInfinity, exit = float.PositiveInfinity;
+            for (int i = 0; i < 3; i++)
+            {
+                if (System.Math.Abs(ds[i]) < 1e-6f)
+                {
+                    if (os[i] < mins[i] || os[i] > maxs[i]) { t = 0f; return false; }
+                    continue;
+                }
+                float t1 = (mins[i] - os[i]) / ds[i], t2 = (maxs[i] - os[i]) / ds[i];
+                enter = System.Math.Max(enter, System.Math.Min(t1, t2));
+                exit = System.Math.Min(exit, System.Math.Max(t1, t2));
+            }
+            t = enter;
+            return enter <= exit && enter >= 0f;
         }
         public static Collider[] OverlapSphere(Vector3 position, float radius) { return new Collider[0]; }
     }
