@@ -10,6 +10,7 @@ public static partial class Views
 		Pvp();
 		PvpInGame();
 		WorldBoss();
+		WorldBossInGame();
 		Tower();
 		Farm();
 		StageCameras();
@@ -53,13 +54,18 @@ public static partial class Views
 		});
 	}
 
-	/// <summary>A PvP team row: rank, nick, score, rank icon, the four team icons and the selection frame.</summary>
-	static PvpUserInfoItem PvpUserInfo(GameObject parent, string path)
+	/// <summary>A PvP team row: nick, score, rank icon, the four team icons and the selection frame; a
+	/// ranking row also its rank.</summary>
+	static PvpUserInfoItem PvpUserInfo(GameObject parent, string path, bool rank)
 	{
 		GameObject go = Part(parent, path);
-		foreach (string l in new[] { "lbNickName", "lbScore", "Rank/lbRank" }) Part(go, l, typeof(UILabel));
-		foreach (string s in new[] { "spRankIcon", "Rank/spTop1", "Rank/spTop2", "Rank/spTop3", "TeamIcons/Hero/spIcon", "TeamIcons/Transformer/spIcon", "TeamIcons/Mercenary1/spIcon", "TeamIcons/Mercenary2/spIcon" })
-			Part(go, s, typeof(UISprite));
+		Labels(go, "lbNickName", "lbScore");
+		Sprites(go, "spRankIcon", "TeamIcons/Hero/spIcon", "TeamIcons/Transformer/spIcon", "TeamIcons/Mercenary1/spIcon", "TeamIcons/Mercenary2/spIcon");
+		if (rank)
+		{
+			Labels(go, "Rank/lbRank");
+			Sprites(go, "Rank/spTop1", "Rank/spTop2", "Rank/spTop3");
+		}
 		Part(go, "spActive");
 		return Script<PvpUserInfoItem>(go);
 	}
@@ -68,8 +74,8 @@ public static partial class Views
 	{
 		Prefab<PvpPanelNew>("Prefab/UINew/PvpPanelNew", (go, s) =>
 		{
-			PvpUserInfo(go, "MyPvpTeam/PvpUserInfo");
-			for (int i = 1; i <= 3; i++) PvpUserInfo(go, "UserPvpInfos/UserList/PvpUserInfo" + i);
+			PvpUserInfo(go, "MyPvpTeam/PvpUserInfo", false);
+			for (int i = 1; i <= 3; i++) PvpUserInfo(go, "UserPvpInfos/UserList/PvpUserInfo" + i, false);
 			Part(go, "UserPvpInfos/UserList/spDim");
 			Part(go, "MyPvpInfo/spRankIcon", typeof(UISprite));
 			foreach (string l in new[] { "MyPvpInfo/lbRankName", "MyPvpInfo/lbRecord", "MyPvpInfo/lbScore", "MyPvpInfo/lbTimer", "UserPvpInfos/lbReflashTimer", "Buttons/btnStartGame/lbPlayCount", "ReplayTimer/lbTimer" })
@@ -79,15 +85,15 @@ public static partial class Views
 			Part(go, "UserPvpInfos/btnReflashList/spDim");
 			Part(go, "MoveNotice/lbNotice", typeof(UILabel));
 			Script<MoveNotice>(Part(go, "MoveNotice"));
-			foreach (string b in new[] { "btnRank", "btnTeamManage", "btnReward", "btnReceiveReward" }) Part(go, "Buttons/" + b);
+			foreach (string b in new[] { "btnRank", "btnTeamManage", "btnReward", "btnReceiveReward", "btnPvpShop" }) Part(go, "Buttons/" + b);
 			// The squad toggles, in the order of PvpSquadType from ATTACK.
 			foreach (string b in new[] { "btnTypeAtk", "btnTypeDef", "btnTypeBalance" }) Part(go, "MyPvpInfo/Buttons/" + b, typeof(UIToggle));
 		});
 
 		Prefab<PvpRankingPopup>("Prefab/UINew/PvpRankingPopup", (go, s) =>
 		{
-			PvpUserInfo(go, "Rank/PvpUserInfoItem");
-			PvpUserInfo(go, "Rank/Child/PvpUserInfoItem");
+			PvpUserInfo(go, "Rank/PvpUserInfoItem", true);
+			PvpUserInfo(go, "Rank/Child/PvpUserInfoItem", true);
 			Part(go, "Rank/ScrollView/Grid", typeof(UIGrid));
 			GameObject grade = Part(go, "Info/Child/PvpRankGradeItem");
 			Part(grade, "spIcon", typeof(UISprite));
@@ -128,7 +134,7 @@ public static partial class Views
 			Part(go, "BossInfo/slSeasonTimerGauge", typeof(UISlider));
 			Part(go, "PopupBtnStart/btnOk");
 			Script<MoveNotice>(Part(go, "MoveNotice"));
-			foreach (string b in new[] { "btnRank", "btnTeam", "btnStart" }) Part(go, "Buttons/" + b, typeof(EpicButton));
+			foreach (string b in new[] { "btnRank", "btnTeam", "btnStart", "btnShop" }) Part(go, "Buttons/" + b, typeof(EpicButton));
 		});
 		Prefab<UIWbPersonalRecordPanel>("Prefab/UINew/UIWbPersonalRecordPanel", (go, s) =>
 		{
@@ -303,7 +309,8 @@ public static partial class Views
 
 	static void PvpInGame()
 	{
-		Prefab<PvpInGameUI>("Prefab/UINew/PvpInGameUI", (go, s) =>
+		// PvpInGameUI finds every part itself; its loading panel it makes at its start.
+		Host.RegisterPrefab("Prefab/UINew/PvpInGameUI", go =>
 		{
 			GameObject cam = Part(go, "Camera", typeof(Camera), typeof(UICamera));
 			Part(cam, "DamageText");
@@ -339,21 +346,82 @@ public static partial class Views
 			}
 			Part(ready, "FX_VS_");
 			Sprites(ready, "spFadeBg");
+			go.AddComponent<PvpInGameUI>();
 		});
 		Host.RegisterPrefab("Prefab/UINew/BuffIcon", go => go.AddComponent<UISprite>());
 	}
 
-	/// <summary>The cameras the boss, PvP and tower stages find by name: each a rig with its MainCamera;
-	/// PvpCamera follows the CameraPivot.</summary>
+	/// <summary>The cameras the boss, PvP and tower stages find: the main camera (the joystick reads its
+	/// turn) and a rig with its MainCamera found by name; PvpCamera follows the CameraPivot.</summary>
 	static void StageCameras()
 	{
-		System.Action<string> rig = name => Root(name, go => Part(go, "MainCamera", typeof(Camera)));
+		System.Action<string> rig = name =>
+		{
+			Root("Main Camera", go =>
+			{
+				go.AddComponent<Camera>();
+				go.tag = "MainCamera";
+			});
+			Root(name, go => Part(go, "MainCamera", typeof(Camera)));
+		};
 		Scene("Stage_WorldBoss", () => rig("BossCamera"));
 		Scene("Stage_InfiniteDungeon", () => rig("StageCamera"));
 		Scene("StagePvP", () =>
 		{
 			rig("PvpCamera");
 			Root("CameraPivot", go => { });
+		});
+	}
+
+	/// <summary>Prefab/UINew/WorldBossInGameUI: its camera with the main, option and result panels it finds by
+	/// path (each panel adds its own script), the fade, title and the gauge and damage roots.</summary>
+	static void WorldBossInGame()
+	{
+		Host.RegisterPrefab("Prefab/UINew/WorldBossInGameUI", go =>
+		{
+			go.AddComponent<UIRoot>();
+			go.AddComponent<UIPanel>();
+			GameObject cam = Part(go, "Camera", typeof(Camera), typeof(UICamera));
+			GameObject main = Part(cam, "MainPanel");
+			Script<JoysticHandler>(Part(main, "JoystickPanel/JoystickHandler"), (g, j) => Part(g, "sprController"));
+			Labels(main, "AncRT/lbTimer");
+			Part(main, "AncRT/btnOption");
+			Part(main, "AncRT/btnAuto", typeof(EpicButton));
+			Part(main, "AncLT");
+			GameObject gauge = Part(main, "WorldBossLifeGuage");
+			Labels(gauge, "lbHp");
+			Part(gauge, "HpSlider", typeof(UISlider));
+			Part(gauge, "HpEffectSlider", typeof(UISlider));
+			foreach (string p in new[] { "spBossSkill_1", "spBossSkill_2", "spBossSkill_3", "spSubBossSkill_1", "spSubBossSkill_2", "spSubBossSkill_3" }) Part(main, p);
+			foreach (string name in new[] { "Elizabeth", "Sonokong", "Tan", "Rihul" })
+			{
+				GameObject change = Part(main, "Change" + name + "Panel");
+				Part(change, "spTransformerL", typeof(Animation));
+				Part(change, "spTransformerR", typeof(Animation));
+				Script<ChangeTransformerPanel>(change);
+			}
+			GameObject skills = Part(main, "SkillButtons");
+			SkillButton(Part(skills, "ButtonMain"), SkillButtonType.Attack);
+			for (int i = 1; i <= 5; i++) SkillButton(Part(skills, "ButtonSkill" + i), SkillButtonType.Skill1 + i - 1);
+			SkillButton(Part(skills, "btnTransformer"), SkillButtonType.Transformer);
+			GameObject option = Part(cam, "OptionPanel");
+			Part(option, "btnExit");
+			Part(option, "btnResume");
+			foreach (string result in new[] { "FailResultPanel", "ClearResultPanel" })
+			{
+				GameObject r = Part(cam, result);
+				Part(r, "Reward/ItemSlotPivot");
+				Labels(r, "Reward/lbRewardContent");
+				Part(r, "btnOk");
+			}
+			Labels(cam, "ClearResultPanel/WorldBoss/lbLevelName");
+			Part(cam, "Child/spBossSkillEffect");
+			Script<StageTitle>(Part(cam, "StageStartTitle"));
+			Part(cam, "FadePanel", typeof(UIPanel), typeof(CameraFade));
+			Part(cam, "GaugeUIRoot");
+			Part(cam, "DamageUI");
+			Part(cam, "StartTxt");
+			go.AddComponent<WorldBossInGameUI>();
 		});
 	}
 }

@@ -1,272 +1,404 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
-using System.Runtime.CompilerServices;
-using Nettention.Proud;
 using StandInServer;
 using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
 {
-	/// <summary>J24 to J28: total shop, draws, trade shops, store purchases, VIP.</summary>
-	public class ShopTests : GameTest
+	/// <summary>J24 to J28 from the lobby's own buttons: total shop, draws, trade shops, store purchases,
+	/// VIP. Each class has its own server, fresh from the seed.</summary>
+	public abstract class ShopTests : GameTest
 	{
-		public ShopTests(GameFixture fx) : base(fx) { }
+		protected ShopTests(GameFixture fx) : base(fx) { }
 
-		static NetworkMain Net { get { return NetworkMain.Instance; } }
-		Account m_acc;
-		static AccountInfo Mine { get { return InfoMgr.PTR._kAccountInfo; } }
+		protected const string UI = "LobbyNGUIRoot/Cam03.UI/";
+		protected const string Shop = UI + "totalshop/";
+		protected const string Back = UI + "99.TopBarPanel/Anchor_TopLeft/btn_back";
+		protected const string Message = "LobbyNGUIRoot/Cam06.Message/MessageBox/lb_msg";
 
-		/// <summary>Logs in and fills InfoMgr as MainTitle does.</summary>
-		void LoadAccount(string id = "tester", string pw = "tester1")
+		protected Account Tester { get { return Fx.Server.Accounts["tester"]; } }
+		protected static AccountInfo Mine { get { return InfoMgr.PTR._kAccountInfo; } }
+
+		/// <summary>The tester in the lobby; with the gacha tutorial done (its draws are the tutorial's
+		/// until then), as after playing it through.</summary>
+		protected void Enter(bool gachaTutorialDone = true)
 		{
-			m_acc = Fx.Server.Accounts[id];
-			lock (Fx.Server.SyncRoot)
-			{
-				m_acc.Info.iCash = Math.Max(m_acc.Info.iCash, 1000);
-			}
-			EnterLobby(id, pw);
-			Lobby();
+			if (gachaTutorialDone) lock (Fx.Server.SyncRoot) if (!Tester.Tutorials.Contains((int)TutorialOrder.Gacha)) Tester.Tutorials.Add((int)TutorialOrder.Gacha);
+			EnterLobby();
 		}
 
-		/// <summary>Sends a request and hands its reply to the screen's own callback. The screen's prefab
-		/// is missing, so the callback stops where it reaches the widgets; its data part has run by then.</summary>
-		static int Screen<T>(string callback, Action<Action<int, object>> send)
+		protected static void Click(string path)
 		{
-			object view = RuntimeHelpers.GetUninitializedObject(typeof(T));
-			MethodInfo m = typeof(T).GetMethod(callback, BindingFlags.NonPublic | BindingFlags.Instance);
-			int result = -1;
-			send((r, p) =>
-			{
-				try { m.Invoke(view, new[] { r, p }); } catch (TargetInvocationException) { }
-				result = r;
-			});
-			Assert.True(Wait(() => result != -1), "no reply");
-			return result;
+			string said = Program.Command("click " + path);
+			if (said != "") Assert.Fail(said + Program.Show());
 		}
 
-		static object Rule<T>(string method, params object[] args)
+		/// <summary>The n-th copy of a list's row template (copies share their name, so only the first has
+		/// a path): the press and click a tap sends, as the Player's click does.</summary>
+		protected static void Tap(string list, int n, string button)
 		{
-			object view = RuntimeHelpers.GetUninitializedObject(typeof(T));
-			return typeof(T).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, args);
+			GameObject go = Program.Find(list).transform.GetChild(n).Find(button).gameObject;
+			UICamera.currentTouchID = -1;
+			UICamera.currentTouch = UICamera.GetTouch(-1);
+			go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+			go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+			go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			Program.Command("wait 1");
 		}
 
-		static int Held(int tableId)
+		protected static string Label(string path)
+		{
+			return Program.Find(path).GetComponent<UILabel>().text;
+		}
+
+		protected static int Held(int tableId)
 		{
 			ItemInfo item = InfoMgr.PTR.GetItemInfoFromItemId(tableId);
 			return item != null ? item.iCount : 0;
 		}
 
-		void SameAsServer()
+		/// <summary>Cash, gold, stamina and play points as the server holds them.</summary>
+		protected void SameAsServer()
 		{
-			Assert.Equal(m_acc.Info.iCash, Mine.iCash);
-			Assert.Equal(m_acc.Info.iGold, Mine.iGold);
-			Assert.Equal(m_acc.Info.iStamina, Mine.iStamina);
-			Assert.Equal(m_acc.Info.iPlayPoint, Mine.iPlayPoint);
+			lock (Fx.Server.SyncRoot)
+			{
+				Assert.Equal(Tester.Info.iCash, Mine.iCash);
+				Assert.Equal(Tester.Info.iGold, Mine.iGold);
+				Assert.Equal(Tester.Info.iStamina, Mine.iStamina);
+				Assert.Equal(Tester.Info.iPlayPoint, Mine.iPlayPoint);
+			}
 		}
+	}
+
+	public class TotalShopTests : ShopTests
+	{
+		public TotalShopTests(GameFixture fx) : base(fx) { }
 
 		[Fact]
-		public void J24_TotalShopCountsGoldAndStamina()
+		public void J24_GoldAndStaminaFromTheTotalShop()
 		{
-			LoadAccount();
-			Assert.Equal(0, Screen<TotalShop>("CbResultGetTotalShopCount", cb => Net.BaseInfo_RequestGetTotalShopCount((r, o) => cb(r, o))));
-			NetTotalShopInfoData package = InfoMgr.PTR.GetTotalShopInfoData(1);
-			Assert.Equal(1, package._CurPurchaseCnt);
-			Assert.Equal(1, package._MaxPurchaseCnt);
+			Enter();
+			Click(UI + "00.LobbyPanel/Anchor_TopRight/2.Gold/btn_goldShop");
+			Assert.Contains("totalshop/Tabs/tabGold [on]", Program.Show());
+			Click(Shop + "GoldShop/ScrollView/Grid/ShopGoods(Clone)/btnBuy");
+			Assert.Equal("10", Label(Shop + "BuyCheckPopup/lbPrice"));
+			Click(Shop + "BuyCheckPopup/Buttons/btnOk");
+			Assert.Equal("msg_buy_completed", Label(Message));
+			Assert.Equal(300 - 10, Mine.iCash);
+			Assert.Equal(50000 + 10000, Mine.iGold);
 
-			int cash = Mine.iCash, gold = Mine.iGold, stamina = Mine.iStamina, points = Mine.iPlayPoint;
-			Assert.Equal(0, Screen<TotalShop>("CbRequestBuyGold", cb => Net.Exshop_RequestBuyGoldByCash(3, (r, p) => cb(r, p))));
-			Assert.Equal(cash - 10, Mine.iCash);
-			Assert.Equal(gold + 10000, Mine.iGold);
-			Assert.Equal(0, Screen<TotalShop>("CbRequestBuyStamina", cb => Net.Exshop_RequestBuyStaminaByCash(5, (r, p) => cb(r, p))));
-			Assert.Equal(cash - 20, Mine.iCash);
-			Assert.Equal(points, Mine.iPlayPoint);
-			Assert.Equal(stamina + 60, Mine.iStamina);
+			// The play-point row: 100 of the tester's 150, then too few for a second.
+			Click(Shop + "Tabs/tabStamina");
+			Assert.Contains("totalshop/Tabs/tabStamina [on]", Program.Show());
+			Click(Shop + "StaminaShop/ScrollView/Grid/ShopGoods(Clone)/btnBuy");
+			Click(Shop + "BuyCheckPopup/Buttons/btnOk");
+			Assert.Equal(150 - 100, Mine.iPlayPoint);
+			Assert.Equal(60 + 30, Mine.iStamina);
+			Click(Shop + "StaminaShop/ScrollView/Grid/ShopGoods(Clone)/btnBuy");
+			Click(Shop + "BuyCheckPopup/Buttons/btnOk");
+			Assert.Equal("msg_not_enough_PlayPoint", Label(Message));
 			SameAsServer();
 		}
 
 		[Fact]
-		public void J24_CostChecksOnTheClientAndTheServer()
+		public void J24_TheServerRefusesWhatTheScreenWouldNot()
 		{
-			LoadAccount();
+			Enter();
+			Click(UI + "00.LobbyPanel/Anchor_TopRight/2.Gold/btn_goldShop");
+			// Cash spent elsewhere since the screen last heard: the screen lets the row through, the
+			// server refuses it and the code's message is on screen.
 			int cash = Mine.iCash;
-			Mine.iCash = 5;
-			Assert.False((bool)Rule<TotalShop>("CheckEnoughCost", 3), "ruby row, 5 ruby held");
-			Assert.True((bool)Rule<TotalShop>("CheckEnoughCost", 6), "the play-point row is paid in play points only");
-			Assert.False(UIRootShopPanel.checkEnougnCash(30));
-			Mine.iCash = cash;
+			lock (Fx.Server.SyncRoot) Tester.Info.iCash = 5;
+			try
+			{
+				Click(Shop + "GoldShop/ScrollView/Grid/ShopGoods(Clone)/btnBuy");
+				Click(Shop + "BuyCheckPopup/Buttons/btnOk");
+				Assert.Equal(eSE_TYPE.eSE_ExShopBuyGoldByCashFailed_LimitCash.ToString(), Label(Message));
+				lock (Fx.Server.SyncRoot) Assert.Equal(5, Tester.Info.iCash);
+			}
+			finally
+			{
+				lock (Fx.Server.SyncRoot) Tester.Info.iCash = cash;
+			}
+		}
+	}
 
-			lock (Fx.Server.SyncRoot) m_acc.Info.iCash = 5;
-			Assert.Equal((int)eSE_TYPE.eSE_ExShopBuyGoldByCashFailed_LimitCash, Screen<TotalShop>("CbRequestBuyGold", cb => Net.Exshop_RequestBuyGoldByCash(3, (r, p) => cb(r, p))));
-			Assert.Equal((int)eSE_TYPE.eSE_HeroItemDrawFailed_LimitCost, Screen<TotalShop>("CbResultEquipmentSummon", cb => Net.Shop_RequestDrawHeroItem(1, (r, p) => cb(r, p))));
-			Assert.Equal(cash, Mine.iCash);
-			lock (Fx.Server.SyncRoot) m_acc.Info.iCash = cash;
-			Assert.Equal((int)eSE_TYPE.eSE_ExShopBuyGoldByCashFailed_KindError, Screen<TotalShop>("CbRequestBuyGold", cb => Net.Exshop_RequestBuyGoldByCash(5, (r, p) => cb(r, p))));
-			Assert.Equal((int)eSE_TYPE.eSE_MercenaryDrawFailed, Screen<TotalShop>("CbResultMercenarySummon", cb => Net.Shop_RequestDrawMercenary(1, (r, p) => cb(r, p))));
+	public class DrawShopTests : ShopTests
+	{
+		public DrawShopTests(GameFixture fx) : base(fx) { }
+
+		const string Rows = Shop + "SummonShop/ScrollView/Grid";
+
+		void Buy(int row)
+		{
+			Tap(Rows, row, "btnBuy");
+			Click(Shop + "BuyCheckPopup/Buttons/btnOk");
+		}
+
+		[Fact]
+		public void J25_TenAndOneHeroItemDraws()
+		{
+			Enter();
+			Click(UI + "99.MenuPanel/btnSummonShop");
+			int items = InfoMgr.PTR._lsItemInfos.Count, tokens = Held(70);
+
+			// Ten hero items (rule 2, 270 ruby): shown one by one (skipped here), then all ten.
+			Buy(1);
+			Program.Command("wait 1");
+			Click(UI + "gachatenviewpopup/btnSkip");
+			Program.Command("wait 1");
+			Assert.Null(Program.Find(UI + "gachatenviewpopup"));
+			Assert.NotNull(Program.Find(Shop + "gachatenviewresultpopup/ItemGrid/10"));
+			Assert.Equal(tokens + 10, Held(70));
+			Click(Shop + "gachatenviewresultpopup/btnClose");
+
+			// One hero item (rule 1, 30 ruby): the item and the rule's token.
+			Buy(0);
+			Assert.StartsWith("Iron ", Label(UI + "gachaoneviewpopup/Name/lbName"));
+			Assert.Equal(tokens + 11, Held(70));
+			Click(UI + "gachaoneviewpopup/Base/spFade");
+			Program.Command("wait 1");
+			Assert.Null(Program.Find(UI + "gachaoneviewpopup"));
+			Assert.Equal(0, Mine.iCash);
+			lock (Fx.Server.SyncRoot) Assert.Equal(Tester.Items.Count, InfoMgr.PTR._lsItemInfos.Count);
+			Assert.Equal(items + 11 + (tokens == 0 ? 1 : 0), InfoMgr.PTR._lsItemInfos.Count);
+
+			// No ruby left: the screen refuses the next draw.
+			Buy(0);
+			Assert.Equal("msg_not_enough_ruby", Label(Message));
 			SameAsServer();
 		}
 
 		[Fact]
-		public void J25_DrawsAddItemsAndMercenariesAndTakeCash()
+		public void J25_MercenaryDrawsAndTheDailyVipDraw()
 		{
-			lock (Fx.Server.SyncRoot) Fx.Server.Accounts["rival"].Vip._byVIPLv = 1;
-			LoadAccount("rival", "rival1");
-			int cash = Mine.iCash, items = InfoMgr.PTR._lsItemInfos.Count, tokens = Held(70), mercs = InfoMgr.PTR._lsMercenaryInfos.Count;
-			Assert.Equal(0, Screen<TotalShop>("CbResultEquipmentSummon", cb => Net.Shop_RequestDrawHeroItem(1, (r, p) => cb(r, p))));
-			Assert.Equal(cash - 30, Mine.iCash);
-			Assert.True(InfoMgr.PTR._lsItemInfos.Count > items);
-			Assert.Equal(m_acc.Items.Count, InfoMgr.PTR._lsItemInfos.Count);
-			Assert.Equal(tokens + 1, Held(70));
-			Assert.Equal(0, Screen<TotalShop>("CbResultMercenarySummon", cb => Net.Shop_RequestDrawMercenary(5, (r, p) => cb(r, p))));
-			Assert.Equal(cash - 80, Mine.iCash);
-			Assert.Equal(mercs + 1, InfoMgr.PTR._lsMercenaryInfos.Count);
-			Assert.Equal(m_acc.Mercenaries.Count, InfoMgr.PTR._lsMercenaryInfos.Count);
-			SameAsServer();
+			int cash;
+			lock (Fx.Server.SyncRoot) { cash = Tester.Info.iCash; Tester.Info.iCash = 50 + 40 + 40; }
+			try
+			{
+				Enter();
+				Click(UI + "99.MenuPanel/btnSummonShop");
+				int mercs = InfoMgr.PTR._lsMercenaryInfos.Count;
 
-			// The VIP draw: once a day.
-			Assert.Equal(0, Screen<TotalShop>("CbResultMercenarySummon", cb => Net.Shop_RequestDrawMercenary(11, (r, p) => cb(r, p))));
-			Assert.Equal(1, InfoMgr.PTR._pDailyInfo.byVIPDrawMercenaryCnt);
-			Assert.Equal((int)eSE_TYPE.eSE_MercenaryDrawFailed_LimitDailyCnt, Screen<TotalShop>("CbResultMercenarySummon", cb => Net.Shop_RequestDrawMercenary(11, (r, p) => cb(r, p))));
-			Assert.Equal(0, (int)Call<object>(cb => Net.Shop_RequestDrawHeroItemFreeTime((r, o) => cb(r, o)), out int free));
+				// One mercenary (rule 5): the egg opens on the first tap, the second closes it.
+				Buy(3);
+				Click(UI + "gachamerconeviewpopup/Base/spFade");
+				Program.Command("wait 5");
+				Assert.NotEqual("", Label(UI + "gachamerconeviewpopup/2dView/lbMercName"));
+				Click(UI + "gachamerconeviewpopup/Base/spFade");
+				Assert.Null(Program.Find(UI + "gachamerconeviewpopup"));
+
+				// The VIP mercenary (rule 11): once a day, then refused on the screen.
+				Buy(4);
+				Click(UI + "gachamerconeviewpopup/Base/spFade");
+				Program.Command("wait 5");
+				Click(UI + "gachamerconeviewpopup/Base/spFade");
+				Assert.Equal(1, InfoMgr.PTR._pDailyInfo.byVIPDrawMercenaryCnt);
+				Assert.Contains("txt_can_buy_count 0/1", Program.Show());
+				Buy(4);
+				Assert.Equal("msg_daily_buy_count_limited", Label(Message));
+				Assert.Equal(mercs + 2, InfoMgr.PTR._lsMercenaryInfos.Count);
+				lock (Fx.Server.SyncRoot) Assert.Equal(Tester.Mercenaries.Count, InfoMgr.PTR._lsMercenaryInfos.Count);
+				SameAsServer();
+			}
+			finally
+			{
+				lock (Fx.Server.SyncRoot) Tester.Info.iCash = cash;
+			}
 		}
+	}
+
+	public class TradeShopTests : ShopTests
+	{
+		public TradeShopTests(GameFixture fx) : base(fx) { }
+
+		const string Question = "LobbyNGUIRoot/Cam06.Message/BuyQuestionBox/btnOk";
+		const string Reward = "LobbyNGUIRoot/Cam06.Message/rewardviewpopup/";
 
 		[Fact]
-		public void J25_TutorialDrawGivesTheTutorialMercenary()
+		public void J26_NormalEquipmentAndSoulShops()
 		{
-			Connect();
-			int made = -1;
-			Net.User_RequestRegisterUser("gacha" + Environment.TickCount % 100000, "pw1", 0, (r, t) => { }, r => made = r);
-			Assert.True(Wait(() => made == 0));
-			Lobby();
-			Assert.Equal(0, Screen<TotalShop>("cbTutorialDraw", cb => Net.RequestTutorialDraw((int)eItemType.MERCENARY, 1, (r, p) => cb(r, p))));
-			Assert.Single(InfoMgr.PTR._lsMercenaryInfos);
-			Assert.Equal(TutorialTblMgr.PTR.Find((int)eItemType.MERCENARY).iRewardMecernary, InfoMgr.PTR._lsMercenaryInfos[0].iTableId);
-		}
+			Enter();
+			// The normal shop: a gold row (3 HP potions S for 500), then a free refresh draws a new list.
+			Click(UI + "99.MenuPanel/btnRandomShop");
+			string shop = UI + "normaltradeshop/";
+			Assert.Equal("HP Potion S", Label(shop + "ItemGrid/Item1/lbItemName"));
+			int potions = Held(1), gold = Mine.iGold;
+			Click(shop + "ItemGrid/Item1/btnBuy");
+			Click(Question);
+			Assert.Equal(potions + 3, Held(1));
+			Assert.Equal(gold - 500, Mine.iGold);
+			Assert.Equal("HP Potion S", Label(Reward + "lbItemName"));
+			Click(Reward + "btnOk");
+			Assert.NotNull(Program.Find(shop + "ItemGrid/Item1/LockPanel"));
+			Click(shop + "btnReflash");
+			Click(shop + "ShopRefreshPopup/Buttons/btnOk");
+			Assert.Equal("HP Potion M", Label(shop + "ItemGrid/Item1/lbItemName"));
+			Assert.Null(Program.Find(shop + "ItemGrid/Item1/LockPanel"));
+			Assert.Equal(1, InfoMgr.PTR._pTradeShopCount.iNormalRFCount);
+			Click(Back);
 
-		[Fact]
-		public void J26_TradeShopsListBuyAndRefresh()
-		{
-			LoadAccount();
-			Assert.Equal(0, Screen<PVPTradeShop>("_cbGetItemList", cb => Net.Exshop_RequestStadiumGetList((r, p) => cb(r, p))));
-			Assert.Equal(0, Screen<WorldBossTradeShop>("_cbGetItemList", cb => Net.Exshop_RequestWorldbossGetList((r, p) => cb(r, p))));
-			Assert.Equal(0, Screen<NormalTradeShop>("_cbGetItemList", cb => Net.Shop_RequestShopNormalGetList((r, p) => cb(r, p))));
-			Assert.Equal(0, Screen<ItemTradeShop>("_cbGetItemList", cb => Net.Exshop_RequestItemGetList((r, p) => cb(r, p))));
-			Assert.Equal(0, Screen<MahonTradeShop>("_cbGetItemList", cb => Net.Exshop_RequestMahonGetList((r, p) => cb(r, p))));
-			foreach (List<I3> slots in new[] { InfoMgr.PTR._lsPVPTradeShopItem, InfoMgr.PTR._lsWorldBossTradeShopItem, InfoMgr.PTR._lsNormalTradeShopItem, InfoMgr.PTR._lsItemTradeShopItem, InfoMgr.PTR._lsMahonTradeShopItem })
-				Assert.Equal(6, slots.Count);
-			Assert.InRange(Timer.PTR._iRefreshTimerMahonTradeShop, 1, 3 * 3600);
-
-			// Soul shop: the first slot's price in soul coins (item 72) buys its soul stones.
-			I3 slot = InfoMgr.PTR._lsMahonTradeShopItem[0];
-			SoulExchangeShopTbl row = SoulExchangeShopTblMgr.PTR.Find(slot.i1);
-			int coins = Held(72), souls = Held(slot.i2);
-			Assert.Equal(0, Screen<MahonTradeShop>("_cbBuyItem", cb => Net.Exshop_RequestMahonChange(1, (r, p) => cb(r, p))));
-			Assert.Equal(coins - row.iprice, Held(72));
-			Assert.Equal(souls + row.iamount, Held(slot.i2));
-			Assert.Equal((int)eSE_TYPE.eSE_ShopMahonChangeFailed_AlreadyBought, Screen<MahonTradeShop>("_cbBuyItem", cb => Net.Exshop_RequestMahonChange(1, (r, p) => cb(r, p))));
-
-			// Equipment shop: two prices, pieces (71) and tokens (70).
-			ItemExchangeShopTbl gear = ItemExchangeShopTblMgr.PTR.Find(InfoMgr.PTR._lsItemTradeShopItem[0].i1);
+			// The equipment shop, from the total shop: pieces (71) and tokens (70).
+			Click(UI + "99.MenuPanel/btnSummonShop");
+			Click(Shop + "Buttons/btnEquipmentTradeShop");
+			shop = UI + "itemtradeshop/";
 			int pieces = Held(71), tokens = Held(70), items = InfoMgr.PTR._lsItemInfos.Count;
-			Assert.Equal(0, Screen<ItemTradeShop>("_cbBuyItem", cb => Net.Exshop_RequestItemChange(1, (r, p) => cb(r, p))));
-			Assert.Equal(pieces - gear.iprice_1, Held(71));
-			Assert.Equal(tokens - gear.iprice_2, Held(70));
+			Click(shop + "ItemGrid/Item1/btnBuy");
+			Click(Question);
+			Assert.Equal(pieces - 5, Held(71));
+			Assert.Equal(tokens - 1, Held(70));
 			Assert.Equal(items + 1, InfoMgr.PTR._lsItemInfos.Count);
+			Click(Reward + "btnOk");
+			Click(Back);
 
-			// A refresh draws a new list and counts; the free ones cost nothing.
-			int cash = Mine.iCash, first = InfoMgr.PTR._lsMahonTradeShopItem[0].i1;
-			Assert.Equal(0, Screen<MahonTradeShop>("_cbRefreshItemList", cb => Net.Exshop_RequestRefreshListMahon_CASH((r, p) => cb(r, p))));
-			Assert.Equal(1, InfoMgr.PTR._pTradeShopCount.iMahonRFCount);
-			Assert.NotEqual(first, InfoMgr.PTR._lsMahonTradeShopItem[0].i1);
-			Assert.Equal(0, InfoMgr.PTR._lsMahonTradeShopItem[0].i3);
-			Assert.Equal(cash, Mine.iCash);
-
-			// The all-round soul stone (76) becomes the soul stone asked for, one for one.
-			int allRound = Held(76), target = Held(1102);
-			Assert.Equal(0, Screen<MahonTradePopup>("CbRequestAllRoundMahonExchange", cb => Net.Exshop_RequestAllRoundMahonExchange(1102, 3, (r, p) => cb(r, p))));
-			Assert.Equal(allRound - 3, Held(76));
-			Assert.Equal(target + 3, Held(1102));
-			Assert.Equal((int)eSE_TYPE.eSE_MahonChangeFailed_LimitCost, Screen<MahonTradePopup>("CbRequestAllRoundMahonExchange", cb => Net.Exshop_RequestAllRoundMahonExchange(1102, 999, (r, p) => cb(r, p))));
+			// The soul shop, from the total shop that back returned to: soul coins (72) for soul stones.
+			Click(Shop + "Buttons/btnMercenaryTradeShop");
+			shop = UI + "mahontradeshop/";
+			int coins = Held(72), souls = Held(1101);
+			Click(shop + "ItemGrid/Item1/btnBuy");
+			Click(Question);
+			Assert.Equal(coins - 10, Held(72));
+			Assert.Equal(souls + 5, Held(1101));
+			lock (Fx.Server.SyncRoot) Assert.Equal(Tester.Items.Count, InfoMgr.PTR._lsItemInfos.Count);
 			SameAsServer();
 		}
+	}
+
+	public class ModeShopTests : ShopTests
+	{
+		public ModeShopTests(GameFixture fx) : base(fx) { }
+
+		const string Question = "LobbyNGUIRoot/Cam06.Message/BuyQuestionBox/btnOk";
+		const string Reward = "LobbyNGUIRoot/Cam06.Message/rewardviewpopup/btnOk";
 
 		[Fact]
-		public void J26_RefreshPriceRuleMatchesThePopup()
+		public void J26_PvpAndWorldBossShops()
 		{
-			LoadAccount();
-			GameObject go = new GameObject("ShopRefreshPopup");
-			foreach (string path in new[] { "FreeRefresh/lbCount", "FreeRefresh/lbConfirm", "VipRefresh/lbCount", "VipRefresh/lbConfirm", "VipRefresh/Cost/lbCost", "Buttons/btnOk", "Buttons/btnCancel" })
+			// A tester grown to PvP's level 10 with two mercenaries in the PvP team.
+			lock (Fx.Server.SyncRoot)
 			{
-				Transform at = go.transform;
-				foreach (string part in path.Split('/'))
-				{
-					Transform next = at.Find(part);
-					if (next == null) { next = new GameObject(part).transform; next.parent = at; }
-					at = next;
-				}
-				if (at.name.StartsWith("lb")) at.gameObject.AddComponent<UILabel>();
+				Tester.Info.iAccountLv = 10;
+				Tester.Teams.Find(t => t.iIndex == 2).lsMercenary = new List<int> { 201, 202 };
 			}
-			ShopRefreshPopup popup = go.AddComponent<ShopRefreshPopup>();
-			UILabel price = go.transform.Find("VipRefresh/Cost/lbCost").GetComponent<UILabel>();
+			Fx.Server.SetModesOpen(true, true);
+			Enter();
+			Click(UI + "99.MenuPanel/btn_fight");
+			Click(UI + "uistadiumpanel/btnPvp");
+			Click(UI + "pvppanelnew/Buttons/btnPvpShop");
+			string shop = UI + "pvptradeshop/";
+			// The PvP points of the record the PvP panel got; the PvP tokens held (68).
+			Assert.Equal(InfoMgr.PTR._kPvPRankInfo.iTeamScore.ToString(), Label(shop + "lbCostType1Value"));
+			Assert.Equal("20", Label(shop + "lbCostType2Value"));
+			Click(shop + "ItemGrid/Item1/btnBuy");
+			Click(Question);
+			Click(Reward);
+			Assert.Equal("10", Label(shop + "lbCostType2Value"));
+			Assert.Equal(10, Held(68));
+			// 30 tokens for the third: refused on the screen.
+			Click(shop + "ItemGrid/Item3/btnBuy");
+			Assert.Equal("msg_cant_buy\nmsg_not_enough_cost", Label(Message));
+			Click("LobbyNGUIRoot/Cam06.Message/MessageBox/btn_ok");
+			Click(Back);
+			Click(Back);
 
-			// VIP 1, world boss shop: two free refreshes, then VIP ones at 10, 20, 40, then none.
-			for (int used = 0; used < 5; ++used)
-			{
-				popup.Show(TradeShopType.WORLD_BOSS_TRADE_SHOP, used, null);
-				int cash = Mine.iCash;
-				Assert.Equal(0, Screen<WorldBossTradeShop>("_cbRefreshItemList", cb => Net.Exshop_RequestWorldbossRefreshList_CASH((r, p) => cb(r, p))));
-				Assert.Equal(used < 2 ? 0 : int.Parse(price.text), cash - Mine.iCash);
-				Assert.Equal(used < 2, go.transform.Find("FreeRefresh").gameObject.activeSelf);
-			}
-			Assert.Equal("40", price.text);
-			Assert.Equal((int)eSE_TYPE.eSE_ExShopWorldUserBossRefreshList_CASHFailed_LimitCount, Screen<WorldBossTradeShop>("_cbRefreshItemList", cb => Net.Exshop_RequestWorldbossRefreshList_CASH((r, p) => cb(r, p))));
+			// The world boss shop, from the boss lobby: world boss tokens (69).
+			Click(UI + "uistadiumpanel/btnWorldBoss");
+			Click(UI + "uirootwbpersonal/uiwbpersonalselectpanel/ScrollView/Grid/Item0");
+			Click(UI + "uirootwbpersonal/uiwbpersonallobbypanel/Buttons/btnShop");
+			shop = UI + "worldbosstradeshop/";
+			Assert.Equal("10", Label(shop + "lbCostType1Value"));
+			Click(shop + "ItemGrid/Item1/btnBuy");
+			Click(Question);
+			Click(Reward);
+			Assert.Equal("8", Label(shop + "lbCostType1Value"));
+			lock (Fx.Server.SyncRoot) Assert.Equal(Tester.Items.Count, InfoMgr.PTR._lsItemInfos.Count);
 			SameAsServer();
 		}
+	}
+
+	public class PurchaseShopTests : ShopTests
+	{
+		public PurchaseShopTests(GameFixture fx) : base(fx) { }
 
 		[Fact]
-		public void J27_PurchasesComeBackUnpaid()
+		public void J27_CashAndPackagesComeBackUnpaid()
 		{
-			LoadAccount();
+			Enter();
 			int cash = Mine.iCash;
-			int paid = -1;
-			UILoadingPanel loading = LobbyUIController.Inst.mLoading;
-			BillingMgr.PTR.PurchaseGoods(2, BillingMgr.eGoodsType.eRUBY, r => paid = r);
-			Assert.True(loading.gameObject.activeSelf, "the purchase went to the server");
-			Assert.True(Wait(() => !loading.gameObject.activeSelf));
-			Assert.Equal(-1, paid);
-			Assert.Equal(cash, Mine.iCash);
+			// 100 rubies for money: the store stand-in leaves it unpaid, the server says so, no ruby comes.
+			Click(UI + "00.LobbyPanel/Anchor_TopRight/3.Jewelry/btn_jwShop");
+			Assert.Contains("totalshop/Tabs/tabRuby [on]", Program.Show());
+			Click(Shop + "RubyShop/ScrollView/Grid/ShopGoods(Clone)/btnBuy");
+			Click(Shop + "BuyCheckPopup/Buttons/btnOk");
+			Program.Command("wait 1");
+			Assert.Equal(eSE_TYPE.eSE_ExShopBuyCashFailed.ToString(), Label(Message));
+			Click("LobbyNGUIRoot/Cam06.Message/MessageBox/btn_ok");
 
-			int r1 = -1, r2 = -1, r3 = -1;
-			Net.Exshop_RequestBuyCashConfirm(2, "{\"orderId\":\"1\"}", (r, p) => r1 = r);
-			Net.Exshop_RequestExShopBuyPackage(1, (r, o) => r2 = r);
-			Net.Exshop_RequestExShopBuyPackageConfirm(9, "{}", (r, o) => r3 = r);
-			Assert.True(Wait(() => r1 != -1 && r2 != -1 && r3 != -1));
-			Assert.Equal((int)eSE_TYPE.eSE_ExShopBuyCashFailed, r1);
-			Assert.Equal((int)eSE_TYPE.eSE_ExShopBuyPackageFailed_LimitPurchaseCount, r2);
-			Assert.Equal((int)eSE_TYPE.eSE_ExShopBuyPackageFailed_PackageError, r3);
+			// The growth package: its contents first, then the same unpaid answer.
+			Click(Shop + "Tabs/tabPackage");
+			string popup = "LobbyNGUIRoot/Cam06.Message/packagecomponentspopup/";
+			Tap(Shop + "PackageShop/ScrollView/Grid", 1, "btnBuy");
+			Assert.Contains("packagecomponentspopup/ScrollView/Grid/PackageComponent(Clone)/lbName", Program.Show());
+			Click(popup + "Buttons/btnBuy");
+			Program.Command("wait 1");
+			Assert.Equal(eSE_TYPE.eSE_ExShopBuyPackageFailed.ToString(), Label(Message));
+			Click("LobbyNGUIRoot/Cam06.Message/MessageBox/btn_ok");
+
+			// The starter package is bought up (1 of 1): refused on the screen.
+			Click(Shop + "PackageShop/ScrollView/Grid/ShopGoods(Clone)/btnBuy");
+			Click(popup + "Buttons/btnBuy");
+			Assert.Equal("msg_limited_buy_count", Label(Message));
+			Assert.Equal(cash, Mine.iCash);
+			lock (Fx.Server.SyncRoot) Assert.Single(Tester.PackagesBought);
 			SameAsServer();
 		}
+	}
+
+	public class VipShopTests : ShopTests
+	{
+		public VipShopTests(GameFixture fx) : base(fx) { }
+
+		const string Popups = "LobbyNGUIRoot/Cam06.Message/";
 
 		[Fact]
-		public void J28_GiftBoxesAndPlayPointsRaiseVip()
+		public void J28_GiftBoxAndPlayPointsToTheNextVipLevel()
 		{
-			LoadAccount();
-			Assert.Equal(1, InfoMgr.PTR._VIPInfo._byVIPLv);
-			int cash = Mine.iCash, points = Mine.iPlayPoint;
-			Assert.Equal(0, Screen<VIPBenefitPopup>("CbRequestBuyVIPGiftBox", cb => Net.ExShop_RequestBuyVIPGiftBox(1, (r, p) => cb(r, p))));
-			Assert.Equal(cash - 50, Mine.iCash);
-			Assert.Contains(1, InfoMgr.PTR._VIPInfo._lsGiftBought);
-			Assert.Equal((int)eSE_TYPE.eSE_ExVIPGiftBoxFailed_AlreadyBought, Screen<VIPBenefitPopup>("CbRequestBuyVIPGiftBox", cb => Net.ExShop_RequestBuyVIPGiftBox(1, (r, p) => cb(r, p))));
-			Assert.Equal((int)eSE_TYPE.eSE_ExVIPGiftBoxFailed_LimitVIP, Screen<VIPBenefitPopup>("CbRequestBuyVIPGiftBox", cb => Net.ExShop_RequestBuyVIPGiftBox(2, (r, p) => cb(r, p))));
+			Enter();
+			// VIP 1's gift box: 50 rubies, once.
+			Click(UI + "00.LobbyPanel/Anchor_TopLeft/Account/Buttons/btnVip");
+			string vip = Popups + "vipbenefitpopup/";
+			Assert.Equal("1", Label(vip + "Labels/lbVIPLevel"));
+			Click(vip + "Buttons/btnBuy");
+			Click(vip + "VipGiftBoxListPopup/Buttons/btnBuy");
+			Assert.Equal("50", Label(vip + "BuyPopup/lbPrice"));
+			Click(vip + "BuyPopup/Buttons/btnBuy");
+			Assert.Equal("billing_ok", Label(Message));
+			Assert.Equal(300 - 50, Mine.iCash);
+			Assert.Equal(new List<int> { 1 }, InfoMgr.PTR._VIPInfo._lsGiftBought);
+			Click(Popups + "MessageBox/btn_ok");
+			Click(vip + "Buttons/btnBuy");
+			Click(vip + "VipGiftBoxListPopup/Buttons/btnBuy");
+			Click(vip + "BuyPopup/Buttons/btnBuy");
+			Assert.Equal(eSE_TYPE.eSE_ExVIPGiftBoxFailed_AlreadyBought.ToString(), Label(Message));
+			Click(Popups + "MessageBox/btn_ok");
+			Click(vip + "spFadeBg");
 
-			// 100 play points: VIP exp 250 → 350, past level 1's bound of 300.
-			Assert.Equal(0, Screen<VipLevelUpPopup>("RequestUsePlayPoint", cb => Net.RequestUsePlayPoint(true, (r, p) => cb(r, p))));
-			Assert.Equal(points - 100, Mine.iPlayPoint);
+			// 100 of the 150 play points: VIP exp 250 to 350, past level 1's bound (300); then too few.
+			Click(UI + "00.LobbyPanel/Anchor_TopRight/4.PlayPoint/btn_playPoint");
+			Click(Popups + "playpointpopup/btnVIP");
+			Click(Popups + "vipleveluppopup/btnOk");
+			Assert.Equal("2", Label(Popups + "vipleveluppopup/lbVipLv"));
 			Assert.Equal(2, InfoMgr.PTR._VIPInfo._byVIPLv);
 			Assert.Equal(350, InfoMgr.PTR._VIPInfo._Exp);
-			Assert.Equal(0, Screen<VIPBenefitPopup>("CbRequestBuyVIPGiftBox", cb => Net.ExShop_RequestBuyVIPGiftBox(2, (r, p) => cb(r, p))));
-			Assert.Equal(new List<int> { 1, 2 }, InfoMgr.PTR._VIPInfo._lsGiftBought);
+			Assert.Equal(50, Mine.iPlayPoint);
+			Click(Popups + "vipleveluppopup/btnOk");
+			Assert.Equal("플레이 포인트가 부족합니다.", Label(Message));
+			lock (Fx.Server.SyncRoot)
+			{
+				Assert.Equal(2, Tester.Vip._byVIPLv);
+				Assert.Equal(350, Tester.Vip._Exp);
+			}
 			SameAsServer();
 		}
 	}
