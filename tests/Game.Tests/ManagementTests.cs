@@ -305,23 +305,32 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J23_TeamChangesAndBuffSlots()
+		public void J23_BuyABuffSlotOnTheTeamScreenThenFillIt()
 		{
 			SeededLobby();
+			const string Team = "LobbyNGUIRoot/Cam03.UI/teammanage/";
+			Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btnTeam");
+			Assert.NotNull(Program.Find(Team + "Suppoters/Slots/Supporter2st/Labels/lbLock"));
+
+			// The locked second slot offers its price (a hundred rubies a slot open); buying opens it on every deck.
+			int cash = InfoMgr.PTR._kAccountInfo.iCash;
+			Program.Command("click " + Team + "Suppoters/Slots/Supporter2st");
+			Assert.Equal((2 * GameServer.SlotRuby).ToString(), Text(Team + "BuySuppoterSlotPopup/Cost/lbCost"));
+			Program.Command("click " + Team + "BuySuppoterSlotPopup/btnBuy");
+			Assert.Equal(cash - 2 * GameServer.SlotRuby, InfoMgr.PTR._kAccountInfo.iCash);
+			Assert.Equal(Tester.Info.iCash, InfoMgr.PTR._kAccountInfo.iCash);
+			Assert.NotNull(Program.Find(Team + "Suppoters/Slots/Supporter2st/Labels/lbEmpty"));
+			Assert.All(Tester.Teams, t => Assert.Equal(0, t.lsTeamBuff[1]));
+
+			// The third stays locked: a supporter is refused there, taken in the second.
 			int r;
+			Call<object>(cb => Net.EquipMercenaryForTeamBuff(1, 3, 202, (x, p) => cb(x, p)), out r);
+			Assert.Equal((int)eSE_TYPE.eSE_EquipMercenaryForTeamBuffFailed_NotOpen, r);
+			Call<object>(cb => Net.EquipMercenaryForTeamBuff(1, 2, 202, (x, p) => cb(x, p)), out r);
+			Assert.Equal(0, r);
 			Call<object>(cb => Net.BaseInfo_RequestTeamMercenaryChange(NetData.UTYPE_INFO_TEAM.FARM, 202, 0, (x, p) => cb(x, p)), out r);
 			Assert.Equal(0, r);
 			Assert.Equal(202, Tester.Teams.Find(t => t.iIndex == NetData.UTYPE_INFO_TEAM.FARM).lsMercenary[0]);
-
-			// Slot 2 stays locked until a slot is bought.
-			Call<object>(cb => Net.EquipMercenaryForTeamBuff(1, 2, 202, (x, p) => cb(x, p)), out r);
-			Assert.Equal((int)eSE_TYPE.eSE_EquipMercenaryForTeamBuffFailed_NotOpen, r);
-			int cash = Tester.Info.iCash;
-			Call<ByteArray>(cb => Net.TryTeamBuffSlotOpen((x, p) => cb(x, p)), out r);
-			Assert.Equal(0, r);
-			Assert.Equal(cash - 2 * GameServer.SlotRuby, Tester.Info.iCash);
-			Call<object>(cb => Net.EquipMercenaryForTeamBuff(1, 2, 202, (x, p) => cb(x, p)), out r);
-			Assert.Equal(0, r);
 		}
 
 		[Fact]
