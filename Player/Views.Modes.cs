@@ -337,6 +337,8 @@ public static partial class Views
 			Labels(result, "lbPvpPoint", "lbPvpPointValue", "RewardSlot1/lbCount", "RewardSlot2/lbCount", "RewardSlot3/lbCount");
 			Part(result, "lbPvpReward");
 			Part(result, "btnOk");
+			// The result's parts come up one by one as it plays out.
+			foreach (Transform t in result.transform) t.gameObject.SetActive(false);
 			result.SetActive(false);
 			GameObject ready = Part(cam, "PvpReadyPanel", typeof(UIPanel));
 			foreach (string team in new[] { "PlayerTeam", "EnemyTeam" })
@@ -349,6 +351,8 @@ public static partial class Views
 			go.AddComponent<PvpInGameUI>();
 		});
 		Host.RegisterPrefab("Prefab/UINew/BuffIcon", go => go.AddComponent<UISprite>());
+		// Missing art: the rival team's marking effect is a blank placeholder.
+		Host.RegisterPrefab("Prefab/Effects/TeamMarking_Enemy", go => { });
 	}
 
 	/// <summary>The cameras the boss, PvP and tower stages find: the main camera (the joystick reads its
