@@ -37,6 +37,8 @@ public static partial class Views
 			LobbyUIController ui = Part<LobbyUIController>(root, "LobbyUIController");
 			Set(ui, "mMessageView", Script<MessageBox>(box));
 			ui.mLoading = Script<UILoadingPanel>(loading);
+			// Only its messages serve here: the lobby's back handling (its Update) stays off.
+			ui.enabled = false;
 		}));
 	}
 
@@ -120,14 +122,6 @@ public static partial class Views
 		Prefab<OperatorController>("Prefab/UINew/LobbyOperator", (go, op) => Part(go, "OperatorRect", typeof(OperatorRect)));
 		Prefab<TutorialPanel>("Prefab/UINew/TutorialPanel");
 		LobbyPopups();
-		// The developer views: the new one's item list and its count buttons (the grant's rules are J7's).
-		Prefab<CheatViewForDevNew>("Prefab/UINew/CheatViewForDevNew", (go, view) =>
-		{
-			foreach (string button in new[] { "btn_1", "btn_10", "btn_100", "btn_500" }) Part(go, "Buttons/" + button);
-			Script<EpicRecycledScrollView>(Part(go, "ScrollView", typeof(UIPanel)), (g, list) => Part(g, "Grid", typeof(EpicGridForNGUI)));
-			Part(go, "Child/ItemSlotPivot");
-			Part(go, "lbItemName", typeof(UILabel));
-		});
 	}
 
 	// The popups the lobby controller loads for the other screens: each with the parts its script looks up.
@@ -251,8 +245,8 @@ public static partial class Views
 			mgr.scroller = Script<TempLobbyScroller>(Part(bg, "scroller"), (g, scroller) =>
 			{
 				scroller.mainScrollCamera = new TempLobbyScroller.CameraBundle { camera = mgr.bgCamera };
-				// The mushroom in the background opens the developer view: its tap goes to the scroller's handler.
-				UIEventListener.Get(Part(g, "spr_mushrooms")).onClick = button => scroller.SendMessage("onClickEvent", button);
+				// The mushrooms in the background open the developer view: their tap goes to the scroller's handler.
+				UIEventListener.Get(Part(g, "spr_mushrooms", typeof(UISprite))).onClick = button => scroller.SendMessage("onClickEvent", button);
 			});
 		});
 	}
@@ -356,16 +350,18 @@ public static partial class Views
 			foreach (string language in new[] { "Korean", "English", "Chinese" })
 				Part<UIToggle>(go, "Language/" + language).group = 2;
 			CouponPanel coupon = Coupon(Part(go, "CouponPanel"));
-			Script<AccountSetting>(Part(go, "AccountSetting", typeof(UIWidget)), (setting, script) =>
+			Script<AccountSetting>(Part(go, "AccountSetting"), (setting, script) =>
 			{
 				Part(setting, "lbNickName", typeof(UILabel));
 				Part(setting, "btnInputCode");
 				script._Coupon = coupon;
 			});
-			GameObject game = Part(go, "GameSetting", typeof(UIWidget));
+			// The other tabs' pages open when their tab is tapped.
+			GameObject game = Part(go, "GameSetting"), alarm = Part(go, "AlarmSetting");
 			foreach (string toggle in new[] { "Sound", "Vibration", "SkillDirection" }) Part(game, toggle, typeof(UIToggle));
+			Part(alarm, "PushAlarm", typeof(UIToggle));
 			Script<GameSetting>(game).gameObject.SetActive(false);
-			Script<AlarmSetting>(Part(go, "AlarmSetting/PushAlarm", typeof(UIToggle)).transform.parent.gameObject).gameObject.SetActive(false);
+			Script<AlarmSetting>(alarm).gameObject.SetActive(false);
 		});
 		// The developer views: the lobby's scene object (placed by the lobby's views) gets its tool's
 		// buttons, as the scene bound them to its handlers; the item list view is a prefab.
@@ -482,8 +478,10 @@ public static partial class Views
 		Part(button, "lbTitle", typeof(UILabel));
 		Part(button, "lbDescription", typeof(UILabel));
 		Script<CouponButton>(button);
-		Part(go, "Input/InputCouponNumber", typeof(UIInput));
+		Part(go, "ScrollView/Child").SetActive(false);
+		Input(go, "Input/InputCouponNumber");
 		foreach (string b in new[] { "Buttons/btnBack", "Buttons/btnOk", "Buttons/btnClose", "ResultPopup/btnResultOk" }) Part(go, b);
+		Part(go, "ResultPopup").SetActive(false);
 		return Script<CouponPanel>(go);
 	}
 
