@@ -13,6 +13,7 @@ public static partial class Views
 		HeroScreen();
 		HeroSkills();
 		TeamScreen();
+		Transformers();
 	}
 
 	/// <summary>The effect templates the management screens and their result popups copy (ResourceMgr's effect
@@ -301,6 +302,44 @@ public static partial class Views
 			buy.SetActive(false);
 			Part(go, "MoveNotice/lbNotice", typeof(UILabel));
 			Script<MoveNotice>(Part(go, "MoveNotice"));
+		});
+	}
+
+	/// <summary>A transformer's stone template (TransformerDetailStoneWidget): icon, count, dim; hidden, its copies shown.</summary>
+	static void StoneView(GameObject parent, string path)
+	{
+		GameObject go = Part(parent, path);
+		Part(go, "sbStoneIcon", typeof(UISprite), typeof(TouchEventHandler));
+		Part(go, "lbCount", typeof(UILabel));
+		Parts(go, typeof(UISprite), "spDim", "spDisable");
+		Script<TransformerDetailStoneWidget>(go);
+		go.SetActive(false);
+	}
+
+	/// <summary>The transformers (lobby key TRANSFORMERMANAGE, TransformerManageNew): the four kinds' widgets,
+	/// owned or locked, their stats and the unlock popup.</summary>
+	static void Transformers()
+	{
+		Prefab<TransformerManageNew>("Prefab/UINew/TransformerManageNew", (go, s) =>
+		{
+			Parts(go, typeof(UILabel), "Stat/lbName", "Stat/lbPhysicAtk", "Stat/lbMagicAtk", "Stat/lbTime", "TransformerUnlockPopup/lbPrice");
+			Part(go, "TransformerScrollView/Grid", typeof(UIGrid));
+			for (int i = 1; i <= 4; ++i)
+			{
+				GameObject w = Part(go, "TransformerScrollView/Grid/Transformer" + i);
+				Part(w, "spIcon", typeof(UISprite), typeof(BoxCollider));
+				Parts(w, typeof(UILabel), "lbName", "lbEnchant", "Lock/lbUnlockNotice", "Lock/btnBuy/lbCost");
+				Part(w, "Active/spUse", typeof(UISprite));
+				for (int k = 1; k <= 5; ++k) Part(w, "Active/OddGrade/Star" + k);
+				for (int k = 1; k <= 4; ++k) Part(w, "Active/EvenGrade/Star" + k);
+				Part(w, "Active/StoneWidget/Grid", typeof(UIGrid));
+				Part(w, "Lock/btnBuy/spDim");
+				StoneView(w, "Active/StoneWidget/Stone");
+				Script<TransformerWidget>(w);
+			}
+			foreach (string tab in new[] { "tabTeam", "tabHero", "tabMercenary", "tabRebirth" }) Part(go, "Tabs/" + tab);
+			Parts(go, null, "TransformerUnlockPopup/Buttons/btnCancel", "TransformerUnlockPopup/Buttons/btnOk");
+			Part(go, "TransformerUnlockPopup").SetActive(false);
 		});
 	}
 }

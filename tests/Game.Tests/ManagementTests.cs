@@ -277,18 +277,25 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J22_TransformerUnlockEnchantEvolveFromTheirRows()
+		public void J22_UnlockATransformerOnItsScreenEnchantAndEvolveFromTheRows()
 		{
 			SeededLobby();
-			int cash = Tester.Info.iCash, r;
-			Call<ByteArray>(cb => Net.Character_RequestTransNew(2, (x, p) => cb(x, p)), out r);
-			Assert.Equal(0, r);
-			Assert.Equal(cash - TransformerTblMgr.PTR.Find(2).iRubyPrice, Tester.Info.iCash);
-			Call<ByteArray>(cb => Net.Character_RequestTransNew(2, (x, p) => cb(x, p)), out r);
+			const string Manage = "LobbyNGUIRoot/Cam03.UI/transformermanagenew/";
+			Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btnTransformer");
+			Assert.Equal("Elizabeth", Text(Manage + "Stat/lbName"));
+
+			// The locked Sonokong widget (table 21) is bought for its row's rubies.
+			int cash = InfoMgr.PTR._kAccountInfo.iCash;
+			Program.Command("click " + Manage + "TransformerScrollView/Grid/Transformer2/Lock/btnBuy");
+			Program.Command("click " + Manage + "TransformerUnlockPopup/Buttons/btnOk");
+			Assert.Equal(cash - TransformerTblMgr.PTR.Find(21).iRubyPrice, InfoMgr.PTR._kAccountInfo.iCash);
+			Assert.Contains(InfoMgr.PTR.TransInfos.Values, t => t.iTableId == 21);
+			int r;
+			Call<ByteArray>(cb => Net.Character_RequestTransNew(21, (x, p) => cb(x, p)), out r);
 			Assert.Equal((int)eSE_TYPE.eSE_AddTransformerFailed_AlreadyExist, r);
 
 			// Enchanting takes the grow row's gold and its red stone (item 41, server id 131).
-			TransformerGrowTbl grow = TransformerGrowTblMgr.PTR.Find(TransformerTblMgr.PTR.Find(1).iinfo_grow_table_id);
+			TransformerGrowTbl grow = TransformerGrowTblMgr.PTR.Find(TransformerTblMgr.PTR.Find(11).iinfo_grow_table_id);
 			int gold = Tester.Info.iGold;
 			Call<ByteArray>(cb => Net.Character_RequestTransEnchantUp(301, (x, p) => cb(x, p)), out r);
 			Assert.Equal(0, r);
@@ -299,9 +306,11 @@ namespace Game.Tests
 			Call<ByteArray>(cb => Net.Character_RequestTransGradeUp(301, (x, p) => cb(x, p)), out r);
 			Assert.Equal(0, r);
 			TransformerInfo trans = Tester.Transformers.Find(t => t.iServerId == 301);
-			Assert.Equal(TransformerTblMgr.PTR.Find(1).iinfo_next_id, trans.iTableId);
+			Assert.Equal(TransformerTblMgr.PTR.Find(11).iinfo_next_id, trans.iTableId);
 			Assert.Equal(gold - TransformerTblMgr.PTR.Find(trans.iTableId).iGradeUpNeedGold, Tester.Info.iGold);
-			Assert.Equal(10 - TransformerTblMgr.PTR.Find(1).imarble_amount_next, Tester.Items.Find(i => i.iServerId == 132).iCount);
+			Assert.Equal(10 - TransformerTblMgr.PTR.Find(11).imarble_amount_next, Tester.Items.Find(i => i.iServerId == 132).iCount);
+			Call<ByteArray>(cb => Net.Character_RequestTransGradeUp(301, (x, p) => cb(x, p)), out r);
+			Assert.Equal((int)eSE_TYPE.eSE_TransformerGradeUpFailed_LimitGrade, r);
 		}
 
 		[Fact]
