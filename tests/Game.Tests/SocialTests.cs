@@ -32,15 +32,6 @@ namespace Game.Tests
 			Assert.True(Wait(() => done));
 		}
 
-		/// <summary>The lobby's controller with its loading overlay and money panel, which the callbacks reach for.</summary>
-		static int CallR(Action<NetworkMain.ReceiveEvent> send)
-		{
-			int r = -1;
-			send(res => r = res);
-			Assert.True(Wait(() => r != -1), "no reply");
-			return r;
-		}
-
 		Account Acc(string id) { return Fx.Server.Accounts[id]; }
 
 		const string LOBBY = "LobbyNGUIRoot/Cam03.UI/00.LobbyPanel/Anchor_TopRight/";
@@ -241,21 +232,36 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J37_CouponPanelListsTheSeededEventsAndACouponIsRedeemedOnceByMail()
+		public void J37_CouponPanelRedeemsTheChosenEventsCodeOnceByMail()
 		{
 			const string COUPON = "LobbyNGUIRoot/Cam03.UI/optionpopup/CouponPanel/";
+			Account acc = Acc("tester");
+			lock (Fx.Server.SyncRoot) acc.UsedCoupons.Clear();
 			EnterLobby();
 			Click(LOBBY + "btn_option");
+			Click("LobbyNGUIRoot/Cam03.UI/optionpopup/Tabs/tabAccountSetting");
 			Click("LobbyNGUIRoot/Cam03.UI/optionpopup/AccountSetting/btnInputCode");
-			Assert.True(Wait(() => Program.Find(COUPON + "ScrollView/Grid/CouponButton(Clone)") != null));
-			Assert.Equal("Welcome", Program.Find(COUPON + "ScrollView/Grid/CouponButton(Clone)/lbTitle").GetComponent<UILabel>().text);
+			Assert.Contains(COUPON + "ScrollView/Grid/CouponButton(Clone)/lbTitle \"Welcome\"", Program.Show());
+			Click(COUPON + "ScrollView/Grid/CouponButton(Clone)");
+			Assert.Contains(COUPON + "Input/lbContent \"A welcome gift of rubies.\"", Program.Show());
 
-			// The code is sent for the event's type (the panel's code entry is not reached: its input has no label in the view).
-			byte type = Fx.Server.CouponEvents[0]._CouponType;
-			Assert.Equal((int)eSE_TYPE.eSE_CouponRewardFailed_NotExistCoupon, CallR(cb => NetworkMain.Instance.RequestCouponReward(type, "NOPE", cb)));
-			Assert.Equal(0, CallR(cb => NetworkMain.Instance.RequestCouponReward(type, "WELCOME100", cb)));
+			// Punctuation is refused before sending; an unknown code and a used one get the invalid coupon message.
+			Func<string, string> redeem = code =>
+			{
+				Type(COUPON + "Input/InputCouponNumber", code);
+				Click(COUPON + "Buttons/btnOk");
+				Assert.True(Wait(() => Program.Find(COUPON + "ResultPopup") != null));
+				string text = Program.Find(COUPON + "ResultPopup/lbText").GetComponent<UILabel>().text;
+				Click(COUPON + "ResultPopup/btnResultOk");
+				return text;
+			};
+			Assert.Equal(Localize.Get("txt_notice_limited_nickname"), redeem("WELCOME-100"));
+			Assert.Equal(Localize.Get("txt_notice_invalid_coupon"), redeem("NOPE"));
+			Assert.Empty(acc.UsedCoupons);
+			Assert.Equal(Localize.Get("msg_coupon_used_success"), redeem("WELCOME100"));
 			Assert.True(Wait(() => PostMgr.PTR._lsPostData.Exists(p => p._StrMessage == "Coupon WELCOME100" && p._Amount == 100)));
-			Assert.Equal((int)eSE_TYPE.eSE_CouponRewardFailed_DuplicatedGroup, CallR(cb => NetworkMain.Instance.RequestCouponReward(type, "WELCOME100", cb)));
+			Assert.Equal(Localize.Get("txt_notice_invalid_coupon"), redeem("WELCOME100"));
+			Assert.Single(acc.Posts.FindAll(p => p._StrMessage == "Coupon WELCOME100"));
 		}
 
 		[Fact]
@@ -322,8 +328,8 @@ namespace Game.Tests
 			const string GACHA = MESSAGE + "tutorialpanel/TutorialGacha/";
 			try
 			{
-				// The tester has done the battle tutorial: the gacha one opens at the first lobby.
-				EnterLobby();
+				// A new player who has done the battle tutorial: the gacha one opens at the first lobby.
+				EnterLobby("rookie", "rookie1");
 				Assert.True(Wait(() => Program.Find(GACHA + "Layer0") != null));
 				Assert.Equal(TutorialOrder.Gacha, TutorialMgr.PTR.GetTutorialGroup());
 
@@ -335,9 +341,10 @@ namespace Game.Tests
 				Click(MENU + "btnMission");
 				Assert.NotNull(Program.Find(GACHA + "Layer2"));
 				Click(MESSAGE + "missionpanel/Base/spFadeBg");
-				Assert.True(Wait(() => Acc("tester").Tutorials.Contains((int)TutorialOrder.Gacha)));
+				Assert.True(Wait(() => Acc("rookie").Tutorials.Contains((int)TutorialOrder.Gacha)));
 				Assert.True(Wait(() => Program.Find(MESSAGE + "tutorialpanel/TutorialGacha") == null));
-				Assert.Equal(TutorialOrder.Team, TutorialMgr.PTR.GetTutorialGroup());
+				// The next group, the team's, opens at level 2.
+				Assert.Equal(TutorialOrder.End, TutorialMgr.PTR.GetTutorialGroup());
 
 				// Clearing it again is refused.
 				int result;
@@ -346,7 +353,7 @@ namespace Game.Tests
 			}
 			finally
 			{
-				lock (Fx.Server.SyncRoot) Acc("tester").Tutorials.Remove((int)TutorialOrder.Gacha);
+				lock (Fx.Server.SyncRoot) Acc("rookie").Tutorials.Remove((int)TutorialOrder.Gacha);
 			}
 		}
 	}

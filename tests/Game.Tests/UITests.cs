@@ -298,7 +298,8 @@ namespace Game.Tests
 			Home();
 			Program.Command("click " + UI + "99.MenuPanel/LoginEventPanel/Base/spFadeBg");
 			var screens = new (string, UIKey)[] { ("btn_fight", UIKey.Stadium), ("btnParm", UIKey.FarmLobby), ("btn_adventure", UIKey.Worldmap),
-				("btnRandomShop", UIKey.TRADE_SHOP_NORMAL), ("btnSummonShop", UIKey.TOTAL_SHOP), ("btnInventory", UIKey.Inven) };
+				("btnRandomShop", UIKey.TRADE_SHOP_NORMAL), ("btnSummonShop", UIKey.TOTAL_SHOP), ("btnInventory", UIKey.Inven),
+				("btnHero", UIKey.TEAMMANAGE), ("btnTeam", UIKey.Team) };
 			foreach (var (button, key) in screens)
 			{
 				Program.Command("click " + UI + "99.MenuPanel/" + button);
@@ -307,6 +308,23 @@ namespace Game.Tests
 				Program.Command("back");
 				Assert.Equal(UIKey.Home, LobbyUIController.Inst.topKey);
 			}
+		}
+
+		[Fact]
+		public void J8_BuyQuestionOpensOverATradeShopAndItsCancelBuysNothing()
+		{
+			Home();
+			Program.Command("click " + UI + "99.MenuPanel/LoginEventPanel/Base/spFadeBg");
+			Program.Command("click " + UI + "99.MenuPanel/btnRandomShop");
+			Program.Command("click " + UI + "normaltradeshop/ItemGrid/Item1/btnBuy");
+			string name = Program.Find(UI + "normaltradeshop/ItemGrid/Item1/lbItemName").GetComponent<UILabel>().text;
+			Assert.Contains(MSG + "BuyQuestionBox/lbItemName \"" + name + "\"", Program.Show());
+			int gold = InfoMgr.PTR._kAccountInfo.iGold, items = InfoMgr.PTR._lsItemInfos.Count;
+			Program.Command("click " + MSG + "BuyQuestionBox/btnCancle");
+			Assert.Null(Program.Find(MSG + "BuyQuestionBox"));
+			Assert.Equal(UIKey.TRADE_SHOP_NORMAL, LobbyUIController.Inst.topKey);
+			Assert.Equal(gold, InfoMgr.PTR._kAccountInfo.iGold);
+			Assert.Equal(items, InfoMgr.PTR._lsItemInfos.Count);
 		}
 
 		[Fact]
