@@ -113,6 +113,7 @@ public static partial class Views
 			Part(check, "Buttons/btnCancel");
 			Part(check, "Buttons/btnOk");
 			Script<CheckSaleItemPopup>(check);
+			check.SetActive(false);
 			bulk.AddComponent<SaleByBulkItem>();
 			bulk.SetActive(false);
 		});

@@ -141,15 +141,24 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J18_SelectedSaleAddsEachItemsTablePrice()
+		public void J18_BulkSaleOfTheChosenItemsAtTheirTablePrices()
 		{
-			SeededLobby();
-			int gold = InfoMgr.PTR._kAccountInfo.iGold, potions = Item(104).iCount;
-			int r;
-			Call<ByteArray>(cb => Net.Item_ReqeustSelectedItemSell(new List<int> { 113, 1, 104, 2 }, (x, p) => cb(x, p)), out r);
-			Assert.Equal(0, r);
-			Assert.Equal(gold + ItemTblMgr.PTR.Find(21130362).iinfo_sell_price + 2 * ItemTblMgr.PTR.Find(1).iinfo_sell_price, Tester.Info.iGold);
-			Assert.Equal(potions - 2, Tester.Items.Find(i => i.iServerId == 104).iCount);
+			OpenInventory();
+			int gold = InfoMgr.PTR._kAccountInfo.iGold, count = InfoMgr.PTR._lsItemInfos.Count;
+			Program.Command("click " + Inven + "TotalItemCount/btnBundling");
+			// With nothing chosen the sale button stays dimmed and nothing opens.
+			Program.Command("click " + Inven + "SaleByBulkItem/btnSell");
+			Assert.Null(Program.Find(Inven + "SaleByBulkItem/CheckSaleItemPopup"));
+			Pick(113);
+			Pick(114);
+			int price = 2 * ItemTblMgr.PTR.Find(21130362).iinfo_sell_price;
+			Assert.Equal(price.ToString(), Text(Inven + "SaleByBulkItem/SellingPrice/lbValue"));
+			Program.Command("click " + Inven + "SaleByBulkItem/btnSell");
+			Program.Command("click " + Inven + "SaleByBulkItem/CheckSaleItemPopup/Buttons/btnOk");
+			Assert.Equal(gold + price, InfoMgr.PTR._kAccountInfo.iGold);
+			Assert.Equal(Tester.Info.iGold, InfoMgr.PTR._kAccountInfo.iGold);
+			Assert.Equal(count - 2, InfoMgr.PTR._lsItemInfos.Count);
+			Assert.DoesNotContain(Tester.Items, i => i.iServerId == 113 || i.iServerId == 114);
 		}
 
 		[Fact]
