@@ -141,15 +141,24 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J18_SelectedSaleAddsEachItemsTablePrice()
+		public void J18_BulkSaleOfTheChosenItemsAtTheirTablePrices()
 		{
-			SeededLobby();
-			int gold = InfoMgr.PTR._kAccountInfo.iGold, potions = Item(104).iCount;
-			int r;
-			Call<ByteArray>(cb => Net.Item_ReqeustSelectedItemSell(new List<int> { 113, 1, 104, 2 }, (x, p) => cb(x, p)), out r);
-			Assert.Equal(0, r);
-			Assert.Equal(gold + ItemTblMgr.PTR.Find(21130362).iinfo_sell_price + 2 * ItemTblMgr.PTR.Find(1).iinfo_sell_price, Tester.Info.iGold);
-			Assert.Equal(potions - 2, Tester.Items.Find(i => i.iServerId == 104).iCount);
+			OpenInventory();
+			int gold = InfoMgr.PTR._kAccountInfo.iGold, count = InfoMgr.PTR._lsItemInfos.Count;
+			Program.Command("click " + Inven + "TotalItemCount/btnBundling");
+			// With nothing chosen the sale button stays dimmed and nothing opens.
+			Program.Command("click " + Inven + "SaleByBulkItem/btnSell");
+			Assert.Null(Program.Find(Inven + "SaleByBulkItem/CheckSaleItemPopup"));
+			Pick(113);
+			Pick(114);
+			int price = 2 * ItemTblMgr.PTR.Find(21130362).iinfo_sell_price;
+			Assert.Equal(price.ToString(), Text(Inven + "SaleByBulkItem/SellingPrice/lbValue"));
+			Program.Command("click " + Inven + "SaleByBulkItem/btnSell");
+			Program.Command("click " + Inven + "SaleByBulkItem/CheckSaleItemPopup/Buttons/btnOk");
+			Assert.Equal(gold + price, InfoMgr.PTR._kAccountInfo.iGold);
+			Assert.Equal(Tester.Info.iGold, InfoMgr.PTR._kAccountInfo.iGold);
+			Assert.Equal(count - 2, InfoMgr.PTR._lsItemInfos.Count);
+			Assert.DoesNotContain(Tester.Items, i => i.iServerId == 113 || i.iServerId == 114);
 		}
 
 		[Fact]
@@ -277,18 +286,25 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J22_TransformerUnlockEnchantEvolveFromTheirRows()
+		public void J22_UnlockATransformerOnItsScreenEnchantAndEvolveFromTheRows()
 		{
 			SeededLobby();
-			int cash = Tester.Info.iCash, r;
-			Call<ByteArray>(cb => Net.Character_RequestTransNew(2, (x, p) => cb(x, p)), out r);
-			Assert.Equal(0, r);
-			Assert.Equal(cash - TransformerTblMgr.PTR.Find(2).iRubyPrice, Tester.Info.iCash);
-			Call<ByteArray>(cb => Net.Character_RequestTransNew(2, (x, p) => cb(x, p)), out r);
+			const string Manage = "LobbyNGUIRoot/Cam03.UI/transformermanagenew/";
+			Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btnTransformer");
+			Assert.Equal("Elizabeth", Text(Manage + "Stat/lbName"));
+
+			// The locked Sonokong widget (table 21) is bought for its row's rubies.
+			int cash = InfoMgr.PTR._kAccountInfo.iCash;
+			Program.Command("click " + Manage + "TransformerScrollView/Grid/Transformer2/Lock/btnBuy");
+			Program.Command("click " + Manage + "TransformerUnlockPopup/Buttons/btnOk");
+			Assert.Equal(cash - TransformerTblMgr.PTR.Find(21).iRubyPrice, InfoMgr.PTR._kAccountInfo.iCash);
+			Assert.Contains(InfoMgr.PTR.TransInfos.Values, t => t.iTableId == 21);
+			int r;
+			Call<ByteArray>(cb => Net.Character_RequestTransNew(21, (x, p) => cb(x, p)), out r);
 			Assert.Equal((int)eSE_TYPE.eSE_AddTransformerFailed_AlreadyExist, r);
 
 			// Enchanting takes the grow row's gold and its red stone (item 41, server id 131).
-			TransformerGrowTbl grow = TransformerGrowTblMgr.PTR.Find(TransformerTblMgr.PTR.Find(1).iinfo_grow_table_id);
+			TransformerGrowTbl grow = TransformerGrowTblMgr.PTR.Find(TransformerTblMgr.PTR.Find(11).iinfo_grow_table_id);
 			int gold = Tester.Info.iGold;
 			Call<ByteArray>(cb => Net.Character_RequestTransEnchantUp(301, (x, p) => cb(x, p)), out r);
 			Assert.Equal(0, r);
@@ -299,9 +315,11 @@ namespace Game.Tests
 			Call<ByteArray>(cb => Net.Character_RequestTransGradeUp(301, (x, p) => cb(x, p)), out r);
 			Assert.Equal(0, r);
 			TransformerInfo trans = Tester.Transformers.Find(t => t.iServerId == 301);
-			Assert.Equal(TransformerTblMgr.PTR.Find(1).iinfo_next_id, trans.iTableId);
+			Assert.Equal(TransformerTblMgr.PTR.Find(11).iinfo_next_id, trans.iTableId);
 			Assert.Equal(gold - TransformerTblMgr.PTR.Find(trans.iTableId).iGradeUpNeedGold, Tester.Info.iGold);
-			Assert.Equal(10 - TransformerTblMgr.PTR.Find(1).imarble_amount_next, Tester.Items.Find(i => i.iServerId == 132).iCount);
+			Assert.Equal(10 - TransformerTblMgr.PTR.Find(11).imarble_amount_next, Tester.Items.Find(i => i.iServerId == 132).iCount);
+			Call<ByteArray>(cb => Net.Character_RequestTransGradeUp(301, (x, p) => cb(x, p)), out r);
+			Assert.Equal((int)eSE_TYPE.eSE_TransformerGradeUpFailed_LimitGrade, r);
 		}
 
 		[Fact]
