@@ -16,8 +16,6 @@ public static partial class Views
 	/// MainTitle's refused replies and lost connection show their messages in.</summary>
 	static void Title()
 	{
-		// Missing art: the screens' effects are blank.
-		foreach (string effect in MainTitle.UI_EFFECTS) Host.RegisterPrefab("Prefab/Effects/" + effect, go => { });
 		Scene("MainTitle", () => Root("TitleNGUIRoot", root =>
 		{
 			root.AddComponent<UIRoot>();

@@ -9,10 +9,6 @@ using System.Collections.Generic;
 /// </summary>
 public class MainTitle : MonoBehaviour
 {
-	/// <summary>The screens' effects that ResourceMgr keeps for GetEffect to copy.</summary>
-	public static readonly string[] UI_EFFECTS = { "FX_MonsterUp", "Gacha_FX01_A", "Gacha_FX01_B", "FX_Item_Compose",
-		"FX_ItemSlot", "FX_UI_SkillIcon_Cooltime_End", "FX_MonsterLevelUp", "FX_UI_ItemEnchat" };
-
 	private MembershipPopup m_pMembershipPopup;
 
 	void Start()
@@ -22,7 +18,6 @@ public class MainTitle : MonoBehaviour
 		Localize.Load();
 		Localize.SelectLanguage(OptionMgr.PTR.eLanguage.ToString());
 		JsonLoader.CheckSoundOption();
-		foreach (string effect in UI_EFFECTS) ResourceMgr.PTR.AddEffects(effect);
 
 		// The scene's controller holds the message box and loading panel that the title's messages use.
 		// Its stack is made as the lobby's loader makes it, for the pushes that ask for the top screen.
