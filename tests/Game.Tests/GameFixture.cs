@@ -47,6 +47,8 @@ namespace Game.Tests
 			Fx = fx;
 			Host.Reset();
 			InfoMgr.PTR.Clear();
+			// A screen left for the next lobby load by an earlier test's stage or fight.
+			LobbyUIController.moveTo = UIKey.None;
 		}
 
 		public virtual void Dispose()
