@@ -16,6 +16,37 @@ public static partial class Views
 		TradeShop<NormalTradeShop>("NormalTradeShop", "lbCostType1Value", "lbReflashCountValue");
 		Purchases();
 		Vip();
+		SoulStones();
+	}
+
+	/// <summary>The all-round soul stone's exchange: the mercenary cards to choose from, then the amount.</summary>
+	static void SoulStones()
+	{
+		Host.RegisterPrefab("Prefab/UINew/MahonShopPopup", go =>
+		{
+			Part(go, "ScrollView", typeof(UIPanel), typeof(UIScrollView));
+			Part(go, "ScrollView/Grid", typeof(UIGrid));
+			GameObject card = Part(go, "ScrollView/Child/MercCard");
+			Part(card, "ItemSlotPivot");
+			Part(card, "lbName", typeof(UILabel));
+			Part(card, "MahonAmount/lbAmount/spIcon", typeof(UISprite));
+			Part(card, "MahonAmount/lbAmount", typeof(UILabel));
+			Part(card, "spSelected", typeof(UISprite));
+			Part(card, "spDim", typeof(UISprite));
+			Part(go, "ScrollView/Child").SetActive(false);
+			Part(go, "btnSelect");
+			go.AddComponent<MahonShopPopup>();
+		});
+		Host.RegisterPrefab("Prefab/UINew/MahonTradePopup", go =>
+		{
+			Part(go, "MercSlotPivot");
+			Part(go, "lbName", typeof(UILabel));
+			Part(go, "MahonAmount/lbAmount/spIcon", typeof(UISprite));
+			Part(go, "MahonAmount/lbAmount", typeof(UILabel));
+			Part(go, "SuperMahon/lbAmount", typeof(UILabel));
+			foreach (string button in new[] { "btnAdd", "btnSub", "btnMax", "btnUse" }) Part(go, "Buttons/" + button + "/spDim");
+			go.AddComponent<MahonTradePopup>();
+		});
 	}
 
 	/// <summary>An item row's template under a hidden parent: icon, name, amount, the icon's frame.</summary>
