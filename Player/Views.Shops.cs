@@ -197,14 +197,6 @@ public static partial class Views
 	/// <summary>The draws' result popups; their scripts are added by the shop that loads them.</summary>
 	static void Draws()
 	{
-		// The draws' effects (missing art: blank), in the effect list that GetEffect copies from.
-		string[] effects = { "Gacha_FX01_A", "Gacha_FX01_B", "Gacha_FX02", "SummonEgg_A1_FX_Idle", "SummonEgg_A1_FX_Opne", "SummonEgg_A2_FX_Idle", "SummonEgg_A2_FX_Opne" };
-		foreach (string fx in effects) Host.RegisterPrefab("Prefab/Effects/" + fx, go => { });
-		Scene("Lobby", () =>
-		{
-			foreach (string fx in effects)
-				if (!ResourceMgr.PTR._lsEffects.Exists(e => e != null && e.name.Contains(fx))) ResourceMgr.PTR.AddEffects(fx);
-		});
 		Host.RegisterPrefab("Prefab/UINew/GachaOneViewPopup", go =>
 		{
 			Part(go, "ItemSlotPivot");

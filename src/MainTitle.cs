@@ -11,7 +11,8 @@ public class MainTitle : MonoBehaviour
 {
 	/// <summary>The screens' effects that ResourceMgr keeps for GetEffect to copy.</summary>
 	public static readonly string[] UI_EFFECTS = { "FX_MonsterUp", "Gacha_FX01_A", "Gacha_FX01_B", "FX_Item_Compose",
-		"FX_ItemSlot", "FX_UI_SkillIcon_Cooltime_End", "FX_MonsterLevelUp", "FX_UI_ItemEnchat" };
+		"FX_ItemSlot", "FX_UI_SkillIcon_Cooltime_End", "FX_MonsterLevelUp", "FX_UI_ItemEnchat",
+		"Gacha_FX02", "SummonEgg_A1_FX_Idle", "SummonEgg_A1_FX_Opne", "SummonEgg_A2_FX_Idle", "SummonEgg_A2_FX_Opne" };
 
 	private MembershipPopup m_pMembershipPopup;
 
