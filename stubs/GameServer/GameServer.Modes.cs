@@ -87,11 +87,12 @@ namespace StandInServer
 		{
 			int farmId = 0;
 			foreach (Account a in Accounts.Values) a.FarmId = ++farmId;
-			// A login is told whether PvP and the world boss are open, as SetModesOpen tells everyone.
-			EpicHeroC2S.Stub.RequestLoginDelegate login = m_stub.RequestLogin;
-			m_stub.RequestLogin = (remote, ctx, id, pw) =>
+			// A client reaching the lobby (its first request there is the event notice) is told whether PvP
+			// and the world boss are open, as SetModesOpen tells everyone.
+			EpicHeroC2S.Stub.RequestEventInfoURLDelegate notice = m_stub.RequestEventInfoURL;
+			m_stub.RequestEventInfoURL = (remote, ctx) =>
 			{
-				bool ok = login(remote, ctx, id, pw);
+				bool ok = notice(remote, ctx);
 				if (Of(remote) != null)
 				{
 					m_proxy.NotifyPvpOpen(remote, RmiContext.ReliableSend, m_pvpOpen);
