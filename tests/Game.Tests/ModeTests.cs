@@ -78,6 +78,27 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J29_PvpStartTakesTheChosenRivalsTeamIntoThePvpStage()
+		{
+			EnterLobby("champion", "champion1");
+			Stadium("btnPvp");
+			Assert.True(Shows(UI + "pvppanelnew/Buttons/btnStartGame"));
+			// The second listed rival, then the start and the team check popup's own start.
+			string nick = InfoMgr.PTR._vecPvPEnemyList[1].srAccount;
+			Click(UI + "pvppanelnew/UserPvpInfos/UserList/PvpUserInfo2");
+			Click(UI + "pvppanelnew/Buttons/btnStartGame");
+			int stamina = Server("champion").Info.iPVPStamina;
+			Click(MSG + "teamcheckpopup/Buttons/btnStartPvp");
+			Assert.True(Wait(() => Application.loadedLevelName == "StagePvP", 20f));
+			Assert.Equal(nick, InfoMgr.PTR._pPvPEnemyInfo.srName);
+			Assert.Equal(stamina - 1, Server("champion").Info.iPVPStamina);
+			Assert.Equal(nick, Server("champion").PvpEnemy);
+			// The stage's in-game UI names both teams.
+			Assert.True(Shows(Quoted("pvpingameui/Camera/PvpMainPanel/MyTeam/UserName", "Champion")));
+			Assert.True(Shows(Quoted("pvpingameui/Camera/PvpMainPanel/EnemyTeam/UserName", nick)));
+		}
+
+		[Fact]
 		public void J29_PvpOutsideItsOpenTimeIsRefused()
 		{
 			EnterLobby("champion", "champion1");
