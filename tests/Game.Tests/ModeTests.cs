@@ -287,12 +287,12 @@ namespace Game.Tests
 		[Fact]
 		public void J32_FarmDefenceWithAnEmptyDeckIsRefused()
 		{
-			EnterLobby("brawler", "brawler1");
+			EnterLobby("tester", "tester1");
 			Click(UI + "99.MenuPanel/btnParm");
 			Click(FARM + "FarmItem01/Buttons/btnJoin");
 			Click(UI + "farmuserpanel/Buttons/btnDef");
 			Assert.True(Message("용병을 장착해주세요."));
-			Assert.Equal(0, Server("brawler").Farm._IsActing);
+			Assert.Equal(0, Server("tester").Farm._IsActing);
 		}
 
 		[Fact]
