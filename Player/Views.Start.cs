@@ -16,6 +16,8 @@ public static partial class Views
 	/// MainTitle's refused replies and lost connection show their messages in.</summary>
 	static void Title()
 	{
+		// Missing art: the screens' effects are blank.
+		foreach (string effect in MainTitle.UI_EFFECTS) Host.RegisterPrefab("Prefab/Effects/" + effect, go => { });
 		Scene("MainTitle", () => Root("TitleNGUIRoot", root =>
 		{
 			root.AddComponent<UIRoot>();
@@ -120,7 +122,6 @@ public static partial class Views
 		}));
 		Prefab<TempCharacterController>("Prefab/UINew/LobbyCharacterRoot");
 		Prefab<OperatorController>("Prefab/UINew/LobbyOperator", (go, op) => Part(go, "OperatorRect", typeof(OperatorRect)));
-		Prefab<TutorialPanel>("Prefab/UINew/TutorialPanel");
 		LobbyPopups();
 	}
 
