@@ -48,18 +48,20 @@ public static class Program
 		Scene("StagePvP", () => new GameObject("PvpMgr").AddComponent<PvpMgr>());
 		Scene("Stage_InfiniteDungeon", () => new GameObject("InfinityStageMgr").AddComponent<InfinityStageMgr>());
 		// A stage's manager with each step's spots of the hero and mercenaries (Pos/<step>: H, M1, M2; a farm
-		// also has the 27 monster points E and 2 rival points B of each step) and its steps (Steps/<step>).
+		// also has the 27 monster points E and 2 rival points B of each step), the clear spot (Pos/4) and its
+		// steps (Steps/<step>).
 		Action<int, StageMgr.eType> stage = (count, type) =>
 		{
 			GameObject mgr = new GameObject("StageMgr");
 			Transform pos = new GameObject("Pos").transform, steps = new GameObject("Steps").transform;
 			pos.parent = steps.parent = mgr.transform;
-			for (int i = 1; i <= count; i++)
+			for (int i = 1; i <= Math.Max(count, 4); i++)
 			{
 				Transform step = new GameObject(i.ToString()).transform;
 				step.parent = pos;
-				new GameObject(i.ToString()).transform.parent = steps;
 				foreach (string spot in new[] { "H", "M1", "M2" }) new GameObject(spot).transform.parent = step;
+				if (i > count) continue;
+				new GameObject(i.ToString()).transform.parent = steps;
 				for (int e = 0; type == StageMgr.eType.FARM && e < 29; e++) new GameObject((e < 27 ? "E" : "B") + e).transform.parent = step;
 			}
 			// As the scene holds it: its stage type is set and its serialized lists are empty, not null.

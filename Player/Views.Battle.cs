@@ -11,6 +11,7 @@ public static partial class Views
 		foreach (string stage in new[] { "Stage_01", "Farm1", "Farm2", "Farm3" }) Scene(stage, Cameras);
 		IngameUI();
 		IngameParts();
+		Stories();
 		Popups();
 	}
 
@@ -105,6 +106,19 @@ public static partial class Views
 			Part(cam, "FadePanel", typeof(UIPanel), typeof(CameraFade));
 			Part(cam, "UIEffect");
 			StageClearPopup(Part(cam, "StageClearPopup"));
+			// The tower's clear panel and the farm's result (shown by the modes' stages).
+			GameObject tower = Part(cam, "InfinityClearPanel");
+			Part(tower, "FirstBase");
+			Part(tower, "Base/SpBase");
+			Part(tower, "Base/spBgClear");
+			ExpSlots(tower);
+			Part(tower, "Reward/Slots", typeof(UIGrid));
+			Part(tower, "Buttons");
+			tower.AddComponent<InfinityClearPanel>();
+			GameObject farm = Part(cam, "FarmClearResultPanel");
+			foreach (string part in new[] { "Reward/ItemSlotPivot", "Reward/spNoItem", "Reward/lbNoItem", "Buttons/btnOk", "spBgLose", "ClearTitle" }) Part(farm, part);
+			farm.AddComponent<FarmClearResultPopup>();
+			Script<StageDpsUpdator>(Part(widgets, "AncRT/DpsLabel"), (g, dps) => dps.DpsLabel = g.AddComponent<UILabel>());
 			go.AddComponent<StageIngameUI>();
 		});
 	}
@@ -130,6 +144,21 @@ public static partial class Views
 		Part(go, "FirstBase");
 		Part(go, "Base/spBase");
 		foreach (string star in new[] { "spStar1", "spStar2", "spStar3", "StarBgs", "spTxtClear" }) Part(go, star);
+		ExpSlots(go);
+		Part(go, "Reward/Slots", typeof(UIGrid));
+		for (int i = 1; i <= 4; i++) Part<UILabel>(go, "Reward/Labels/lbRewardName" + i);
+		Part<UILabel>(go, "Reward/ImpRewardSlotPivot/lbRewardName");
+		Part(go, "Reward/ImpRewardSlotPivot/spFrame", typeof(UISprite));
+		foreach (string b in new[] { "btnWorldmap", "btnReplay", "btnLobby", "btnNextStage" }) Part(go, "Buttons/" + b);
+		Part(go, "TutorialButtonSet/btnReturnLobby");
+		for (int i = 1; i <= 3; i++) Part(go, "StarFx/fxStar" + i);
+		Part(go, "Effect/FX_StageClear");
+		Script<StageClearPopup>(go);
+	}
+
+	/// <summary>A clear panel's exp of the account and of the team's slots.</summary>
+	static void ExpSlots(GameObject go)
+	{
 		Part<UILabel>(go, "AccountExp/lbLevel");
 		Part<UILabel>(go, "AccountExp/lbExp");
 		foreach (string slot in new[] { "Hero", "Merc1", "Merc2", "Merc3", "Merc4", "Merc5" })
@@ -140,15 +169,6 @@ public static partial class Views
 			Part<UILabel>(s, "lbExpBar");
 			Part<UILabel>(s, "lbExp");
 		}
-		Part(go, "Reward/Slots", typeof(UIGrid));
-		for (int i = 1; i <= 4; i++) Part<UILabel>(go, "Reward/Labels/lbRewardName" + i);
-		Part<UILabel>(go, "Reward/ImpRewardSlotPivot/lbRewardName");
-		Part(go, "Reward/ImpRewardSlotPivot/spFrame", typeof(UISprite));
-		foreach (string b in new[] { "btnWorldmap", "btnReplay", "btnNextStage" }) Part(go, "Buttons/" + b);
-		Part(go, "TutorialButtonSet/btnReturnLobby");
-		for (int i = 1; i <= 3; i++) Part(go, "StarFx/fxStar" + i);
-		Part(go, "Effect/FX_StageClear");
-		Script<StageClearPopup>(go);
 	}
 
 	/// <summary>The in-game UI's own prefabs: message boxes, loading, face buttons, combo, damage numbers,
@@ -197,6 +217,27 @@ public static partial class Views
 				Part(go, "spTransformerL", typeof(Animation));
 				Part(go, "spTransformerR", typeof(Animation));
 			});
+	}
+
+	/// <summary>The story cut scenes (Prefab/UI/StoryPanel00-05) and the battle tutorial's panel: five layers
+	/// with their message, and the guide's window.</summary>
+	static void Stories()
+	{
+		for (int i = 0; i <= 5; i++)
+			Prefab<StoryPanel>("Prefab/UI/StoryPanel0" + i, (go, story) =>
+			{
+				Part<UILabel>(go, "lbText");
+			});
+		Host.RegisterPrefab("Prefab/UINew/TutorialInGame", go =>
+		{
+			for (int i = 1; i <= 5; i++) Part<UILabel>(go, "TutorialPanel/Layer" + i + "/lbMsg");
+			Script<BandiWindow>(Part(go, "BandiWindow"), (g, w) =>
+			{
+				Part<UILabel>(g, "lbMsg");
+				Part(g, "spBandi", typeof(UISprite));
+				Part(g, "GuideFinger");
+			});
+		});
 	}
 
 	static StageFaceButton FaceButton(GameObject go)

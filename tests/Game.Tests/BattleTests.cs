@@ -158,17 +158,25 @@ namespace Game.Tests
 			lock (Fx.Server.SyncRoot) Tester.Daily.byDailyEnterClearCnt = 0;
 		}
 
-		/// <summary>Enters stage 1 as the world map's start does once the start request is answered, noting
-		/// each scene on the way, and returns its monster once a respawn rule has switched it on.</summary>
+		const string WORLDMAP = "LobbyNGUIRoot/Cam03.UI/worldmappanel/";
+		const string CLEAR = "ingameui/Camera/StageClearPopup/";
+
+		/// <summary>Enters stage 1 as the player does (the menu's adventure button, the stage on the world map,
+		/// its ready button, the team check's start), noting each scene on the way, skips a first play's
+		/// story with a tap and returns the stage's monster once a respawn rule has switched it on.</summary>
 		static Enemy EnterStage(List<string> scenes = null)
 		{
 			EnterLobby();
-			StageSelector.LoadStage(1);
-			Assert.True(Wait(() =>
+			if (scenes != null) Host.FrameHook = () =>
 			{
-				if (scenes != null && (scenes.Count == 0 || scenes[scenes.Count - 1] != Application.loadedLevelName)) scenes.Add(Application.loadedLevelName);
-				return MonMgr.PTR._lsSummonedEnemy.Count == 1;
-			}, 20f));
+				if (scenes.Count == 0 || scenes[scenes.Count - 1] != Application.loadedLevelName) scenes.Add(Application.loadedLevelName);
+			};
+			Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btn_adventure");
+			Program.Command("click " + WORLDMAP + "Theme/Stage/Stage1");
+			Program.Command("click " + WORLDMAP + "WorldmapStageInfo/Buttons/btnReadyBattle");
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/teamcheckpopup/Buttons/btnStartStory");
+			Assert.True(Wait(() => MonMgr.PTR._lsSummonedEnemy.Count == 1 && Program.Find("ingameui/Camera") != null, 20f));
+			if (Program.Find("ingameui/storypanel01") != null) Program.Command("click ingameui/storypanel01");
 			return MonMgr.PTR._lsSummonedEnemy[0];
 		}
 
@@ -211,6 +219,40 @@ namespace Game.Tests
 			Assert.Empty(MonMgr.PTR.StepMon[1]);
 			// The last monster of the last step clears the stage.
 			Assert.True(StageMgr.PTR._bClear);
+		}
+
+		[Fact]
+		public void J12_TheClearPopupSendsTheClearAndShowsTheRewardsThenTheWorldMap()
+		{
+			Enemy mon = EnterStage();
+			Hero hero = TeamMgr.PTR.GetHero();
+			int gold = InfoMgr.PTR._kAccountInfo.iGold, potions = InfoMgr.PTR.GetItemInfoFromItemId(1).iCount;
+			while (mon._eState != StateType.DEATH) Hit(hero, mon);
+			Assert.True(Wait(() => Program.Find(CLEAR + "Buttons/btnWorldmap") != null && InfoMgr.PTR._kAccountInfo.iGold != gold, 20f), Program.Show());
+			// The popup shows the account's and the team's exp and the rewards (the stage row's reward-4 gold).
+			string screen = Program.Show();
+			Assert.Contains(CLEAR + "AccountExp/lbExp \"EXP+" + StageTblMgr.PTR.Find(1).iRewardAccountExp + "\"", screen);
+			Assert.Contains(CLEAR + "CharacterExp/Slots/Hero/lbExp \"EXP+" + StageTblMgr.PTR.Find(1).iRewardHeroExp + "\"", screen);
+			Assert.Contains(CLEAR + "Reward/Labels/lbRewardName4 \"" + Localize.Get("txt_gold"), screen);
+			Account acc = Tester;
+			Assert.Equal(gold + StageTblMgr.PTR.Find(1).ireward_4_item_amount, InfoMgr.PTR._kAccountInfo.iGold);
+			Assert.Equal(acc.Info.iGold, InfoMgr.PTR._kAccountInfo.iGold);
+			Assert.Equal(acc.Info.iAccountExp, InfoMgr.PTR._kAccountInfo.iAccountExp);
+			Assert.Equal(potions + 2, InfoMgr.PTR.GetItemInfoFromItemId(1).iCount);
+			Assert.NotNull(InfoMgr.PTR.GetStageInfoFromTableId(1));
+
+			// Back to the world map through the loading scene: stage 2 is open, the top bar has the new gold.
+			List<string> scenes = new List<string>();
+			Host.FrameHook = () =>
+			{
+				if (scenes.Count == 0 || scenes[scenes.Count - 1] != Application.loadedLevelName) scenes.Add(Application.loadedLevelName);
+			};
+			Program.Command("click " + CLEAR + "Buttons/btnWorldmap");
+			Assert.True(Wait(() => Program.Find(WORLDMAP + "Theme/Stage/Stage2") != null, 20f));
+			Assert.Equal(new[] { "Stage_01", "MainLoad", "Lobby" }, scenes);
+			screen = Program.Show();
+			Assert.DoesNotContain(WORLDMAP + "Theme/Stage/Stage2/spLock", screen);
+			Assert.Contains("\"" + InfoMgr.PTR._kAccountInfo.iGold + "\"", screen);
 		}
 
 		[Fact]
