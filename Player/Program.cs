@@ -45,7 +45,18 @@ public static class Program
 			go.AddComponent<LoadScene>();
 		});
 		Scene("Lobby", () => new GameObject("LobbySceneLoader").AddComponent<LobbySceneLoader>());
-		Scene("StagePvP", () => new GameObject("PvpMgr").AddComponent<PvpMgr>());
+		// The PvP manager with both teams' spots (Pos), its step and the camera rig of its view (PvpCamera).
+		Scene("StagePvP", () =>
+		{
+			GameObject mgr = new GameObject("PvpMgr");
+			Transform pos = new GameObject("Pos").transform;
+			pos.parent = mgr.transform;
+			foreach (string spot in new[] { "H", "M1", "M2", "OH", "OM1", "OM2", "EH", "EM1", "EM2", "ET", "ECAMERA" }) new GameObject(spot).transform.parent = pos;
+			new GameObject("Step").transform.parent = mgr.transform;
+			mgr.SetActive(false);
+			mgr.AddComponent<PvpMgr>()._gCamera = GameObject.Find("PvpCamera");
+			mgr.SetActive(true);
+		});
 		Scene("Stage_InfiniteDungeon", () => new GameObject("InfinityStageMgr").AddComponent<InfinityStageMgr>());
 		// A stage's manager with each step's spots of the hero and mercenaries (Pos/<step>: H, M1, M2; a farm
 		// also has the 27 monster points E and 2 rival points B of each step), the clear spot (Pos/4) and its
@@ -75,15 +86,14 @@ public static class Program
 		Scene("Stage_01", () => stage(1, StageMgr.eType.NORMAL));
 		// The farm maps of FarmMapData, three steps each.
 		for (int map = 1; map <= 3; map++) Scene("Farm" + map, () => stage(3, StageMgr.eType.FARM));
-		// The world boss stage: the boss manager with the hero and mercenary spots (Pos/H, M1, M2).
+		// The world boss stage: the boss manager with the hero and mercenary spots (Pos/H, M1, M2), its camera's
+		// spot, the boss's appearance spot and the depth spots.
 		Scene("Stage_WorldBoss", () =>
 		{
-			// The boss's in-game UI as a bare component (its view is the modes area's).
-			Host.RegisterPrefab("Prefab/UINew/WorldBossInGameUI", go => go.AddComponent<WorldBossInGameUI>());
 			GameObject mgr = new GameObject("BossStageMgr");
 			Transform pos = new GameObject("Pos").transform;
 			pos.parent = mgr.transform;
-			foreach (string spot in new[] { "H", "M1", "M2" }) new GameObject(spot).transform.parent = pos;
+			foreach (string spot in new[] { "H", "M1", "M2", "DEFAULT_CAMERA", "APPEAR_EFFECT_POS", "DEEP1", "DEEP2", "DEEP3", "DEEP4", "DEEP5", "DEEP6" }) new GameObject(spot).transform.parent = pos;
 			mgr.AddComponent<BossStageMgr>();
 		});
 	}
