@@ -9,7 +9,7 @@ using UnityEngine;
 /// The start: does the engine's part. It registers, for each scene name the scripts load, the root
 /// objects with the components that drive that scene and the views (Views*.cs), loads the first
 /// scene and runs frames, taking typed commands on its standard input as a player's taps:
-///   click PATH       the press and click on the active object at PATH (names from a scene root, '/' between)
+///   click PATH       the press and click on the active object at PATH (names from a scene root, '/' between, NAME#N the Nth of that name)
 ///   type PATH TEXT   the text into the UIInput at PATH
 ///   back             the back key for one frame
 ///   wait SECONDS     runs frames for that long
@@ -104,7 +104,8 @@ public static class Program
 			new string[] { InitialInfoLoader.eLOGIN_TYPE.eNotnic.ToString(), id, password });
 	}
 
-	/// <summary>The active object at PATH: names from an active scene root down, '/' between.</summary>
+	/// <summary>The active object at PATH: names from an active scene root down, '/' between; NAME#N is
+	/// the Nth active child of that name (rows made from one template share their name).</summary>
 	public static GameObject Find(string path)
 	{
 		string[] names = path.Split('/');
@@ -114,9 +115,12 @@ public static class Program
 			Transform t = root.transform;
 			for (int i = 1; t != null && i < names.Length; i++)
 			{
+				string name = names[i];
+				int n = 1, hash = name.LastIndexOf('#');
+				if (hash > 0 && int.TryParse(name.Substring(hash + 1), out n)) name = name.Substring(0, hash);
 				Transform next = null;
 				foreach (Transform child in t)
-					if (child.name == names[i] && child.gameObject.activeSelf) { next = child; break; }
+					if (child.name == name && child.gameObject.activeSelf && --n == 0) { next = child; break; }
 				t = next;
 			}
 			if (t != null) return t.gameObject;
@@ -198,8 +202,14 @@ public static class Program
 		else if (label != null) sb.Append(" \"" + label.text.Replace("\n", "\\n") + "\"");
 		if (toggle != null) sb.Append(toggle.value ? " [on]" : " [off]");
 		sb.AppendLine();
+		System.Collections.Generic.Dictionary<string, int> seen = new System.Collections.Generic.Dictionary<string, int>();
 		foreach (Transform child in t)
-			if (child.gameObject.activeSelf) Show(child, path + "/" + child.name, sb);
+		{
+			if (!child.gameObject.activeSelf) continue;
+			int n;
+			seen[child.name] = n = seen.TryGetValue(child.name, out n) ? n + 1 : 1;
+			Show(child, path + "/" + child.name + (n > 1 ? "#" + n : ""), sb);
+		}
 	}
 
 	public static int Main(string[] args)
