@@ -14,6 +14,7 @@ public static partial class Views
 		HeroSkills();
 		TeamScreen();
 		Transformers();
+		Mercenaries();
 	}
 
 	/// <summary>The effect templates the screens and their result popups copy (ResourceMgr's effect
@@ -24,7 +25,7 @@ public static partial class Views
 		{
 			foreach (string name in new[] { "FX_ItemUP", "FX_UI_ItemEnchat", "FX_Item_Compose", "FX_ItemSlot", "FX_MonsterLevelUp", "FX_MonsterUp",
 				"FX_UI_SkillLevelup_Mon", "FX_Transformer_Compose", "FX_Transformer_UP", "Gacha_FX01_A", "Gacha_FX01_B", "FX_UI_SkillLevelup",
-				"Gacha_FX02", "SummonEgg_A1_FX_Idle", "SummonEgg_A1_FX_Opne", "SummonEgg_A2_FX_Idle", "SummonEgg_A2_FX_Opne", "FX_UI_SkillIcon_Cooltime_End" })
+				"Gacha_FX02", "SummonEgg_A1_FX_Idle", "SummonEgg_A1_FX_Opne", "SummonEgg_A2_FX_Idle", "SummonEgg_A2_FX_Opne", "FX_UI_SkillIcon_Cooltime_End", "FX_Monster_Compose" })
 				if (!ResourceMgr.PTR._lsEffects.Exists(e => e != null && e.name == name))
 				{
 					GameObject fx = new GameObject(name);
@@ -203,10 +204,15 @@ public static partial class Views
 	/// <summary>A skill icon slot (SkillSlot) at path.</summary>
 	static SkillSlot SkillSlotView(GameObject parent, string path)
 	{
-		GameObject go = Part(parent, path, typeof(BoxCollider));
+		return Script<SkillSlot>(SkillSlotParts(Part(parent, path)));
+	}
+
+	static GameObject SkillSlotParts(GameObject go)
+	{
+		go.AddComponent<BoxCollider>();
 		Parts(go, typeof(UISprite), "spSlotBg", "spSkillIcon", "spSelected", "spBgLevel");
 		Part(go, "spBgLevel/lbLevel", typeof(UILabel));
-		return Script<SkillSlot>(go);
+		return go;
 	}
 
 	/// <summary>The hero screen (lobby key TEAMMANAGE, TeamMgmt): the hero's gear, stats and skills, and its inventory.</summary>
@@ -249,6 +255,7 @@ public static partial class Views
 	/// swap and the level-up popup; SkillLevelUpWidget the list's row.</summary>
 	static void HeroSkills()
 	{
+		Prefab<SkillSlot>("Prefab/UINew/SkillSlot", (go, s) => SkillSlotParts(go));
 		Prefab<SkillLevelUpWidget>("Prefab/UINew/SkillLevelUpWidget", (go, s) =>
 		{
 			Parts(go, typeof(UILabel), "lbLvAndName", "lbCoolTime", "lbPrice");
@@ -342,6 +349,105 @@ public static partial class Views
 			foreach (string tab in new[] { "tabTeam", "tabHero", "tabMercenary", "tabRebirth" }) Part(go, "Tabs/" + tab);
 			Parts(go, null, "TransformerUnlockPopup/Buttons/btnCancel", "TransformerUnlockPopup/Buttons/btnOk");
 			Part(go, "TransformerUnlockPopup").SetActive(false);
+		});
+	}
+
+	/// <summary>The six stat labels before and after an enchant or evolution.</summary>
+	static void StatusRows(GameObject go)
+	{
+		for (int i = 1; i <= 6; ++i) Parts(go, typeof(UILabel), "Status/Before/lbStatus" + i, "Status/After/lbStatus" + i);
+	}
+
+	/// <summary>The mercenaries (lobby key Merc, XX.UIRootMercManagePanel): the list (MercListView with its row
+	/// template), the detail, enchant (with its material template) and evolve views on the panel's own stack.</summary>
+	static void Mercenaries()
+	{
+		Prefab<UIRootMercManagePanel>("Prefab/UINew/XX.UIRootMercManagePanel", (go, s) =>
+		{
+			Part(go, "Character/Pivot");
+			foreach (string tab in new[] { "tabTeamManage", "tabHero", "tabTransformer", "tabRebirth" }) Part(go, "Tabs/" + tab);
+			Set(s, "mModelCamera", Part<Camera>(go, "mModelCamera"));
+			Set(s, "mFrontCamera", Part<Camera>(go, "mFrontCamera"));
+		});
+		Prefab<MercListView>("Prefab/UINew/MercListView", (go, s) =>
+		{
+			go.AddComponent<UIPanel>();
+			GameObject row = Part(go, "Child/MercListItem", typeof(BoxCollider));
+			Parts(row, null, "ItemSlotPivot", "spLock", "Rebirth/btnRebirth");
+			Parts(row, typeof(UILabel), "lbName", "MahonAmount/lbAmount");
+			Part(row, "MahonAmount/lbAmount/spIcon", typeof(UISprite));
+			Script<MercListItem>(row);
+			Part(go, "Child").SetActive(false);
+			ScrollList(go, "ScrollView", 1);
+			Part(go, "TabButton/btn_tab1", typeof(UIToggle));
+			foreach (string tab in new[] { "All", "Offense", "Defense", "Support" }) Script<EpicButton>(Part(go, "TabButton/Tab" + tab, typeof(BoxCollider)));
+			Script<EpicToggleGroup>(Part(go, "TabButton"));
+			Part(go, "SortingTab", typeof(BoxCollider));
+			Part(go, "SortingTab/lbSelectedGrade", typeof(UILabel));
+			Part(go, "SortingTab/SortingList/Grid");
+			Part(go, "MercCount/lbMercCount", typeof(UILabel));
+			foreach (string tab in new[] { "tabHero", "tabTransformer", "tabTeam", "tabRebirth" }) Part(go, "Tabs/" + tab);
+			Parts(go, null, "EmptyList/btnShortcut", "MercCount/btnBundling", "MercCount/btnPlus");
+		});
+		Prefab<MercDetailView>("Prefab/UINew/MercDetailView", (go, s) =>
+		{
+			go.AddComponent<UIPanel>();
+			GameObject left = Part(go, "FrontUI/AnchorLeft"), right = Part(go, "FrontUI/AnchorRightBtm");
+			Parts(left, typeof(UILabel), "lbSuppoterSkill", "lbMahonCnt");
+			Parts(left, typeof(UISprite), "Summary/btn_evolve/spDim", "Summary/btn_enchant/spDim");
+			Part(left, "Skill", typeof(UIGrid));
+			Part(left, "MahonSlotPivot");
+			for (int i = 1; i <= 6; ++i) Part(left, "Status/lbStatus0" + i, typeof(UILabel));
+			for (int i = 1; i <= 4; ++i) Part(left, "EnchantMetarialSlot/ItemSlotPivot" + i);
+			Parts(left, null, "Help/btnHelpEvolution", "Help/btnHelpEnchant", "Help/btnHelpDescription");
+			Parts(right, typeof(UILabel), "lbLevel", "lbEvolutionValue", "lbName", "sl_expbar/lbExpValue");
+			Part(right, "sl_expbar", typeof(UISlider));
+			for (int i = 1; i <= 5; ++i) Part(right, "OddGrade/Star" + i);
+			for (int i = 1; i <= 4; ++i) Part(right, "EvenGrade/Star" + i);
+			Part(right, "Transcend/btnUseItem/spLock", typeof(UISprite));
+			Parts(right, null, "Transcend/btnJoiningTeam", "Transcend/btnReleaseTeam", "Transcend/btnFusion", "Transcend/btnSell");
+			foreach (string slot in new[] { "Slot_Helm", "Slot_Armor", "Slot_Weapon", "Slot_Shield" })
+			{
+				Part(right, "Equipments/" + slot + "/IconPivot");
+				Script<EpicButton>(Part(right, "Equipments/" + slot, typeof(BoxCollider)));
+			}
+			GameObject inven = Part(right, "Inventory");
+			Part(inven, "ScrollView", typeof(UIPanel), typeof(UIScrollView));
+			Part(inven, "ScrollView/Grid", typeof(UIGrid));
+			Part(inven, "bgCollider");
+			Script<MercDetailInvenView>(inven);
+			GameObject info = Part(right, "EquipInfo");
+			Part(info, "ItemPivot");
+			Parts(info, typeof(UILabel), "lbName-9", "lbLv2-9", "lbStat1-9", "lbStat2-9", "lbStat3-9", "lbStat4-9", "lbCategory", "Base/lbStat01", "Base/lbStat02", "Base/lbStat03", "Base/lbStat04");
+			Parts(info, null, "bgCollider", "Buttons");
+			Script<MercEquipInfoView>(info);
+			Parts(go, null, "FrontUI/AnchorCenter/SelectEnterTeam/MercSlots/FirstSlotPivot", "FrontUI/AnchorCenter/SelectEnterTeam/MercSlots/SecondSlotPivot",
+				"FrontUI/AnchorCenter/SelectEnterTeam/btnClose", "ModelArea");
+			Part(go, "FrontUI/BattlePoint/lbValue", typeof(UILabel));
+		});
+		Prefab<MercEnchantView>("Prefab/UINew/MercEnchantView", (go, s) =>
+		{
+			go.AddComponent<UIPanel>();
+			Parts(go, null, "Enchant/Materials", "BeforeSlotPivot", "AfterSlotPivot", "Base/spBgFade", "Effect");
+			Parts(go, typeof(UILabel), "lbLevel", "lbName", "lbEnchantCostValue");
+			Part(go, "lbEnchantCostValue/spCoinIcon", typeof(UISprite));
+			Part(go, "btnEnchant/spDim", typeof(UISprite));
+			StatusRows(go);
+		});
+		Prefab<MercEnchantMaterials>("Prefab/UINew/MercEhchantMaterials", (go, s) =>
+		{
+			go.AddComponent<BoxCollider>();
+			Parts(go, typeof(UISprite), "spr_selected", "spDim");
+			Part(go, "ItemSlotPivot");
+			Part(go, "lbAmount", typeof(UILabel));
+		});
+		Prefab<MercEvolveView>("Prefab/UINew/MercEvolveView", (go, s) =>
+		{
+			go.AddComponent<UIPanel>();
+			Parts(go, null, "BeforeSlotPivot", "AfterSlotPivot", "MaterialSlotPivot", "Base/spBgFade", "Effect");
+			Parts(go, typeof(UILabel), "lbLevel", "lbName", "lbMaterialName", "lbMaterialAmount", "lbEvolutionCostValue");
+			Parts(go, typeof(UISprite), "lbEvolutionCostValue/spCoinIcon", "btnEvolution/spDim");
+			StatusRows(go);
 		});
 	}
 }

@@ -51,7 +51,7 @@ namespace UnityEngine
         public Transform Find(string path)
         {
             Transform t = this;
-            foreach (string part in path.Split('/'))
+            foreach (string part in path.TrimEnd('/').Split('/')) // Unity ignores a trailing '/'
             {
                 Transform next = null;
                 foreach (Transform c in t.m_children)
