@@ -115,9 +115,10 @@ namespace UIStackNamespace
 			added.value = value;
 			added.option = option;
 			mStack.Add(added);
+			// Shown before it hears it was added: a view's onAddStack may use what its show set (MercDetailView's root).
+			open(added);
 			value.onAddStack(key);
 			mHandler.onAddUI(key, value);
-			open(added);
 			registerTop();
 		}
 

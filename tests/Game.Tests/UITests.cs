@@ -85,7 +85,7 @@ namespace Game.Tests
 			s.setUI("A", StackOption.ClearStack);
 			s.setUI("B", StackOption.AddTo);
 			s.setUI("C", StackOption.HideBackStack);
-			Assert.Equal("add A,open A,top A,untop A,add B,open B,top B,untop B,close A,close B,add C,open C,top C", r.Take());
+			Assert.Equal("open A,add A,top A,untop A,open B,add B,top B,untop B,close A,close B,open C,add C,top C", r.Take());
 
 			// Under C lies B, added over A: both open again, bottom first.
 			s.goPrev();
@@ -124,7 +124,7 @@ namespace Game.Tests
 			s.setUI("B", StackOption.HideBackStack);
 			r.Take();
 			s.setUI("C", StackOption.ClearStack);
-			Assert.Equal("untop B,close B,pop B,pop A,add C,open C,top C", r.Take());
+			Assert.Equal("untop B,close B,pop B,pop A,open C,add C,top C", r.Take());
 			Assert.Equal(1, s.count);
 			Assert.True(s.CheckUI("A"));
 		}
