@@ -449,5 +449,27 @@ public static partial class Views
 			Parts(go, typeof(UISprite), "lbEvolutionCostValue/spCoinIcon", "btnEvolution/spDim");
 			StatusRows(go);
 		});
+		Prefab<PurchaseSalesWithSlotPopup>("Prefab/UINew/PurchaseSalesWithSlotPopup", (go, s) =>
+		{
+			Part(go, "Base/spTitle/lbTxt", typeof(UILabel));
+			Part(go, "SalesMercenary/SlotPivot");
+			Parts(go, typeof(UILabel), "SalesMercenary/Price/lbPrice", "SalesMercenary/lbMessage");
+			Parts(go, null, "Buttons/btnCancel", "Buttons/btnSell");
+		});
+		Prefab<MercenaryFusionPopup>("Prefab/UINew/MercenaryFusionPopup", (go, s) =>
+		{
+			Part(go, "MercInfo/ItemSlotPivot");
+			Parts(go, typeof(UILabel), "MercInfo/lbNameLevel", "MercInfo/lbCost");
+			Part(go, "MercInfo/lbCost/spIcon", typeof(UISprite));
+			foreach (string info in new[] { "SkillInfo1", "SkillInfo2" })
+			{
+				GameObject skill = Part(go, "MercInfo/SkillUpgrades/" + info, typeof(UIToggle), typeof(BoxCollider));
+				Part(skill, "SkillIcon", typeof(UISprite));
+				Parts(skill, typeof(UILabel), "lbName", "BeforeLevel", "BeforeEffect", "AfterLevel", "AfterEffect");
+			}
+			Part(go, "MercList/ReuseScrollView", typeof(UIPanel), typeof(UIReuseScrollView));
+			Part(go, "MercList/ReuseScrollView/ReuseGrid", typeof(UIReuseGrid));
+			Parts(go, null, "MercList/Empty/btnShortcut", "Dummy", "btnFusion", "Effect1", "Effect2");
+		});
 	}
 }
