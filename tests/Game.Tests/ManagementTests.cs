@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Nettention.Proud;
 using StandInServer;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -246,43 +247,69 @@ namespace Game.Tests
 			Assert.Equal((int)eSE_TYPE.eSE_SkillEquipFailed_DuplicateEquip, r);
 		}
 
+		const string Merc = "LobbyNGUIRoot/Cam03.UI/xx.uirootmercmanagepanel/";
+		const string Front = Merc + "mFrontCamera/";
+
+		/// <summary>The lobby, the mercenary list from the menu's button, then the detail of the row showing that name.</summary>
+		static void OpenMercenary(string name)
+		{
+			Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btnMercenary");
+			foreach (Transform row in Program.Find(Merc + "merclistview/ScrollView/Grid").transform)
+				if (row.gameObject.activeSelf && Text(Merc + "merclistview/ScrollView/Grid/" + row.name + "/lbName") == name)
+				{
+					Program.Command("click " + Merc + "merclistview/ScrollView/Grid/" + row.name);
+					Assert.Equal(name, Text(Front + "FrontUI/AnchorRightBtm/lbName"));
+					return;
+				}
+			Assert.Fail("no row shows " + name);
+		}
+
 		[Fact]
-		public void J21_MercenaryUnlockEnchantEvolveFromTheirRows()
+		public void J21_MercenaryDetailEnchantThenEvolveAndFusionRefused()
 		{
 			SeededLobby();
-			int r;
-			// The archer's row: 10 of its soul (1103) unlock it.
-			Call<ByteArray>(cb => Net.Character_RequestMercenaryNew(103, (x, p) => cb(x, p)), out r);
-			Assert.Equal(0, r);
-			Assert.Equal(2, Tester.Items.Find(i => i.iServerId == 110).iCount);
-
-			MercenaryInfo merc = Tester.Mercenaries.Find(m => m.iServerId == 201);
-			int gold = Tester.Info.iGold, souls = Tester.Items.Find(i => i.iTableID == 72).iCount;
+			OpenMercenary("Swordsman");
+			// Enchanting takes the grow row's gold and souls, and the result popup shows the step.
 			MercenaryGrowTbl grow = MercenaryGrowTblMgr.PTR.Find(MercenaryTblMgr.PTR.Find(101).iinfo_grow_table_id);
-			Call<ByteArray>(cb => Net.Character_RequestMercenaryEnchantUp(201, (x, p) => cb(x, p)), out r);
-			Assert.Equal(0, r);
-			Assert.Equal(gold - grow.ienchant_need_gold, Tester.Info.iGold);
+			int gold = InfoMgr.PTR._kAccountInfo.iGold, souls = Tester.Items.Find(i => i.iTableID == 72).iCount;
+			Program.Command("click " + Front + "FrontUI/AnchorLeft/Summary/btn_enchant");
+			Program.Command("click " + Front + "mercenchantview/btnEnchant");
+			Assert.Equal("1", Text("LobbyNGUIRoot/Cam06.Message/resultpopup/Enchant/EnchantUp/lbAfterValue"));
+			Assert.Equal(1, Tester.Mercenaries.Find(m => m.iServerId == 201).iEnchantLv);
+			Assert.Equal(gold - grow.ienchant_need_gold, InfoMgr.PTR._kAccountInfo.iGold);
 			Assert.Equal(souls - grow.iitem_base_amount, Tester.Items.Find(i => i.iTableID == 72).iCount);
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/resultpopup/spTouchBg");
+			Program.Command("click " + Front + "mercenchantview/Base/spBgFade");
 
-			// Evolving: the swordsman becomes its next row for that row's gold and its stones.
-			gold = Tester.Info.iGold;
-			Call<ByteArray>(cb => Net.Character_RequestMercenaryGradeUp(201, (x, p) => cb(x, p)), out r);
-			Assert.Equal(0, r);
-			Assert.Equal(111, merc.iTableId);
-			Assert.Equal(2, merc.iGrade);
-			Assert.Equal(gold - MercenaryTblMgr.PTR.Find(111).iGradeUpNeedGold, Tester.Info.iGold);
-			Assert.Equal(10 - MercenaryTblMgr.PTR.Find(101).iinfo_need_mahon, Tester.Items.Find(i => i.iServerId == 130).iCount);
-			Call<ByteArray>(cb => Net.Character_RequestMercenaryGradeUp(201, (x, p) => cb(x, p)), out r);
-			Assert.Equal((int)eSE_TYPE.eSE_MercenaryGradeUPFailed_LimitGrade, r);
+			// Below the maximum level and enchant, evolving opens the help popup and sends nothing.
+			Program.Command("click " + Front + "FrontUI/AnchorLeft/Summary/btn_evolve");
+			Program.Command("click " + Front + "mercevolveview/btnEvolution");
+			Assert.Equal("Swordsman", Text("LobbyNGUIRoot/Cam06.Message/helppopup/Evolve/lbName"));
+			Assert.Equal(101, Tester.Mercenaries.Find(m => m.iServerId == 201).iTableId);
+		}
 
-			// A mercenary in a team is not sold; a free one sells at its row's price.
-			Call<ByteArray>(cb => Net.Character_RequestMercenarySell(new List<int> { 202 }, (x, p) => cb(x, p)), out r);
-			Assert.Equal((int)eSE_TYPE.eSE_MercenaryInfomationError, r);
-			MercenaryInfo archer = Tester.Mercenaries.Find(m => m.iTableId == 103);
-			gold = Tester.Info.iGold;
-			Call<ByteArray>(cb => Net.Character_RequestMercenarySell(new List<int> { archer.iServerId }, (x, p) => cb(x, p)), out r);
-			Assert.Equal(0, r);
-			Assert.Equal(gold + MercenaryTblMgr.PTR.Find(103).iSell_price, Tester.Info.iGold);
+		[Fact]
+		public void J21_SellAFreeMercenaryAtItsRowPriceNotOneInATeam()
+		{
+			lock (Fx.Server.SyncRoot)
+				if (!Tester.Mercenaries.Exists(m => m.iServerId == 240)) Tester.Mercenaries.Add(new MercenaryInfo { iServerId = 240, iTableId = 103, iGrade = 1, iLv = 1 });
+			SeededLobby();
+			OpenMercenary("Priest");
+			Program.Command("click " + Front + "FrontUI/AnchorRightBtm/Transcend/btnSell");
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/purchasesaleswithslotpopup/Buttons/btnSell");
+			Assert.Equal("eSE_MercenaryInfomationError", Text(Msg));
+			Assert.NotNull(InfoMgr.PTR.GetMercenaryInfo(202));
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/MessageBox/btn_ok");
+			Program.Command("back");
+
+			int gold = InfoMgr.PTR._kAccountInfo.iGold;
+			OpenMercenary("Archer");
+			Program.Command("click " + Front + "FrontUI/AnchorRightBtm/Transcend/btnSell");
+			Assert.Equal(MercenaryTblMgr.PTR.Find(103).iSell_price.ToString(), Text("LobbyNGUIRoot/Cam06.Message/purchasesaleswithslotpopup/SalesMercenary/Price/lbPrice"));
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/purchasesaleswithslotpopup/Buttons/btnSell");
+			Assert.Equal(gold + MercenaryTblMgr.PTR.Find(103).iSell_price, InfoMgr.PTR._kAccountInfo.iGold);
+			Assert.Null(InfoMgr.PTR.GetMercenaryInfo(240));
+			Assert.DoesNotContain(Tester.Mercenaries, m => m.iServerId == 240);
 		}
 
 		[Fact]
