@@ -358,6 +358,22 @@ public static partial class Views
 		for (int i = 1; i <= 6; ++i) Parts(go, typeof(UILabel), "Status/Before/lbStatus" + i, "Status/After/lbStatus" + i);
 	}
 
+	/// <summary>A mercenary list's rows (MercListItem template, hidden under Child), scroll view and class tabs.</summary>
+	static void MercRows(GameObject go)
+	{
+		go.AddComponent<UIPanel>();
+		GameObject row = Part(go, "Child/MercListItem", typeof(BoxCollider));
+		Parts(row, null, "ItemSlotPivot", "spLock", "Rebirth/btnRebirth");
+		Parts(row, typeof(UILabel), "lbName", "MahonAmount/lbAmount");
+		Part(row, "MahonAmount/lbAmount/spIcon", typeof(UISprite));
+		Script<MercListItem>(row);
+		Part(go, "Child").SetActive(false);
+		ScrollList(go, "ScrollView", 1);
+		Part(go, "TabButton/btn_tab1", typeof(UIToggle));
+		foreach (string tab in new[] { "All", "Offense", "Defense", "Support" }) Script<EpicButton>(Part(go, "TabButton/Tab" + tab, typeof(BoxCollider)));
+		Script<EpicToggleGroup>(Part(go, "TabButton"));
+	}
+
 	/// <summary>The mercenaries (lobby key Merc, XX.UIRootMercManagePanel): the list (MercListView with its row
 	/// template), the detail, enchant (with its material template) and evolve views on the panel's own stack.</summary>
 	static void Mercenaries()
@@ -371,23 +387,18 @@ public static partial class Views
 		});
 		Prefab<MercListView>("Prefab/UINew/MercListView", (go, s) =>
 		{
-			go.AddComponent<UIPanel>();
-			GameObject row = Part(go, "Child/MercListItem", typeof(BoxCollider));
-			Parts(row, null, "ItemSlotPivot", "spLock", "Rebirth/btnRebirth");
-			Parts(row, typeof(UILabel), "lbName", "MahonAmount/lbAmount");
-			Part(row, "MahonAmount/lbAmount/spIcon", typeof(UISprite));
-			Script<MercListItem>(row);
-			Part(go, "Child").SetActive(false);
-			ScrollList(go, "ScrollView", 1);
-			Part(go, "TabButton/btn_tab1", typeof(UIToggle));
-			foreach (string tab in new[] { "All", "Offense", "Defense", "Support" }) Script<EpicButton>(Part(go, "TabButton/Tab" + tab, typeof(BoxCollider)));
-			Script<EpicToggleGroup>(Part(go, "TabButton"));
+			MercRows(go);
 			Part(go, "SortingTab", typeof(BoxCollider));
 			Part(go, "SortingTab/lbSelectedGrade", typeof(UILabel));
 			Part(go, "SortingTab/SortingList/Grid");
 			Part(go, "MercCount/lbMercCount", typeof(UILabel));
 			foreach (string tab in new[] { "tabHero", "tabTransformer", "tabTeam", "tabRebirth" }) Part(go, "Tabs/" + tab);
 			Parts(go, null, "EmptyList/btnShortcut", "MercCount/btnBundling", "MercCount/btnPlus");
+		});
+		Prefab<MercRebirthList>("Prefab/UINew/MercRebirthList", (go, s) =>
+		{
+			MercRows(go);
+			foreach (string tab in new[] { "tabTeam", "tabHero", "tabTransformer", "tabMercenary" }) Part(go, "Tabs/" + tab);
 		});
 		Prefab<MercDetailView>("Prefab/UINew/MercDetailView", (go, s) =>
 		{

@@ -222,6 +222,7 @@ public static partial class Views
 		});
 		Host.RegisterPrefab("Prefab/UINew/GachaMercOneViewPopup", go =>
 		{
+			go.AddComponent<UIPanel>();
 			Part(go, "Base/spFade", typeof(UISprite));
 			Part(go, "2dView/lbMercName", typeof(UILabel));
 			Part(go, "2dView/GradeGroup/Grade1/star1");

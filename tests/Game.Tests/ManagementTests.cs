@@ -250,10 +250,10 @@ namespace Game.Tests
 		const string Merc = "LobbyNGUIRoot/Cam03.UI/xx.uirootmercmanagepanel/";
 		const string Front = Merc + "mFrontCamera/";
 
-		/// <summary>The lobby, the mercenary list from the menu's button, then the detail of the row showing that name.</summary>
-		static void OpenMercenary(string name)
+		/// <summary>The mercenary list from the menu's button (or another), then the detail of the row showing that name.</summary>
+		static void OpenMercenary(string name, string via = "LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btnMercenary")
 		{
-			Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btnMercenary");
+			Program.Command("click " + via);
 			foreach (Transform row in Program.Find(Merc + "merclistview/ScrollView/Grid").transform)
 				if (row.gameObject.activeSelf && Text(Merc + "merclistview/ScrollView/Grid/" + row.name + "/lbName") == name)
 				{
@@ -289,10 +289,10 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J21_SellAFreeMercenaryAtItsRowPriceNotOneInATeam()
+		public void J21_SellAFreeMercenaryNotOneInATeamThenRebirthItFromItsSouls()
 		{
 			lock (Fx.Server.SyncRoot)
-				if (!Tester.Mercenaries.Exists(m => m.iServerId == 240)) Tester.Mercenaries.Add(new MercenaryInfo { iServerId = 240, iTableId = 103, iGrade = 1, iLv = 1 });
+				if (!Tester.Mercenaries.Exists(m => m.iTableId == 103)) Tester.Mercenaries.Add(new MercenaryInfo { iServerId = 240, iTableId = 103, iGrade = 1, iLv = 1 });
 			SeededLobby();
 			OpenMercenary("Priest");
 			Program.Command("click " + Front + "FrontUI/AnchorRightBtm/Transcend/btnSell");
@@ -308,8 +308,18 @@ namespace Game.Tests
 			Assert.Equal(MercenaryTblMgr.PTR.Find(103).iSell_price.ToString(), Text("LobbyNGUIRoot/Cam06.Message/purchasesaleswithslotpopup/SalesMercenary/Price/lbPrice"));
 			Program.Command("click LobbyNGUIRoot/Cam06.Message/purchasesaleswithslotpopup/Buttons/btnSell");
 			Assert.Equal(gold + MercenaryTblMgr.PTR.Find(103).iSell_price, InfoMgr.PTR._kAccountInfo.iGold);
-			Assert.Null(InfoMgr.PTR.GetMercenaryInfo(240));
-			Assert.DoesNotContain(Tester.Mercenaries, m => m.iServerId == 240);
+			Assert.DoesNotContain(Tester.Mercenaries, m => m.iTableId == 103);
+
+			// The rebirth list's archer row: its table's souls (item 1103, server id 110) unlock it again.
+			int souls = Item(110).iCount;
+			Program.Command("click " + Merc + "Tabs/tabRebirth");
+			const string Rows = "LobbyNGUIRoot/Cam03.UI/mercrebirthlist/ScrollView/Grid/";
+			string archer = null;
+			foreach (Transform row in Program.Find(Rows + "Item 0-0").transform.parent)
+				if (row.gameObject.activeSelf && Text(Rows + row.name + "/lbName") == "Archer") archer = row.name;
+			Program.Command("click " + Rows + archer + "/Rebirth/btnRebirth");
+			Assert.Contains(InfoMgr.PTR.MercenaryInfos, m => m.iTableId == 103);
+			Assert.Equal(souls - MercenaryTblMgr.PTR.Find(103).iInfoBuyMahonCnt, Tester.Items.Find(i => i.iServerId == 110).iCount);
 		}
 
 		[Fact]
