@@ -62,6 +62,7 @@ public static partial class Views
 	{
 		Prefab<ItemSlot>("Prefab/UINew/ItemSlot", (go, s) =>
 		{
+			s._pItemInfo = new ItemInfo(); // a serializable class field: the editor holds an empty one
 			go.AddComponent<BoxCollider>();
 			Parts(go, typeof(UISprite), "spSlotBg", "spItemIcon", "spFrame", "spPuzzle", "spSelected", "spNewIcon", "spClassIcon", "spBossIcon", "spEquip", "spSellSelected");
 			Part(go, "spDimIcon", typeof(UISprite), typeof(BoxCollider));
