@@ -57,7 +57,24 @@ public static class Program
 			mgr.AddComponent<PvpMgr>()._gCamera = GameObject.Find("PvpCamera");
 			mgr.SetActive(true);
 		});
-		Scene("Stage_InfiniteDungeon", () => new GameObject("InfinityStageMgr").AddComponent<InfinityStageMgr>());
+		// The tower's manager with the team's spots (Pos/H, M1, M2), the enemies' ways (Pos/E1-E4), the team's
+		// clear spots (Pos/ClearHeroesPos), its step, its enemy pool and the enemies' container.
+		Scene("Stage_InfiniteDungeon", () =>
+		{
+			GameObject mgr = new GameObject("InfinityStageMgr");
+			Transform pos = new GameObject("Pos").transform, clear = new GameObject("ClearHeroesPos").transform;
+			pos.parent = mgr.transform;
+			foreach (string spot in new[] { "H", "M1", "M2", "E1", "E2", "E3", "E4" }) new GameObject(spot).transform.parent = pos;
+			clear.parent = pos;
+			foreach (string spot in new[] { "H", "M1", "M2" }) new GameObject(spot).transform.parent = clear;
+			Transform steps = new GameObject("Steps").transform;
+			steps.parent = mgr.transform;
+			new GameObject("1").transform.parent = steps;
+			new GameObject("EnemyPool").AddComponent<EnemyPool>().transform.parent = mgr.transform;
+			new GameObject("Enemy").transform.parent = mgr.transform;
+			// As the scene holds it: its serialized clear spots an object (the manager's start fills them).
+			mgr.AddComponent<InfinityStageMgr>()._ClearPos = new T3();
+		});
 		// A stage's manager with each step's spots of the hero and mercenaries (Pos/<step>: H, M1, M2; a farm
 		// also has the 27 monster points E and 2 rival points B of each step), the clear spot (Pos/4) and its
 		// steps (Steps/<step>).
