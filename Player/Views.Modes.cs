@@ -337,9 +337,9 @@ public static partial class Views
 			Labels(result, "lbPvpPoint", "lbPvpPointValue", "RewardSlot1/lbCount", "RewardSlot2/lbCount", "RewardSlot3/lbCount");
 			Part(result, "lbPvpReward");
 			Part(result, "btnOk");
-			// The result's parts come up one by one as it plays out.
+			// The result's parts come up one by one as it plays out; the panel itself is up (a give-up's reply
+			// fills its reward counts).
 			foreach (Transform t in result.transform) t.gameObject.SetActive(false);
-			result.SetActive(false);
 			GameObject ready = Part(cam, "PvpReadyPanel", typeof(UIPanel));
 			foreach (string team in new[] { "PlayerTeam", "EnemyTeam" })
 			{
