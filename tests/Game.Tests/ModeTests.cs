@@ -216,6 +216,34 @@ namespace Game.Tests
 			Assert.Equal(WorldBossRewardTblMgr.PTR.Find(1).iReward1_Quantity, rival.Items.Find(i => i.iTableID == Const.WORLDBOSS_TOKEN).iCount);
 		}
 
+		/// <summary>A hit as an attack collider sends it ("SmDmg"), with the attacker's own figures.</summary>
+		static void Hit(Actor attacker, Creature target)
+		{
+			Stats st = attacker.pStats;
+			target.gameObject.SendMessage("SmDmg", new AtkHelper(attacker, null, (int)AtkSkillType.PHYSICS, st.iStatPatk1Lv, st.pMax.iPatk,
+				(int)attacker._eActorType, st.pMax.fCriticalDamage, 0f, 1f, attacker.goMine, null, null));
+		}
+
+		[Fact]
+		public void J31_TowerFloorFoughtToItsClearPanelAndScored()
+		{
+			EnterLobby();
+			Account tester = Server("tester");
+			int floor = tester.InfFloor, score = tester.InfScore;
+			Stadium("btnInfiniteDungeon");
+			Click(UI + "uiinfinitydungeonlobby/Buttons/btnStartGame");
+			Assert.True(Wait(() => Application.loadedLevelName == "Stage_InfiniteDungeon" && InfinityStageMgr.PTR != null, 20f));
+			// Each wave's monsters, then the floor's boss, struck down by the hero until the clear panel comes up.
+			Assert.True(Wait(() =>
+			{
+				foreach (Enemy e in MonMgr.PTR._lsAllEnemy.ToArray())
+					if (e.isActive && e._eState != StateType.DEATH) Hit(TeamMgr.PTR.GetHero(), e);
+				return Program.Find("ingameui/Camera/InfinityClearPanel") != null;
+			}, 60f), Program.Show());
+			Assert.True(Wait(() => tester.InfScore == score + floor * 10, 10f));
+			Assert.Equal(floor, tester.InfMaxFloor);
+		}
+
 		[Fact]
 		public void J31_TowerLobbyShowsScoreFloorsRankingAndRefusesAStartWithoutStamina()
 		{
