@@ -99,6 +99,24 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J29_PvpGivenUpFromItsOptionPanelCountsALossAndReturnsToThePvpPanel()
+		{
+			EnterLobby("champion", "champion1");
+			Stadium("btnPvp");
+			Click(UI + "pvppanelnew/UserPvpInfos/UserList/PvpUserInfo1");
+			Click(UI + "pvppanelnew/Buttons/btnStartGame");
+			Click(MSG + "teamcheckpopup/Buttons/btnStartPvp");
+			Assert.True(Wait(() => Application.loadedLevelName == "StagePvP", 20f));
+			int loses = Server("champion").PvpLose;
+			const string P = "pvpingameui/Camera/";
+			Click(P + "PvpMainPanel/btnOption");
+			Click(P + "PvpOptionPanel/Objects/Buttons/btnExit");
+			Click(P + "PvpOptionPanel/MessagePopup/btnOk");
+			Assert.True(Wait(() => Application.loadedLevelName == "Lobby" && Server("champion").PvpLose == loses + 1, 20f));
+			Assert.True(Shows(UI + "pvppanelnew/Buttons/btnStartGame"));
+		}
+
+		[Fact]
 		public void J29_PvpOutsideItsOpenTimeIsRefused()
 		{
 			EnterLobby("champion", "champion1");
