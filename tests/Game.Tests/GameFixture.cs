@@ -47,8 +47,10 @@ namespace Game.Tests
 			Fx = fx;
 			Host.Reset();
 			InfoMgr.PTR.Clear();
-			// A screen left for the next lobby load by an earlier test's stage or fight.
+			// What an earlier test left in the program's statics, which a new start has fresh: a screen for
+			// the next lobby load, a tutorial step let through.
 			LobbyUIController.moveTo = UIKey.None;
+			TutorialMgr.PTR._bCanNextStep = false;
 		}
 
 		public virtual void Dispose()

@@ -232,7 +232,7 @@ namespace Game.Tests
 			string list = Program.Show();
 			// The hero's first skill heads the list, then the tester's two skills.
 			Assert.Equal(3, Program.Find("LobbyNGUIRoot/Cam06.Message/heroskillmanager/HeroSkillLevelUp/ScrollView/Grid").transform.childCount);
-			Assert.Contains("skilllevelupwidget/lbPrice \"" + HeroSkillManager.GetSkillLevelUpCost(new NetSkillData { iTableID = 10011, iLevel = 2 }) + "\"", list);
+			Assert.Contains("skilllevelupwidget#2/lbPrice \"" + HeroSkillManager.GetSkillLevelUpCost(new NetSkillData { iTableID = 10011, iLevel = 2 }) + "\"", list);
 
 			NetSkillData skill = Tester.Skills.Find(s => s.iServerID == 401);
 			int gold = Tester.Info.iGold, level = skill.iLevel;
