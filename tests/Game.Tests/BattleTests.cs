@@ -98,35 +98,101 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J14_FastBattleOnceAndFiveTimesSpendTicketsAndStamina()
+		public void J14_SweepFromTheStageInfoOnceAndFiveTimesThenTooLittleStamina()
+		{
+			// Stage 1 cleared with its three stars before the login.
+			lock (Fx.Server.SyncRoot)
+			{
+				StageInfo cleared = new StageInfo { iStageID = 1, iTheme = 1, bMissionCondition1 = 1, bMissionCondition2 = 1, bMissionCondition3 = 1 };
+				Tester.ClearedStages[1] = cleared;
+				Tester.ThemeOf(1).lstStage.Add(cleared);
+				Tester.Info.iStamina = 40;
+			}
+			EnterLobby();
+			Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btn_adventure");
+			Program.Command("click " + WORLDMAP + "Theme/Stage/Stage1");
+			const string SWEEP = "LobbyNGUIRoot/Cam06.Message/fastbattlepopup/";
+			const string ROW = SWEEP + "Result/ScrollView/Grid/FastAutoPlayResultItem(Clone)/Base/MainTitle/lbTxt";
+			int rows = 0;
+			foreach (int runs in new[] { 1, 5 })
+			{
+				int gold = InfoMgr.PTR._kAccountInfo.iGold;
+				Program.Command("click " + WORLDMAP + "WorldmapStageInfo/Buttons/btnFastAutoBattle");
+				Assert.Contains(SWEEP + "Select/HavingCount/lbCount \"x" + InfoMgr.PTR.GetItemInfoFromItemId(Const.FAST_AUTO_TIKET).iCount + "\"", Program.Show());
+				Program.Command("click " + SWEEP + "Select/" + (runs == 1 ? "btnOnce" : "btnFiveTimes"));
+				// One reward row a run (added under the earlier ones), each with the stage's exp.
+				rows += runs;
+				Assert.True(Wait(() => Program.Show().Split(new[] { ROW }, StringSplitOptions.None).Length - 1 == rows, 5f), Program.Show());
+				Assert.Contains(ROW + " \"" + Localize.Get("txt_battle") + " " + runs + "\"", Program.Show());
+				lock (Fx.Server.SyncRoot)
+				{
+					Assert.Equal(Tester.Info.iGold, InfoMgr.PTR._kAccountInfo.iGold);
+					Assert.Equal(gold + runs * StageTblMgr.PTR.Find(1).ireward_4_item_amount, Tester.Info.iGold);
+					Assert.Equal(Tester.Info.iStamina, InfoMgr.PTR._kAccountInfo.iStamina);
+				}
+				Program.Command("click " + SWEEP + "Complete/spFadeComplete");
+				Program.Command("click " + SWEEP + "fadeBg");
+			}
+			Program.Command("click " + WORLDMAP + "WorldmapStageInfo/Buttons/btnFastAutoBattle");
+			// 40 - 6 - 30 stamina is left: too little for one more run, which the popup says before it asks.
+			Assert.Equal(4, InfoMgr.PTR._kAccountInfo.iStamina);
+			Program.Command("click " + SWEEP + "Select/btnOnce");
+			Assert.Contains("LobbyNGUIRoot/Cam06.Message/MessageBox/lb_msg \"" + Localize.Get("msg_enough_stage_condition_count") + "\\n"
+				+ Localize.Get("msg_enough_fast_battle_tiket") + "\\n" + Localize.Get("msg_lack_stamina") + "\"", Program.Show());
+			lock (Fx.Server.SyncRoot)
+			{
+				Assert.Equal(4, Tester.Info.iStamina);
+				Tester.Info.iStamina = 60;
+			}
+		}
+
+		[Fact]
+		public void J14_SweepRefusesAnUnclearedStageAndTooFewTickets()
 		{
 			EnterLobby();
 			int result;
 			Rmi(cb => NetworkMain.Instance.Stage_RequestClearFastAuto(2, cb), out result);
 			Assert.Equal((int)eSE_TYPE.eSE_Stage_FastAutoFailed_ClearInfoNotFound, result);
-			Rmi(cb => NetworkMain.Instance.Stage_RequestStageClear(1, cb), out result);
-			lock (Fx.Server.SyncRoot) Tester.Info.iStamina = 60;
-
-			foreach (int runs in new[] { 1, 5 })
+			lock (Fx.Server.SyncRoot)
 			{
-				int tickets = Tester.Items.Find(i => i.iTableID == GameServer.FAST_TICKET_ID).iCount;
-				Message m = new Message(Rmi(cb => (runs == 1 ? (Action<int, NetworkMain.ReceiveEventRMI>)NetworkMain.Instance.Stage_RequestClearFastAuto : NetworkMain.Instance.Stage_RequestClearFastAutoFiveTimes)(1, cb), out result));
-				Assert.Equal(0, result);
-				int lv, exp, stamina, time, point;
-				m.Read(out lv); m.Read(out exp); m.Read(out stamina); m.Read(out time); m.Read(out point);
-				for (int i = 0; i < runs; i++) { List<ItemInfo> items; Epic.Marshaler.Read(m, out items); Assert.Single(items); }
-				int gold; m.Read(out gold);
-				HeroInfo hero; Epic.Marshaler.Read(m, out hero);
-				List<MercenaryInfo> mercs; Epic.Marshaler.Read(m, out mercs);
-				ItemInfo ticket; Epic.Marshaler.Read(m, out ticket);
-				Assert.Equal(tickets - runs, ticket.iCount);
-				Assert.Equal(Tester.Info.iStamina, stamina);
-				Assert.Equal(Tester.Info.iGold, gold);
-				Assert.Equal(2, mercs.Count);
+				Tester.ClearedStages[1] = new StageInfo { iStageID = 1, iTheme = 1, bMissionCondition1 = 1, bMissionCondition2 = 1, bMissionCondition3 = 1 };
+				Tester.Info.iStamina = 60;
+				Tester.Items.Find(i => i.iTableID == GameServer.FAST_TICKET_ID).iCount = 2;
 			}
-			lock (Fx.Server.SyncRoot) Tester.Items.Find(i => i.iTableID == GameServer.FAST_TICKET_ID).iCount = 2;
 			Rmi(cb => NetworkMain.Instance.Stage_RequestClearFastAutoFiveTimes(1, cb), out result);
 			Assert.Equal((int)eSE_TYPE.eSE_Stage_FastAutoFailed_LimitTicket, result);
+		}
+
+		[Fact]
+		public void J15_DailyDungeonFromTheLobbyPanelStartsClearsAndCountsTheDay()
+		{
+			const string DAILY = "LobbyNGUIRoot/Cam03.UI/lobbydailydungeon/";
+			int stamina;
+			lock (Fx.Server.SyncRoot) stamina = Tester.Info.iStamina;
+			EnterLobby();
+			Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btn_fight");
+			Program.Command("click LobbyNGUIRoot/Cam03.UI/uistadiumpanel/btnDailyDungeon");
+			Program.Command("click " + DAILY + "DailyDungeonList/GoldDungeon");
+			string screen = Program.Show();
+			Assert.Contains(DAILY + "DungeonInfo/lbName \"GOLD DUNGEON\"", screen);
+			Assert.Contains(DAILY + "PlayCount/lbCount \"5/5\"", screen);
+			Program.Command("click " + DAILY + "btnReady");
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/teamcheckpopup/Buttons/btnStartStory");
+			Assert.True(Wait(() => MonMgr.PTR._lsSummonedEnemy.Count == 1 && Program.Find("ingameui/Camera") != null, 20f));
+			Assert.Equal(1001, StageMgr.PTR._iStageId);
+			lock (Fx.Server.SyncRoot) Assert.Equal(stamina - StageTblMgr.PTR.Find(1001).ineed_stamina, Tester.Info.iStamina);
+
+			// The clear: the dungeon's clear request and its rewards, then back to the panel with a run fewer.
+			int gold = InfoMgr.PTR._kAccountInfo.iGold;
+			Enemy mon = MonMgr.PTR._lsSummonedEnemy[0];
+			while (mon._eState != StateType.DEATH) Hit(TeamMgr.PTR.GetHero(), mon);
+			Assert.True(Wait(() => Program.Find(CLEAR + "Buttons/btnLobby") != null && InfoMgr.PTR._kAccountInfo.iGold != gold, 20f), Program.Show());
+			lock (Fx.Server.SyncRoot) Assert.Equal(Tester.Info.iGold, InfoMgr.PTR._kAccountInfo.iGold);
+			Program.Command("click " + CLEAR + "Buttons/btnLobby");
+			Assert.True(Wait(() => Program.Find(DAILY + "PlayCount/lbCount") != null, 20f), Program.Show());
+			Program.Command("click " + DAILY + "DailyDungeonList/GoldDungeon");
+			Assert.Contains(DAILY + "PlayCount/lbCount \"4/5\"", Program.Show());
+			lock (Fx.Server.SyncRoot) Tester.Daily.byDailyEnterClearCnt = Tester.Daily.byTodayDailyDungeonCnt = 0;
 		}
 
 		[Fact]
