@@ -9,7 +9,7 @@ using UnityEngine;
 /// The start: does the engine's part. It registers, for each scene name the scripts load, the root
 /// objects with the components that drive that scene and the views (Views*.cs), loads the first
 /// scene and runs frames, taking typed commands on its standard input as a player's taps:
-///   click PATH       the press and click on the active object at PATH (names from a scene root, '/' between)
+///   click PATH       the press and click on the active object at PATH (names from a scene root, '/' between, NAME#N the Nth of that name)
 ///   type PATH TEXT   the text into the UIInput at PATH
 ///   back             the back key for one frame
 ///   wait SECONDS     runs frames for that long
@@ -45,7 +45,18 @@ public static class Program
 			go.AddComponent<LoadScene>();
 		});
 		Scene("Lobby", () => new GameObject("LobbySceneLoader").AddComponent<LobbySceneLoader>());
-		Scene("StagePvP", () => new GameObject("PvpMgr").AddComponent<PvpMgr>());
+		// The PvP manager with both teams' spots (Pos), its step and the camera rig of its view (PvpCamera).
+		Scene("StagePvP", () =>
+		{
+			GameObject mgr = new GameObject("PvpMgr");
+			Transform pos = new GameObject("Pos").transform;
+			pos.parent = mgr.transform;
+			foreach (string spot in new[] { "H", "M1", "M2", "OH", "OM1", "OM2", "EH", "EM1", "EM2", "ET", "ECAMERA" }) new GameObject(spot).transform.parent = pos;
+			new GameObject("Step").transform.parent = mgr.transform;
+			mgr.SetActive(false);
+			mgr.AddComponent<PvpMgr>()._gCamera = GameObject.Find("PvpCamera");
+			mgr.SetActive(true);
+		});
 		Scene("Stage_InfiniteDungeon", () => new GameObject("InfinityStageMgr").AddComponent<InfinityStageMgr>());
 		// A stage's manager with each step's spots of the hero and mercenaries (Pos/<step>: H, M1, M2; a farm
 		// also has the 27 monster points E and 2 rival points B of each step), the clear spot (Pos/4) and its
@@ -75,15 +86,14 @@ public static class Program
 		Scene("Stage_01", () => stage(1, StageMgr.eType.NORMAL));
 		// The farm maps of FarmMapData, three steps each.
 		for (int map = 1; map <= 3; map++) Scene("Farm" + map, () => stage(3, StageMgr.eType.FARM));
-		// The world boss stage: the boss manager with the hero and mercenary spots (Pos/H, M1, M2).
+		// The world boss stage: the boss manager with the hero and mercenary spots (Pos/H, M1, M2), its camera's
+		// spot, the boss's appearance spot and the depth spots.
 		Scene("Stage_WorldBoss", () =>
 		{
-			// The boss's in-game UI as a bare component (its view is the modes area's).
-			Host.RegisterPrefab("Prefab/UINew/WorldBossInGameUI", go => go.AddComponent<WorldBossInGameUI>());
 			GameObject mgr = new GameObject("BossStageMgr");
 			Transform pos = new GameObject("Pos").transform;
 			pos.parent = mgr.transform;
-			foreach (string spot in new[] { "H", "M1", "M2" }) new GameObject(spot).transform.parent = pos;
+			foreach (string spot in new[] { "H", "M1", "M2", "DEFAULT_CAMERA", "APPEAR_EFFECT_POS", "DEEP1", "DEEP2", "DEEP3", "DEEP4", "DEEP5", "DEEP6" }) new GameObject(spot).transform.parent = pos;
 			mgr.AddComponent<BossStageMgr>();
 		});
 	}
@@ -94,7 +104,8 @@ public static class Program
 			new string[] { InitialInfoLoader.eLOGIN_TYPE.eNotnic.ToString(), id, password });
 	}
 
-	/// <summary>The active object at PATH: names from an active scene root down, '/' between.</summary>
+	/// <summary>The active object at PATH: names from an active scene root down, '/' between; NAME#N is
+	/// the Nth active child of that name (rows made from one template share their name).</summary>
 	public static GameObject Find(string path)
 	{
 		string[] names = path.Split('/');
@@ -104,9 +115,12 @@ public static class Program
 			Transform t = root.transform;
 			for (int i = 1; t != null && i < names.Length; i++)
 			{
+				string name = names[i];
+				int n = 1, hash = name.LastIndexOf('#');
+				if (hash > 0 && int.TryParse(name.Substring(hash + 1), out n)) name = name.Substring(0, hash);
 				Transform next = null;
 				foreach (Transform child in t)
-					if (child.name == names[i] && child.gameObject.activeSelf) { next = child; break; }
+					if (child.name == name && child.gameObject.activeSelf && --n == 0) { next = child; break; }
 				t = next;
 			}
 			if (t != null) return t.gameObject;
@@ -188,8 +202,14 @@ public static class Program
 		else if (label != null) sb.Append(" \"" + label.text.Replace("\n", "\\n") + "\"");
 		if (toggle != null) sb.Append(toggle.value ? " [on]" : " [off]");
 		sb.AppendLine();
+		System.Collections.Generic.Dictionary<string, int> seen = new System.Collections.Generic.Dictionary<string, int>();
 		foreach (Transform child in t)
-			if (child.gameObject.activeSelf) Show(child, path + "/" + child.name, sb);
+		{
+			if (!child.gameObject.activeSelf) continue;
+			int n;
+			seen[child.name] = n = seen.TryGetValue(child.name, out n) ? n + 1 : 1;
+			Show(child, path + "/" + child.name + (n > 1 ? "#" + n : ""), sb);
+		}
 	}
 
 	public static int Main(string[] args)

@@ -13,16 +13,18 @@ public static partial class Views
 		HeroScreen();
 		HeroSkills();
 		TeamScreen();
+		Transformers();
 	}
 
-	/// <summary>The effect templates the management screens and their result popups copy (ResourceMgr's effect
+	/// <summary>The effect templates the screens and their result popups copy (ResourceMgr's effect
 	/// list, as its scene object holds them): blank placeholders with the component each reads its play time from.</summary>
 	static void Effects()
 	{
 		Scene("Lobby", () =>
 		{
 			foreach (string name in new[] { "FX_ItemUP", "FX_UI_ItemEnchat", "FX_Item_Compose", "FX_ItemSlot", "FX_MonsterLevelUp", "FX_MonsterUp",
-				"FX_UI_SkillLevelup_Mon", "FX_Transformer_Compose", "FX_Transformer_UP", "Gacha_FX01_A", "Gacha_FX01_B", "FX_UI_SkillLevelup" })
+				"FX_UI_SkillLevelup_Mon", "FX_Transformer_Compose", "FX_Transformer_UP", "Gacha_FX01_A", "Gacha_FX01_B", "FX_UI_SkillLevelup",
+				"Gacha_FX02", "SummonEgg_A1_FX_Idle", "SummonEgg_A1_FX_Opne", "SummonEgg_A2_FX_Idle", "SummonEgg_A2_FX_Opne", "FX_UI_SkillIcon_Cooltime_End" })
 				if (!ResourceMgr.PTR._lsEffects.Exists(e => e != null && e.name == name))
 				{
 					GameObject fx = new GameObject(name);
@@ -112,6 +114,7 @@ public static partial class Views
 			Part(check, "Buttons/btnCancel");
 			Part(check, "Buttons/btnOk");
 			Script<CheckSaleItemPopup>(check);
+			check.SetActive(false);
 			bulk.AddComponent<SaleByBulkItem>();
 			bulk.SetActive(false);
 		});
@@ -301,6 +304,44 @@ public static partial class Views
 			buy.SetActive(false);
 			Part(go, "MoveNotice/lbNotice", typeof(UILabel));
 			Script<MoveNotice>(Part(go, "MoveNotice"));
+		});
+	}
+
+	/// <summary>A transformer's stone template (TransformerDetailStoneWidget): icon, count, dim; hidden, its copies shown.</summary>
+	static void StoneView(GameObject parent, string path)
+	{
+		GameObject go = Part(parent, path);
+		Part(go, "sbStoneIcon", typeof(UISprite), typeof(TouchEventHandler));
+		Part(go, "lbCount", typeof(UILabel));
+		Parts(go, typeof(UISprite), "spDim", "spDisable");
+		Script<TransformerDetailStoneWidget>(go);
+		go.SetActive(false);
+	}
+
+	/// <summary>The transformers (lobby key TRANSFORMERMANAGE, TransformerManageNew): the four kinds' widgets,
+	/// owned or locked, their stats and the unlock popup.</summary>
+	static void Transformers()
+	{
+		Prefab<TransformerManageNew>("Prefab/UINew/TransformerManageNew", (go, s) =>
+		{
+			Parts(go, typeof(UILabel), "Stat/lbName", "Stat/lbPhysicAtk", "Stat/lbMagicAtk", "Stat/lbTime", "TransformerUnlockPopup/lbPrice");
+			Part(go, "TransformerScrollView/Grid", typeof(UIGrid));
+			for (int i = 1; i <= 4; ++i)
+			{
+				GameObject w = Part(go, "TransformerScrollView/Grid/Transformer" + i);
+				Part(w, "spIcon", typeof(UISprite), typeof(BoxCollider));
+				Parts(w, typeof(UILabel), "lbName", "lbEnchant", "Lock/lbUnlockNotice", "Lock/btnBuy/lbCost");
+				Part(w, "Active/spUse", typeof(UISprite));
+				for (int k = 1; k <= 5; ++k) Part(w, "Active/OddGrade/Star" + k);
+				for (int k = 1; k <= 4; ++k) Part(w, "Active/EvenGrade/Star" + k);
+				Part(w, "Active/StoneWidget/Grid", typeof(UIGrid));
+				Part(w, "Lock/btnBuy/spDim");
+				StoneView(w, "Active/StoneWidget/Stone");
+				Script<TransformerWidget>(w);
+			}
+			foreach (string tab in new[] { "tabTeam", "tabHero", "tabMercenary", "tabRebirth" }) Part(go, "Tabs/" + tab);
+			Parts(go, null, "TransformerUnlockPopup/Buttons/btnCancel", "TransformerUnlockPopup/Buttons/btnOk");
+			Part(go, "TransformerUnlockPopup").SetActive(false);
 		});
 	}
 }

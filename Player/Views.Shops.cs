@@ -16,6 +16,37 @@ public static partial class Views
 		TradeShop<NormalTradeShop>("NormalTradeShop", "lbCostType1Value", "lbReflashCountValue");
 		Purchases();
 		Vip();
+		SoulStones();
+	}
+
+	/// <summary>The all-round soul stone's exchange: the mercenary cards to choose from, then the amount.</summary>
+	static void SoulStones()
+	{
+		Host.RegisterPrefab("Prefab/UINew/MahonShopPopup", go =>
+		{
+			Part(go, "ScrollView", typeof(UIPanel), typeof(UIScrollView));
+			Part(go, "ScrollView/Grid", typeof(UIGrid));
+			GameObject card = Part(go, "ScrollView/Child/MercCard");
+			Part(card, "ItemSlotPivot");
+			Part(card, "lbName", typeof(UILabel));
+			Part(card, "MahonAmount/lbAmount/spIcon", typeof(UISprite));
+			Part(card, "MahonAmount/lbAmount", typeof(UILabel));
+			Part(card, "spSelected", typeof(UISprite));
+			Part(card, "spDim", typeof(UISprite));
+			Part(go, "ScrollView/Child").SetActive(false);
+			Part(go, "btnSelect");
+			go.AddComponent<MahonShopPopup>();
+		});
+		Host.RegisterPrefab("Prefab/UINew/MahonTradePopup", go =>
+		{
+			Part(go, "MercSlotPivot");
+			Part(go, "lbName", typeof(UILabel));
+			Part(go, "MahonAmount/lbAmount/spIcon", typeof(UISprite));
+			Part(go, "MahonAmount/lbAmount", typeof(UILabel));
+			Part(go, "SuperMahon/lbAmount", typeof(UILabel));
+			foreach (string button in new[] { "btnAdd", "btnSub", "btnMax", "btnUse" }) Part(go, "Buttons/" + button + "/spDim");
+			go.AddComponent<MahonTradePopup>();
+		});
 	}
 
 	/// <summary>An item row's template under a hidden parent: icon, name, amount, the icon's frame.</summary>
@@ -166,14 +197,6 @@ public static partial class Views
 	/// <summary>The draws' result popups; their scripts are added by the shop that loads them.</summary>
 	static void Draws()
 	{
-		// The draws' effects (missing art: blank), in the effect list that GetEffect copies from.
-		string[] effects = { "Gacha_FX01_A", "Gacha_FX01_B", "Gacha_FX02", "SummonEgg_A1_FX_Idle", "SummonEgg_A1_FX_Opne", "SummonEgg_A2_FX_Idle", "SummonEgg_A2_FX_Opne" };
-		foreach (string fx in effects) Host.RegisterPrefab("Prefab/Effects/" + fx, go => { });
-		Scene("Lobby", () =>
-		{
-			foreach (string fx in effects)
-				if (!ResourceMgr.PTR._lsEffects.Exists(e => e != null && e.name.Contains(fx))) ResourceMgr.PTR.AddEffects(fx);
-		});
 		Host.RegisterPrefab("Prefab/UINew/GachaOneViewPopup", go =>
 		{
 			Part(go, "ItemSlotPivot");
