@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using BTree;
 using BTree.Actions;
@@ -112,7 +113,9 @@ namespace Game.Tests
 			Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btn_adventure");
 			Program.Command("click " + WORLDMAP + "Theme/Stage/Stage1");
 			const string SWEEP = "LobbyNGUIRoot/Cam06.Message/fastbattlepopup/";
-			const string ROW = SWEEP + "Result/ScrollView/Grid/FastAutoPlayResultItem(Clone)/Base/MainTitle/lbTxt";
+			// The rows: FastAutoPlayResultItem(Clone), then #2, #3 ... as show names them.
+			const string ROW = SWEEP + "Result/ScrollView/Grid/FastAutoPlayResultItem(Clone)";
+			Func<int> Rows = () => Program.Show().Split('\n').Count(l => l.StartsWith(ROW) && l.Contains("/Base/MainTitle/lbTxt"));
 			int rows = 0;
 			foreach (int runs in new[] { 1, 5 })
 			{
@@ -122,8 +125,8 @@ namespace Game.Tests
 				Program.Command("click " + SWEEP + "Select/" + (runs == 1 ? "btnOnce" : "btnFiveTimes"));
 				// One reward row a run (added under the earlier ones), each with the stage's exp.
 				rows += runs;
-				Assert.True(Wait(() => Program.Show().Split(new[] { ROW }, StringSplitOptions.None).Length - 1 == rows, 5f), Program.Show());
-				Assert.Contains(ROW + " \"" + Localize.Get("txt_battle") + " " + runs + "\"", Program.Show());
+				Assert.True(Wait(() => Rows() == rows, 5f), Program.Show());
+				Assert.Contains("/Base/MainTitle/lbTxt \"" + Localize.Get("txt_battle") + " " + runs + "\"", Program.Show());
 				lock (Fx.Server.SyncRoot)
 				{
 					Assert.Equal(Tester.Info.iGold, InfoMgr.PTR._kAccountInfo.iGold);
