@@ -34,19 +34,6 @@ namespace Game.Tests
 			if (said != "") Assert.Fail(said + Program.Show());
 		}
 
-		/// <summary>The n-th copy of a list's row template (copies share their name, so only the first has
-		/// a path): the press and click a tap sends, as the Player's click does.</summary>
-		protected static void Tap(string list, int n, string button)
-		{
-			GameObject go = Program.Find(list).transform.GetChild(n).Find(button).gameObject;
-			UICamera.currentTouchID = -1;
-			UICamera.currentTouch = UICamera.GetTouch(-1);
-			go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
-			go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
-			go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-			Program.Command("wait 1");
-		}
-
 		protected static string Label(string path)
 		{
 			return Program.Find(path).GetComponent<UILabel>().text;
@@ -59,14 +46,15 @@ namespace Game.Tests
 		}
 
 		/// <summary>Cash, gold, stamina and play points as the server holds them.</summary>
-		protected void SameAsServer()
+		protected void SameAsServer(string id = "tester")
 		{
 			lock (Fx.Server.SyncRoot)
 			{
-				Assert.Equal(Tester.Info.iCash, Mine.iCash);
-				Assert.Equal(Tester.Info.iGold, Mine.iGold);
-				Assert.Equal(Tester.Info.iStamina, Mine.iStamina);
-				Assert.Equal(Tester.Info.iPlayPoint, Mine.iPlayPoint);
+				AccountInfo held = Fx.Server.Accounts[id].Info;
+				Assert.Equal(held.iCash, Mine.iCash);
+				Assert.Equal(held.iGold, Mine.iGold);
+				Assert.Equal(held.iStamina, Mine.iStamina);
+				Assert.Equal(held.iPlayPoint, Mine.iPlayPoint);
 			}
 		}
 	}
@@ -128,11 +116,10 @@ namespace Game.Tests
 	{
 		public DrawShopTests(GameFixture fx) : base(fx) { }
 
-		const string Rows = Shop + "SummonShop/ScrollView/Grid";
-
-		void Buy(int row)
+		/// <summary>The draw row's n-th copy (1 hero item, 2 ten, 4 mercenary, 5 VIP mercenary), bought.</summary>
+		void Buy(int n)
 		{
-			Tap(Rows, row, "btnBuy");
+			Click(Shop + "SummonShop/ScrollView/Grid/ShopGoods(Clone)" + (n > 1 ? "#" + n : "") + "/btnBuy");
 			Click(Shop + "BuyCheckPopup/Buttons/btnOk");
 		}
 
@@ -144,7 +131,7 @@ namespace Game.Tests
 			int items = InfoMgr.PTR._lsItemInfos.Count, tokens = Held(70);
 
 			// Ten hero items (rule 2, 270 ruby): shown one by one (skipped here), then all ten.
-			Buy(1);
+			Buy(2);
 			Program.Command("wait 1");
 			Click(UI + "gachatenviewpopup/btnSkip");
 			Program.Command("wait 1");
@@ -154,7 +141,7 @@ namespace Game.Tests
 			Click(Shop + "gachatenviewresultpopup/btnClose");
 
 			// One hero item (rule 1, 30 ruby): the item and the rule's token.
-			Buy(0);
+			Buy(1);
 			Assert.StartsWith("Iron ", Label(UI + "gachaoneviewpopup/Name/lbName"));
 			Assert.Equal(tokens + 11, Held(70));
 			Click(UI + "gachaoneviewpopup/Base/spFade");
@@ -165,7 +152,7 @@ namespace Game.Tests
 			Assert.Equal(items + 11 + (tokens == 0 ? 1 : 0), InfoMgr.PTR._lsItemInfos.Count);
 
 			// No ruby left: the screen refuses the next draw.
-			Buy(0);
+			Buy(1);
 			Assert.Equal("msg_not_enough_ruby", Label(Message));
 			SameAsServer();
 		}
@@ -182,7 +169,7 @@ namespace Game.Tests
 				int mercs = InfoMgr.PTR._lsMercenaryInfos.Count;
 
 				// One mercenary (rule 5): the egg opens on the first tap, the second closes it.
-				Buy(3);
+				Buy(4);
 				Click(UI + "gachamerconeviewpopup/Base/spFade");
 				Program.Command("wait 5");
 				Assert.NotEqual("", Label(UI + "gachamerconeviewpopup/2dView/lbMercName"));
@@ -190,13 +177,13 @@ namespace Game.Tests
 				Assert.Null(Program.Find(UI + "gachamerconeviewpopup"));
 
 				// The VIP mercenary (rule 11): once a day, then refused on the screen.
-				Buy(4);
+				Buy(5);
 				Click(UI + "gachamerconeviewpopup/Base/spFade");
 				Program.Command("wait 5");
 				Click(UI + "gachamerconeviewpopup/Base/spFade");
 				Assert.Equal(1, InfoMgr.PTR._pDailyInfo.byVIPDrawMercenaryCnt);
 				Assert.Contains("txt_can_buy_count 0/1", Program.Show());
-				Buy(4);
+				Buy(5);
 				Assert.Equal("msg_daily_buy_count_limited", Label(Message));
 				Assert.Equal(mercs + 2, InfoMgr.PTR._lsMercenaryInfos.Count);
 				lock (Fx.Server.SyncRoot) Assert.Equal(Tester.Mercenaries.Count, InfoMgr.PTR._lsMercenaryInfos.Count);
@@ -263,6 +250,33 @@ namespace Game.Tests
 			lock (Fx.Server.SyncRoot) Assert.Equal(Tester.Items.Count, InfoMgr.PTR._lsItemInfos.Count);
 			SameAsServer();
 		}
+
+		[Fact]
+		public void J26_SoulStoneExchangeFromTheInventory()
+		{
+			Enter();
+			string inven = UI + "uirootinvenpanel/invenview/", trade = "LobbyNGUIRoot/Cam06.Message/mahontradepopup/";
+			Click(UI + "99.MenuPanel/btnInventory");
+			foreach (ItemSlot slot in Program.Find(inven + "InventorySlot/Grid").GetComponentsInChildren<ItemSlot>())
+				if (slot.GetItemInfo() != null && slot.GetItemInfo().iTableID == 76) { Click(inven + "InventorySlot/Grid/" + slot.name); break; }
+			// The all-round soul stone's use: the mercenaries' cards, the archer's (the second) chosen.
+			Click(inven + "ItemInfo/Buttons/btnUse");
+			Click("LobbyNGUIRoot/Cam06.Message/mahonshoppopup/ScrollView/Grid/1");
+			Click("LobbyNGUIRoot/Cam06.Message/mahonshoppopup/btnSelect");
+			Assert.Equal("Archer", Label(trade + "lbName"));
+			int stones = Held(76), souls = Held(1103);
+			// None chosen: the use sends nothing. Two: two stones become two archer souls.
+			Click(trade + "Buttons/btnUse");
+			lock (Fx.Server.SyncRoot) Assert.Equal(stones, Tester.Items.Find(i => i.iTableID == 76).iCount);
+			Click(trade + "Buttons/btnAdd");
+			Click(trade + "Buttons/btnAdd");
+			Assert.Equal("2/" + stones, Label(trade + "SuperMahon/lbAmount"));
+			Click(trade + "Buttons/btnUse");
+			Assert.Equal("Archer Soul", Label(Reward + "lbItemName"));
+			Assert.Equal(stones - 2, Held(76));
+			Assert.Equal(souls + 2, Held(1103));
+			lock (Fx.Server.SyncRoot) Assert.Equal(Tester.Items.Count, InfoMgr.PTR._lsItemInfos.Count);
+		}
 	}
 
 	public class ModeShopTests : ShopTests
@@ -275,14 +289,8 @@ namespace Game.Tests
 		[Fact]
 		public void J26_PvpAndWorldBossShops()
 		{
-			// A tester grown to PvP's level 10 with two mercenaries in the PvP team.
-			lock (Fx.Server.SyncRoot)
-			{
-				Tester.Info.iAccountLv = 10;
-				Tester.Teams.Find(t => t.iIndex == 2).lsMercenary = new List<int> { 201, 202 };
-			}
-			Fx.Server.SetModesOpen(true, true);
-			Enter();
+			// The champion: level 10 with two mercenaries in the PvP team, 20 PvP tokens, 5 world boss tokens.
+			EnterLobby("champion", "champion1");
 			Click(UI + "99.MenuPanel/btn_fight");
 			Click(UI + "uistadiumpanel/btnPvp");
 			Click(UI + "pvppanelnew/Buttons/btnPvpShop");
@@ -307,13 +315,13 @@ namespace Game.Tests
 			Click(UI + "uirootwbpersonal/uiwbpersonalselectpanel/ScrollView/Grid/Item0");
 			Click(UI + "uirootwbpersonal/uiwbpersonallobbypanel/Buttons/btnShop");
 			shop = UI + "worldbosstradeshop/";
-			Assert.Equal("10", Label(shop + "lbCostType1Value"));
+			Assert.Equal("5", Label(shop + "lbCostType1Value"));
 			Click(shop + "ItemGrid/Item1/btnBuy");
 			Click(Question);
 			Click(Reward);
-			Assert.Equal("8", Label(shop + "lbCostType1Value"));
-			lock (Fx.Server.SyncRoot) Assert.Equal(Tester.Items.Count, InfoMgr.PTR._lsItemInfos.Count);
-			SameAsServer();
+			Assert.Equal("3", Label(shop + "lbCostType1Value"));
+			lock (Fx.Server.SyncRoot) Assert.Equal(Fx.Server.Accounts["champion"].Items.Count, InfoMgr.PTR._lsItemInfos.Count);
+			SameAsServer("champion");
 		}
 	}
 
@@ -338,7 +346,7 @@ namespace Game.Tests
 			// The growth package: its contents first, then the same unpaid answer.
 			Click(Shop + "Tabs/tabPackage");
 			string popup = "LobbyNGUIRoot/Cam06.Message/packagecomponentspopup/";
-			Tap(Shop + "PackageShop/ScrollView/Grid", 1, "btnBuy");
+			Click(Shop + "PackageShop/ScrollView/Grid/ShopGoods(Clone)#2/btnBuy");
 			Assert.Contains("packagecomponentspopup/ScrollView/Grid/PackageComponent(Clone)/lbName", Program.Show());
 			Click(popup + "Buttons/btnBuy");
 			Program.Command("wait 1");
