@@ -86,6 +86,12 @@ namespace Game.Tests
 			Click(Shop + "StaminaShop/ScrollView/Grid/ShopGoods(Clone)/btnBuy");
 			Click(Shop + "BuyCheckPopup/Buttons/btnOk");
 			Assert.Equal("msg_not_enough_PlayPoint", Label(Message));
+			// The second row: 60 stamina for 10 rubies.
+			Click("LobbyNGUIRoot/Cam06.Message/MessageBox/btn_ok");
+			Click(Shop + "StaminaShop/ScrollView/Grid/ShopGoods(Clone)#2/btnBuy");
+			Click(Shop + "BuyCheckPopup/Buttons/btnOk");
+			Assert.Equal(290 - 10, Mine.iCash);
+			Assert.Equal(90 + 60, Mine.iStamina);
 			SameAsServer();
 		}
 
