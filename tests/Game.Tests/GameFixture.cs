@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using StandInServer;
 using UnityEngine;
 using Xunit;
@@ -57,39 +56,6 @@ namespace Game.Tests
 		{
 			NetworkMain.ReleaseInstance();
 			Host.Reset();
-		}
-
-		/// <summary>The lobby parts the screens' reply handlers use (loading panel, message box, money
-		/// labels); the lobby's prefabs that hold them are missing.</summary>
-		protected static void Lobby()
-		{
-			if (TotalShopTblMgr.PTR.LISTS.Count == 0) ResLoadMgr.PTR.Init();
-			GameObject go = new GameObject("LobbyUIController");
-			go.AddComponent<MoneyInfoUpdater>();
-			UILobbyPanel.Inst = go.AddComponent<UILobbyPanel>();
-			LobbyUIController ui = go.AddComponent<LobbyUIController>();
-			ui.init();
-			ui.mLoading = new GameObject("Loading").AddComponent<UILoadingPanel>();
-			ui.mLoading.gameObject.SetActive(false);
-			typeof(LobbyUIController).GetField("mMessageView", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ui, go.AddComponent<MessageBox>());
-			LobbyUIController.Inst = ui;
-		}
-
-		/// <summary>Gives each unset widget field of a screen built without its prefab a bare component of
-		/// its type, so the screen's own handlers can run.</summary>
-		protected static void Widgets(object o)
-		{
-			for (Type t = o.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
-			foreach (FieldInfo f in t.GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
-			{
-				if (f.FieldType.IsSubclassOf(typeof(Component)) && f.GetValue(o) as Component == null)
-					f.SetValue(o, f.FieldType == typeof(Transform) ? new GameObject(f.Name).transform : new GameObject(f.Name).AddComponent(f.FieldType));
-				else if (f.FieldType == typeof(GameObject) && f.GetValue(o) as GameObject == null)
-					f.SetValue(o, new GameObject(f.Name));
-				else if (f.FieldType.IsArray && f.FieldType.GetElementType().IsSubclassOf(typeof(Component)))
-					for (int i = 0; f.GetValue(o) is Array a && i < a.Length; i++)
-						if (a.GetValue(i) as Component == null) a.SetValue(new GameObject(f.Name).AddComponent(f.FieldType.GetElementType()), i);
-			}
 		}
 
 		/// <summary>Runs the program's start with a stored login into the lobby: MainTitle loads the

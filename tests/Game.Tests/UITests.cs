@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using Nettention.Proud;
 using StandInServer;
 using UIStackNamespace;
@@ -15,43 +14,6 @@ namespace Game.Tests
 		public UITests(GameFixture fx) : base(fx) { }
 
 		Account Tester { get { return Fx.Server.Accounts["tester"]; } }
-
-		/// <summary>Runs the start into the lobby (as J1), then gives the lobby controller the parts its
-		/// prefabs hold: bare components under a kept, inactive holder, so they keep what is set.</summary>
-		GameObject LobbyWithParts()
-		{
-			EnterLobby();
-			GameObject holder = new GameObject("Prefabs");
-			holder.SetActive(false);
-			Object.DontDestroyOnLoad(holder);
-			LobbyUIController ui = LobbyUIController.Inst;
-			ui.mLoading = Part<UILoadingPanel>(holder);
-			ui.mNamePanel = Part<UINamePanel>(holder);
-			foreach (string label in new[] { "mLbHero", "mLbTrans", "mLbMerc1", "mLbMerc2" })
-				Set(ui.mNamePanel, label, Part<UILabel>(holder));
-			ui.bgMgr = Part<BackgroundMgr>(holder);
-			ui.bgMgr.mSprBackground = Part<UISprite>(holder);
-			Set(ui, "mMessageView", Part<MessageBox>(holder));
-			TempCharacterController.Inst = Part<TempCharacterController>(holder);
-			OperatorController.Inst = Part<OperatorController>(holder);
-			Set(OperatorController.Inst, "Omove", Part<OperatorMove>(holder));
-			return holder;
-		}
-
-		static T Part<T>(GameObject holder) where T : Component
-		{
-			GameObject go = new GameObject(typeof(T).Name);
-			go.transform.parent = holder.transform;
-			return go.AddComponent<T>();
-		}
-
-		const BindingFlags ANY = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
-		static void Set(object o, string field, object value) { o.GetType().GetField(field, ANY).SetValue(o, value); }
-
-		static object Get(object o, string field) { return o.GetType().GetField(field, ANY).GetValue(o); }
-
-		static void Invoke(object o, string method, params object[] args) { o.GetType().GetMethod(method, ANY).Invoke(o, args); }
 
 		// A value and handler that write what the stack tells them into one log.
 		class Rec : IUIStackable<string>, IUIStackChangedHandler<string, Rec>
