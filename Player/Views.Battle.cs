@@ -116,7 +116,7 @@ public static partial class Views
 			Part(tower, "Buttons");
 			tower.AddComponent<InfinityClearPanel>();
 			GameObject farm = Part(cam, "FarmClearResultPanel");
-			foreach (string part in new[] { "Reward/ItemSlotPivot", "Reward/spNoItem", "Reward/lbNoItem", "Buttons/btnOk", "spBgLose", "ClearTitle" }) Part(farm, part);
+			foreach (string part in new[] { "Reward/ItemSlotPivot", "Reward/spNoItem", "Reward/lbNoItem", "btnOk", "spBgLose", "ClearTitle" }) Part(farm, part);
 			farm.AddComponent<FarmClearResultPopup>();
 			Script<StageDpsUpdator>(Part(widgets, "AncRT/DpsLabel"), (g, dps) => dps.DpsLabel = g.AddComponent<UILabel>());
 			go.AddComponent<StageIngameUI>();
