@@ -99,6 +99,24 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J29_PvpGivenUpFromItsOptionPanelCountsALossAndReturnsToThePvpPanel()
+		{
+			EnterLobby("champion", "champion1");
+			Stadium("btnPvp");
+			Click(UI + "pvppanelnew/UserPvpInfos/UserList/PvpUserInfo1");
+			Click(UI + "pvppanelnew/Buttons/btnStartGame");
+			Click(MSG + "teamcheckpopup/Buttons/btnStartPvp");
+			Assert.True(Wait(() => Application.loadedLevelName == "StagePvP", 20f));
+			int loses = Server("champion").PvpLose;
+			const string P = "pvpingameui/Camera/";
+			Click(P + "PvpMainPanel/btnOption");
+			Click(P + "PvpOptionPanel/Objects/Buttons/btnExit");
+			Click(P + "PvpOptionPanel/MessagePopup/btnOk");
+			Assert.True(Wait(() => Application.loadedLevelName == "Lobby" && Server("champion").PvpLose == loses + 1, 20f));
+			Assert.True(Shows(UI + "pvppanelnew/Buttons/btnStartGame"));
+		}
+
+		[Fact]
 		public void J29_PvpOutsideItsOpenTimeIsRefused()
 		{
 			EnterLobby("champion", "champion1");
@@ -214,6 +232,34 @@ namespace Game.Tests
 			Call<ByteArray>(cb => NetworkMain.Instance.WorldBoss_GetRankReward((x, p) => cb(x, p)), out r3);
 			Assert.Equal(0, r3);
 			Assert.Equal(WorldBossRewardTblMgr.PTR.Find(1).iReward1_Quantity, rival.Items.Find(i => i.iTableID == Const.WORLDBOSS_TOKEN).iCount);
+		}
+
+		/// <summary>A hit as an attack collider sends it ("SmDmg"), with the attacker's own figures.</summary>
+		static void Hit(Actor attacker, Creature target)
+		{
+			Stats st = attacker.pStats;
+			target.gameObject.SendMessage("SmDmg", new AtkHelper(attacker, null, (int)AtkSkillType.PHYSICS, st.iStatPatk1Lv, st.pMax.iPatk,
+				(int)attacker._eActorType, st.pMax.fCriticalDamage, 0f, 1f, attacker.goMine, null, null));
+		}
+
+		[Fact]
+		public void J31_TowerFloorFoughtToItsClearPanelAndScored()
+		{
+			EnterLobby();
+			Account tester = Server("tester");
+			int floor = tester.InfFloor, score = tester.InfScore;
+			Stadium("btnInfiniteDungeon");
+			Click(UI + "uiinfinitydungeonlobby/Buttons/btnStartGame");
+			Assert.True(Wait(() => Application.loadedLevelName == "Stage_InfiniteDungeon" && InfinityStageMgr.PTR != null, 20f));
+			// Each wave's monsters, then the floor's boss, struck down by the hero until the clear panel comes up.
+			Assert.True(Wait(() =>
+			{
+				foreach (Enemy e in MonMgr.PTR._lsAllEnemy.ToArray())
+					if (e.isActive && e._eState != StateType.DEATH) Hit(TeamMgr.PTR.GetHero(), e);
+				return Program.Find("ingameui/Camera/InfinityClearPanel") != null;
+			}, 60f), Program.Show());
+			Assert.True(Wait(() => tester.InfScore == score + floor * 10, 10f));
+			Assert.Equal(floor, tester.InfMaxFloor);
 		}
 
 		[Fact]
