@@ -235,14 +235,17 @@ namespace Game.Tests
 			Assert.Equal(3, Program.Find("LobbyNGUIRoot/Cam06.Message/heroskillmanager/HeroSkillLevelUp/ScrollView/Grid").transform.childCount);
 			Assert.Contains("skilllevelupwidget#2/lbPrice \"" + HeroSkillManager.GetSkillLevelUpCost(new NetSkillData { iTableID = 10011, iLevel = 2 }) + "\"", list);
 
-			NetSkillData skill = Tester.Skills.Find(s => s.iServerID == 401);
-			int gold = Tester.Info.iGold, level = skill.iLevel;
-			int cost = HeroSkillManager.GetSkillLevelUpCost(new NetSkillData { iTableID = skill.iTableID, iLevel = level + 1 });
-			int r;
-			Call<ByteArray>(cb => Net.SkillLevelUp(401, (x, p) => cb(x, p)), out r);
-			Assert.Equal(0, r);
-			Assert.Equal(level + 1, skill.iLevel);
+			// The row's upgrade button, then the popup's OK: the row's level and the top bar's gold change.
+			const string Skills = "LobbyNGUIRoot/Cam06.Message/heroskillmanager/";
+			int gold = InfoMgr.PTR._kAccountInfo.iGold;
+			int cost = HeroSkillManager.GetSkillLevelUpCost(new NetSkillData { iTableID = 10011, iLevel = 2 });
+			Program.Command("click " + Skills + "HeroSkillLevelUp/ScrollView/Grid/skilllevelupwidget#2/btnUpgrade");
+			Program.Command("click " + Skills + "HeroSkillLevelUpPopup/btnOk");
+			string after = Program.Show();
+			Assert.Contains("skilllevelupwidget#2/lbLvAndName \"[D2D2D2]LV.2[-]", after);
+			Assert.Contains("99.TopBarPanel/m_lbGold \"" + (gold - cost) + "\"", after);
 			Assert.Equal(gold - cost, Tester.Info.iGold);
+			int r;
 			Call<object>(cb => Net.SkillEquip(1, 402, 402, 0, 0, (x, p) => cb(x, p)), out r);
 			Assert.Equal((int)eSE_TYPE.eSE_SkillEquipFailed_DuplicateEquip, r);
 		}
