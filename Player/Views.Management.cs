@@ -327,7 +327,8 @@ public static partial class Views
 	}
 
 	/// <summary>The transformers (lobby key TRANSFORMERMANAGE, TransformerManageNew): the four kinds' widgets,
-	/// owned or locked, their stats and the unlock popup.</summary>
+	/// owned or locked, their stats and the unlock popup; a widget's icon opens the detail (TransformerDetailNew), whose
+	/// buttons open the enchant and evolution popups.</summary>
 	static void Transformers()
 	{
 		Prefab<TransformerManageNew>("Prefab/UINew/TransformerManageNew", (go, s) =>
@@ -350,6 +351,39 @@ public static partial class Views
 			foreach (string tab in new[] { "tabTeam", "tabHero", "tabMercenary", "tabRebirth" }) Part(go, "Tabs/" + tab);
 			Parts(go, null, "TransformerUnlockPopup/Buttons/btnCancel", "TransformerUnlockPopup/Buttons/btnOk");
 			Part(go, "TransformerUnlockPopup").SetActive(false);
+		});
+		Prefab<TransformerDetailNew>("Prefab/UINew/TransformerDetailNew", (go, s) =>
+		{
+			for (int k = 1; k <= 5; ++k) Part(go, "OddGrade/Star" + k);
+			for (int k = 1; k <= 4; ++k) Part(go, "EvenGrade/Star" + k);
+			Parts(go, typeof(UILabel), "lbLevel", "lbName", "lbEpicballCnt", "spEpicBallSlot/lbCnt", "lbMatk", "lbPatk", "lbTime", "BattlePoint/lbValue");
+			Part(go, "spTransformerIcon", typeof(UISprite));
+			Parts(go, null, "spEpicBallSlot/spDim", "3dModel/Pivot", "3dModelCollider", "spHelp", "Buttons/btnEvolution", "Buttons/btnUpgrade", "Buttons/btnEquip/spDim");
+			Part(go, "StoneWidget/Grid", typeof(UIGrid));
+			StoneView(go, "StoneWidget/Stone");
+			SkillSlotView(go, "SkillSlot");
+			foreach (string tab in new[] { "tabTeamManage", "tabHero", "tabMercenary", "tabRebirth" }) Part(go, "Tabs/" + tab);
+		});
+		Prefab<TransformerEnchantPopup>("Prefab/UINew/TransformerEnchantPopup", (go, s) =>
+		{
+			go.AddComponent<UIPanel>();
+			Parts(go, null, "ResultSlotPivot", "BeforeSlotPivot", "AfterSlotPivot", "EffectPivot");
+			for (int k = 1; k <= 7; ++k)
+			{
+				Part(go, "MaterialSlots/Stone" + k + "/spDim", typeof(UISprite));
+				Part(go, "MaterialSlots/Stone" + k + "/lbAmount", typeof(UILabel));
+			}
+			Parts(go, typeof(UILabel), "lbName", "lbEnchantCostValue");
+			Parts(go, typeof(UISprite), "lbEnchantCostValue/spCoinIcon", "btnEnchant/spDim");
+			StatusRows(go);
+		});
+		Prefab<TransformerEvolutionPopup>("Prefab/UINew/TransformerEvolutionPopup", (go, s) =>
+		{
+			go.AddComponent<UIPanel>();
+			Parts(go, null, "BeforeSlotPivot", "AfterSlotPivot", "MaterialSlotPivot", "EffectPivot", "btnEvolution");
+			Parts(go, typeof(UILabel), "lbName", "lbMaterialName", "lbMaterialAmount", "lbEvolutionCostValue");
+			Part(go, "lbEvolutionCostValue/spCoinIcon", typeof(UISprite));
+			StatusRows(go);
 		});
 	}
 
