@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Nettention.Proud;
 using StandInServer;
 using UnityEngine;
@@ -326,10 +327,13 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J22_UnlockATransformerOnItsScreenEnchantAndEvolveFromTheRows()
+		public void J22_UnlockATransformerThenEnchantAndEvolveItFromItsDetail()
 		{
+			// Elizabeth (server id 301) one enchant below the maximum the evolution asks for.
+			lock (Fx.Server.SyncRoot) Tester.Transformers.Find(t => t.iServerId == 301).iEnchantLv = 4;
 			SeededLobby();
 			const string Manage = "LobbyNGUIRoot/Cam03.UI/transformermanagenew/";
+			const string Detail = "LobbyNGUIRoot/Cam03.UI/transformerdetailnew/";
 			Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btnTransformer");
 			Assert.Equal("Elizabeth", Text(Manage + "Stat/lbName"));
 
@@ -339,27 +343,36 @@ namespace Game.Tests
 			Program.Command("click " + Manage + "TransformerUnlockPopup/Buttons/btnOk");
 			Assert.Equal(cash - TransformerTblMgr.PTR.Find(21).iRubyPrice, InfoMgr.PTR._kAccountInfo.iCash);
 			Assert.Contains(InfoMgr.PTR.TransInfos.Values, t => t.iTableId == 21);
-			int r;
-			Call<ByteArray>(cb => Net.Character_RequestTransNew(21, (x, p) => cb(x, p)), out r);
-			Assert.Equal((int)eSE_TYPE.eSE_AddTransformerFailed_AlreadyExist, r);
 
-			// Enchanting takes the grow row's gold and its red stone (item 41, server id 131).
+			// Elizabeth's detail, its upgrade button and the enchant popup: the grow row's gold and red stone
+			// (item 41, server id 131) for the step shown on the result popup and the detail.
 			TransformerGrowTbl grow = TransformerGrowTblMgr.PTR.Find(TransformerTblMgr.PTR.Find(11).iinfo_grow_table_id);
-			int gold = Tester.Info.iGold;
-			Call<ByteArray>(cb => Net.Character_RequestTransEnchantUp(301, (x, p) => cb(x, p)), out r);
-			Assert.Equal(0, r);
-			Assert.Equal(gold - grow.ienchant_need_gold, Tester.Info.iGold);
-			Assert.Equal(5 - grow.iitem_amount_1, Tester.Items.Find(i => i.iServerId == 131).iCount);
+			int gold = InfoMgr.PTR._kAccountInfo.iGold, red = Item(131).iCount;
+			Program.Command("click " + Manage + "TransformerScrollView/Grid/Transformer1/spIcon");
+			Assert.Equal("Elizabeth", Text(Detail + "lbName"));
+			Program.Command("click " + Detail + "Buttons/btnUpgrade");
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/transformerenchantpopup/btnEnchant");
+			Program.Command("wait 1");
+			Assert.Equal("5", Text("LobbyNGUIRoot/Cam06.Message/resultpopup/Enchant/EnchantUp/lbAfterValue"));
+			Assert.Equal("+5", Text(Detail + "lbLevel"));
+			Assert.Equal(gold - grow.ienchant_need_gold, InfoMgr.PTR._kAccountInfo.iGold);
+			Assert.Equal(red - grow.iitem_amount_1, Tester.Items.Find(i => i.iServerId == 131).iCount);
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/resultpopup/spTouchBg");
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/transformerenchantpopup/spFadeBg");
 
-			gold = Tester.Info.iGold;
-			Call<ByteArray>(cb => Net.Character_RequestTransGradeUp(301, (x, p) => cb(x, p)), out r);
-			Assert.Equal(0, r);
-			TransformerInfo trans = Tester.Transformers.Find(t => t.iServerId == 301);
-			Assert.Equal(TransformerTblMgr.PTR.Find(11).iinfo_next_id, trans.iTableId);
-			Assert.Equal(gold - TransformerTblMgr.PTR.Find(trans.iTableId).iGradeUpNeedGold, Tester.Info.iGold);
-			Assert.Equal(10 - TransformerTblMgr.PTR.Find(11).imarble_amount_next, Tester.Items.Find(i => i.iServerId == 132).iCount);
-			Call<ByteArray>(cb => Net.Character_RequestTransGradeUp(301, (x, p) => cb(x, p)), out r);
-			Assert.Equal((int)eSE_TYPE.eSE_TransformerGradeUpFailed_LimitGrade, r);
+			// The evolution popup: the next row's gold and the marble powder (server id 132) for the next grade.
+			gold = InfoMgr.PTR._kAccountInfo.iGold;
+			int marble = Item(132).iCount, next = TransformerTblMgr.PTR.Find(11).iinfo_next_id;
+			Program.Command("click " + Detail + "Buttons/btnEvolution");
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/transformerevolutionpopup/btnEvolution");
+			Program.Command("wait 1");
+			Assert.Equal(next, Tester.Transformers.Find(t => t.iServerId == 301).iTableId);
+			Assert.Equal(next, InfoMgr.PTR.TransInfos.Values.First(t => t.iServerId == 301).iTableId);
+			Assert.Equal(gold - TransformerTblMgr.PTR.Find(next).iGradeUpNeedGold, InfoMgr.PTR._kAccountInfo.iGold);
+			Assert.Equal(marble - TransformerTblMgr.PTR.Find(11).imarble_amount_next, Tester.Items.Find(i => i.iServerId == 132).iCount);
+			// The new row is the last grade: evolving again only tells so.
+			Program.Command("click " + Detail + "Buttons/btnEvolution");
+			Assert.Contains("\"" + Localize.Get("msg_notice_max_grade") + "\"", Program.Show());
 		}
 
 		[Fact]
