@@ -230,6 +230,10 @@ public class Actor : ActorBase
 		// Turning the weapon colliders off also clears the hit filter.
 		_OffAtkColliderR();
 		_OffAtkColliderL();
+
+		// In the world boss the stage manager counts the team down to its fail panel.
+		if (PlayMode.bIsWorldboss && (_eActorType == ActorType.HERO || _eActorType == ActorType.MERCENARY))
+			BossStageMgr.PTR.CheckTeamDeath(goMine, _GetClipLength(StateType.DEATH));
 	}
 
 	protected override void _Revive()

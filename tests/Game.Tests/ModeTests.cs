@@ -243,6 +243,30 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J30_WorldBossFightWhereTheTeamDiesEndsInTheFailPanelAndIsRecorded()
+		{
+			EnterLobby("champion", "champion1");
+			Account champion = Server("champion");
+			int logs = champion.BossLogs.Count;
+			BossLobby();
+			Click(BOSS + "Buttons/btnStart");
+			Assert.True(Wait(() => Application.loadedLevelName == "Stage_WorldBoss" && BossStageMgr.PTR != null && MonMgr.PTR._lsAllEnemy.Count > 0, 20f), Application.loadedLevelName + " " + (BossStageMgr.PTR != null) + " " + (MonMgr.PTR != null ? MonMgr.PTR._lsAllEnemy.Count : -1));
+			Enemy boss = MonMgr.PTR._lsAllEnemy[0];
+			string shown = "";
+			Assert.True(boss.IsMyWorldBoss());
+			// The boss strikes the hero and mercenaries down until the last one falls and the fail panel shows.
+			Assert.True(Wait(() =>
+			{
+				foreach (GameObject g in new List<GameObject>(TeamMgr.PTR.Mercenarys) { TeamMgr.PTR.GetHero().gameObject })
+					if (g.activeInHierarchy && g.GetComponent<Creature>()._eState != StateType.DEATH) Hit(boss, g.GetComponent<Creature>());
+				shown = Program.Show();
+				return shown.Contains("/FailResultPanel\n") || shown.Contains("Scene: Lobby");
+			}, 60f), shown);
+			Assert.Contains("/FailResultPanel", shown);
+			Assert.True(Wait(() => champion.BossLogs.Count == logs + 1, 10f));
+		}
+
+		[Fact]
 		public void J31_TowerFloorFoughtToItsClearPanelAndScored()
 		{
 			EnterLobby();
