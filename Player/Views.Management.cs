@@ -13,6 +13,7 @@ public static partial class Views
 		HeroScreen();
 		HeroSkills();
 		TeamScreen();
+		ChangePopups();
 		Transformers();
 		Mercenaries();
 	}
@@ -315,6 +316,67 @@ public static partial class Views
 		});
 	}
 
+	/// <summary>The hero choice (lobby key HEROSELECT, the hero screen's change button): the two heroes' cards
+	/// with their locks and buy buttons, the blank model anchors, the select button and the unlock popup.</summary>
+	static void HeroSelectView()
+	{
+		Prefab<HeroSelect>("Prefab/UINew/HeroSelect", (go, s) =>
+		{
+			Part(go, "lbNameLevel", typeof(UILabel));
+			Parts(go, null, "Camera/Noo", "Camera/Coon", "ClipingCollider");
+			Part(go, "btnSelect/spDim", typeof(UISprite));
+			foreach (string card in new[] { "NooCard", "CoonCard", "UnkownCard" }) Part(go, "ScrollView/Grid/" + card, typeof(UIToggle), typeof(BoxCollider));
+			foreach (string card in new[] { "NooCard", "CoonCard" })
+			{
+				Parts(go, typeof(UILabel), "ScrollView/Grid/" + card + "/Lock/lbNotice", "ScrollView/Grid/" + card + "/Lock/btnBuy/lbCost");
+				Part(go, "ScrollView/Grid/" + card + "/Lock/btnBuy/spDim");
+			}
+			foreach (string tab in new[] { "tabHero", "tabMercenary", "tabTransformer", "tabTeam" }) Part(go, "Tabs/" + tab);
+			GameObject popup = Part(go, "HeroUnlockPopup");
+			Part(popup, "lbPrice", typeof(UILabel));
+			Parts(popup, null, "Buttons/btnCancel", "Buttons/btnOk");
+			popup.SetActive(false);
+		});
+	}
+
+	/// <summary>The team screen's change popups: the hero list (its two hero cards), the transformer list (its
+	/// card template under Child) and the mercenary list (ItemSlot cells in a reused grid).</summary>
+	static void ChangePopups()
+	{
+		HeroSelectView();
+		Prefab<HeroListPopup>("Prefab/UINew/HeroListPopup", (go, s) =>
+		{
+			foreach (string w in new[] { "NooWidget", "CoonWidget" })
+			{
+				GameObject card = Part(go, "ScrollView/Grid/" + w, typeof(UIToggle), typeof(BoxCollider));
+				Parts(card, typeof(UISprite), "spIcon", "spIconDim");
+				Parts(card, typeof(UILabel), "lbLevel", "Lock/lbTxt");
+				Script<HeroListPopupWidget>(card);
+			}
+			Part(go, "btnSelect/spDim", typeof(UISprite));
+		});
+		Prefab<TransformerListPopup>("Prefab/UINew/TransformerListPopup", (go, s) =>
+		{
+			GameObject card = Part(go, "Child/TransformerListPopupWidget", typeof(BoxCollider));
+			Parts(card, null, "spSelectedFrame", "UsedIcon");
+			Part(card, "spIcon", typeof(UISprite));
+			Parts(card, typeof(UILabel), "lbEnchant", "lbName", "Lock/lbTxt");
+			for (int k = 1; k <= 5; ++k) Part(card, "OddGrade/Star" + k);
+			for (int k = 1; k <= 4; ++k) Part(card, "EvenGrade/Star" + k);
+			Script<TransformerListPopupWidget>(card);
+			Part(go, "Child").SetActive(false);
+			Part(go, "ScrollView/Grid", typeof(UIGrid));
+			Part(go, "btnOk/spDim", typeof(UISprite));
+		});
+		Prefab<MercListPopup>("Prefab/UINew/MercListPopup", (go, s) =>
+		{
+			Part(go, "ReuseScrollView", typeof(UIPanel), typeof(UIReuseScrollView));
+			Part<UIReuseGrid>(go, "ReuseScrollView/Grid").m_ScrollViewPrefab = (GameObject)Resources.Load("Prefab/UINew/ItemSlot");
+			Parts(go, typeof(UILabel), "Base/spTitleBg/lbTitle", "Base/lbMsg", "btnOk/lbTxt");
+			Part(go, "btnOk/spDim");
+		});
+	}
+
 	/// <summary>A transformer's stone template (TransformerDetailStoneWidget): icon, count, dim; hidden, its copies shown.</summary>
 	static void StoneView(GameObject parent, string path)
 	{
@@ -465,7 +527,8 @@ public static partial class Views
 			GameObject info = Part(right, "EquipInfo");
 			Part(info, "ItemPivot");
 			Parts(info, typeof(UILabel), "lbName-9", "lbLv2-9", "lbStat1-9", "lbStat2-9", "lbStat3-9", "lbStat4-9", "lbCategory", "Base/lbStat01", "Base/lbStat02", "Base/lbStat03", "Base/lbStat04");
-			Parts(info, null, "bgCollider", "Buttons");
+			// The buttons whose names the detail's handler reads (_cbOnClickEquipPopop).
+			Parts(info, null, "bgCollider", "Buttons/btnLvUp", "Buttons/btnEvolution", "Buttons/btnEquip");
 			Script<MercEquipInfoView>(info);
 			Parts(go, null, "FrontUI/AnchorCenter/SelectEnterTeam/MercSlots/FirstSlotPivot", "FrontUI/AnchorCenter/SelectEnterTeam/MercSlots/SecondSlotPivot",
 				"FrontUI/AnchorCenter/SelectEnterTeam/btnClose", "ModelArea");

@@ -140,14 +140,19 @@ public static class ObjectUtils
 		return c == null ? null : FindInParents<T>(c.gameObject);
 	}
 
+	/// <summary>
+	/// The component of that type the object holds, added when it holds none (ItemSlot.GetObject
+	/// takes the one its prefab carries).
+	/// </summary>
 	public static T AddComponent<T>(GameObject go) where T : Component
 	{
-		return go.AddComponent<T>();
+		T comp = go.GetComponent<T>();
+		return comp != null ? comp : go.AddComponent<T>();
 	}
 
 	public static T AddComponent<T>(this Component c) where T : Component
 	{
-		return c.gameObject.AddComponent<T>();
+		return AddComponent<T>(c.gameObject);
 	}
 
 	/// <summary>

@@ -461,15 +461,17 @@ public enum Pathfinding
     PATH_BREAKTH,
 }
 
+/// <summary>The potions' item ids, big to small as the callers read them (CheatViewForDev's grants,
+/// HeroManageMyPotionListPopup's and ExpPotionPopup's counts).</summary>
 public enum PotionType
 {
     NONE = 0,
-    Small = 1,
+    Max = 1,
     Medium = 2,
-    Max = 3,
-    ExpSmall = 4,
+    Small = 3,
+    ExpMax = 4,
     ExpMedium = 5,
-    ExpMax = 6,
+    ExpSmall = 6,
 }
 
 public enum PropertyType

@@ -1,7 +1,7 @@
 // Stand-in game server: heroes, items, mercenaries, transformers and teams (jobs J16 to J23).
 // Prices, costs, materials and results come from the table rows the client's screens read; every
 // reply is laid out as the client's screen reads it. Invented values: a decomposition gives one
-// of the item table's destroy result; an exp potion gives 100 exp.
+// of the item table's destroy result.
 using System.Collections.Generic;
 using Nettention.Proud;
 
@@ -11,11 +11,32 @@ namespace StandInServer
 	{
 		// A hero costs 100 rubies, a team-buff slot 100 a slot open, and a slot purchase adds 6 slots for 100
 		// rubies up to 200, as HeroSelect, BuySuppoterSlotPopup and PurchaseInvenSlotPopup show.
-		public const int ExpPerPotion = 100, NewHeroRuby = 100, SlotRuby = 100, SlotStep = 6, SlotMax = 200, LockedBuff = -99999;
+		public const int NewHeroRuby = 100, SlotRuby = 100, SlotStep = 6, SlotMax = 200, LockedBuff = -99999;
 
 		static ItemTbl ItemRow(int id) { ItemTblMgr.PTR.Init(); return ItemTblMgr.PTR.Find(id); }
 		static MercenaryTbl MercRow(int id) { MercenaryTblMgr.PTR.Init(); return MercenaryTblMgr.PTR.Find(id); }
 		static TransformerTbl TransRow(int id) { TransformerTblMgr.PTR.Init(); return TransformerTblMgr.PTR.Find(id); }
+
+		static int PotionExp(int potion) { return potion == (int)PotionType.ExpMax ? 1000 : potion == (int)PotionType.ExpMedium ? 500 : 100; }
+
+		/// <summary>Gained exp into levels as ExpPotionPopup.SetExpPreviewGauge counts them: each level takes the
+		/// ExpMercenary row of the next level for the grade (the level's own at the table's end); at the
+		/// mercenary row's maximum level the rest is dropped.</summary>
+		static void MercExp(MercenaryInfo merc, int gain)
+		{
+			ExpMercenaryTblMgr.PTR.Init();
+			int max = MercRow(merc.iTableId).iMaxLevel;
+			merc.iExp += gain;
+			while (true)
+			{
+				int lv = ExpMercenaryTblMgr.PTR.Find(merc.iLv + 1) != null ? merc.iLv + 1 : merc.iLv;
+				int need = ExpMercenaryTblMgr.PTR.GetMaxExpValue(merc.iGrade, lv);
+				if (need <= 0 || merc.iExp < need) return;
+				if (merc.iLv >= max) { merc.iExp = 0; return; }
+				merc.iExp -= need;
+				merc.iLv++;
+			}
+		}
 
 		/// <summary>The item grow row of an enchant step, matched as InfoMgr.GetItemGrowTbl matches it.</summary>
 		static ItemGrowTbl ItemGrowRow(ItemTbl item, int enchant)
@@ -289,7 +310,8 @@ namespace StandInServer
 				return true;
 			};
 
-			// The screen sends the potion's table id (4 to 6); a server id is taken too.
+			// The screen sends the potion's table id (4 to 6); a server id is taken too. The exp is the
+			// popup's preview (100, 500, 1000 a potion, small to big), levelled as it previews it.
 			m_stub.RequestItemUseExpPotion = (remote, ctx, mercIdx, potion, amount) =>
 			{
 				Account acc = Of(remote);
@@ -302,7 +324,7 @@ namespace StandInServer
 				Message m = new Message();
 				if (result == 0)
 				{
-					merc.iExp += ExpPerPotion * amount;
+					MercExp(merc, PotionExp(item.iTableID) * amount);
 					m.Write(item.iServerId);
 					m.Write(Take(acc, item, amount));
 					m.Write(merc.iServerId);

@@ -109,6 +109,38 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J17_AMercenaryWearsAHelmFromItsDetailThenSwapsIt()
+		{
+			lock (Fx.Server.SyncRoot) Tester.Mercenaries.Find(m => m.iServerId == 201).pEquip = new EquipInfo();
+			Give(161, 21131362, 1, 60);
+			SeededLobby();
+			OpenMercenary("Swordsman");
+			const string Right = Front + "FrontUI/AnchorRightBtm/", Hp = Front + "FrontUI/AnchorLeft/Status/lbStatus01";
+			int hp = int.Parse(Text(Hp));
+
+			// The empty helm slot lists the free mercenary helms: the first (server id 160, 40 HP), confirmed, is worn.
+			Program.Command("click " + Right + "Equipments/Slot_Helm");
+			Program.Command("click " + Right + "Inventory/ScrollView/Grid/itemslot");
+			Program.Command("click " + Yes);
+			Assert.Equal(160, InfoMgr.PTR.GetMercenaryInfo(201).pEquip.iHelm);
+			Assert.Equal((hp + 40).ToString(), Text(Hp));
+
+			// The worn helm's info: its equip button lists the other helm, whose swap popup shows the gain.
+			Program.Command("click " + Right + "Equipments/Slot_Helm");
+			Program.Command("click " + Right + "EquipInfo/Buttons/btnEquip");
+			Program.Command("click " + Right + "Inventory/ScrollView/Grid/itemslot");
+			Assert.Equal("60 (+20)", Text("LobbyNGUIRoot/Cam06.Message/equipitempopup/Stats/lbAfterStatus03"));
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/equipitempopup/Buttons/btnOk");
+			Assert.Equal((hp + 60).ToString(), Text(Hp));
+			Assert.Equal(0, Item(160).lEquipHeroID);
+			Assert.Equal(161, Tester.Mercenaries.Find(m => m.iServerId == 201).pEquip.iHelm);
+
+			int r;
+			Call<ByteArray>(cb => Net.Character_RequestMercenaryEquip(201, (int)PartsNew.Helem, 999, (x, p) => cb(x, p)), out r);
+			Assert.Equal((int)eSE_TYPE.eSE_MercenaryEquipFailed_ItemNotFound, r);
+		}
+
+		[Fact]
 		public void J18_SellAtTheTablePriceDecomposeAndRefuseWornGear()
 		{
 			OpenInventory();
@@ -324,6 +356,51 @@ namespace Game.Tests
 			Program.Command("click " + Rows + archer + "/Rebirth/btnRebirth");
 			Assert.Contains(InfoMgr.PTR.MercenaryInfos, m => m.iTableId == 103);
 			Assert.Equal(souls - MercenaryTblMgr.PTR.Find(103).iInfoBuyMahonCnt, Tester.Items.Find(i => i.iServerId == 110).iCount);
+		}
+
+		[Fact]
+		public void J19_ExpPotionFromTheDetailThenMercenarySlotsUntilTheRubiesRunOut()
+		{
+			// The swordsman at level 1 (stage clears give team mercenaries exp); the seed's big exp potions (item 4, server id 105).
+			lock (Fx.Server.SyncRoot) { MercenaryInfo m = Tester.Mercenaries.Find(x => x.iServerId == 201); m.iLv = 1; m.iExp = 0; }
+			SeededLobby();
+			OpenMercenary("Swordsman");
+			const string Potion = "LobbyNGUIRoot/Cam06.Message/exppotionpopup/";
+			MercenaryInfo merc = InfoMgr.PTR.GetMercenaryInfo(201);
+			int potions = Item(105).iCount;
+			Program.Command("click " + Front + "FrontUI/AnchorRightBtm/Transcend/btnUseItem");
+			// With no potion counted, the code's message and nothing sent.
+			Program.Command("click " + Potion + "Buttons/btnUse");
+			Assert.Equal("msg_need_select_exp_potion", Text(Msg));
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/MessageBox/btn_ok");
+
+			// One big potion: the popup's preview level is the level the server returns.
+			Program.Command("click " + Potion + "Potions/BigPotion");
+			Program.Command("click " + Potion + "Buttons/btnAddCount");
+			string preview = Text(Potion + "MercInfo/lbAfterLv");
+			Program.Command("click " + Potion + "Buttons/btnUse");
+			Program.Command("wait 3");
+			Assert.Equal(preview, "LV." + merc.iLv);
+			Assert.True(merc.iLv > 1);
+			Assert.Equal(merc.iLv, Tester.Mercenaries.Find(m => m.iServerId == 201).iLv);
+			Assert.Equal(potions - 1, Item(105).iCount);
+			Program.Command("click " + Potion + "spFadeBg");
+			Assert.Equal("Lv " + merc.iLv, Text(Front + "FrontUI/AnchorRightBtm/lbLevel"));
+
+			// Mercenary slots from the list's plus, a hundred rubies each, until the rubies are short.
+			Program.Command("back");
+			int slots = InfoMgr.PTR._kAccountInfo.iMerInventoryMax;
+			for (int i = 0; i < 4; ++i)
+			{
+				Program.Command("click " + Merc + "merclistview/MercCount/btnPlus");
+				Program.Command("click LobbyNGUIRoot/Cam06.Message/purchaseinvenslotpopup/btnOk");
+				if (i < 3) Program.Command("click LobbyNGUIRoot/Cam06.Message/MessageBox/btn_ok");
+			}
+			Assert.Equal("msg_not_enough_ruby", Text(Msg));
+			// (the plus button reloads the account first: InfoMgr's account is a new object)
+			Assert.Equal(slots + 3 * GameServer.SlotStep, InfoMgr.PTR._kAccountInfo.iMerInventoryMax);
+			Assert.Equal(0, Tester.Info.iCash);
+			Assert.EndsWith("/" + (slots + 3 * GameServer.SlotStep), Text(Merc + "merclistview/MercCount/lbMercCount"));
 		}
 
 		[Fact]
