@@ -283,6 +283,126 @@ namespace Game.Tests
 			Assert.Equal((int)eSE_TYPE.eSE_SkillEquipFailed_DuplicateEquip, r);
 		}
 
+		[Fact]
+		public void J20_HeroSelectPlaysTheOtherHero()
+		{
+			const string Select = "LobbyNGUIRoot/Cam03.UI/heroselect/";
+			TeamInfo team = Tester.Teams.Find(t => t.iIndex == 1);
+			try
+			{
+				// The hero screen's change button: the played hero's card dims the select button, Coon's card undims it.
+				SeededLobby();
+				Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btnHero");
+				Program.Command("click LobbyNGUIRoot/Cam03.UI/teammgmt/HeroEquipments/btnHeroChange");
+				Assert.NotNull(Program.Find(Select + "btnSelect/spDim"));
+				Program.Command("click " + Select + "ScrollView/Grid/CoonCard");
+				Assert.Null(Program.Find(Select + "btnSelect/spDim"));
+				Program.Command("click " + Select + "btnSelect");
+				Assert.Equal(2, team.iHero);
+				Assert.Equal(2, InfoMgr.PTR.GetTeamInfo(1).iHero);
+				Assert.Equal("Lv.3", Text("LobbyNGUIRoot/Cam03.UI/teammgmt/HeroEquipments/HeroSlot/lbLevel"));
+			}
+			finally
+			{
+				lock (Fx.Server.SyncRoot) team.iHero = 1;
+			}
+		}
+
+		[Fact]
+		public void J20_TheChampionBuysCoonFromItsLockedCard()
+		{
+			const string Select = "LobbyNGUIRoot/Cam03.UI/heroselect/";
+			Account champion = Fx.Server.Accounts["champion"];
+			try
+			{
+				// The champion owns only Noo: Coon's lock sells it for a hundred rubies; the same hero again is refused.
+				lock (Fx.Server.SyncRoot) { champion.Heroes.RemoveAll(h => h.iTableId == 2); champion.Info.iCash = 200; }
+				EnterLobby("champion", "champion1");
+				Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btnHero");
+				Program.Command("click LobbyNGUIRoot/Cam03.UI/teammgmt/HeroEquipments/btnHeroChange");
+				Program.Command("click " + Select + "ScrollView/Grid/CoonCard/Lock/btnBuyCoon");
+				Assert.Equal("100", Text(Select + "HeroUnlockPopup/lbPrice"));
+				Program.Command("click " + Select + "HeroUnlockPopup/Buttons/btnOk");
+				Assert.Equal(100, InfoMgr.PTR._kAccountInfo.iCash);
+				Assert.NotNull(InfoMgr.PTR.GetHeroInfoFromTableId(2));
+				Assert.Contains(champion.Heroes, h => h.iTableId == 2);
+				int r = -1;
+				Net.Character_RequestHeroNew(2, (res, cash, list) => r = res);
+				Assert.True(Wait(() => r != -1));
+				Assert.Equal((int)eSE_TYPE.eSE_NewHeroAddFailed, r);
+			}
+			finally
+			{
+				lock (Fx.Server.SyncRoot) { champion.Heroes.RemoveAll(h => h.iTableId == 2); champion.Info.iCash = 200; }
+			}
+		}
+
+		[Fact]
+		public void J23_TheTeamsChangePopupsOnTheStoryAndTowerDecks()
+		{
+			TeamInfo story = Tester.Teams.Find(t => t.iIndex == NetData.UTYPE_INFO_TEAM.PVE), tower = Tester.Teams.Find(t => t.iIndex == NetData.UTYPE_INFO_TEAM.INFINITE);
+			lock (Fx.Server.SyncRoot)
+				if (!Tester.Transformers.Exists(t => t.iServerId == 302)) Tester.Transformers.Add(new TransformerInfo { iServerId = 302, iTableId = 21, iGrade = 1 });
+			const string Team = "LobbyNGUIRoot/Cam03.UI/teammanage/", List = "LobbyNGUIRoot/Cam06.Message/merclistpopup/";
+			try
+			{
+				SeededLobby();
+				Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btnTeam");
+				Assert.Equal("Story Team", Text(Team + "ActiveTeam/Base/lbTitle"));
+
+				// The hero list: Coon for Noo.
+				Program.Command("click " + Team + "ActiveTeam/Hero/spHeroIcon");
+				Program.Command("click " + Team + "CharacterInfo/btnChange");
+				Program.Command("click LobbyNGUIRoot/Cam06.Message/herolistpopup/ScrollView/Grid/CoonWidget");
+				Program.Command("click LobbyNGUIRoot/Cam06.Message/herolistpopup/btnSelect");
+				Assert.Equal(2, story.iHero);
+				Assert.StartsWith("LV.3", Text(Team + "ActiveTeam/Hero/lbHeroLevelName"));
+
+				// The transformer list: its second card (Sonokong, table 21) for Elizabeth.
+				Program.Command("click " + Team + "ActiveTeam/Slots/SlotTransformer/ItemSlotPivot/SlotTransformer");
+				Program.Command("click " + Team + "CharacterInfo/btnChange");
+				Program.Command("click LobbyNGUIRoot/Cam06.Message/transformerlistpopup/ScrollView/Grid/TransformerListPopupWidget(Clone)#2");
+				Program.Command("click LobbyNGUIRoot/Cam06.Message/transformerlistpopup/btnOk");
+				Assert.Equal(21, Tester.Transformers.Find(t => t.iServerId == story.iTransformer).iTableId);
+				Assert.Equal("Sonokong", Text(Team + "CharacterInfo/lbName"));
+
+				// The mercenary list: the member chosen again leaves the team, then takes the first buff slot.
+				Program.Command("click " + Team + "ActiveTeam/Slots/SlotMerc01/ItemSlotPivot/SlotMerc01");
+				Program.Command("click " + Team + "CharacterInfo/btnChange");
+				int merc = Program.Find(List + "ReuseScrollView/Grid/ItemSlot(Clone)").GetComponent<ItemSlot>().GetMercenaryInfo().iServerId;
+				Program.Command("click " + List + "ReuseScrollView/Grid/ItemSlot(Clone)");
+				Program.Command("click " + List + "btnOk");
+				Assert.DoesNotContain(merc, story.lsMercenary);
+				Program.Command("click " + Team + "Suppoters/Slots/Supporter1st");
+				Program.Command("click " + List + "ReuseScrollView/Grid/ItemSlot(Clone)");
+				Program.Command("click " + List + "btnOk");
+				Assert.Equal(merc, story.lsTeamBuff[0]);
+				Assert.NotNull(Program.Find(Team + "Suppoters/Slots/Supporter1st/Labels/lbGrade"));
+
+				// The tower's deck from its lobby: an empty slot opens the list, whose OK does nothing until one is chosen.
+				Program.Command("back");
+				Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btn_fight");
+				Program.Command("click LobbyNGUIRoot/Cam03.UI/uistadiumpanel/btnInfiniteDungeon");
+				Program.Command("click LobbyNGUIRoot/Cam03.UI/uiinfinitydungeonlobby/Buttons/btnTeam");
+				Assert.Equal("Infinity Team", Text(Team + "ActiveTeam/Base/lbTitle"));
+				Program.Command("click " + Team + "ActiveTeam/Slots/SlotMerc01/ItemSlotPivot/SlotMerc01");
+				Program.Command("click " + List + "btnOk");
+				Assert.NotNull(Program.Find(List + "btnOk"));
+				Program.Command("click " + List + "ReuseScrollView/Grid/ItemSlot(Clone)");
+				Program.Command("click " + List + "btnOk");
+				Assert.NotEqual(0, tower.lsMercenary[0]);
+			}
+			finally
+			{
+				lock (Fx.Server.SyncRoot)
+				{
+					story.iHero = 1; story.iTransformer = 301; story.lsMercenary[0] = 201; story.lsMercenary[1] = 202; story.lsTeamBuff[0] = 0;
+					tower.lsMercenary[0] = tower.lsMercenary[1] = 0;
+					Tester.Transformers.RemoveAll(t => t.iServerId == 302);
+				}
+			}
+		}
+
 		const string Merc = "LobbyNGUIRoot/Cam03.UI/xx.uirootmercmanagepanel/";
 		const string Front = Merc + "mFrontCamera/";
 
