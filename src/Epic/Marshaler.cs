@@ -134,13 +134,34 @@ namespace Epic
 			Msg.Write(Data.m_BattleTime);
 		}
 
-		/// <summary>
-		/// Leaves Data null and consumes nothing from Msg, so a message carrying this structure
-		/// cannot be parsed back here.
-		/// </summary>
 		public static void Read( Nettention.Proud.Message Msg, out NetDungeonPlayStatusData Data)
 		{
-			Data = null;
+			Data = new NetDungeonPlayStatusData();
+
+			Msg.Read( out Data.m_HeroDamagedTotal );
+			Msg.Read( out Data.m_HeroDamagedCount );
+			Msg.Read( out Data.m_Mercenary1DamagedTotal );
+			Msg.Read( out Data.m_Mercenary1DamagedCount );
+			Msg.Read( out Data.m_Mercenary2DamagedTotal );
+			Msg.Read( out Data.m_Mercenary2DamagedCount );
+			Msg.Read( out Data.m_HeroDamageTotal );
+			Msg.Read( out Data.m_HeroDamageAttackCount );
+			Msg.Read( out Data.m_Mercenary1DamageTotal );
+			Msg.Read( out Data.m_Mercenary1DamageAttackCount );
+			Msg.Read( out Data.m_Mercenary2DamageTotal );
+			Msg.Read( out Data.m_Mercenary2DamageAttackCount );
+			Msg.Read( out Data.m_HeroSkillUseCount );
+			Msg.Read( out Data.m_Mercenary1HP );
+			Msg.Read( out Data.m_Mercenary2HP );
+
+			byte byTransformerUseCnt;
+			Msg.Read( out byTransformerUseCnt );
+			Data.m_TransformerUseCnt = byTransformerUseCnt;
+
+			Msg.Read( out Data.m_IsMercenary1Deaded );
+			Msg.Read( out Data.m_IsMercenary2Deaded );
+			Msg.Read( out Data.m_IsAutoPlayed );
+			Msg.Read( out Data.m_BattleTime );
 		}
 		
 		public static void Write( Nettention.Proud.Message Msg, List<HeroInfo> Data)

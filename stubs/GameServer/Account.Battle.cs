@@ -1,4 +1,5 @@
-// Stand-in game server: an account's stage progress (cleared stages by id, themes) and its last play report.
+// Stand-in game server: an account's stage progress (cleared stages by id, themes), its last play report and
+// the random monster (RandomEnemy row) its play has met and not yet been rewarded for.
 using System.Collections.Generic;
 
 namespace StandInServer
@@ -8,6 +9,7 @@ namespace StandInServer
 		public Dictionary<int, StageInfo> ClearedStages = new Dictionary<int, StageInfo>();
 		public Dictionary<int, ThemeInfo> ThemeStates = new Dictionary<int, ThemeInfo>();
 		public NetDungeonPlayStatusData LastPlayStatus;
+		public int RandomMonster;
 
 		public ThemeInfo ThemeOf(int theme)
 		{

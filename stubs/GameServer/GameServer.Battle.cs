@@ -1,7 +1,12 @@
 // Stand-in game server, battle area: stage clear (and the cheat clear), play status notice, random
 // monster reward, hero revive, fast battle x1 and x5, daily and special dungeon start and clear.
 // Rewards are the stage table's: account/hero/mercenary exp, the reward-4 gold amount and each
-// StageReward row of the stage (item x amount). Levels rise by the Exp table.
+// StageReward row of the stage (item x amount). Levels rise by the Exp table. A clear's stars are the
+// stage row's three missions (srMission1-3) read against the play report the client sent before it
+// (NotifyGamePlayStatus), each star kept once earned.
+// No client table holds the contents of a random monster's reward group (RandomEnemy.iRewardGroupID is
+// read by no client code): its reward is the invented gold below, given once for the monster that the
+// play start offered.
 using System;
 using System.Collections.Generic;
 using Nettention.Proud;
@@ -13,6 +18,10 @@ namespace StandInServer
 		public const int FAST_TICKET_ID = 75;		// the fast battle ticket FastBattlePopup counts
 		public const int REVIVE_CASH = 10;			// invented: the client asks for more than 10 cash before it sends
 		public const int RANDOM_MONSTER_GOLD = 100;	// invented: a random monster gives this gold (E_TreasureType.POINT_GOLD)
+		public const int RANDOM_MONSTER_STEP = 1;	// invented: the step a random monster comes in
+		// Invented: the mission names a stage row's srMission1-3 may hold and what each asks of the play
+		// report ("" or any other name: the clear alone). TIME's limit is the row's iMission2Detail seconds.
+		public const string MISSION_TIME = "TIME", MISSION_NO_AUTO = "NOAUTO";
 
 		partial void InitBattle()
 		{
@@ -40,14 +49,17 @@ namespace StandInServer
 			m_stub.RequestRandomMonsterReward = (remote, ctx) =>
 			{
 				Account acc = Of(remote);
+				int result = Result(acc);
+				if (result == 0 && acc.RandomMonster == 0) result = (int)eSE_TYPE.eSE_RandomEnemyRewardFailed;
 				Message m = new Message();
-				if (acc != null)
+				if (result == 0)
 				{
+					acc.RandomMonster = 0;
 					acc.Info.iGold += RANDOM_MONSTER_GOLD;
 					m.Write((byte)E_TreasureType.POINT_GOLD);
 					m.Write(RANDOM_MONSTER_GOLD);
 				}
-				m_proxy.ReplyRandomMonsterReward(remote, RmiContext.ReliableSend, Result(acc), m.data);
+				m_proxy.ReplyRandomMonsterReward(remote, RmiContext.ReliableSend, result, m.data);
 				return true;
 			};
 
@@ -231,12 +243,28 @@ namespace StandInServer
 			m.Write(amount);
 		}
 
+		// 1 when the play met the mission; one that asks of the play report is unmet without one.
+		static byte _Mission(string name, StageTbl st, NetDungeonPlayStatusData play)
+		{
+			bool met;
+			switch (name)
+			{
+				case MISSION_TIME: met = play != null && play.m_BattleTime <= st.iMission2Detail; break;
+				case MISSION_NO_AUTO: met = play != null && !play.m_IsAutoPlayed; break;
+				default: met = true; break;
+			}
+			return (byte)(met ? 1 : 0);
+		}
+
 		static StageInfo _MarkCleared(Account acc, StageTbl st)
 		{
 			StageInfo s;
 			if (!acc.ClearedStages.TryGetValue(st.i_id, out s)) acc.ClearedStages[st.i_id] = s = new StageInfo { iStageID = st.i_id, iTheme = st.itheme };
-			// The clear request carries no mission results: a clear earns the three stars.
-			s.bMissionCondition1 = s.bMissionCondition2 = s.bMissionCondition3 = 1;
+			NetDungeonPlayStatusData play = acc.LastPlayStatus;
+			acc.LastPlayStatus = null;
+			s.bMissionCondition1 = Math.Max(s.bMissionCondition1, _Mission(st.srMission1, st, play));
+			s.bMissionCondition2 = Math.Max(s.bMissionCondition2, _Mission(st.srMission2, st, play));
+			s.bMissionCondition3 = Math.Max(s.bMissionCondition3, _Mission(st.srMission3, st, play));
 			ThemeInfo t = acc.ThemeOf(st.itheme);
 			t.lstStage.RemoveAll(x => x.iStageID == s.iStageID);
 			t.lstStage.Add(s);

@@ -18,7 +18,9 @@ namespace StandInServer
 			ItemTblMgr.PTR.Init();
 			StageTreasureRewardTblMgr.PTR.Init();
 
-			// The stage's stamina is taken. Packet: byte random monster flag (0: none).
+			// The stage's stamina is taken and a new play begins (no play report yet). Packet: byte random
+			// monster flag, then, when it is 1, the RandomEnemy row and the step it comes in (StageMgr spawns
+			// it there), held on the account until its reward is claimed.
 			m_stub.RequestStagePlayStart = (remote, ctx, stageId) =>
 			{
 				Account acc = Of(remote);
@@ -30,7 +32,14 @@ namespace StandInServer
 				if (result == 0)
 				{
 					acc.Info.iStamina -= tbl.ineed_stamina;
-					m.Write((byte)0);
+					acc.LastPlayStatus = null;
+					acc.RandomMonster = _RandomMonster(tbl);
+					m.Write((byte)(acc.RandomMonster != 0 ? 1 : 0));
+					if (acc.RandomMonster != 0)
+					{
+						m.Write(acc.RandomMonster);
+						m.Write((byte)RANDOM_MONSTER_STEP);
+					}
 				}
 				m_proxy.ReplyStagePlayStart(remote, RmiContext.ReliableSend, result, m.data);
 				return true;
@@ -97,6 +106,14 @@ namespace StandInServer
 				m_proxy.ReplyItemNew(remote, RmiContext.ReliableSend, result, item ?? new ItemInfo());
 				return true;
 			};
+		}
+
+		// The random monster a play of the stage meets: the first RandomEnemy row, where the stage row allows
+		// one (0: none).
+		static int _RandomMonster(StageTbl st)
+		{
+			RandomEnemyTblMgr.PTR.Init();
+			return st.iCanRandomEnemy == 0 || RandomEnemyTblMgr.PTR.LISTS.Count == 0 ? 0 : RandomEnemyTblMgr.PTR.LISTS.Keys[0];
 		}
 
 		// Kind is StageRewardPopup.eREWARD_TYPE: 1, 2 the stage treasures, 3-5 the star treasures.

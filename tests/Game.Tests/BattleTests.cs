@@ -568,5 +568,109 @@ namespace Game.Tests
 			b.Next = BRunStatus.Failure;
 			Assert.Equal(BRunStatus.Failure, seq.Tick());
 		}
+
+		/// <summary>Stage 2 (its own Stage_2.csv) entered from the world map once stage 1 is cleared.</summary>
+		void EnterStage2()
+		{
+			lock (Fx.Server.SyncRoot)
+			{
+				StageInfo cleared = new StageInfo { iStageID = 1, iTheme = 1, bMissionCondition1 = 1, bMissionCondition2 = 1, bMissionCondition3 = 1 };
+				Tester.ClearedStages[1] = cleared;
+				Tester.ThemeOf(1).lstStage.RemoveAll(x => x.iStageID == 1);
+				Tester.ThemeOf(1).lstStage.Add(cleared);
+				Tester.Info.iStamina = 60;
+			}
+			EnterLobby();
+			Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btn_adventure");
+			Program.Command("click " + WORLDMAP + "Theme/Stage/Stage2");
+			Program.Command("click " + WORLDMAP + "WorldmapStageInfo/Buttons/btnReadyBattle");
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/teamcheckpopup/Buttons/btnStartStory");
+			Assert.True(Wait(() => Program.Find("ingameui/Camera") != null && StageMgr.PTR != null && StageMgr.PTR._iStageId == 2, 20f));
+			if (Program.Find("ingameui/storypanel01") != null) Program.Command("click ingameui/storypanel01");
+		}
+
+		[Fact]
+		public void J13_StagesRandomMonsterComesItsRewardShowsInTheClearPopupAndTheStarsAreTheMissionsMet()
+		{
+			EnterStage2();
+			// The play start's flag: RandomEnemy row 1 (enemy 3, a grade-3 monster) in step 1, at the row's z.
+			Assert.True(Wait(() => MonMgr.PTR._lsSummonedEnemy.Count == 2, 5f), Program.Show());
+			Enemy rnd = MonMgr.PTR._lsSummonedEnemy.Find(e => e._pInfo.iTableId == 3), mon = MonMgr.PTR._lsSummonedEnemy.Find(e => e._pInfo.iTableId == 1);
+			Assert.Equal(MonType.RANDOM_MON, rnd._eMonType);
+			Assert.Equal(8f, rnd.transform.position.z);
+			// Auto battle on: the stage's third mission (NOAUTO) is missed.
+			Program.Command("click ingameui/Camera/WidgetPanel/AncRT/btnAutoBtl");
+
+			// Its death asks for its reward (once: the server's offer is used up).
+			Hero hero = TeamMgr.PTR.GetHero();
+			int gold;
+			lock (Fx.Server.SyncRoot) gold = Tester.Info.iGold;
+			while (rnd._eState != StateType.DEATH) Hit(hero, rnd);
+			Assert.True(Wait(() => InfoMgr.PTR.BoxInfo.TreasureType == (byte)E_TreasureType.POINT_GOLD, 5f));
+			Assert.Equal(GameServer.RANDOM_MONSTER_GOLD, InfoMgr.PTR.BoxInfo.TreasureCount);
+			lock (Fx.Server.SyncRoot)
+			{
+				Assert.Equal(gold + GameServer.RANDOM_MONSTER_GOLD, Tester.Info.iGold);
+				Assert.Equal(0, Tester.RandomMonster);
+			}
+
+			// The clear popup shows it beside the stage's rewards; the stage has two of its three stars.
+			while (mon._eState != StateType.DEATH) Hit(hero, mon);
+			Assert.True(Wait(() => Program.Find(CLEAR + "Buttons/btnWorldmap") != null && InfoMgr.PTR.GetStageInfoFromTableId(2) != null, 20f), Program.Show());
+			Assert.Contains(CLEAR + "Reward/ImpRewardSlotPivot/lbRewardName \"" + Localize.Get("txt_gold") + "\"", Program.Show());
+			Assert.Equal(2, InfoMgr.PTR.GetStageStarCountFromStageId(2));
+			lock (Fx.Server.SyncRoot)
+			{
+				StageInfo s = Tester.ClearedStages[2];
+				Assert.Equal(new byte[] { 1, 1, 0 }, new[] { s.bMissionCondition1, s.bMissionCondition2, s.bMissionCondition3 });
+				Tester.ClearedStages.Remove(2);
+				Tester.ThemeOf(1).lstStage.RemoveAll(x => x.iStageID == 2);
+			}
+		}
+
+		[Fact]
+		public void Battle_RandomMonsterOfferedByTheStageRowAndRewardedOnceStarsKeptOnceEarned()
+		{
+			EnterLobby();
+			lock (Fx.Server.SyncRoot) Tester.Info.iStamina = 60;
+			int result, id;
+			byte flag, step;
+			// Stage 1's row allows no random monster: no reward is owed.
+			new Message(Rmi(cb => NetworkMain.Instance.Stage_RequestStagePlayStart(1, cb), out result)).Read(out flag);
+			Assert.Equal(0, flag);
+			Rmi(NetworkMain.Instance.RequestRandomMonsterReward, out result);
+			Assert.Equal((int)eSE_TYPE.eSE_RandomEnemyRewardFailed, result);
+			// Stage 2's does: RandomEnemy row 1 in step 1, rewarded once.
+			Message m = new Message(Rmi(cb => NetworkMain.Instance.Stage_RequestStagePlayStart(2, cb), out result));
+			m.Read(out flag); m.Read(out id); m.Read(out step);
+			Assert.Equal(new[] { 1, 1, 1 }, new[] { flag, id, step });
+			Rmi(NetworkMain.Instance.RequestRandomMonsterReward, out result);
+			Assert.Equal(0, result);
+			Rmi(NetworkMain.Instance.RequestRandomMonsterReward, out result);
+			Assert.Equal((int)eSE_TYPE.eSE_RandomEnemyRewardFailed, result);
+
+			// Stage 2's missions: the clear, 60 s at most (TIME), no auto battle (NOAUTO), read from the play report.
+			Func<NetDungeonPlayStatusData, byte[]> Clear = play =>
+			{
+				if (play != null) NetworkMain.Instance.Stage_NotifyGamePlayStatus(play);
+				Rmi(cb => NetworkMain.Instance.Stage_RequestStageClear(2, cb), out result);
+				Assert.Equal(0, result);
+				lock (Fx.Server.SyncRoot)
+				{
+					StageInfo s = Tester.ClearedStages[2];
+					return new[] { s.bMissionCondition1, s.bMissionCondition2, s.bMissionCondition3 };
+				}
+			};
+			Assert.Equal(new byte[] { 1, 0, 1 }, Clear(new NetDungeonPlayStatusData { m_BattleTime = 61 }));
+			// A clear with no report keeps the stars earned; a later one adds the missing one.
+			Assert.Equal(new byte[] { 1, 0, 1 }, Clear(null));
+			Assert.Equal(new byte[] { 1, 1, 1 }, Clear(new NetDungeonPlayStatusData { m_BattleTime = 60, m_IsAutoPlayed = true }));
+			lock (Fx.Server.SyncRoot)
+			{
+				Tester.ClearedStages.Remove(2);
+				Tester.ThemeOf(1).lstStage.RemoveAll(x => x.iStageID == 2);
+				Tester.Info.iStamina = 60;
+			}
+		}
 	}
 }
