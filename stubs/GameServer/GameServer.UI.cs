@@ -2,6 +2,8 @@
 // world map's WorldmapStageInfo reads it; the special dungeon start is the battle area's), stage
 // treasures and their rewards (the StageTreasureReward and PackageItem rows), event notice URLs and
 // the developer views' item grants.
+// Invented: a play of a stage whose row allows a random monster (iCanRandomEnemy) always meets one, the
+// first RandomEnemy row, in step RANDOM_MONSTER_STEP (GameServer.Battle.cs).
 using System.Collections.Generic;
 using Nettention.Proud;
 
@@ -108,8 +110,7 @@ namespace StandInServer
 			};
 		}
 
-		// The random monster a play of the stage meets: the first RandomEnemy row, where the stage row allows
-		// one (0: none).
+		// The random monster a play of the stage meets (0: none).
 		static int _RandomMonster(StageTbl st)
 		{
 			RandomEnemyTblMgr.PTR.Init();
