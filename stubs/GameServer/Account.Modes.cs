@@ -26,13 +26,14 @@ namespace StandInServer
 		public bool InfRankRewardTaken;
 		public List<int> InfDeaths = new List<int>();
 
-		// Farm: the record, when the run ends, the plunder list and results, the defence log.
+		// Farm: the record, when the run ends (and the connections told), the plunder list and results, the log.
 		public NetFarmRecordInfo Farm = new NetFarmRecordInfo();
 		public DateTime FarmEnd, FarmRefreshAt;
 		public int FarmId, FarmPlunderTarget, FarmPlunderGold, FarmLostGold, FarmRevenge;
 		public List<NetFarmPlunderInfo> Plunders = new List<NetFarmPlunderInfo>();
 		public List<NetFarmPlunderLog> FarmLogs = new List<NetFarmPlunderLog>();
 		public HashSet<int> FarmRevenged = new HashSet<int>();
+		public List<Nettention.Proud.HostID> FarmTold = new List<Nettention.Proud.HostID>();
 
 		partial void SeedModes(JsonElement a)
 		{
@@ -53,6 +54,7 @@ namespace StandInServer
 			Farm._MercServerIDFront1 = m[0]; Farm._MercServerIDFront2 = m[1]; Farm._MercServerIDMiddle1 = m[2];
 			Farm._MercServerIDMiddle2 = m[3]; Farm._MercServerIDBack = m[4];
 			Farm._IsActing = Farm._MapID != 0 ? 1 : 0;
+			Farm._AttackCnt = I(f, "attacks");
 			FarmEnd = DateTime.UtcNow.AddSeconds(I(f, "remain"));
 		}
 	}

@@ -17,6 +17,7 @@ namespace StandInServer
 		readonly WorldUserBossInfo m_boss = new WorldUserBossInfo { iBossTableID = 1, iCurHP = BOSS_HP, iMaxHP = BOSS_HP, iIsActive = 1 };
 		bool m_pvpOpen = true, m_bossOpen = true;
 		int m_farmLogId;
+		System.Threading.Timer m_farmTimer;
 
 		int SeasonRemain { get { return Math.Max(0, SEASON - (int)(DateTime.UtcNow - m_seasonStart).TotalSeconds); } }
 
@@ -72,14 +73,18 @@ namespace StandInServer
 			}
 		}
 
-		/// <summary>Ends an account's farm run now and pushes NotifyFarmTimeComplete to it.</summary>
-		public void CompleteFarm(string id)
+		/// <summary>Pushes NotifyFarmTimeComplete once to each connection of an account whose run's time is up
+		/// (checked each second, so a login after the end hears it too).</summary>
+		void FarmTimesUp()
 		{
 			lock (SyncRoot)
 			{
-				Account a = Accounts[id];
-				a.FarmEnd = DateTime.UtcNow;
-				foreach (HostID h in SessionsOf(a)) m_proxy.NotifyFarmTimeComplete(h, RmiContext.ReliableSend);
+				foreach (Account a in Accounts.Values)
+				{
+					if (a.Farm._IsActing != 1 || a.FarmEnd > DateTime.UtcNow) continue;
+					foreach (HostID h in new List<HostID>(SessionsOf(a)))
+						if (!a.FarmTold.Contains(h) && m_proxy.NotifyFarmTimeComplete(h, RmiContext.ReliableSend)) a.FarmTold.Add(h);
+				}
 			}
 		}
 
@@ -609,8 +614,26 @@ namespace StandInServer
 			return null;
 		}
 
+		/// <summary>A plunder as one side's log has it: the other farm, its deck and hero, the result from this side.</summary>
+		static NetFarmPlunderLog FarmLog(int id, Account other, NetFarmPlunderInfo view, FarmBattleRecordItem.BattleResult result, bool won)
+		{
+			TeamInfo t = TeamOf(other, 4);
+			HeroInfo hero = other.Heroes.Find(h => t != null && h.iTableId == t.iHero);
+			DateTime now = DateTime.Now;
+			return new NetFarmPlunderLog
+			{
+				_ServerID = id, _TargetRepHeroTblID = hero != null ? hero.iTableId : 0, _FarmLevel = other.Farm._Level, _TargetNick = other.Nick,
+				_RubyGain = won ? FARM_RUBY : 0, _Result = (int)result, _LogTimeYear = (short)now.Year, _LogTimeMonth = (byte)now.Month,
+				_LogTimeDay = (byte)now.Day, _LogTimeHour = (byte)now.Hour, _LogTimeMinute = (byte)now.Minute, _LogTimeSec = (byte)now.Second,
+				_Front1TblID = view._MercTblIDFront1, _Front1Lv = view._MercLvFront1, _Front2TblID = view._MercTblIDFront2, _Front2Lv = view._MercLvFront2,
+				_Middle1TblID = view._MercTblIDMiddle1, _Middle1Lv = view._MercLvMiddle1, _Middle2TblID = view._MercTblIDMiddle2, _Middle2Lv = view._MercLvMiddle2,
+				_BackTblID = view._MercTblIDBack, _BackLv = view._MercLvBack, _IsNewDefenceFailed = (byte)(result == FarmBattleRecordItem.BattleResult.DEF_LOSE ? 1 : 0),
+			};
+		}
+
 		void InitFarm()
 		{
+			m_farmTimer = new System.Threading.Timer(_ => { try { FarmTimesUp(); } catch (Exception) { } }, null, 1000, 1000);
 			m_stub.RequestFarmRecord = (remote, ctx) =>
 			{
 				Account acc = Of(remote);
@@ -638,6 +661,7 @@ namespace StandInServer
 					acc.FarmEnd = DateTime.UtcNow.AddSeconds(FarmMapTime[map]);
 					acc.FarmPlunderGold = acc.FarmLostGold = 0;
 					acc.Plunders.Clear();
+					acc.FarmTold.Clear();
 				}
 				m_proxy.ReplyFarmStart(remote, RmiContext.ReliableSend, result, result == 0 ? Pack(m => Epic.Marshaler.Write(m, FarmNow(acc))) : new ByteArray());
 				return true;
@@ -722,8 +746,9 @@ namespace StandInServer
 				return true;
 			};
 
-			// 1 won, 2 lost. A win takes a tenth of the target map's gold and FARM_RUBY rubies; the target
-			// gets a defence log entry and, when online, NotifyFarmRevenge naming the attacker.
+			// 1 won, 2 lost. A win takes a tenth of the target map's gold and FARM_RUBY rubies. Both logs get the
+			// plunder (the attacker's won/lost, the target's defence lost/won); a won one pushes the target,
+			// when online, NotifyFarmRevenge naming the attacker with the id of its log entry.
 			m_stub.RequestFarmPlunderResult = (remote, ctx, res) =>
 			{
 				Account acc = Of(remote);
@@ -738,18 +763,8 @@ namespace StandInServer
 					target._Result = win ? 1 : 2;
 					acc.FarmPlunderTarget = 0;
 					NetFarmPlunderInfo attacker = FarmView(acc, ++m_farmLogId, target._Result);
-					TeamInfo t = TeamOf(acc, 4);
-					HeroInfo hero = acc.Heroes.Find(h => t != null && h.iTableId == t.iHero);
-					DateTime now = DateTime.Now;
-					owner.FarmLogs.Insert(0, new NetFarmPlunderLog
-					{
-						_ServerID = m_farmLogId, _TargetRepHeroTblID = hero != null ? hero.iTableId : 0, _FarmLevel = acc.Farm._Level, _TargetNick = acc.Nick,
-						_RubyGain = win ? FARM_RUBY : 0, _Result = target._Result, _LogTimeYear = (short)now.Year, _LogTimeMonth = (byte)now.Month,
-						_LogTimeDay = (byte)now.Day, _LogTimeHour = (byte)now.Hour, _LogTimeMinute = (byte)now.Minute, _LogTimeSec = (byte)now.Second,
-						_Front1TblID = attacker._MercTblIDFront1, _Front1Lv = attacker._MercLvFront1, _Front2TblID = attacker._MercTblIDFront2, _Front2Lv = attacker._MercLvFront2,
-						_Middle1TblID = attacker._MercTblIDMiddle1, _Middle1Lv = attacker._MercLvMiddle1, _Middle2TblID = attacker._MercTblIDMiddle2, _Middle2Lv = attacker._MercLvMiddle2,
-						_BackTblID = attacker._MercTblIDBack, _BackLv = attacker._MercLvBack, _IsNewDefenceFailed = (byte)(win ? 1 : 0),
-					});
+					owner.FarmLogs.Insert(0, FarmLog(m_farmLogId, acc, attacker, win ? FarmBattleRecordItem.BattleResult.DEF_LOSE : FarmBattleRecordItem.BattleResult.DEF_WIN, win));
+					acc.FarmLogs.Insert(0, FarmLog(++m_farmLogId, owner, FarmView(owner, 0, 0), win ? FarmBattleRecordItem.BattleResult.ATK_WIN : FarmBattleRecordItem.BattleResult.ATK_LOSE, win));
 					if (win)
 					{
 						int gold = FarmMapGold[owner.Farm._MapID] / 10;
@@ -790,7 +805,7 @@ namespace StandInServer
 			{
 				Account acc = Of(remote);
 				int result = Result(acc);
-				NetFarmPlunderLog log = acc == null ? null : acc.FarmLogs.Find(l => l._ServerID == logId && l._Result == 1);
+				NetFarmPlunderLog log = acc == null ? null : acc.FarmLogs.Find(l => l._ServerID == logId && l._Result == (int)FarmBattleRecordItem.BattleResult.DEF_LOSE);
 				if (result == 0 && acc.Farm._IsActing != 1) result = (int)eSE_TYPE.eSE_FarmRevengeStartFailed_NotRunning;
 				else if (result == 0 && log == null) result = (int)eSE_TYPE.eSE_FarmRevengeStartFailed_NotExistLog;
 				else if (result == 0 && acc.FarmRevenged.Contains(logId)) result = (int)eSE_TYPE.eSE_FarmRevengeStartFailed_LimitByOnce;

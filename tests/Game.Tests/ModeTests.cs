@@ -339,19 +339,120 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J32_FarmRunPaysItsRewardOnceItsTimeIsUp()
+		public void J32_FarmRunWhoseTimeIsUpLightsTheMenuAlarmAndPaysItsReward()
+		{
+			// Farmer's run on map 2 ended while away: the server's push at login lights the farm alarm.
+			EnterLobby("farmer", "farmer1");
+			Account farmer = Server("farmer");
+			Assert.True(Shows(UI + "99.MenuPanel/btnParm/Alarm"));
+			int gold = farmer.Info.iGold, map = farmer.Farm._MapID;
+			Click(UI + "99.MenuPanel/btnParm");
+			Click(FARM + "FarmItem0" + map + "/Buttons/btnReward");
+			Assert.True(Wait(() => farmer.Farm._IsActing == 0));
+			Assert.Equal(gold + FarmMapDataTblMgr.PTR.Find(map).iRewardGold, farmer.Info.iGold);
+			Assert.True(Shows(Quoted(MSG + "farmlobbyrewardpopup/lbRewardGoldCnt", FarmMapDataTblMgr.PTR.Find(map).iRewardGold)));
+			Assert.Equal(farmer.Info.iGold, InfoMgr.PTR._kAccountInfo.iGold);
+			Assert.False(NotifyMgr.PTR._bIsComplateFarm);
+		}
+
+		[Fact]
+		public void J32_FarmAttackCountIsBoughtWithCashOnlyOnceTheRunsOwnAttacksAreUsed()
+		{
+			// Rival's run has used its five attacks: the run's window offers the purchase.
+			EnterLobby("rival", "rival1");
+			Account rival = Server("rival");
+			int cash = rival.Info.iCash;
+			Click(UI + "99.MenuPanel/btnParm");
+			Click(FARM + "FarmItem01/Buttons/btnOnGoing");
+			const string WINDOW = UI + "farmuserpanel/farmuserinfowindow/";
+			Assert.True(Shows(Quoted(WINDOW + "lbAtkCnt", "0/" + Const.FARM_ATK_CNT)));
+			Click(WINDOW + "btnAddCnt");
+			Click(MSG + "farmbuybattlecountpopup/Buttons/btnOk");
+			Assert.True(Shows(Quoted(WINDOW + "lbAtkCnt", "1/" + Const.FARM_ATK_CNT)));
+			// The stand-in's price (GameServer.Modes.cs): 50 cash.
+			Assert.Equal(cash - 50, rival.Info.iCash);
+			Assert.Equal(rival.Info.iCash, InfoMgr.PTR._kAccountInfo.iCash);
+			// With the bought attack unused, a second purchase is refused.
+			Click(WINDOW + "btnAddCnt");
+			Click(MSG + "farmbuybattlecountpopup/Buttons/btnOk");
+			Assert.True(Message(Localize.Get(eSE_TYPE.eSE_FarmBuyPlunderAttackCntFailed_UseDefaultAtkFirst.ToString())));
+			Assert.Equal(cash - 50, rival.Info.iCash);
+		}
+
+		/// <summary>Another player's client, logged in with the project's proxy and stub.</summary>
+		sealed class OtherPlayer : IDisposable
+		{
+			public readonly NetClient Client = new NetClient();
+			public readonly EpicHeroC2S.Proxy Proxy = new EpicHeroC2S.Proxy();
+			public readonly EpicHeroS2C.Stub Stub = new EpicHeroS2C.Stub();
+			public int Result = -1;
+
+			public OtherPlayer(int port, string id, string pw)
+			{
+				Client.AttachProxy(Proxy);
+				Client.AttachStub(Stub);
+				bool joined = false;
+				Client.JoinServerCompleteHandler = (e, b) => joined = e.errorType == ErrorType.Ok;
+				Stub.ReplyLogin = (r, c, res, nick, type) => { Result = res; return true; };
+				Client.Connect(new NetConnectionParam { serverIP = "127.0.0.1", serverPort = (ushort)port, protocolVersion = GameServer.Protocol });
+				Assert.True(Wait(() => { Client.FrameMove(); return joined; }));
+				Assert.Equal(0, Reply(() => Proxy.RequestLogin(HostID.HostID_Server, RmiContext.ReliableSend, id, pw)));
+			}
+
+			/// <summary>Sends a request and waits for the reply that sets Result.</summary>
+			public int Reply(Action send)
+			{
+				Result = -1;
+				send();
+				Assert.True(Wait(() => { Client.FrameMove(); return Result != -1; }));
+				return Result;
+			}
+
+			public void Dispose() { Client.Dispose(); }
+		}
+
+		[Fact]
+		public void J32_AWonPlunderIsPushedToItsTargetsMapForRevengeAndLogged()
 		{
 			EnterLobby("rival", "rival1");
 			Account rival = Server("rival");
-			Fx.Server.CompleteFarm("rival");
-			Assert.True(Wait(() => NotifyMgr.PTR._bIsComplateFarm));
-			int gold = rival.Info.iGold, map = rival.Farm._MapID;
 			Click(UI + "99.MenuPanel/btnParm");
-			Click(FARM + "FarmItem0" + map + "/Buttons/btnReward");
-			Assert.True(Wait(() => rival.Farm._IsActing == 0));
-			Assert.Equal(gold + FarmMapDataTblMgr.PTR.Find(map).iRewardGold, rival.Info.iGold);
-			Assert.True(Shows(Quoted(MSG + "farmlobbyrewardpopup/lbRewardGoldCnt", FarmMapDataTblMgr.PTR.Find(map).iRewardGold)));
-			Assert.Equal(rival.Info.iGold, InfoMgr.PTR._kAccountInfo.iGold);
+			Click(FARM + "FarmItem01/Buttons/btnOnGoing");
+			Click(UI + "farmuserpanel/Buttons/btnAtk");
+			const string MAP = UI + "farmworldmappanel/";
+			Assert.True(Shows(MAP + "btnRevenge"));
+			// No one to take revenge on yet: the button sends nothing.
+			Assert.Null(Program.Find(MAP + "RevengeIcon"));
+			Click(MAP + "btnRevenge");
+			Assert.Equal(0, rival.FarmRevenge);
+
+			// Duelist, in another client, goes out and plunders Rival's farm and wins.
+			using (OtherPlayer duelist = new OtherPlayer(Fx.Server.Port, "duelist", "duelist1"))
+			{
+				EpicHeroS2C.Stub s = duelist.Stub;
+				s.ReplyFarmStart = (r, c, res, p) => { duelist.Result = res; return true; };
+				s.ReplyPlunderList = (r, c, res, p) => { duelist.Result = res; return true; };
+				s.ReplyFarmPlunderStart = (r, c, res, p) => { duelist.Result = res; return true; };
+				s.ReplyFarmPlunderResult = (r, c, res, p) => { duelist.Result = res; return true; };
+				duelist.Reply(() => duelist.Proxy.RequestFarmStart(HostID.HostID_Server, RmiContext.ReliableSend, 1, 201, 0, 0, 0, 0));
+				Assert.Equal(0, duelist.Reply(() => duelist.Proxy.RequestPlunderList(HostID.HostID_Server, RmiContext.ReliableSend, false)));
+				Assert.Equal(0, duelist.Reply(() => duelist.Proxy.RequestFarmPlunderStart(HostID.HostID_Server, RmiContext.ReliableSend, rival.FarmId)));
+				Assert.Equal(0, duelist.Reply(() => duelist.Proxy.RequestFarmPlunderResult(HostID.HostID_Server, RmiContext.ReliableSend, (byte)NetFarmPlunderInfo.RESULT.SUCCESS)));
+			}
+			Assert.True(Shows(Quoted(MAP + "RevengeIcon/lbName", "Duelist")));
+
+			// The log: the defence lost to Duelist, with the tenth of the map's gold and the rubies taken.
+			Click(MAP + "btnRecord");
+			const string ROW = MSG + "farmbattlerecord/ScrollView/Grid/Item(Clone)/";
+			Assert.True(Shows(Quoted(ROW + "lbName", "Duelist")));
+			Assert.True(Shows(Quoted(ROW + "lbRewardGold", "-" + (int)(FarmMapDataTblMgr.PTR.Find(1).iRewardGold * 0.1f))));
+			Assert.True(Shows(Quoted(ROW + "lbRewardRuby", "-" + rival.FarmLogs[0]._RubyGain)));
+			Click(MSG + "farmbattlerecord/Base/spFadeBg");
+
+			// The revenge starts on that log entry and is used up.
+			Click(MAP + "btnRevenge");
+			Assert.True(Wait(() => rival.FarmRevenge == rival.FarmLogs[0]._ServerID));
+			Assert.True(Wait(() => Program.Find(MAP + "RevengeIcon") == null));
 		}
 
 		[Fact]
