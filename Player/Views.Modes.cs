@@ -134,7 +134,7 @@ public static partial class Views
 			Part(go, "BossInfo/slSeasonTimerGauge", typeof(UISlider));
 			Part(go, "PopupBtnStart/btnOk");
 			Script<MoveNotice>(Part(go, "MoveNotice"));
-			foreach (string b in new[] { "btnRank", "btnTeam", "btnStart", "btnShop" }) Part(go, "Buttons/" + b, typeof(EpicButton));
+			foreach (string b in new[] { "btnRank", "btnReward", "btnTeam", "btnStart", "btnShop" }) Part(go, "Buttons/" + b, typeof(EpicButton));
 		});
 		Prefab<UIWbPersonalRecordPanel>("Prefab/UINew/UIWbPersonalRecordPanel", (go, s) =>
 		{

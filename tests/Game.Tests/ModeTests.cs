@@ -150,6 +150,25 @@ namespace Game.Tests
 			Assert.Equal((int)eSE_TYPE.eSE_PVP_RewardFailed_AlreadyGet, Call(cb => NetworkMain.Instance.Pvp_RequestRankReward(x => cb(x))));
 		}
 
+		[Fact]
+		public void J29_J30_RewardButtonsListTheRankRewardRows()
+		{
+			// The claim buttons are reached by no code (PvpPanelNew never sets _bIsReceiveReward; nothing calls
+			// WorldBoss_GetRankReward); the reward buttons list the rank reward rows.
+			EnterLobby("champion", "champion1");
+			const string ROWS = MSG + "rewardinfolistpopup/RewardLists/ScrollViewRankReward/Grid/";
+			Stadium("btnPvp");
+			Click(UI + "pvppanelnew/Buttons/btnReward");
+			Assert.True(Shows(Quoted(ROWS + "RewardInfoListItem(Clone)/RewardSlots/ItemSlotPivot1/itemslot/lbAmount", PvpRewardTblMgr.PTR.Find(1).iReward1_Quantity)));
+			// Back closes the list, then the PvP panel.
+			Program.Command("back");
+			Program.Command("back");
+			Click(UI + "uistadiumpanel/btnWorldBoss");
+			Click(UI + "uirootwbpersonal/uiwbpersonalselectpanel/ScrollView/Grid/Item0");
+			Click(BOSS + "Buttons/btnReward");
+			Assert.True(Shows(Quoted(ROWS + "RewardInfoListItem(Clone)/RewardSlots/ItemSlotPivot1/itemslot/lbAmount", WorldBossRewardTblMgr.PTR.Find(1).iReward1_Quantity)));
+		}
+
 		/// <summary>A rank list request's reply, as PvpRankingPopup reads it.</summary>
 		static List<PvPRankInfo> Read(Action<NetworkMain.ReceiveEventRMI> send)
 		{
