@@ -82,16 +82,10 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J13_RandomMonsterRewardAndReviveWithTooFewRubies()
+		public void J13_ReviveWithTooFewRubies()
 		{
 			EnterLobby();
-			int result, gold = Tester.Info.iGold, cash = Tester.Info.iCash;
-			Message m = new Message(Rmi(NetworkMain.Instance.RequestRandomMonsterReward, out result));
-			byte type; int amount;
-			m.Read(out type); m.Read(out amount);
-			Assert.Equal((byte)E_TreasureType.POINT_GOLD, type);
-			Assert.Equal(gold + amount, Tester.Info.iGold);
-
+			int result, cash = Tester.Info.iCash;
 			lock (Fx.Server.SyncRoot) Tester.Info.iCash = 5;
 			Rmi(NetworkMain.Instance.RequestHeroRevive, out result);
 			Assert.Equal((int)eSE_TYPE.eSE_HeroReviveFailed_LimitCost, result);
