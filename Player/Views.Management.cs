@@ -325,7 +325,9 @@ public static partial class Views
 			Part(go, "lbNameLevel", typeof(UILabel));
 			Parts(go, null, "Camera/Noo", "Camera/Coon", "ClipingCollider");
 			Part(go, "btnSelect/spDim", typeof(UISprite));
-			foreach (string card in new[] { "NooCard", "CoonCard", "UnkownCard" }) Part(go, "ScrollView/Grid/" + card, typeof(UIToggle), typeof(BoxCollider));
+			// The cards are one toggle group (the one shown is checked).
+			foreach (string card in new[] { "NooCard", "CoonCard", "UnkownCard" })
+				Part(go, "ScrollView/Grid/" + card, typeof(UIToggle), typeof(BoxCollider)).GetComponent<UIToggle>().group = 31;
 			foreach (string card in new[] { "NooCard", "CoonCard" })
 			{
 				Parts(go, typeof(UILabel), "ScrollView/Grid/" + card + "/Lock/lbNotice", "ScrollView/Grid/" + card + "/Lock/btnBuy/lbCost");
@@ -349,6 +351,7 @@ public static partial class Views
 			foreach (string w in new[] { "NooWidget", "CoonWidget" })
 			{
 				GameObject card = Part(go, "ScrollView/Grid/" + w, typeof(UIToggle), typeof(BoxCollider));
+				card.GetComponent<UIToggle>().group = 32;
 				Parts(card, typeof(UISprite), "spIcon", "spIconDim");
 				Parts(card, typeof(UILabel), "lbLevel", "Lock/lbTxt");
 				Script<HeroListPopupWidget>(card);
