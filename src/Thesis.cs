@@ -229,12 +229,13 @@ public enum GroundTarget
     RIGHT,
 }
 
+// The item table's use class, as InvenView.ReleaseItem and InfoMgr's growth rows read it: Noo wears class 3, Coon class 1.
 public enum HeroClass
 {
     CLASS_NONE,
-    CLASS_NOO,
-    CLASS_COON,
-    CLASS_XIANA,
+    CLASS_NOO = 3,
+    CLASS_COON = 1,
+    CLASS_XIANA = 2,
 }
 
 public enum HeroType

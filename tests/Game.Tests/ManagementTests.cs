@@ -101,6 +101,14 @@ namespace Game.Tests
 			Assert.Equal((hp + 30).ToString(), Text("LobbyNGUIRoot/Cam03.UI/teammgmt/HeroStatus/Status/Value/lbHealthPoint"));
 			Assert.Equal(140, Tester.Heroes[0].pEquip.iHelm);
 
+			// Released from the inventory: the helm comes off the hero it was worn by.
+			Program.Command("back");
+			Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btnInventory");
+			Pick(140);
+			Program.Command("click " + Inven + "ItemInfo/Buttons/btnRelease");
+			Assert.Equal(0, Tester.Heroes[0].pEquip.iHelm);
+			Assert.Equal(0, hero.pEquip.iHelm);
+			Assert.Equal(hp, hero.pStats.pMax.iHp);
 
 			// A part the hero has no slot for is refused.
 			int r;
