@@ -8,6 +8,7 @@ public static partial class Views
 	static partial void Battle()
 	{
 		Actors();
+		Layers();
 		foreach (string stage in new[] { "Stage_01", "Farm1", "Farm2", "Farm3" }) Scene(stage, Cameras);
 		IngameUI();
 		IngameParts();
@@ -16,13 +17,15 @@ public static partial class Views
 	}
 
 	/// <summary>Missing art: each fighter of the tables is a blank model with its body collider, the state
-	/// clips' holder and the spot its HP bar hangs at; effects and obstacles are blank placeholders.</summary>
+	/// clips' holder, the spots its HP bar hangs at and blows aim at and, for its normal attack (the table's skill), a weapon
+	/// collider reaching ahead of it and the attack's clip with the frames it hits in; effects and obstacles
+	/// are blank placeholders.</summary>
 	static void Actors()
 	{
 		// The tables are read in the title: every stage is reached through the loading scene.
 		Scene("MainLoad", () =>
 		{
-			Action<GameObject> actor = go =>
+			Func<int, Action<GameObject>> actor = attack => go =>
 			{
 				Part(go, "Model/BODYCOLLIDER", typeof(BoxCollider));
 				Part(go, "Model", typeof(Animation));
@@ -30,16 +33,41 @@ public static partial class Views
 				StateTarget states = Part<StateTarget>(go, "State");
 				foreach (StateType st in Enum.GetValues(typeof(StateType)))
 					states.lsState.Add(new StateInfo { eType = st, Ani = new AnimationClip { name = st.ToString() } });
-				Part(go, "Skill", typeof(SkillInfoTarget));
+				SkillInfoTarget skills = Part<SkillInfoTarget>(go, "Skill");
+				if (SkillTblMgr.PTR.Find(attack) != null)
+				{
+					BoxCollider weapon = Part<BoxCollider>(go, "Model/WEAPONR_COLL");
+					weapon.center = new Vector3(0f, 1f, 1.25f);
+					weapon.size = new Vector3(1f, 1f, 2.5f);
+					SkillInfo hit = new SkillInfo { iTblId = attack, AnimClip = new AnimationClip { name = "ATTACK", length = 1f }, bRightAttack = true };
+					hit.lsRightHitFrame.Add(new I2(10, 20));
+					go.transform.Find("Model").GetComponent<Animation>().AddClip(hit.AnimClip, hit.AnimClip.name);
+					skills.ls.Add(hit);
+				}
 				Part(go, "GeneralPosition/HPBar_Indicator");
+				Part(go, "GeneralPosition/Point_Center");
 			};
-			foreach (EnemyTbl t in EnemyTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab, actor);
-			foreach (HeroTbl t in HeroTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab, actor);
-			foreach (MercenaryTbl t in MercenaryTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab, actor);
-			foreach (TransformerTbl t in TransformerTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab, actor);
+			foreach (EnemyTbl t in EnemyTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab, actor(t.iskill_normak_attack));
+			foreach (HeroTbl t in HeroTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab, actor(t.iskill_atk));
+			foreach (MercenaryTbl t in MercenaryTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab, actor(t.iskill_normak_attack));
+			foreach (TransformerTbl t in TransformerTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab, actor(t.iBasic_skill_table_id));
 		});
 		Host.RegisterPrefab("Prefab/Effects/TeamMarking_Our", go => { });
 		Host.RegisterPrefab("Prefab/Stage/ClearCamera", go => Script<ClearCamera>(go, (g, c) => Part(g, "Camera", typeof(Animation), typeof(Camera))));
+	}
+
+	/// <summary>The project's layer collision matrix (its physics settings), for the layers the actors take
+	/// (Actor._SetLayerForPve/_SetLayerForPvp): a side's attack colliders meet only the other side's bodies;
+	/// the other pairs of these layers never touch.</summary>
+	static void Layers()
+	{
+		// Bodies: hero 17, monster 18, mercenary 19, the rival's hero 20 and mercenaries 21. Attacks: the
+		// monsters' 14 (ATKCOLLIDER), the hero's 15, the rival hero's 16, the mercenaries' 17, the rival's 18.
+		int[,] meet = { { 14, 17 }, { 14, 19 }, { 15, 18 }, { 17, 18 }, { 15, 20 }, { 15, 21 }, { 17, 20 }, { 17, 21 }, { 16, 17 }, { 16, 19 }, { 18, 19 } };
+		for (int a = 14; a <= 21; a++)
+			for (int b = a; b <= 21; b++)
+				Physics.IgnoreLayerCollision(a, b);
+		for (int i = 0; i < meet.GetLength(0); i++) Physics.IgnoreLayerCollision(meet[i, 0], meet[i, 1], false);
 	}
 
 	/// <summary>A stage scene's cameras: the main camera, the follow camera's rig (StageCamera/MainCamera)

@@ -58,9 +58,15 @@ public class Hero : Creature
 		_OnActivate();
 	}
 
+	// The nearest monster in sight is the target (none: the walk to the next step), then the attack.
 	protected override void _InitBTree()
 	{
-		_pBTree = new BTreeSystem(new IfSuccessNext("IfSuccessNext", _NewTargetAttack(MoveSpeed)), 0.02f);
+		int sight = _pTbl != null ? _pTbl.iclass_sight : _pTblTrans.iclass_sight;
+		_pBTree = new BTreeSystem(new IfSuccessNext("IfSuccessNext",
+				new BTreeStateAction("BTreeStateAction FindTarget",
+						new ParallelSuccessNext("ParallelSuccessNext FindTarget",
+								new AiStateFindTarget(goMine, _eActorType, _ePvpActorType, sight, _CbGetTarget) ) ),
+				_NewTargetAttack(MoveSpeed)), 0.02f);
 	}
 
 	protected override int _GetNormalAtkId()
@@ -124,6 +130,25 @@ public class Hero : Creature
 	}
 
 	#region SendMessage
+	// The AI's attack: the normal attack.
+	public void sendmgrAttackAction(ActionB1ParamI1 result)
+	{
+		result.action(_eState != StateType.DAMAGE && SmInvokeSkillAction(_GetNormalAtkId()));
+	}
+
+	// The AI's approach: run to the target until it is in the normal attack's reach from the body's edge.
+	public void sendmgrAttackMoveRule(ActionB1 result)
+	{
+		SkillTbl tbl = SkillTblMgr.PTR.Find(_GetNormalAtkId());
+		float reach = (tbl != null ? tbl.fAttackValidRange : 0f) + (_BodyCollider ? _BodyCollider.bounds.size.z / 2 : 0f);
+		result.action(GoToTargetMoveResult(reach, MoveSpeed));
+	}
+
+	public void sendmgrMoveSpeedUpdate(ActionF1 result)
+	{
+		result.action(MoveSpeed);
+	}
+
 	public void sendmgrAiTransformer(bool result)
 	{
 		_bAiTransformer = result;

@@ -40,6 +40,8 @@ namespace UnityEngine
         public float weight { get; set; }
         public int layer { get; set; }
         public WrapMode wrapMode { get; set; }
+        // A copied Animation (Instantiate) gets its own states.
+        internal AnimationState Copy() { return (AnimationState)MemberwiseClone(); }
     }
 
     public sealed class Animation : Behaviour, IEnumerable

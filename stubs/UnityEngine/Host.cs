@@ -72,12 +72,13 @@ namespace UnityEngine
             DoPendingLoad();
         }
 
-        /// <summary>One frame: scene load, FixedUpdate, Start, Update, Invoke, coroutines, LateUpdate, end of frame, destroys, then time advances.</summary>
+        /// <summary>One frame: scene load, FixedUpdate, triggers, Start, Update, Invoke, coroutines, LateUpdate, end of frame, destroys, then time advances.</summary>
         public static void Frame()
         {
             FrameHook?.Invoke();
             DoPendingLoad();
             foreach (MonoBehaviour mb in Live()) if (mb.m_started) Call(mb, "FixedUpdate");
+            Physics.Triggers();
             StepCoroutines(1);
             foreach (MonoBehaviour mb in Live())
                 if (!mb.m_started && mb.m_awoken)
@@ -141,6 +142,7 @@ namespace UnityEngine
             Time.ResetClock();
             Random.seed = 0;
             PlayerPrefs.s_values = null;
+            Physics.Reset();
         }
 
         // ---- scenes ----
@@ -326,6 +328,7 @@ namespace UnityEngine
                 foreach (object e in (IList)v) r.Add(CopyValue(e, map));
                 return r;
             }
+            if (v is AnimationState st) return st.Copy();
             if (!Serializable(t)) return v;
             object copy = t.IsValueType ? v : t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
                 ? Activator.CreateInstance(t, true) : System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(t);

@@ -259,35 +259,33 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J11_StageMonstersSpawnFightDieAndTheStepClears()
+		public void J11_WithAutoOnTheTeamFightsTheStageToItsClear()
 		{
 			// Stage_1.csv: one monster (enemy 1, level offset 0 on stage level 1) at (0, 0, 5), switched on by step 1's TIME rule.
 			List<string> scenes = new List<string>();
 			Enemy mon = EnterStage(scenes);
 			Assert.Equal(new[] { "Lobby", "MainLoad", "Stage_01" }, scenes);
-			Assert.True(mon.isActive);
 			Assert.Equal(1, mon._pInfo.iTableId);
 			Assert.Equal(new Vector3(0, 0, 5), mon.transform.position);
 			Assert.Equal(300, mon.pStats.iHp);
-			// The in-game UI: auto, pause, the face buttons and the monster's HP bar.
+			// The in-game UI: auto, pause, the face buttons.
 			string screen = Program.Show();
 			Assert.Contains("ingameui/Camera/WidgetPanel/AncRT/btnAutoBtl", screen);
 			Assert.Contains("ingameui/Camera/WidgetPanel/AncLT/playerfacebtns/Hero", screen);
 
-			// The fight: each side's hits go through the receiver the attack colliders send to.
+			// Auto on: the hero's AI finds the monster, runs to it and swings; its weapon's collider lands on the
+			// monster's body until it dies, and the last monster of the last step clears the stage.
 			Hero hero = TeamMgr.PTR.GetHero();
-			int heroHp = hero.pStats.iHp;
-			Hit(mon, hero);
-			Assert.Equal(heroHp - Formula.Damage(mon.pStats.pMax.iPatk, hero.pStats.pMax.iPdef, hero.pStats.pMax.iHp), hero.pStats.iHp);
-			// One report a hit: the transformation gauge gains one hit's point.
 			float gauge = StageMgr.PTR.pStatistics.pTransPoint.fCurrent;
-			Hit(hero, mon);
-			Assert.Equal(gauge + 1f, StageMgr.PTR.pStatistics.pTransPoint.fCurrent);
-			for (int i = 0; i < 10 && mon._eState != StateType.DEATH; i++) Hit(hero, mon);
+			Program.Command("click ingameui/Camera/WidgetPanel/AncRT/btnAutoBtl");
+			Assert.True(TeamMgr.PTR.bIsAutoBattle);
+			Assert.True(Wait(() => Program.Find(CLEAR + "Buttons/btnWorldmap") != null, 40f), Program.Show());
 			Assert.Equal(0, mon.pStats.iHp);
 			Assert.Empty(MonMgr.PTR.StepMon[1]);
-			// The last monster of the last step clears the stage.
 			Assert.True(StageMgr.PTR._bClear);
+			Assert.NotEqual(StateType.DEATH, hero._eState);
+			// Each of the hero's hits filled the transformation gauge.
+			Assert.True(StageMgr.PTR.pStatistics.pTransPoint.fCurrent > gauge);
 		}
 
 		[Fact]
@@ -484,6 +482,8 @@ namespace Game.Tests
 		public void Ai_AttackIntervalAndCounter()
 		{
 			Enemy mon = EnterStage();
+			// Its own AI stays off: its swings would set the interval too.
+			mon.sendMgrAiEnd();
 			mon._pAiTbl = new AiTypeTbl { iAttackIntervalFrameMin = 60, iAttackIntervalFrameMax = 60, iCounterAttackFrameMin = 15, iCounterAttackFrameMax = 15 };
 			bool ready = false;
 			ActionB1 check = new ActionB1 { action = r => ready = r };
