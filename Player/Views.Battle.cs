@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>The views of battle: the stage scene's cameras and spots, the in-game UI with the popups it
@@ -25,32 +26,43 @@ public static partial class Views
 		// The tables are read in the title: every stage is reached through the loading scene.
 		Scene("MainLoad", () =>
 		{
-			Func<int, Action<GameObject>> actor = attack => go =>
+			// A model's normal attacks: those of the table rows that name it.
+			Dictionary<string, List<int>> attacks = new Dictionary<string, List<int>>();
+			Action<string, int> add = (prefab, attack) =>
 			{
-				Part(go, "Model/BODYCOLLIDER", typeof(BoxCollider));
-				Part(go, "Model", typeof(Animation));
-				// Each state's clip is a blank one.
-				StateTarget states = Part<StateTarget>(go, "State");
-				foreach (StateType st in Enum.GetValues(typeof(StateType)))
-					states.lsState.Add(new StateInfo { eType = st, Ani = new AnimationClip { name = st.ToString() } });
-				SkillInfoTarget skills = Part<SkillInfoTarget>(go, "Skill");
-				if (SkillTblMgr.PTR.Find(attack) != null)
-				{
-					BoxCollider weapon = Part<BoxCollider>(go, "Model/WEAPONR_COLL");
-					weapon.center = new Vector3(0f, 1f, 1.25f);
-					weapon.size = new Vector3(1f, 1f, 2.5f);
-					SkillInfo hit = new SkillInfo { iTblId = attack, AnimClip = new AnimationClip { name = "ATTACK", length = 1f }, bRightAttack = true };
-					hit.lsRightHitFrame.Add(new I2(10, 20));
-					go.transform.Find("Model").GetComponent<Animation>().AddClip(hit.AnimClip, hit.AnimClip.name);
-					skills.ls.Add(hit);
-				}
-				Part(go, "GeneralPosition/HPBar_Indicator");
-				Part(go, "GeneralPosition/Point_Center");
+				if (!attacks.ContainsKey(prefab)) attacks[prefab] = new List<int>();
+				if (SkillTblMgr.PTR.Find(attack) != null && !attacks[prefab].Contains(attack)) attacks[prefab].Add(attack);
 			};
-			foreach (EnemyTbl t in EnemyTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab, actor(t.iskill_normak_attack));
-			foreach (HeroTbl t in HeroTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab, actor(t.iskill_atk));
-			foreach (MercenaryTbl t in MercenaryTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab, actor(t.iskill_normak_attack));
-			foreach (TransformerTbl t in TransformerTblMgr.PTR.LISTS.Values) Host.RegisterPrefab(t.srPrefab, actor(t.iBasic_skill_table_id));
+			foreach (EnemyTbl t in EnemyTblMgr.PTR.LISTS.Values) add(t.srPrefab, t.iskill_normak_attack);
+			foreach (HeroTbl t in HeroTblMgr.PTR.LISTS.Values) add(t.srPrefab, t.iskill_atk);
+			foreach (MercenaryTbl t in MercenaryTblMgr.PTR.LISTS.Values) add(t.srPrefab, t.iskill_normak_attack);
+			foreach (TransformerTbl t in TransformerTblMgr.PTR.LISTS.Values) add(t.srPrefab, t.iBasic_skill_table_id);
+			foreach (KeyValuePair<string, List<int>> model in attacks)
+				Host.RegisterPrefab(model.Key, go =>
+				{
+					Part(go, "Model/BODYCOLLIDER", typeof(BoxCollider));
+					Animation ani = Part<Animation>(go, "Model");
+					// Each state's clip is a blank one.
+					StateTarget states = Part<StateTarget>(go, "State");
+					foreach (StateType st in Enum.GetValues(typeof(StateType)))
+						states.lsState.Add(new StateInfo { eType = st, Ani = new AnimationClip { name = st.ToString() } });
+					SkillInfoTarget skills = Part<SkillInfoTarget>(go, "Skill");
+					foreach (int attack in model.Value)
+					{
+						SkillInfo hit = new SkillInfo { iTblId = attack, AnimClip = new AnimationClip { name = "ATTACK" + attack, length = 1f }, bRightAttack = true };
+						hit.lsRightHitFrame.Add(new I2(10, 20));
+						ani.AddClip(hit.AnimClip, hit.AnimClip.name);
+						skills.ls.Add(hit);
+					}
+					if (model.Value.Count > 0)
+					{
+						BoxCollider weapon = Part<BoxCollider>(go, "Model/WEAPONR_COLL");
+						weapon.center = new Vector3(0f, 1f, 1.25f);
+						weapon.size = new Vector3(1f, 1f, 2.5f);
+					}
+					Part(go, "GeneralPosition/HPBar_Indicator");
+					Part(go, "GeneralPosition/Point_Center");
+				});
 		});
 		Host.RegisterPrefab("Prefab/Effects/TeamMarking_Our", go => { });
 		Host.RegisterPrefab("Prefab/Stage/ClearCamera", go => Script<ClearCamera>(go, (g, c) => Part(g, "Camera", typeof(Animation), typeof(Camera))));
