@@ -82,6 +82,30 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J13_AStrongMonsterBeatsTheTeamToTheRevivalPopup()
+		{
+			// Stage 2 (open once stage 1 is cleared) holds one strong monster, enemy 3 (Stage_2.csv).
+			lock (Fx.Server.SyncRoot) Tester.ClearedStages[1] = new StageInfo { iStageID = 1, iTheme = 1 };
+			EnterLobby();
+			Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btn_adventure");
+			Program.Command("click " + WORLDMAP + "Theme/Stage/Stage2");
+			Program.Command("click " + WORLDMAP + "WorldmapStageInfo/Buttons/btnReadyBattle");
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/teamcheckpopup/Buttons/btnStartStory");
+			Assert.True(Wait(() => MonMgr.PTR._lsSummonedEnemy.Count == 1 && Program.Find("ingameui/Camera") != null, 20f));
+			Assert.Equal(3, MonMgr.PTR._lsSummonedEnemy[0]._pInfo.iTableId);
+			// Auto on: the team fights, the monster's blows land on the mercenaries and the hero until he falls.
+			Program.Command("click ingameui/Camera/WidgetPanel/AncRT/btnAutoBtl");
+			Assert.True(Wait(() => Program.Find("ingameui/Camera/RevivalPopup") != null, 40f), Program.Show());
+			Assert.Equal(StateType.DEATH, TeamMgr.PTR.GetHero()._eState);
+			Assert.True(MonMgr.PTR._lsSummonedEnemy[0].pStats.iHp > 0);
+			// Declined: the stage asks, and goes back to the lobby.
+			Program.Command("click ingameui/Camera/RevivalPopup/btnCancle");
+			Assert.True(Wait(() => Program.Find("ingameui/Camera/questionbox/TwoButtonContainer/btn_positive") != null, 3f), Program.Show());
+			Program.Command("click ingameui/Camera/questionbox/TwoButtonContainer/btn_positive");
+			Assert.True(Wait(() => Application.loadedLevelName == "Lobby", 20f));
+		}
+
+		[Fact]
 		public void J13_RandomMonsterRewardAndReviveWithTooFewRubies()
 		{
 			EnterLobby();
