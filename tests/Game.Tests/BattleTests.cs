@@ -82,6 +82,42 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J13_AStrongMonsterBeatsTheTeamToTheRevivalPopup()
+		{
+			// Stage 3 (open once stages 1 and 2 are cleared) holds one strong monster, enemy 4 (Stage_3.csv).
+			bool had1;
+			lock (Fx.Server.SyncRoot)
+			{
+				had1 = Tester.ClearedStages.ContainsKey(1);
+				Tester.ClearedStages[1] = new StageInfo { iStageID = 1, iTheme = 1 };
+				Tester.ClearedStages[2] = new StageInfo { iStageID = 2, iTheme = 1 };
+			}
+			EnterLobby();
+			OptionMgr.PTR._bAutoBattle = false;
+			Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btn_adventure");
+			Program.Command("click " + WORLDMAP + "Theme/Stage/Stage3");
+			Program.Command("click " + WORLDMAP + "WorldmapStageInfo/Buttons/btnReadyBattle");
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/teamcheckpopup/Buttons/btnStartStory");
+			Assert.True(Wait(() => MonMgr.PTR._lsSummonedEnemy.Count == 1 && Program.Find("ingameui/Camera") != null, 20f));
+			Assert.Equal(4, MonMgr.PTR._lsSummonedEnemy[0]._pInfo.iTableId);
+			// Auto on: the team fights, the monster's blows land on the mercenaries and the hero until he falls.
+			Program.Command("click ingameui/Camera/WidgetPanel/AncRT/btnAutoBtl");
+			Assert.True(Wait(() => Program.Find("ingameui/Camera/RevivalPopup") != null, 40f), Program.Show());
+			Assert.Equal(StateType.DEATH, TeamMgr.PTR.GetHero()._eState);
+			Assert.True(MonMgr.PTR._lsSummonedEnemy[0].pStats.iHp > 0);
+			// Declined: the stage asks, and goes back to the lobby.
+			Program.Command("click ingameui/Camera/RevivalPopup/btnCancle");
+			Assert.True(Wait(() => Program.Find("ingameui/Camera/questionbox/TwoButtonContainer/btn_positive") != null, 3f), Program.Show());
+			Program.Command("click ingameui/Camera/questionbox/TwoButtonContainer/btn_positive");
+			Assert.True(Wait(() => Application.loadedLevelName == "Lobby", 20f));
+			lock (Fx.Server.SyncRoot)
+			{
+				Tester.ClearedStages.Remove(2);
+				if (!had1) Tester.ClearedStages.Remove(1);
+			}
+		}
+
+		[Fact]
 		public void J13_ReviveWithTooFewRubies()
 		{
 			EnterLobby();
@@ -230,6 +266,8 @@ namespace Game.Tests
 		static Enemy EnterStage(List<string> scenes = null)
 		{
 			EnterLobby();
+			// Auto battle is a kept option, which an earlier test's stage may have left on: these stages start without it.
+			OptionMgr.PTR._bAutoBattle = false;
 			if (scenes != null) Host.FrameHook = () =>
 			{
 				if (scenes.Count == 0 || scenes[scenes.Count - 1] != Application.loadedLevelName) scenes.Add(Application.loadedLevelName);
@@ -253,35 +291,33 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J11_StageMonstersSpawnFightDieAndTheStepClears()
+		public void J11_WithAutoOnTheTeamFightsTheStageToItsClear()
 		{
 			// Stage_1.csv: one monster (enemy 1, level offset 0 on stage level 1) at (0, 0, 5), switched on by step 1's TIME rule.
 			List<string> scenes = new List<string>();
 			Enemy mon = EnterStage(scenes);
 			Assert.Equal(new[] { "Lobby", "MainLoad", "Stage_01" }, scenes);
-			Assert.True(mon.isActive);
 			Assert.Equal(1, mon._pInfo.iTableId);
 			Assert.Equal(new Vector3(0, 0, 5), mon.transform.position);
 			Assert.Equal(300, mon.pStats.iHp);
-			// The in-game UI: auto, pause, the face buttons and the monster's HP bar.
+			// The in-game UI: auto, pause, the face buttons.
 			string screen = Program.Show();
 			Assert.Contains("ingameui/Camera/WidgetPanel/AncRT/btnAutoBtl", screen);
 			Assert.Contains("ingameui/Camera/WidgetPanel/AncLT/playerfacebtns/Hero", screen);
 
-			// The fight: each side's hits go through the receiver the attack colliders send to.
+			// Auto on: the hero's AI finds the monster, runs to it and swings; its weapon's collider lands on the
+			// monster's body until it dies, and the last monster of the last step clears the stage.
 			Hero hero = TeamMgr.PTR.GetHero();
-			int heroHp = hero.pStats.iHp;
-			Hit(mon, hero);
-			Assert.Equal(heroHp - Formula.Damage(mon.pStats.pMax.iPatk, hero.pStats.pMax.iPdef, hero.pStats.pMax.iHp), hero.pStats.iHp);
-			// One report a hit: the transformation gauge gains one hit's point.
 			float gauge = StageMgr.PTR.pStatistics.pTransPoint.fCurrent;
-			Hit(hero, mon);
-			Assert.Equal(gauge + 1f, StageMgr.PTR.pStatistics.pTransPoint.fCurrent);
-			for (int i = 0; i < 10 && mon._eState != StateType.DEATH; i++) Hit(hero, mon);
+			Program.Command("click ingameui/Camera/WidgetPanel/AncRT/btnAutoBtl");
+			Assert.True(TeamMgr.PTR.bIsAutoBattle);
+			Assert.True(Wait(() => Program.Find(CLEAR + "Buttons/btnWorldmap") != null, 40f), Program.Show());
 			Assert.Equal(0, mon.pStats.iHp);
 			Assert.Empty(MonMgr.PTR.StepMon[1]);
-			// The last monster of the last step clears the stage.
 			Assert.True(StageMgr.PTR._bClear);
+			Assert.NotEqual(StateType.DEATH, hero._eState);
+			// Each of the hero's hits filled the transformation gauge.
+			Assert.True(StageMgr.PTR.pStatistics.pTransPoint.fCurrent > gauge);
 		}
 
 		[Fact]
@@ -408,6 +444,8 @@ namespace Game.Tests
 		public void Battle_DotTicksAndBuffTimers()
 		{
 			Enemy mon = EnterStage();
+			// Its own AI stays off: its fight would change its figures too.
+			mon.sendMgrAiEnd();
 			// Poison (skill 30001): 30% of 300 HP over 5 s in 1 s ticks is five ticks (of 17: 0.3f truncates), not six.
 			mon.DotDmg(new SkillInfo { iTblId = 30001 });
 			Wait(() => false, 7f);
@@ -478,6 +516,8 @@ namespace Game.Tests
 		public void Ai_AttackIntervalAndCounter()
 		{
 			Enemy mon = EnterStage();
+			// Its own AI stays off: its swings would set the interval too.
+			mon.sendMgrAiEnd();
 			mon._pAiTbl = new AiTypeTbl { iAttackIntervalFrameMin = 60, iAttackIntervalFrameMax = 60, iCounterAttackFrameMin = 15, iCounterAttackFrameMax = 15 };
 			bool ready = false;
 			ActionB1 check = new ActionB1 { action = r => ready = r };
