@@ -34,6 +34,8 @@ public static partial class Views
 				if (SkillTblMgr.PTR.Find(attack) != null && !attacks[prefab].Contains(attack)) attacks[prefab].Add(attack);
 			};
 			foreach (EnemyTbl t in EnemyTblMgr.PTR.LISTS.Values) add(t.srPrefab, t.iskill_normak_attack);
+			HashSet<string> randoms = new HashSet<string>();
+			foreach (EnemyTbl t in EnemyTblMgr.PTR.LISTS.Values) if (t.iinfo_grade == 3 || t.iinfo_grade == 4) randoms.Add(t.srPrefab);
 			foreach (HeroTbl t in HeroTblMgr.PTR.LISTS.Values) add(t.srPrefab, t.iskill_atk);
 			foreach (MercenaryTbl t in MercenaryTblMgr.PTR.LISTS.Values) add(t.srPrefab, t.iskill_normak_attack);
 			foreach (TransformerTbl t in TransformerTblMgr.PTR.LISTS.Values) add(t.srPrefab, t.iBasic_skill_table_id);
@@ -46,6 +48,12 @@ public static partial class Views
 					StateTarget states = Part<StateTarget>(go, "State");
 					foreach (StateType st in Enum.GetValues(typeof(StateType)))
 						states.lsState.Add(new StateInfo { eType = st, Ani = new AnimationClip { name = st.ToString() } });
+					// A random monster (grade 3, 4) reports its death from its death clip (ChangeGameObj beside the clips).
+					if (randoms.Contains(model.Key))
+					{
+						Part(go, "Model", typeof(ChangeGameObj));
+						states.GetStateInfo(StateType.DEATH).Ani.AddEvent(new AnimationEvent { functionName = "DeathChangeObjTime" });
+					}
 					SkillInfoTarget skills = Part<SkillInfoTarget>(go, "Skill");
 					foreach (int attack in model.Value)
 					{
@@ -183,7 +191,8 @@ public static partial class Views
 	{
 		Part(go, "FirstBase");
 		Part(go, "Base/spBase");
-		foreach (string star in new[] { "spStar1", "spStar2", "spStar3", "StarBgs", "spTxtClear" }) Part(go, star);
+		// The popup switches on the stars earned.
+		foreach (string star in new[] { "spStar1", "spStar2", "spStar3", "StarBgs", "spTxtClear" }) Part(go, star).SetActive(!star.StartsWith("spStar"));
 		ExpSlots(go);
 		Part(go, "Reward/Slots", typeof(UIGrid));
 		for (int i = 1; i <= 4; i++) Part<UILabel>(go, "Reward/Labels/lbRewardName" + i);
