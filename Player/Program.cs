@@ -145,13 +145,16 @@ public static class Program
 		return null;
 	}
 
-	// The active object at PATH, waiting for it a few seconds as a player waits for a screen.
+	// The active object at PATH, waiting for it a few seconds as a player waits for a screen, and while a
+	// loading overlay (UILoadingPanel, drawn over every panel) would catch the tap.
 	static GameObject Await(string path)
 	{
 		GameObject go = null;
-		Host.RunUntil(() => (go = Find(path)) != null, 10f);
+		Host.RunUntil(() => (go = Find(path)) != null && !Covered(), 10f);
 		return go;
 	}
+
+	static bool Covered() { return UnityEngine.Object.FindObjectOfType<UILoadingPanel>() != null; }
 
 	/// <summary>Runs one typed command and the frames after it; returns what it prints.</summary>
 	public static string Command(string line)
@@ -167,6 +170,7 @@ public static class Program
 				// The rest of the line is the path: the code names some objects with spaces ("Item 0-1").
 				string path = line.Trim().Substring(words[0].Length).Trim();
 				if ((go = Await(path)) == null) return "no active object at " + path + "\n";
+				if (Covered()) return "the loading overlay covers the screen\n";
 				// As the event camera sends a tap: press, release, click.
 				UICamera.currentTouchID = -1;
 				UICamera.currentTouch = UICamera.GetTouch(-1);
