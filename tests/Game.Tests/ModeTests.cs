@@ -286,21 +286,20 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J31_TowerFloorFoughtToItsClearPanelAndScored()
+		public void J31_TowerFloorFoughtWithAutoToItsClearPanelAndScored()
 		{
 			EnterLobby();
+			// Auto is a kept option: this start has it off, as a new player's.
+			OptionMgr.PTR._bAutoBattle = false;
 			Account tester = Server("tester");
 			int floor = tester.InfFloor, score = tester.InfScore;
 			Stadium("btnInfiniteDungeon");
 			Click(UI + "uiinfinitydungeonlobby/Buttons/btnStartGame");
 			Assert.True(Wait(() => Application.loadedLevelName == "Stage_InfiniteDungeon" && InfinityStageMgr.PTR != null, 20f));
-			// Each wave's monsters, then the floor's boss, struck down by the hero until the clear panel comes up.
-			Assert.True(Wait(() =>
-			{
-				foreach (Enemy e in MonMgr.PTR._lsAllEnemy.ToArray())
-					if (e.isActive && e._eState != StateType.DEATH) Hit(TeamMgr.PTR.GetHero(), e);
-				return Program.Find("ingameui/Camera/InfinityClearPanel") != null;
-			}, 60f), Program.Show());
+			// Auto on: the team fights each wave's monsters, then the floor's boss, until the clear panel comes up.
+			Click("ingameui/Camera/WidgetPanel/AncRT/btnAutoBtl");
+			Assert.True(TeamMgr.PTR.bIsAutoBattle);
+			Assert.True(Wait(() => Program.Find("ingameui/Camera/InfinityClearPanel") != null, 60f), Program.Show());
 			Assert.True(Wait(() => tester.InfScore == score + floor * 10, 10f));
 			Assert.Equal(floor, tester.InfMaxFloor);
 		}
