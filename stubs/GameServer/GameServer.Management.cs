@@ -15,6 +15,7 @@ namespace StandInServer
 
 		static ItemTbl ItemRow(int id) { ItemTblMgr.PTR.Init(); return ItemTblMgr.PTR.Find(id); }
 		static MercenaryTbl MercRow(int id) { MercenaryTblMgr.PTR.Init(); return MercenaryTblMgr.PTR.Find(id); }
+		internal static int MercAtk(int id) { MercenaryTbl row = MercRow(id); return row != null ? row.iskill_normak_attack : 0; }
 		static TransformerTbl TransRow(int id) { TransformerTblMgr.PTR.Init(); return TransformerTblMgr.PTR.Find(id); }
 
 		static int PotionExp(int potion) { return potion == (int)PotionType.ExpMax ? 1000 : potion == (int)PotionType.ExpMedium ? 500 : 100; }
@@ -460,7 +461,7 @@ namespace StandInServer
 				if (result == 0)
 				{
 					Take(acc, piece, rule.Value);
-					MercenaryInfo merc = new MercenaryInfo { iServerId = acc.NextServerId++, iTableId = mercTblId, iBaseId = row.iinfo_base_id, iGrade = row.iinfo_grade };
+					MercenaryInfo merc = new MercenaryInfo { iServerId = acc.NextServerId++, iTableId = mercTblId, iBaseId = row.iinfo_base_id, iGrade = row.iinfo_grade, iSkillAtkId = row.iskill_normak_attack };
 					acc.Mercenaries.Add(merc);
 					m.Write((byte)1);
 					Epic.Marshaler.Write(m, piece);
@@ -530,6 +531,7 @@ namespace StandInServer
 					ItemInfo stone = acc.Items.Find(i => i.iTableID == row.iEvoStoneId);
 					ItemInfo record = stone == null ? new ItemInfo() : new ItemInfo { iServerId = stone.iServerId, iTableID = stone.iTableID, iCount = Take(acc, stone, row.iinfo_need_mahon) };
 					merc.iTableId = next.i_id;
+					merc.iSkillAtkId = next.iskill_normak_attack;
 					merc.iGrade = next.iinfo_grade;
 					merc.iLv = 1;
 					merc.iExp = 0;

@@ -169,6 +169,7 @@ namespace StandInServer
 			MercenaryInfo merc = new MercenaryInfo();
 			merc.iServerId = acc.NextServerId++;
 			merc.iTableId = tableId;
+			merc.iSkillAtkId = MercAtk(tableId);
 			merc.iGrade = 1;
 			merc.iLv = 1;
 			acc.Mercenaries.Add(merc);

@@ -706,5 +706,29 @@ namespace Game.Tests
 				Tester.Info.iStamina = 60;
 			}
 		}
+
+		[Fact]
+		public void J11_WithAutoOnTheMercenariesRunToTheMonsterAndStrikeIt()
+		{
+			// Stage 1's monster gets HP enough to outlast the hero's blows; the mercenaries (tables 101 and 102,
+			// normal attack 40010, AI row 1) engage it once it fights back, run to it and strike it.
+			Enemy mon = EnterStage();
+			List<Mercenary> mercs = TeamMgr.PTR.GetMercenaryList();
+			Assert.Equal(2, mercs.Count);
+			Assert.All(mercs, m => Assert.Equal(MercenaryTblMgr.PTR.Find(m._pInfo.iTableId).iskill_normak_attack, m._pInfo.iSkillAtkId));
+			mon.pStats.pMax.iHp = mon.pStats.iHp = 5000;
+			int mercHit = Formula.Damage(mercs[0].pStats.pMax.iPatk, mon.pStats.pMax.iPdef, mon.pStats.pMax.iHp);
+			Assert.NotEqual(0, Formula.Damage(TeamMgr.PTR.GetHero().pStats.pMax.iPatk, mon.pStats.pMax.iPdef, mon.pStats.pMax.iHp) % mercHit);
+			// A frame's HP loss made of whole mercenary hits (the hero's own hit is no multiple of them).
+			int hp = mon.pStats.iHp, mercHits = 0;
+			Host.FrameHook = () => { int d = hp - mon.pStats.iHp; if (d > 0 && d % mercHit == 0) mercHits += d / mercHit; hp = mon.pStats.iHp; };
+			Program.Command("click ingameui/Camera/WidgetPanel/AncRT/btnAutoBtl");
+			Assert.True(Wait(() => mercHits >= 4, 40f), "the mercenaries' hits: " + mercHits);
+			Host.FrameHook = null;
+			Assert.All(mercs, m => Assert.True((m.transform.position - mon.transform.position).magnitude < 4f));
+			// The team finishes it and the stage clears.
+			mon.pStats.iHp = 1;
+			Assert.True(Wait(() => Program.Find(CLEAR + "Buttons/btnWorldmap") != null, 20f), Program.Show());
+		}
 	}
 }
