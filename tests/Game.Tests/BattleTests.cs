@@ -52,7 +52,8 @@ namespace Game.Tests
 			Assert.Equal(hero.pStats.pMax.iHp, hero.pStats.iHp);
 
 			// The time limit runs out (it counts hundredths, one a frame): one revival a stage is had, so the
-			// stage says so and fails back to the world map.
+			// stage says so and fails back to the world map. The mercenaries stop, or they clear the stage first.
+			TeamMgr.PTR.SwitchMercenaryAi(false);
 			StageMgr.PTR._mbUiConnector.StartTimeLimit(1);
 			Assert.True(Wait(() => Program.Find("ingameui/Camera/messagebox/btn_ok") != null, 8f), Program.Show());
 			Assert.Contains("ingameui/Camera/messagebox/lb_msg \"msg_return_to_lobby\"", Program.Show());
