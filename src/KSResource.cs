@@ -27,12 +27,11 @@ namespace KSPlugins
             return AssetBundleInstantiate<GameObject>(path, bBundle);
         }
 
+        // "DontDestroy" keeps the loaded bundle for the next copy; the copy itself belongs to the
+        // scene, as the battle's fighters and PvP's heroes must end with their stage.
         public static GameObject DontDestroyAssetBundleInstantiate(string path, bool bBundle)
         {
-            GameObject go = AssetBundleInstantiate<GameObject>(path, bBundle);
-            if (go != null)
-                Object.DontDestroyOnLoad(go);
-            return go;
+            return AssetBundleInstantiate<GameObject>(path, bBundle);
         }
     }
 }

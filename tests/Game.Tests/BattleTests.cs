@@ -321,7 +321,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J12_TheClearPopupSendsTheClearAndShowsTheRewardsThenTheWorldMap()
+		public void J12_TheClearPopupSendsTheClearAndShowsTheRewardsReplaysThenTheWorldMap()
 		{
 			Enemy mon = EnterStage();
 			Hero hero = TeamMgr.PTR.GetHero();
@@ -339,6 +339,16 @@ namespace Game.Tests
 			Assert.Equal(acc.Info.iAccountExp, InfoMgr.PTR._kAccountInfo.iAccountExp);
 			Assert.Equal(potions + 2, InfoMgr.PTR.GetItemInfoFromItemId(1).iCount);
 			Assert.NotNull(InfoMgr.PTR.GetStageInfoFromTableId(1));
+
+			// The popup's replay button starts stage 1 again in the same session, with a new team, to a second clear.
+			Program.Command("click " + CLEAR + "Buttons/btnReplay");
+			Assert.True(Wait(() => TeamMgr.PTR.GetHero() != hero && MonMgr.PTR._lsSummonedEnemy.Count == 1, 20f), Program.Show());
+			hero = TeamMgr.PTR.GetHero();
+			mon = MonMgr.PTR._lsSummonedEnemy[0];
+			gold = InfoMgr.PTR._kAccountInfo.iGold;
+			while (mon._eState != StateType.DEATH) Hit(hero, mon);
+			Assert.True(Wait(() => Program.Find(CLEAR + "Buttons/btnWorldmap") != null && InfoMgr.PTR._kAccountInfo.iGold != gold, 20f), Program.Show());
+			Assert.Equal(gold + StageTblMgr.PTR.Find(1).ireward_4_item_amount, InfoMgr.PTR._kAccountInfo.iGold);
 
 			// Back to the world map through the loading scene: stage 2 is open, the top bar has the new gold.
 			List<string> scenes = new List<string>();
