@@ -117,7 +117,7 @@ public static partial class Views
 				Part(go, "lbList", typeof(UILabel));
 				Part(go, "btnClose");
 			});
-		}));
+		}).transform.Find("Cam03.UI/99.MenuPanel/LoginEventPanel").gameObject.SetActive(false));
 		Prefab<TempCharacterController>("Prefab/UINew/LobbyCharacterRoot");
 		Prefab<OperatorController>("Prefab/UINew/LobbyOperator", (go, op) => Part(go, "OperatorRect", typeof(OperatorRect)));
 		LobbyPopups();
@@ -293,9 +293,9 @@ public static partial class Views
 			Part<UILabel>(g, "btnMercenary/Alarm/lbTxt");
 			Part(g, "btnParm/Alarm");
 			Part<UILabel>(g, "btnParm/Lock/lbLevel");
+			// Awake with the lobby (its parts bound), then closed until the lobby opens it once the event notices
+			// are checked, the menu shown or not.
 			menu._loginEventPanel = LobbyLoginEvent(Part(g, "LoginEventPanel"));
-			// Opened by the lobby once the event notices are checked.
-			menu._loginEventPanel.gameObject.SetActive(false);
 		});
 	}
 
