@@ -47,13 +47,17 @@ public class WorldmapManager
 	}
 
 	/// <summary>
-	/// The 1-based theme of a story stage; 0 for any other id.
+	/// The 1-based theme of a story stage or special dungeon (StageClearPopup counts a special dungeon's
+	/// plays in it), and of a daily dungeon the place of its kind (1001-1003 the first, 1011-1013 the
+	/// second ...), as the clear popup needs one for each stage it shows; 0 for any other id.
 	/// </summary>
 	public static int GetThemeSetStageId(int stageId)
 	{
-		if (!IsStoryStage(stageId))
+		if (IsSpecialStageId(stageId))
+			return GetStageTheme(stageId);
+		if (!IsStoryStage(stageId) && !IsDailyDungeon(stageId))
 			return 0;
-		return (stageId - 1) / STAGE_PER_THEME + 1;
+		return (stageId % 1000 - 1) / STAGE_PER_THEME + 1;
 	}
 
 	/// <summary>
@@ -73,7 +77,7 @@ public class WorldmapManager
 			return stageId - LOW_SPECIAL_BASE;
 		if (IsHighSpecialDungeon(stageId))
 			return stageId - HIGH_SPECIAL_BASE;
-		return GetThemeSetStageId(stageId);
+		return IsStoryStage(stageId) ? GetThemeSetStageId(stageId) : 0;
 	}
 
 	/// <summary>
