@@ -73,6 +73,39 @@ public class Creature : ActorUi
 	{
 		return 0;
 	}
+
+	// The stage manager hears of the death; a farm's rival mercenary leaves its step's list; in PvP the
+	// manager checks the win or loss when the death clip ends.
+	protected override void _Death()
+	{
+		base._Death();
+		if (PlayMode.bIsStage && _ePvpActorType == PvpActorType.OTHER_MERCENARY1)
+			StageMgr.PTR.RemoveMercenary((Mercenary)this);
+		GameObject mgr = PlayMode.gMgr;
+		if (mgr == null) return;
+		mgr.SendMessage("SmIamDie", this, SendMessageOptions.DontRequireReceiver);
+		if (PlayMode.bIsPvp)
+			Invoke("_DeathAniEnd", _GetClipLength(StateType.DEATH));
+	}
+
+	void _DeathAniEnd()
+	{
+		PlayMode.gMgr.SendMessage("SmDeathAniEnd");
+	}
+
+	// An appearance plays its clip once, then the creature stands idle: its AI waits for APPEAR to end.
+	public override void SmHeroState(StateType type)
+	{
+		base.SmHeroState(type);
+		if (type == StateType.APPEAR)
+			Invoke("_EndAppear", _GetClipLength(StateType.APPEAR));
+	}
+
+	void _EndAppear()
+	{
+		if (_eState == StateType.APPEAR)
+			SmHeroState(StateType.IDLE);
+	}
 	#endregion
 
 	#region hit

@@ -367,7 +367,7 @@ public class PvpMgr : CCoroutine
 	protected override void _Awake()
 	{
 		base._Awake();			
-		if(this.CompareTag("StageMgr"))
+		if(!this.CompareTag("StageMgr"))
 			this.tag = "StageMgr";
 
         // 필수는 아니나 있으면 더 좋은것.

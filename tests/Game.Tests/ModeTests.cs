@@ -78,14 +78,18 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J29_PvpStartTakesTheChosenRivalsTeamIntoThePvpStage()
+		public void J29_PvpStartTakesTheChosenRivalsTeamIntoThePvpStageAndTheFightToItsWin()
 		{
+			// Level with Rival in score: Rival is listed first, whatever earlier fights left.
+			lock (Fx.Server.SyncRoot) Server("champion").PvpScore = Server("rival").PvpScore;
 			EnterLobby("champion", "champion1");
 			Stadium("btnPvp");
 			Assert.True(Shows(UI + "pvppanelnew/Buttons/btnStartGame"));
-			// The second listed rival, then the start and the team check popup's own start.
-			string nick = InfoMgr.PTR._vecPvPEnemyList[1].srAccount;
-			Click(UI + "pvppanelnew/UserPvpInfos/UserList/PvpUserInfo2");
+			// Rival (a hero and its transformer) among the listed, then the start and the team check popup's own start.
+			int listed = InfoMgr.PTR._vecPvPEnemyList.FindIndex(e => e.srAccount == "Rival");
+			Assert.InRange(listed, 0, 2);
+			string nick = InfoMgr.PTR._vecPvPEnemyList[listed].srAccount;
+			Click(UI + "pvppanelnew/UserPvpInfos/UserList/PvpUserInfo" + (listed + 1));
 			Click(UI + "pvppanelnew/Buttons/btnStartGame");
 			int stamina = Server("champion").Info.iPVPStamina;
 			Click(MSG + "teamcheckpopup/Buttons/btnStartPvp");
@@ -96,6 +100,12 @@ namespace Game.Tests
 			// The stage's in-game UI names both teams.
 			Assert.True(Shows(Quoted("pvpingameui/Camera/PvpMainPanel/MyTeam/UserName", "Champion")));
 			Assert.True(Shows(Quoted("pvpingameui/Camera/PvpMainPanel/EnemyTeam/UserName", nick)));
+			// The heroes' AI fights: the rival's hero falls, its death clip's end counts the rival's side down
+			// to its transformer alone, a win, which is sent and shown.
+			int wins = Server("champion").PvpWin;
+			Assert.True(Wait(() => Program.Find("pvpingameui/Camera/PvpResultPanel/spWin") != null, 90f), Program.Show());
+			Assert.True(Wait(() => Server("champion").PvpWin == wins + 1, 20f));
+			Assert.True(Shows("pvpingameui/Camera/PvpResultPanel/btnOk"));
 		}
 
 		[Fact]
@@ -334,7 +344,7 @@ namespace Game.Tests
 		const string FARM = UI + "farmlobbypanel/ScrollView/Grid/";
 
 		[Fact]
-		public void J32_FarmDefenceStartsAndAPlunderOfTheListedFarmLoadsItsStage()
+		public void J32_FarmDefenceStartsAndAPlunderOfTheListedFarmIsFoughtWithAutoToItsClear()
 		{
 			EnterLobby("champion", "champion1");
 			Account champion = Server("champion"), rival = Server("rival");
@@ -354,6 +364,13 @@ namespace Game.Tests
 			Assert.True(Wait(() => Application.loadedLevelName == "Farm" + rival.Farm._MapID, 20f));
 			Assert.Equal(1, champion.Farm._AttackCnt);
 			Assert.Equal(rival.FarmId, champion.FarmPlunderTarget);
+			// Auto on: the team fights the farm's monsters and the rival's mercenaries step by step to the clear,
+			// a won plunder.
+			int wins = champion.Farm._WinCnt;
+			Assert.True(Wait(() => Program.Find("ingameui/Camera/WidgetPanel/AncRT/btnAutoBtl") != null, 20f));
+			Click("ingameui/Camera/WidgetPanel/AncRT/btnAutoBtl");
+			Assert.True(Wait(() => Program.Find("ingameui/Camera/FarmClearResultPanel/btnOk") != null, 150f), Program.Show());
+			Assert.True(Wait(() => champion.Farm._WinCnt == wins + 1, 20f));
 		}
 
 		[Fact]
