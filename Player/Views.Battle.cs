@@ -70,6 +70,7 @@ public static partial class Views
 					}
 					Part(go, "GeneralPosition/HPBar_Indicator");
 					Part(go, "GeneralPosition/Point_Center");
+					Part(go, "ExtraPosition/Position_Center");
 				});
 		});
 		Host.RegisterPrefab("Prefab/Effects/TeamMarking_Our", go => { });
@@ -161,7 +162,7 @@ public static partial class Views
 			Part(tower, "Base/spBgClear");
 			ExpSlots(tower);
 			Part(tower, "Reward/Slots", typeof(UIGrid));
-			Part(tower, "Buttons");
+			Part(tower, "Buttons/btnOk");
 			tower.AddComponent<InfinityClearPanel>();
 			GameObject farm = Part(cam, "FarmClearResultPanel");
 			foreach (string part in new[] { "Reward/ItemSlotPivot", "Reward/spNoItem", "Reward/lbNoItem", "btnOk", "spBgLose", "ClearTitle" }) Part(farm, part);
