@@ -179,6 +179,14 @@ public class Creature : ActorUi
 			dmg = _SkillDmg(attacker, info, _CalculateDmg(cri, ast, attacker));
 		}
 
+		if (IsMyWorldBoss())
+		{
+			BossHpGage gage;
+			gage.iDmg = dmg;
+			gage.IMaxHp = pStats.pMax.iHp;
+			BossStageMgr.PTR._BossUiConnector.SendMessage("SmSetDamageWorldBossGuage", gage);
+		}
+
 		bool alive = true;
 		if (OnShieldSkill && !oneKill)
 			UpdateGuardHpUI(dmg);
