@@ -292,6 +292,8 @@ public static partial class Views
 
 	static StageFaceButton FaceButton(GameObject go)
 	{
+		// The tap's collider, switched off when its fighter dies.
+		if (go.GetComponent<BoxCollider>() == null) go.AddComponent<BoxCollider>();
 		Part(go, "sprIcon", typeof(UISprite));
 		Part(go, "LifeGauge/ForegroundSprite", typeof(UISprite));
 		Part(go, "LifeGauge/spSubLifeGage", typeof(UISprite));
