@@ -86,25 +86,6 @@ public class Mercenary : Creature
 	}
 
 	#region SendMessage
-	// The AI's attack: the normal attack.
-	public void sendmgrAttackAction(ActionB1ParamI1 result)
-	{
-		result.action(_eState != StateType.DAMAGE && SmInvokeSkillAction(_GetNormalAtkId()));
-	}
-
-	// The AI's approach: run to the target until it is in the normal attack's reach from the body's edge.
-	public void sendmgrAttackMoveRule(ActionB1 result)
-	{
-		SkillTbl tbl = SkillTblMgr.PTR.Find(_GetNormalAtkId());
-		float reach = (tbl != null ? tbl.fAttackValidRange : 0f) + (_BodyCollider ? _BodyCollider.bounds.size.z / 2 : 0f);
-		result.action(GoToTargetMoveResult(reach, MoveSpeed));
-	}
-
-	public void sendmgrMoveSpeedUpdate(ActionF1 result)
-	{
-		result.action(MoveSpeed);
-	}
-
 	public void SmAskMyIdx(ActionI1 p)
 	{
 		p.action((int)_eMercIdx);
