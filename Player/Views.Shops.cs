@@ -159,19 +159,34 @@ public static partial class Views
 		});
 	}
 
+	/// <summary>NGUI's UIToggledObjects as a tab carries it: its objects show while its toggle is on.</summary>
+	class UIToggledObjects : MonoBehaviour
+	{
+		public GameObject activate;
+
+		void Update()
+		{
+			bool on = GetComponent<UIToggle>().value;
+			if (activate.activeSelf != on) activate.SetActive(on);
+		}
+	}
+
 	/// <summary>The total shop: five tabs (summon, ruby, gold, stamina, package, in that order), a list
-	/// for each, the row template, what the player holds, the buy check and the draw rates.</summary>
+	/// for each, shown while its tab is on (the shop's code only sets the tabs), the row template, what
+	/// the player holds, the buy check and the draw rates.</summary>
 	static void TotalShopView()
 	{
 		Prefab<TotalShop>("Prefab/UINew/TotalShop", (go, shop) =>
 		{
-			foreach (string tab in new[] { "tabSummon", "tabRuby", "tabGold", "tabStamina", "tabPackage" })
-				Part<UIToggle>(go, "Tabs/" + tab).group = 1;
-			foreach (string list in new[] { "SummonShop", "RubyShop", "GoldShop", "StaminaShop", "PackageShop" })
+			string[] tabs = { "tabSummon", "tabRuby", "tabGold", "tabStamina", "tabPackage" };
+			string[] lists = { "SummonShop", "RubyShop", "GoldShop", "StaminaShop", "PackageShop" };
+			for (int i = 0; i < tabs.Length; i++)
 			{
-				Part(go, list + "/ScrollView", typeof(UIPanel), typeof(UIScrollView));
-				Part(go, list + "/ScrollView/Grid", typeof(UIGrid));
-				Part(go, list + "/EmptyShop");
+				Part<UIToggle>(go, "Tabs/" + tabs[i]).group = 1;
+				Part(go, lists[i] + "/ScrollView", typeof(UIPanel), typeof(UIScrollView));
+				Part(go, lists[i] + "/ScrollView/Grid", typeof(UIGrid));
+				Part(go, lists[i] + "/EmptyShop");
+				Part<UIToggledObjects>(go, "Tabs/" + tabs[i]).activate = Part(go, lists[i]);
 			}
 			// The row template, under a hidden parent: its copies are the rows.
 			GameObject goods = Part(go, "Child/ShopGoods", typeof(ShopGoods));

@@ -587,7 +587,7 @@ namespace StandInServer
 		void InitVip()
 		{
 			// VIPBenefitPopup.CbRequestBuyVIPGiftBox reads cash, then the boxes bought (their ids are
-			// their VIP levels). The box's goods go by post, which this stand-in does not send.
+			// their VIP levels). The box's goods go by post: a mail for each of its row's goods.
 			m_stub.RequestExShopBuyVIPGiftBox = (remote, ctx, giftId) =>
 			{
 				Account acc = Of(remote);
@@ -604,6 +604,14 @@ namespace StandInServer
 					acc.Vip._lsGiftBought.Add(giftId);
 					m.Write(acc.Info.iCash);
 					Epic.Marshaler.Write(m, acc.Vip._lsGiftBought);
+					List<NetPostData> posts = new List<NetPostData>();
+					List<int[]> goods = new List<int[]> { new[] { box.iRuby, box.iRuby_Quantity }, new[] { box.iGold, box.iGold_Quantity } };
+					for (int n = 2; n <= 26; ++n)
+						goods.Add(new[] { (int)typeof(VIPGiftBoxTbl).GetField("iReward" + n + "_ItemType").GetValue(box), (int)typeof(VIPGiftBoxTbl).GetField("iReward" + n + "_Quantity").GetValue(box) });
+					foreach (int[] g in goods)
+						if (g[0] > 0 && g[1] > 0)
+							posts.Add(acc.AddPost("VIP", "VIP gift box", (byte)(g[0] == Const.ITEM_TABLE_ID_GOLD ? GameEnum.ePostContents.eGold : g[0] == Const.ITEM_TABLE_ID_RUBY ? GameEnum.ePostContents.eGem : GameEnum.ePostContents.eItem), g[0], g[1], 7));
+					m_proxy.NotifyPostInfomation(remote, RmiContext.ReliableSend, posts);
 				}
 				m_proxy.ReplyExShopBuyVIPGiftBox(remote, RmiContext.ReliableSend, result, m.data);
 				return true;
