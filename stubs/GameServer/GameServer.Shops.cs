@@ -20,6 +20,8 @@ namespace StandInServer
 		const int FreeDrawHours = 24;
 		/// <summary>The all-round soul stone that RequestExMahon trades (MahonTradePopup's item 76).</summary>
 		const int AllRoundSoulStone = 76;
+		/// <summary>Days a VIP gift box's mails stand (as the stand-in's other mails), sent by "VIP".</summary>
+		const int GiftBoxMailDays = 7;
 
 		Dictionary<int, TotalShopTbl> m_totalShop;
 		Dictionary<int, DrawRulesTbl> m_drawRules;
@@ -610,7 +612,7 @@ namespace StandInServer
 						goods.Add(new[] { (int)typeof(VIPGiftBoxTbl).GetField("iReward" + n + "_ItemType").GetValue(box), (int)typeof(VIPGiftBoxTbl).GetField("iReward" + n + "_Quantity").GetValue(box) });
 					foreach (int[] g in goods)
 						if (g[0] > 0 && g[1] > 0)
-							posts.Add(acc.AddPost("VIP", "VIP gift box", (byte)(g[0] == Const.ITEM_TABLE_ID_GOLD ? GameEnum.ePostContents.eGold : g[0] == Const.ITEM_TABLE_ID_RUBY ? GameEnum.ePostContents.eGem : GameEnum.ePostContents.eItem), g[0], g[1], 7));
+							posts.Add(acc.AddPost("VIP", "VIP gift box", (byte)(g[0] == Const.ITEM_TABLE_ID_GOLD ? GameEnum.ePostContents.eGold : g[0] == Const.ITEM_TABLE_ID_RUBY ? GameEnum.ePostContents.eGem : GameEnum.ePostContents.eItem), g[0], g[1], GiftBoxMailDays));
 					m_proxy.NotifyPostInfomation(remote, RmiContext.ReliableSend, posts);
 				}
 				m_proxy.ReplyExShopBuyVIPGiftBox(remote, RmiContext.ReliableSend, result, m.data);
