@@ -34,13 +34,22 @@ namespace StandInServer
 			DateTime now = DateTime.Now, expire = now.AddDays(days);
 			NetPostData p = new NetPostData
 			{
-				_ServerID = NextPostId++, _Sender = sender, _StrMessage = message, _PostTempleteID = 1,
+				_ServerID = NextPostId++, _Sender = sender, _StrMessage = message, _PostTempleteID = Templete(contentsType),
 				_ContentsType = contentsType, _ContentsID = contentsId, _Amount = amount,
 				_ReceiveYear = (short)now.Year, _ReceiveMonth = (byte)now.Month, _ReceiveDay = (byte)now.Day, _ReceiveHour = (byte)now.Hour,
 				_ExpireYear = (short)expire.Year, _ExpireMonth = (byte)expire.Month, _ExpireDay = (byte)expire.Day, _ExpireHour = (byte)expire.Hour,
 			};
 			Posts.Add(p);
 			return p;
+		}
+
+		/// <summary>The PostTemplete row for the contents type (PostListItem shows the PostStr row of its id); 0, the mail's own message, without one.</summary>
+		static int Templete(byte contentsType)
+		{
+			PostTempleteTblMgr.PTR.Init();
+			foreach (PostTempleteTbl t in PostTempleteTblMgr.PTR.LISTS.Values)
+				if (t.iAttachContentsTy == contentsType) return t.i_id;
+			return 0;
 		}
 
 		public static DateTime Expiry(NetPostData p)
