@@ -51,7 +51,7 @@ public static partial class Views
 			});
 			Part(go, "FriendsCount/lbCount", typeof(UILabel));
 			foreach (string tab in new[] { "tabAccountFriends", "tabSnsFriends", "tabAddFriends", "tabRequestList" })
-				Part(go, "Tabs/" + tab, typeof(UIToggle));
+				Part<UIToggle>(go, "Tabs/" + tab).group = 41;
 			Part(go, "Base/spBgFade");
 			ReuseList(go, "Lists/ListAccountFriends/ReuseScrollView", item);
 			Part(go, "Lists/ListAccountFriends/btnGiftAll");
@@ -88,8 +88,9 @@ public static partial class Views
 			}
 			Part(go, "SelectFriend/lbFriend", typeof(UILabel));
 			Part(go, "SelectFriend/btnSelectFriend");
+			// The tabs are one group: the whisper tab is on until another tab is tapped.
 			foreach (string tab in new[] { "tabTotal", "tabCommon", "tabSystem", "tabWhisper", "tabGuild" })
-				Part(go, "Tabs/" + tab, typeof(UIToggle));
+				Part<UIToggle>(go, "Tabs/" + tab).group = 42;
 			Part(go, "Base/spBgFade");
 			Part(go, "btnSendMsg");
 		});
@@ -124,7 +125,7 @@ public static partial class Views
 			});
 			ReuseList(go, "ReuseScrollView", item);
 			foreach (string tab in new[] { "btnDaily", "btnWeek", "btnMon", "btnStory" })
-				Part(go, "Tabs/" + tab, typeof(UIToggle));
+				Part<UIToggle>(go, "Tabs/" + tab).group = 43;
 			for (int i = 1; i <= 4; i++)
 				Part(go, "ClearLabels/ClearCnt0" + i + "/lbCnt", typeof(UILabel));
 			GameObject reward = Part(go, "RewardViewPopup");
