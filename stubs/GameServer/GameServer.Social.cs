@@ -30,6 +30,14 @@ namespace StandInServer
 			TutorialTblMgr.PTR.Init();
 			ItemTblMgr.PTR.Init();
 			AttendanceTblMgr.PTR.Init();
+			// The rows a team's battle point is worked out from.
+			HeroTblMgr.PTR.Init();
+			MercenaryTblMgr.PTR.Init();
+			MercenaryGrowTblMgr.PTR.Init();
+			TransformerTblMgr.PTR.Init();
+			TransformerGrowTblMgr.PTR.Init();
+			SkillTblMgr.PTR.Init();
+			GrowVariableTblMgr.PTR.Init();
 			Account.SeedEvents(SeedPath, CouponEvents, Coupons, Events);
 
 			// Login and leave also tell the friends, and the login pushes what the client waits for.
@@ -111,12 +119,63 @@ namespace StandInServer
 		{
 			m.Write(a.Info.iAccountLv);
 			m.Write(RepHero(a));
-			m.Write(a.Info.iPower);
+			m.Write(TeamPower(a));
 			m.Write((short)a.LastSeen.Year);
 			m.Write((byte)a.LastSeen.Month);
 			m.Write((byte)a.LastSeen.Day);
 			m.Write((byte)a.LastSeen.Hour);
 			m.Write((byte)a.LastSeen.Minute);
+		}
+
+		/// <summary>The battle point of the account's story team (its first), as InfoMgr.GetTeamBattlePoint
+		/// works it out for the account popup: the hero (grade 0, its skill level-ups), the transformer over
+		/// the hero's stats (level 1, its row's grade), the first two mercenaries (their level and row's grade).</summary>
+		static int TeamPower(Account a)
+		{
+			TeamInfo team = a.Teams.Count > 0 ? a.Teams[0] : null;
+			if (team == null) return 0;
+			int total = 0;
+			HeroInfo hero = a.Heroes.Find(h => h.iServerId == team.iHero);
+			if (hero != null)
+			{
+				CalcStats(a, hero, hero.pEquip);
+				int skillLvUps = 0;
+				foreach (int id in new[] { hero.iSkill2Id, hero.iSkill3Id, hero.iSkill4Id, hero.iSkill5Id })
+				{
+					NetSkillData skill = a.Skills.Find(x => x.iTableID == id);
+					if (skill != null) skillLvUps += skill.iLevel - 1;
+				}
+				total += hero.pStats.GetBattlePoint(hero.iLv, 0, skillLvUps);
+			}
+			TransformerInfo trans = a.Transformers.Find(t => t.iServerId == team.iTransformer);
+			TransformerTbl tTbl = trans != null && hero != null ? TransformerTblMgr.PTR.Find(trans.iTableId) : null;
+			if (tTbl != null)
+			{
+				trans.CalculateStats(hero.pStats);
+				total += trans.pStats.GetBattlePoint(1, tTbl.iinfo_grade, 1);
+			}
+			for (int i = 0; i < 2 && i < team.lsMercenary.Count; i++)
+			{
+				MercenaryInfo merc = a.Mercenaries.Find(x => x.iServerId == team.lsMercenary[i]);
+				MercenaryTbl mTbl = merc != null ? MercenaryTblMgr.PTR.Find(merc.iTableId) : null;
+				if (mTbl == null) continue;
+				CalcStats(a, merc, merc.pEquip);
+				total += merc.pStats.GetBattlePoint(merc.iLv, mTbl.iinfo_grade, 1);
+			}
+			return total;
+		}
+
+		/// <summary>ActorInfo.CalculateStats with the worn items found among the account's own (the client
+		/// finds them in InfoMgr): level, enhancement, gear (a weapon in both hands once), passives.</summary>
+		static void CalcStats(Account a, ActorInfo actor, EquipInfo equip)
+		{
+			actor.UpdateBaseStats();
+			actor.UpdateStrengthStats();
+			StatsType st = actor.pStats.pEquip;
+			st.Clear();
+			foreach (int id in new[] { equip.iHelm, equip.iArmor, equip.iWeaponL, equip.iWeaponR != equip.iWeaponL ? equip.iWeaponR : 0 })
+				equip.EquipStats(a.Items.Find(x => id != 0 && x.iServerId == id), ref st);
+			actor.UpdatePassiveStats();
 		}
 
 		List<NetFriendRequestInfo> RequestsOf(Account acc)
@@ -128,7 +187,7 @@ namespace StandInServer
 				if (a == null) continue;
 				list.Add(new NetFriendRequestInfo
 				{
-					_Index = a.UserNo, _FriendNick = a.Nick, _Greetings = a.Info.sGreetings, _Atk = a.Info.iPower, _RepHeroTableID = RepHero(a),
+					_Index = a.UserNo, _FriendNick = a.Nick, _Greetings = a.Info.sGreetings, _Atk = TeamPower(a), _RepHeroTableID = RepHero(a),
 					_AccountLevel = a.Info.iAccountLv, _Year = (short)r.Value.Year, _Month = (byte)r.Value.Month, _Day = (byte)r.Value.Day,
 					_Hour = (byte)r.Value.Hour, _Minute = (byte)r.Value.Minute,
 				});
@@ -151,12 +210,16 @@ namespace StandInServer
 			{
 				Account f = ByNo(no);
 				HostID h = f != null ? HostOf(f) : HostID.HostID_None;
-				if (h == HostID.HostID_None) continue;
-				Message m = new Message();
-				m.Write(acc.Nick);
-				m.Write(connected);
-				m_proxy.NotifyFriendConnectionInfo(h, RmiContext.ReliableSend, m.data);
+				if (h != HostID.HostID_None) SendConnection(h, acc, connected);
 			}
+		}
+
+		void SendConnection(HostID to, Account acc, bool connected)
+		{
+			Message m = new Message();
+			m.Write(acc.Nick);
+			m.Write(connected);
+			m_proxy.NotifyFriendConnectionInfo(to, RmiContext.ReliableSend, m.data);
 		}
 
 		void InitFriends()
@@ -171,7 +234,7 @@ namespace StandInServer
 				return true;
 			};
 
-			// One notice a friend: int id, nick, greetings, then the profile.
+			// One notice a friend: int id, nick, greetings, then the profile; then whether the friend is online.
 			m_stub.RequestFriendInfomation = (remote, ctx, ids) =>
 			{
 				Account acc = Of(remote);
@@ -189,6 +252,8 @@ namespace StandInServer
 					m.Write(f.Info.sGreetings);
 					WriteProfile(m, f);
 					m_proxy.NotifyFriendInfomation(remote, RmiContext.ReliableSend, 0, m.data);
+					// A friend online is told after the notice: the client finds the friend by the nick it gave.
+					if (HostOf(f) != HostID.HostID_None) SendConnection(remote, f, true);
 				}
 				return true;
 			};
