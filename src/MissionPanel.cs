@@ -247,7 +247,6 @@ public class MissionListItem : UIReuseScrollViewCell
 
 		switch(type)
 		{
-			case MissionStateType.Complete:
 			case MissionStateType.Reward:		_btnReward.SetActive(true);
 				break;
             case MissionStateType.prograss:

@@ -194,9 +194,10 @@ namespace Game.Tests
 			Assert.Equal(gold + 500, InfoMgr.PTR._kAccountInfo.iGold);
 			Assert.NotNull(Program.Find(ROW + "btnCleared"));
 
-			// The level mission on the story tab rewards a package, which is opened at once.
+			// The level mission on the story tab, taken by take all, rewards a package, which is opened at once.
 			Click(MISSION + "Tabs/btnStory");
-			Click(ROW + "btnReward");
+			Assert.Null(Program.Find(MISSION + "btnTakeAll/spDim"));
+			Click(MISSION + "btnTakeAll");
 			Assert.True(Wait(() => InfoMgr.PTR._kAccountInfo.iGold == acc.Info.iGold && MissionMgr.PTR.GetResultMissionList(103) == MissionStateType.Cleared));
 			Assert.Null(acc.Items.Find(i => i.iTableID == 92));
 			Assert.Equal(acc.Items.Find(i => i.iTableID == 1).iCount, InfoMgr.PTR.GetItemInfoFromItemId(1).iCount);
