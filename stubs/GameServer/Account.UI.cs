@@ -1,5 +1,7 @@
 // Stand-in game server: an account's seeded theme treasures (kept in the battle area's ThemeStates)
-// and the item grants of the developer views.
+// and the item grants of the developer views; the server's event notice pages.
+using System.Collections.Generic;
+using System.IO;
 using System.Text.Json;
 
 namespace StandInServer
@@ -20,6 +22,13 @@ namespace StandInServer
 			item = new ItemInfo { iServerId = NextServerId++, iTableID = tableId, iCount = overlap ? amount : 1, iLv = 1 };
 			Items.Add(item);
 			return item;
+		}
+
+		/// <summary>The seed's event notice pages (their URLs, in the order they show).</summary>
+		public static void SeedNotices(string path, List<string> urls)
+		{
+			using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(path)))
+				foreach (JsonElement u in List(doc.RootElement, "eventNotices")) urls.Add(u.GetString());
 		}
 
 		partial void SeedUI(JsonElement a)

@@ -11,11 +11,12 @@ namespace StandInServer
 {
 	public partial class GameServer
 	{
-		/// <summary>The event notice pages RequestEventInfoURL answers with.</summary>
+		/// <summary>The event notice pages RequestEventInfoURL answers with (the seed's).</summary>
 		public readonly List<string> EventUrls = new List<string>();
 
 		partial void InitUI()
 		{
+			Account.SeedNotices(SeedPath, EventUrls);
 			// The item and treasure rows are loaded here, before any connection.
 			ItemTblMgr.PTR.Init();
 			StageTreasureRewardTblMgr.PTR.Init();

@@ -292,23 +292,18 @@ namespace Game.Tests
 		[Fact]
 		public void J8_EventNoticesShowBeforeTheAttendancePanel()
 		{
-			lock (Fx.Server.SyncRoot) Fx.Server.EventUrls.AddRange(new[] { "event/1.html", "event/2.html" });
-			try
-			{
-				Home();
-				Assert.True(Wait(() => Program.Find(MSG + "noticepanel") != null));
-				Assert.Contains(MSG + "noticepanel/lbUrl \"event/1.html\"", Program.Show());
-				Assert.Null(Program.Find(UI + "99.MenuPanel/LoginEventPanel"));
-				Program.Command("click " + MSG + "noticepanel/btnClose");
-				Assert.Contains(MSG + "noticepanel/lbUrl \"event/2.html\"", Program.Show());
-				Program.Command("click " + MSG + "noticepanel/btnClose");
-				Assert.Null(Program.Find(MSG + "noticepanel"));
-				Assert.NotNull(Program.Find(UI + "99.MenuPanel/LoginEventPanel"));
-			}
-			finally
-			{
-				lock (Fx.Server.SyncRoot) Fx.Server.EventUrls.Clear();
-			}
+			// The seed's event notices, at the start as the program makes it.
+			Program.StoreLogin("tester", "tester1");
+			Program.RegisterScenes();
+			Application.LoadLevel(Program.FIRST_SCENE);
+			Assert.True(Wait(() => Program.Find(MSG + "noticepanel") != null, 30f));
+			Assert.Contains(MSG + "noticepanel/lbUrl \"event/1.html\"", Program.Show());
+			Assert.Null(Program.Find(UI + "99.MenuPanel/LoginEventPanel"));
+			Program.Command("click " + MSG + "noticepanel/btnClose");
+			Assert.Contains(MSG + "noticepanel/lbUrl \"event/2.html\"", Program.Show());
+			Program.Command("click " + MSG + "noticepanel/btnClose");
+			Assert.Null(Program.Find(MSG + "noticepanel"));
+			Assert.NotNull(Program.Find(UI + "99.MenuPanel/LoginEventPanel"));
 		}
 
 		[Fact]
