@@ -381,8 +381,8 @@ public enum MissionStateType
     prograss,
     Complete,
     Cleared,
-    Reward,
     GoToMission,
+    Reward = Complete,
 }
 
 public enum MissionType

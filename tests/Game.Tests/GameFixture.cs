@@ -66,6 +66,9 @@ namespace Game.Tests
 			Program.RegisterScenes();
 			Application.LoadLevel(Program.FIRST_SCENE);
 			Assert.True(Wait(() => Application.loadedLevelName == "Lobby", 30f), "lobby not reached");
+			// The seed's event notices open over the lobby at each start; closed as the player closes them.
+			const string NOTICE = "LobbyNGUIRoot/Cam06.Message/noticepanel";
+			while (Wait(() => Program.Find(NOTICE) != null, 3f)) Program.Command("click " + NOTICE + "/btnClose");
 		}
 
 		/// <summary>Runs frames until the condition holds (at most 10 simulated seconds).</summary>
