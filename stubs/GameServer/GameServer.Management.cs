@@ -49,6 +49,23 @@ namespace StandInServer
 			return null;
 		}
 
+		/// <summary>An item's stats at its level and enchant, as the level-up and enchant screens preview them
+		/// (EquipInfo.CalcEquipStatus from its table row).</summary>
+		static void ItemStats(ItemInfo item)
+		{
+			DefineTblMgr.PTR.Init();
+			StatsType st = new StatsType();
+			new EquipInfo().CalcEquipStatus(item, item.iLv, item.iEnchant, ref st);
+			item.iHP = st.iHp;
+			item.iAttack_Physical = st.iPatk;
+			item.iAttack_Magic = st.iMatk;
+			item.iDefense_Physical = st.iPdef;
+			item.iDefense_Magic = st.iMdef;
+			item.fDodge = st.fDodge;
+			item.fCritical_Rate = st.fCriticalRatio;
+			item.fCritical_Damage = st.fCriticalDamage;
+		}
+
 		/// <summary>Gold for levels from+1 to target of an item, from the item level rows as ItemLvupView sums them.</summary>
 		static int LevelUpCost(ItemTbl item, int from, int target)
 		{
@@ -280,6 +297,7 @@ namespace StandInServer
 				if (result == 0)
 				{
 					item.iLv = targetLv;
+					ItemStats(item);
 					m.Write(acc.Info.iGold);
 					Epic.Marshaler.Write(m, item);
 				}
@@ -304,6 +322,7 @@ namespace StandInServer
 				{
 					TakeAll(acc, stones);
 					item.iEnchant++;
+					ItemStats(item);
 					m.Write(acc.Info.iGold);
 					Epic.Marshaler.Write(m, item);
 				}

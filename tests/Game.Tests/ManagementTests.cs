@@ -245,6 +245,29 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J19_TheWornArmoursLevelUpShowsItsPromisedFiguresOnTheHeroScreen()
+		{
+			lock (Fx.Server.SyncRoot) { ItemInfo armour = Tester.Items.Find(i => i.iServerId == 102); armour.iLv = 1; armour.iEnchant = 0; armour.iHP = 50; armour.iDefense_Physical = 10; }
+			SeededLobby();
+			Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btnInventory");
+			int hp = InfoMgr.PTR.PlayHero().pStats.pMax.iHp;
+			Pick(102);
+			Program.Command("click " + Inven + "ItemInfo/Buttons/btnLevelUp");
+			const string Lvup = "LobbyNGUIRoot/Cam06.Message/itemlvupview/";
+			string pdef = Text(Lvup + "Info/lbAfterStatus01"), itemHp = Text(Lvup + "Info/lbAfterStatus03");
+			Program.Command("click " + Lvup + "btnLevelUp");
+			Program.Command("click " + Lvup + "Base/spFadeBg");
+			Assert.Equal(pdef, Item(102).iDefense_Physical.ToString());
+			Assert.Equal(itemHp, Item(102).iHP.ToString());
+			Assert.True(Item(102).iHP > 50);
+
+			// The hero screen (the menu's hero button) counts the armour's new figures.
+			Program.Command("back");
+			Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btnHero");
+			Assert.Equal((hp - 50 + Item(102).iHP).ToString(), Text("LobbyNGUIRoot/Cam03.UI/teammgmt/HeroStatus/Status/Value/lbHealthPoint"));
+		}
+
+		[Fact]
 		public void J19_CombineMakesTheRowsNextGradeAndLimitsAreRefused()
 		{
 			for (int sid = 150; sid < 155; ++sid) Give(sid, 21130362);
