@@ -115,8 +115,9 @@ namespace StandInServer
 			}
 			foreach (JsonElement t in List(a, "transformers"))
 			{
+				// Numbered 1, 2 ... as TransformerWidget.CheckHavingTransformer looks them up (the teams name these).
 				TransformerInfo trans = new TransformerInfo();
-				trans.iServerId = I(t, "serverId");
+				trans.iServerId = acc.Transformers.Count + 1;
 				trans.iTableId = I(t, "tableId");
 				trans.iGrade = I(t, "grade", 1);
 				acc.Transformers.Add(trans);

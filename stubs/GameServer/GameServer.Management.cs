@@ -621,7 +621,7 @@ namespace StandInServer
 				Message m = new Message();
 				if (result == 0)
 				{
-					TransformerInfo trans = new TransformerInfo { iServerId = acc.NextServerId++, iTableId = transId, iGrade = TransRow(transId).iinfo_grade };
+					TransformerInfo trans = new TransformerInfo { iServerId = acc.Transformers.Count + 1, iTableId = transId, iGrade = TransRow(transId).iinfo_grade };
 					acc.Transformers.Add(trans);
 					m.Write(acc.Info.iCash);
 					Epic.Marshaler.Write(m, trans);

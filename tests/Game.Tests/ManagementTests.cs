@@ -373,7 +373,7 @@ namespace Game.Tests
 		{
 			TeamInfo story = Tester.Teams.Find(t => t.iIndex == NetData.UTYPE_INFO_TEAM.PVE), tower = Tester.Teams.Find(t => t.iIndex == NetData.UTYPE_INFO_TEAM.INFINITE);
 			lock (Fx.Server.SyncRoot)
-				if (!Tester.Transformers.Exists(t => t.iServerId == 302)) Tester.Transformers.Add(new TransformerInfo { iServerId = 302, iTableId = 21, iGrade = 1 });
+				if (!Tester.Transformers.Exists(t => t.iServerId == 2)) Tester.Transformers.Add(new TransformerInfo { iServerId = 2, iTableId = 21, iGrade = 1 });
 			const string Team = "LobbyNGUIRoot/Cam03.UI/teammanage/", List = "LobbyNGUIRoot/Cam06.Message/merclistpopup/";
 			try
 			{
@@ -427,9 +427,9 @@ namespace Game.Tests
 			{
 				lock (Fx.Server.SyncRoot)
 				{
-					story.iHero = 1; story.iTransformer = 301; story.lsMercenary[0] = 201; story.lsMercenary[1] = 202; story.lsTeamBuff[0] = 0;
+					story.iHero = 1; story.iTransformer = 1; story.lsMercenary[0] = 201; story.lsMercenary[1] = 202; story.lsTeamBuff[0] = 0;
 					tower.lsMercenary[0] = tower.lsMercenary[1] = 0;
-					Tester.Transformers.RemoveAll(t => t.iServerId == 302);
+					Tester.Transformers.RemoveAll(t => t.iServerId == 2);
 				}
 			}
 		}
@@ -557,13 +557,15 @@ namespace Game.Tests
 		[Fact]
 		public void J22_UnlockATransformerThenEnchantAndEvolveItFromItsDetail()
 		{
-			// Elizabeth (server id 301) one enchant below the maximum the evolution asks for.
-			lock (Fx.Server.SyncRoot) Tester.Transformers.Find(t => t.iServerId == 301).iEnchantLv = 4;
+			// Elizabeth at grade 4 (server id 1) one enchant below the maximum the evolution asks for.
+			lock (Fx.Server.SyncRoot) Tester.Transformers.Find(t => t.iServerId == 1).iEnchantLv = 4;
 			SeededLobby();
 			const string Manage = "LobbyNGUIRoot/Cam03.UI/transformermanagenew/";
 			const string Detail = "LobbyNGUIRoot/Cam03.UI/transformerdetailnew/";
 			Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btnTransformer");
-			Assert.Equal("Elizabeth", Text(Manage + "Stat/lbName"));
+			Assert.Equal("Elizabeth+", Text(Manage + "Stat/lbName"));
+			Assert.NotNull(Program.Find(Manage + "TransformerScrollView/Grid/Transformer1/Active"));
+			Assert.Null(Program.Find(Manage + "TransformerScrollView/Grid/Transformer1/Lock"));
 
 			// The locked Sonokong widget (table 21) is bought for its row's rubies.
 			int cash = InfoMgr.PTR._kAccountInfo.iCash;
@@ -574,10 +576,10 @@ namespace Game.Tests
 
 			// Elizabeth's detail, its upgrade button and the enchant popup: the grow row's gold and red stone
 			// (item 41, server id 131) for the step shown on the result popup and the detail.
-			TransformerGrowTbl grow = TransformerGrowTblMgr.PTR.Find(TransformerTblMgr.PTR.Find(11).iinfo_grow_table_id);
+			TransformerGrowTbl grow = TransformerGrowTblMgr.PTR.Find(TransformerTblMgr.PTR.Find(14).iinfo_grow_table_id);
 			int gold = InfoMgr.PTR._kAccountInfo.iGold, red = Item(131).iCount;
 			Program.Command("click " + Manage + "TransformerScrollView/Grid/Transformer1/spIcon");
-			Assert.Equal("Elizabeth", Text(Detail + "lbName"));
+			Assert.Equal("Elizabeth+", Text(Detail + "lbName"));
 			Program.Command("click " + Detail + "Buttons/btnUpgrade");
 			Program.Command("click LobbyNGUIRoot/Cam06.Message/transformerenchantpopup/btnEnchant");
 			Program.Command("wait 1");
@@ -588,19 +590,34 @@ namespace Game.Tests
 			Program.Command("click LobbyNGUIRoot/Cam06.Message/resultpopup/spTouchBg");
 			Program.Command("click LobbyNGUIRoot/Cam06.Message/transformerenchantpopup/spFadeBg");
 
-			// The evolution popup: the next row's gold and the marble powder (server id 132) for the next grade.
+			// The evolution popup: the next row's gold and the marble powder (server id 132) for the last grade.
 			gold = InfoMgr.PTR._kAccountInfo.iGold;
-			int marble = Item(132).iCount, next = TransformerTblMgr.PTR.Find(11).iinfo_next_id;
+			int marble = Item(132).iCount, next = TransformerTblMgr.PTR.Find(14).iinfo_next_id;
 			Program.Command("click " + Detail + "Buttons/btnEvolution");
 			Program.Command("click LobbyNGUIRoot/Cam06.Message/transformerevolutionpopup/btnEvolution");
 			Program.Command("wait 1");
-			Assert.Equal(next, Tester.Transformers.Find(t => t.iServerId == 301).iTableId);
-			Assert.Equal(next, InfoMgr.PTR.TransInfos.Values.First(t => t.iServerId == 301).iTableId);
+			Assert.Equal(next, Tester.Transformers.Find(t => t.iServerId == 1).iTableId);
+			Assert.Equal(next, InfoMgr.PTR.TransInfos.Values.First(t => t.iServerId == 1).iTableId);
 			Assert.Equal(gold - TransformerTblMgr.PTR.Find(next).iGradeUpNeedGold, InfoMgr.PTR._kAccountInfo.iGold);
-			Assert.Equal(marble - TransformerTblMgr.PTR.Find(11).imarble_amount_next, Tester.Items.Find(i => i.iServerId == 132).iCount);
-			// The new row is the last grade: evolving again only tells so.
-			Program.Command("click " + Detail + "Buttons/btnEvolution");
+			Assert.Equal(marble - TransformerTblMgr.PTR.Find(14).imarble_amount_next, Tester.Items.Find(i => i.iServerId == 132).iCount);
+			// The new row is the last grade: closing the result tells so.
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/resultpopup/spTouchBg");
 			Assert.Contains("\"" + Localize.Get("msg_notice_max_grade") + "\"", Program.Show());
+		}
+
+		[Fact]
+		public void J22_TheChampionsTransformerScreenListsItsTwoAsOwned()
+		{
+			const string Grid = "LobbyNGUIRoot/Cam03.UI/transformermanagenew/TransformerScrollView/Grid/";
+			EnterLobby("champion", "champion1");
+			Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btnTransformer");
+			// Elizabeth and Sonokong owned, the other two locked.
+			for (int i = 1; i <= 4; ++i)
+			{
+				Assert.Equal(i <= 2, Program.Find(Grid + "Transformer" + i + "/Active") != null);
+				Assert.Equal(i > 2, Program.Find(Grid + "Transformer" + i + "/Lock") != null);
+			}
+			Assert.Equal("Sonokong", Text(Grid + "Transformer2/lbName"));
 		}
 
 		[Fact]
