@@ -568,6 +568,18 @@ public static partial class Views
 			Parts(go, typeof(UILabel), "SalesMercenary/Price/lbPrice", "SalesMercenary/lbMessage");
 			Parts(go, null, "Buttons/btnCancel", "Buttons/btnSell");
 		});
+		// The bulk sale of free mercenaries (lobby key BundlingMerc, the list's bundling button): their grid of
+		// item slots, the nine picked slots, the count, price and sell button.
+		Prefab<BundlingMercPanel>("Prefab/UINew/BundlingMercPanel", (go, s) =>
+		{
+			Part(go, "ReuseScrollView", typeof(UIPanel), typeof(UIReuseScrollView));
+			Part<UIReuseGrid>(go, "ReuseScrollView/ReuseGrid").m_ScrollViewPrefab = (GameObject)Resources.Load("Prefab/UINew/ItemSlot");
+			for (int i = 1; i <= 9; ++i) Part(go, "BundlingItem/SelectedItems/Slot" + i);
+			Parts(go, typeof(UILabel), "BundlingItem/SelectedCount/lbValue", "BundlingItem/SellingPrice/lbValue");
+			Part(go, "BundlingItem/SellingPrice/lbValue/spIcon", typeof(UISprite));
+			Part(go, "BundlingItem/btnSell/spDim");
+			foreach (string tab in new[] { "tabHero", "tabTransformer", "tabTeam", "tabRebirth" }) Part(go, "Tabs/" + tab);
+		});
 		Prefab<MercenaryFusionPopup>("Prefab/UINew/MercenaryFusionPopup", (go, s) =>
 		{
 			Part(go, "MercInfo/ItemSlotPivot");

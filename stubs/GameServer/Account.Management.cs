@@ -1,5 +1,5 @@
-// Stand-in game server: the management part of an account's seed (worn gear, item stats, locked
-// team-buff slots).
+// Stand-in game server: the management part of an account's seed (worn gear, item stats, mercenaries'
+// enchant and skills, locked team-buff slots).
 using System.Text.Json;
 
 namespace StandInServer
@@ -25,6 +25,13 @@ namespace StandInServer
 				item.iHP = I(i, "hp");
 				item.iAttack_Physical = I(i, "patk");
 				item.iDefense_Physical = I(i, "pdef");
+			}
+			n = 0;
+			foreach (JsonElement m in List(a, "mercenaries"))
+			{
+				MercenaryInfo merc = Mercenaries[n++];
+				merc.iEnchantLv = I(m, "enchant");
+				GameServer.MercSkills(merc);
 			}
 			int open = I(a, "buffSlotsOpen", 3);
 			foreach (TeamInfo team in Teams)

@@ -16,6 +16,18 @@ namespace StandInServer
 		static ItemTbl ItemRow(int id) { ItemTblMgr.PTR.Init(); return ItemTblMgr.PTR.Find(id); }
 		static MercenaryTbl MercRow(int id) { MercenaryTblMgr.PTR.Init(); return MercenaryTblMgr.PTR.Find(id); }
 		internal static int MercAtk(int id) { MercenaryTbl row = MercRow(id); return row != null ? row.iskill_normak_attack : 0; }
+		/// <summary>A mercenary's skills as its table row names them, at level 1 until raised (MercenaryFusionPopup
+		/// reads the ids and levels; the levels are kept through an evolve).</summary>
+		internal static void MercSkills(MercenaryInfo merc)
+		{
+			MercenaryTbl row = MercRow(merc.iTableId);
+			if (row == null) return;
+			merc.iSkillAtkId = row.iskill_normak_attack;
+			merc.iSkillUserActive = row.iskill_user_active;
+			merc.iSkillAutoActive = row.iskill_auto_active;
+			if (merc.iSkillUserActive != 0 && merc.iSkillUserActiveLv == 0) merc.iSkillUserActiveLv = 1;
+			if (merc.iSkillAutoActive != 0 && merc.iSkillAutoActiveLv == 0) merc.iSkillAutoActiveLv = 1;
+		}
 		static TransformerTbl TransRow(int id) { TransformerTblMgr.PTR.Init(); return TransformerTblMgr.PTR.Find(id); }
 
 		static int PotionExp(int potion) { return potion == (int)PotionType.ExpMax ? 1000 : potion == (int)PotionType.ExpMedium ? 500 : 100; }
@@ -480,7 +492,8 @@ namespace StandInServer
 				if (result == 0)
 				{
 					Take(acc, piece, rule.Value);
-					MercenaryInfo merc = new MercenaryInfo { iServerId = acc.NextServerId++, iTableId = mercTblId, iBaseId = row.iinfo_base_id, iGrade = row.iinfo_grade, iSkillAtkId = row.iskill_normak_attack };
+					MercenaryInfo merc = new MercenaryInfo { iServerId = acc.NextServerId++, iTableId = mercTblId, iBaseId = row.iinfo_base_id, iGrade = row.iinfo_grade };
+					MercSkills(merc);
 					acc.Mercenaries.Add(merc);
 					m.Write((byte)1);
 					Epic.Marshaler.Write(m, piece);
@@ -550,7 +563,7 @@ namespace StandInServer
 					ItemInfo stone = acc.Items.Find(i => i.iTableID == row.iEvoStoneId);
 					ItemInfo record = stone == null ? new ItemInfo() : new ItemInfo { iServerId = stone.iServerId, iTableID = stone.iTableID, iCount = Take(acc, stone, row.iinfo_need_mahon) };
 					merc.iTableId = next.i_id;
-					merc.iSkillAtkId = next.iskill_normak_attack;
+					MercSkills(merc);
 					merc.iGrade = next.iinfo_grade;
 					merc.iLv = 1;
 					merc.iExp = 0;
