@@ -569,9 +569,10 @@ public static partial class Views
 			Parts(go, null, "Buttons/btnCancel", "Buttons/btnSell");
 		});
 		// The bulk sale of free mercenaries (lobby key BundlingMerc, the list's bundling button): their grid of
-		// item slots, the nine picked slots, the count, price and sell button.
+		// item slots, the nine picked slots, the count, price and sell button, and its check popup.
 		Prefab<BundlingMercPanel>("Prefab/UINew/BundlingMercPanel", (go, s) =>
 		{
+			Set(s, "m_pSelectedMercInfo", new MercenaryInfo()); // a serializable class field: the editor holds an empty one
 			Part(go, "ReuseScrollView", typeof(UIPanel), typeof(UIReuseScrollView));
 			Part<UIReuseGrid>(go, "ReuseScrollView/ReuseGrid").m_ScrollViewPrefab = (GameObject)Resources.Load("Prefab/UINew/ItemSlot");
 			for (int i = 1; i <= 9; ++i) Part(go, "BundlingItem/SelectedItems/Slot" + i);
@@ -579,6 +580,12 @@ public static partial class Views
 			Part(go, "BundlingItem/SellingPrice/lbValue/spIcon", typeof(UISprite));
 			Part(go, "BundlingItem/btnSell/spDim");
 			foreach (string tab in new[] { "tabHero", "tabTransformer", "tabTeam", "tabRebirth" }) Part(go, "Tabs/" + tab);
+		});
+		// The bulk sale's check (its sell button, and the warning page's OK for a high grade).
+		Prefab<CheckSellingPopup>("Prefab/UINew/CheckSellingPopup", (go, s) =>
+		{
+			Parts(go, typeof(UILabel), "Base/lbTitle", "SellingMsg/lbMessage", "SellingMsg/lbPrice", "WarningMsg/lbMessage");
+			Parts(go, null, "Buttons/btnCancel", "Buttons/btnSell", "Buttons/btnOk");
 		});
 		Prefab<MercenaryFusionPopup>("Prefab/UINew/MercenaryFusionPopup", (go, s) =>
 		{

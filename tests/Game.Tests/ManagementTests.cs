@@ -510,6 +510,35 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J21_BulkSaleOfTwoFreeMercenariesAtTheirTablePrices()
+		{
+			lock (Fx.Server.SyncRoot)
+				foreach (int sid in new[] { 250, 251 })
+					if (!Tester.Mercenaries.Exists(m => m.iServerId == sid)) Tester.Mercenaries.Add(new MercenaryInfo { iServerId = sid, iTableId = 102, iGrade = 1, iLv = 1 });
+			SeededLobby();
+			const string Bulk = "LobbyNGUIRoot/Cam03.UI/bundlingmercpanel/";
+			Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btnMercenary");
+			Program.Command("click " + Merc + "merclistview/MercCount/btnBundling");
+			// The team's two are not offered; the two free priests are picked.
+			int n = 0;
+			foreach (ItemSlot slot in Program.Find(Bulk + "ReuseScrollView/ReuseGrid").GetComponentsInChildren<ItemSlot>())
+			{
+				Assert.DoesNotContain(slot.GetMercenaryInfo().iServerId, new[] { 201, 202 });
+				++n;
+				if (slot.GetMercenaryInfo().iServerId == 250 || slot.GetMercenaryInfo().iServerId == 251) Program.Command("click " + Bulk + "ReuseScrollView/ReuseGrid/ItemSlot(Clone)" + (n > 1 ? "#" + n : ""));
+			}
+			int price = 2 * MercenaryTblMgr.PTR.Find(102).iSell_price, gold = InfoMgr.PTR._kAccountInfo.iGold;
+			Assert.Equal("2/9", Text(Bulk + "BundlingItem/SelectedCount/lbValue"));
+			Assert.Equal(price.ToString(), Text(Bulk + "BundlingItem/SellingPrice/lbValue"));
+			Program.Command("click " + Bulk + "BundlingItem/btnSell");
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/checksellingpopup/Buttons/btnSell");
+			Assert.Equal(gold + price, InfoMgr.PTR._kAccountInfo.iGold);
+			Assert.Equal(Tester.Info.iGold, InfoMgr.PTR._kAccountInfo.iGold);
+			Assert.DoesNotContain(Tester.Mercenaries, m => m.iServerId == 250 || m.iServerId == 251);
+			Assert.Equal("0/9", Text(Bulk + "BundlingItem/SelectedCount/lbValue"));
+		}
+
+		[Fact]
 		public void J19_ExpPotionFromTheDetailThenMercenarySlotsUntilTheRubiesRunOut()
 		{
 			// The swordsman at level 1 (stage clears give team mercenaries exp); the seed's big exp potions (item 4, server id 105).
