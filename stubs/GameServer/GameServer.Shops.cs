@@ -171,7 +171,7 @@ namespace StandInServer
 			MercenaryInfo merc = new MercenaryInfo();
 			merc.iServerId = acc.NextServerId++;
 			merc.iTableId = tableId;
-			merc.iSkillAtkId = MercAtk(tableId);
+			MercSkills(merc);
 			merc.iGrade = 1;
 			merc.iLv = 1;
 			acc.Mercenaries.Add(merc);

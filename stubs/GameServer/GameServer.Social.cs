@@ -721,7 +721,8 @@ namespace StandInServer
 				Message m = new Message();
 				if (result == 0)
 				{
-					MercenaryInfo merc = new MercenaryInfo { iServerId = acc.NextServerId++, iTableId = tbl.iRewardMecernary, iBaseId = tbl.iRewardMecernary, iGrade = 1, iLv = 1, iSkillAtkId = MercAtk(tbl.iRewardMecernary) };
+					MercenaryInfo merc = new MercenaryInfo { iServerId = acc.NextServerId++, iTableId = tbl.iRewardMecernary, iBaseId = tbl.iRewardMecernary, iGrade = 1, iLv = 1 };
+					MercSkills(merc);
 					acc.Mercenaries.Add(merc);
 					ItemInfo item = tbl.iRewardItem_01 != 0 ? Give(acc, tbl.iRewardItem_01, tbl.iRewardItem_01_Quantity) : null;
 					m.Write(id);
