@@ -172,11 +172,26 @@ public static class Program
 				if ((go = Await(path)) == null) return "no active object at " + path + "\n";
 				if (Covered()) return "the loading overlay covers the screen\n";
 				// As the event camera sends a tap: press, release, click.
-				UICamera.currentTouchID = -1;
-				UICamera.currentTouch = UICamera.GetTouch(-1);
+				Touch(go);
 				go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
 				go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
 				go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+				break;
+			case "drag":
+				// PATH may hold spaces: the last three words are the offset and the time.
+				string[] d = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+				float dx = 0, dy = 0, held = 0;
+				System.Globalization.CultureInfo inv = System.Globalization.CultureInfo.InvariantCulture;
+				if (d.Length < 5 || !float.TryParse(d[d.Length - 3], System.Globalization.NumberStyles.Float, inv, out dx) || !float.TryParse(d[d.Length - 2], System.Globalization.NumberStyles.Float, inv, out dy)
+					|| !float.TryParse(d[d.Length - 1], System.Globalization.NumberStyles.Float, inv, out held)) return "usage: drag PATH DX DY SECONDS\n";
+				string dragPath = string.Join(" ", d, 1, d.Length - 4);
+				if ((go = Await(dragPath)) == null) return "no active object at " + dragPath + "\n";
+				// As the event camera sends a drag: the press, the move by the offset (in pixels), the touch held, the release.
+				Touch(go);
+				go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+				go.SendMessage("OnDrag", new Vector2(dx, dy), SendMessageOptions.DontRequireReceiver);
+				Host.RunUntil(() => false, held);
+				if (go != null) go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
 				break;
 			case "type":
 				if (words.Length < 2) return "usage: type PATH TEXT\n";
@@ -195,10 +210,20 @@ public static class Program
 				output = Show();
 				break;
 			default:
-				return "unknown command: " + words[0] + " (click, type, back, wait, show, quit)\n";
+				return "unknown command: " + words[0] + " (click, drag, type, back, wait, show, quit)\n";
 		}
 		Host.RunUntil(() => false, 0.5f);
 		return output;
+	}
+
+	// What the event camera sets before it sends a touch to go: the touch (the mouse's, id -1) and the camera
+	// that draws go (the event camera above it, as NGUI picks it by go's layer).
+	static void Touch(GameObject go)
+	{
+		UICamera.currentTouchID = -1;
+		UICamera.currentTouch = UICamera.GetTouch(-1);
+		UICamera ev = go.GetComponentInParent<UICamera>();
+		UICamera.currentCamera = ev != null ? ev.GetComponent<Camera>() : UICamera.mainCamera;
 	}
 
 	/// <summary>Each active object under the UI roots with its path; labels with their text, inputs with

@@ -37,6 +37,11 @@ public static partial class Views
 			HashSet<string> randoms = new HashSet<string>();
 			foreach (EnemyTbl t in EnemyTblMgr.PTR.LISTS.Values) if (t.iinfo_grade == 3 || t.iinfo_grade == 4) randoms.Add(t.srPrefab);
 			foreach (HeroTbl t in HeroTblMgr.PTR.LISTS.Values) add(t.srPrefab, t.iskill_atk);
+			// A hero's skills (its row's, which the stand-in makes it carry and own): a blank clip each.
+			Dictionary<string, int[]> heroSkills = new Dictionary<string, int[]>();
+			foreach (HeroTbl t in HeroTblMgr.PTR.LISTS.Values)
+				heroSkills[t.srPrefab] = new[] { t.iskill_id_1, t.iskill_id_2, t.iskill_id_3, t.iskill_id_4, t.iskill_id_5, t.iown_skill_2, t.iown_skill_3, t.iown_skill_4,
+					t.iown_skill_5, t.iown_skill_6, t.iown_skill_7, t.iown_skill_8, t.iown_skill_9, t.iown_skill_10 };
 			foreach (MercenaryTbl t in MercenaryTblMgr.PTR.LISTS.Values) add(t.srPrefab, t.iskill_normak_attack);
 			foreach (TransformerTbl t in TransformerTblMgr.PTR.LISTS.Values) add(t.srPrefab, t.iBasic_skill_table_id);
 			foreach (KeyValuePair<string, List<int>> model in attacks)
@@ -62,6 +67,14 @@ public static partial class Views
 						ani.AddClip(hit.AnimClip, hit.AnimClip.name);
 						skills.ls.Add(hit);
 					}
+					if (heroSkills.ContainsKey(model.Key))
+						foreach (int id in heroSkills[model.Key])
+							if (SkillTblMgr.PTR.Find(id) != null && skills.ls.Find(x => x.iTblId == id) == null)
+							{
+								SkillInfo skill = new SkillInfo { iTblId = id, AnimClip = new AnimationClip { name = "SKILL" + id, length = 1f } };
+								ani.AddClip(skill.AnimClip, skill.AnimClip.name);
+								skills.ls.Add(skill);
+							}
 					if (model.Value.Count > 0)
 					{
 						BoxCollider weapon = Part<BoxCollider>(go, "Model/WEAPONR_COLL");

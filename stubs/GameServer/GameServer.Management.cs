@@ -397,6 +397,7 @@ namespace StandInServer
 				if (result == 0 && acc.Heroes.Exists(h => h.iTableId == heroId)) result = (int)eSE_TYPE.eSE_NewHeroAddFailed;
 				else if (result == 0 && !Spend(acc, 0, NewHeroRuby)) result = (int)eSE_TYPE.eSE_NewHeroFailed_LimitCash;
 				if (result == 0) acc.Heroes.Add(new HeroInfo { iServerId = heroId, iTableId = heroId });
+				if (result == 0) acc.TakeRowSkills(acc.Heroes[acc.Heroes.Count - 1]);
 				m_proxy.ReplyHeroNew(remote, RmiContext.ReliableSend, result, acc != null ? acc.Info.iCash : 0, acc != null ? acc.Heroes : new List<HeroInfo>());
 				return true;
 			};

@@ -741,5 +741,34 @@ namespace Game.Tests
 			mon.pStats.iHp = 1;
 			Assert.True(Wait(() => Program.Find(CLEAR + "Buttons/btnWorldmap") != null, 20f), Program.Show());
 		}
+
+		[Fact]
+		public void J11_ByHandTheJoystickWalksTheHeroAndItsButtonsStrikeToTheClear()
+		{
+			const string RB = "ingameui/Camera/WidgetPanel/AncRB/";
+			Enemy mon = EnterStage();
+			Assert.True(Wait(() => !StageMgr.PTR.GetGameStart(), 10f), "the stage's title still shows");
+			Hero hero = TeamMgr.PTR.GetHero();
+			// The hero carries its Hero row's skills: the attack button and the skill buttons show.
+			string screen = Program.Show();
+			Assert.Contains(RB + "ButtonMain\n", screen);
+			Assert.Contains(RB + "ButtonSkill2\n", screen);
+			Assert.False(TeamMgr.PTR.bIsAutoBattle);
+			// The joystick held right for a second: the hero walks right.
+			float x = hero.transform.position.x;
+			Program.Command("drag ingameui/Camera/JoystickPanel/JoystickHandler 40 0 1");
+			Assert.True(hero.transform.position.x > x + 0.5f, "the hero stayed at " + hero.transform.position);
+
+			// With the mercenaries kept back, the hero walks back to the monster; a skill button and taps on the
+			// attack button clear the stage.
+			TeamMgr.PTR.SwitchMercenaryAi(false);
+			Program.Command("drag ingameui/Camera/JoystickPanel/JoystickHandler -40 0 1");
+			Program.Command("click " + RB + "ButtonSkill2");
+			Assert.True(Wait(() => Program.Find(RB + "ButtonSkill2/Cooltime") != null, 2f), "the skill's cooldown never started");
+			for (int i = 0; i < 30 && Program.Find(CLEAR + "Buttons/btnWorldmap") == null; i++) Program.Command("click " + RB + "ButtonMain");
+			Assert.True(Wait(() => Program.Find(CLEAR + "Buttons/btnWorldmap") != null, 10f), Program.Show());
+			Assert.Equal(0, mon.pStats.iHp);
+			Assert.NotEqual(StateType.DEATH, hero._eState);
+		}
 	}
 }
