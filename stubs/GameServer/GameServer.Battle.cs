@@ -94,24 +94,8 @@ namespace StandInServer
 
 			m_stub.RequestDailyPlayStart = (remote, ctx, stageId) =>
 			{
-				Account acc = Of(remote);
-				StageTbl st = _Stage(stageId);
-				int result = Result(acc);
-				if (result == 0 && (st == null || st.itheme != 0)) result = (int)eSE_TYPE.eSE_Daily_TargetStageNotFound;
-				else if (result == 0 && st.ilimit_daily_count > 0 && acc.Daily.byDailyEnterClearCnt >= st.ilimit_daily_count)
-					result = (int)(stageId == 1001 ? eSE_TYPE.eSE_Daily_UseCount_GoldTypeLimitCount : eSE_TYPE.eSE_Daily_UseCount_ExpTypeLimitCount);
-				else if (result == 0 && acc.Info.iStamina < st.ineed_stamina) result = (int)eSE_TYPE.eSE_Daily_LimitStamina;
-				Message m = new Message();
-				if (result == 0)
-				{
-					acc.Info.iStamina -= st.ineed_stamina;
-					acc.Daily.byTodayDailyDungeonCnt = ++acc.Daily.byDailyEnterClearCnt;
-					m.Write(acc.Daily.byDailyEnterClearCnt);
-					m.Write(acc.Info.iStamina);
-					m.Write(0);
-					m.Write(acc.Info.iPlayPoint);
-				}
-				m_proxy.ReplyDailyPlayStart(remote, RmiContext.ReliableSend, result, m.data);
+				int result; ByteArray p = _DailyStart(Of(remote), stageId, out result);
+				m_proxy.ReplyDailyPlayStart(remote, RmiContext.ReliableSend, result, p);
 				return true;
 			};
 
@@ -119,6 +103,13 @@ namespace StandInServer
 			{
 				Account acc = Of(remote);
 				StageTbl st = _Stage(stageId);
+				// A daily dungeon's replay (its clear popup) asks here: it starts as the daily start does.
+				if (st != null && st.itheme == 0)
+				{
+					int daily; ByteArray p = _DailyStart(acc, stageId, out daily);
+					m_proxy.ReplySpecialPlayStart(remote, RmiContext.ReliableSend, daily, p);
+					return true;
+				}
 				int result = Result(acc);
 				if (result == 0 && (st == null || !WorldmapManager.IsSpecialStageId(stageId))) result = (int)eSE_TYPE.eSE_Special_TargetStageNotFound;
 				else if (result == 0 && st.ilimit_daily_count > 0 && _SpecialCount(acc, st) >= st.ilimit_daily_count) result = (int)eSE_TYPE.eSE_Special_UseCount_LimitCount;
@@ -131,6 +122,10 @@ namespace StandInServer
 					if (WorldmapManager.IsHighSpecialDungeon(stageId)) t.iSpecialHighDungeonCnt++;
 					else t.iSpecialLowDungeonCnt++;
 					m.Write((byte)_SpecialCount(acc, st));
+					// The clear popup's replay reads on: the stamina, its recovery time and the play points.
+					m.Write(acc.Info.iStamina);
+					m.Write(0);
+					m.Write(acc.Info.iPlayPoint);
 				}
 				m_proxy.ReplySpecialPlayStart(remote, RmiContext.ReliableSend, result, m.data);
 				return true;
@@ -155,6 +150,28 @@ namespace StandInServer
 		{
 			StageTblMgr.PTR.Init();
 			return StageTblMgr.PTR.Find(stageId);
+		}
+
+		/// <summary>A daily dungeon's start: its row's count a day and stamina; the reply's packet.</summary>
+		ByteArray _DailyStart(Account acc, int stageId, out int result)
+		{
+			StageTbl st = _Stage(stageId);
+			result = Result(acc);
+			if (result == 0 && (st == null || st.itheme != 0)) result = (int)eSE_TYPE.eSE_Daily_TargetStageNotFound;
+			else if (result == 0 && st.ilimit_daily_count > 0 && acc.Daily.byDailyEnterClearCnt >= st.ilimit_daily_count)
+				result = (int)(stageId == 1001 ? eSE_TYPE.eSE_Daily_UseCount_GoldTypeLimitCount : eSE_TYPE.eSE_Daily_UseCount_ExpTypeLimitCount);
+			else if (result == 0 && acc.Info.iStamina < st.ineed_stamina) result = (int)eSE_TYPE.eSE_Daily_LimitStamina;
+			Message m = new Message();
+			if (result == 0)
+			{
+				acc.Info.iStamina -= st.ineed_stamina;
+				acc.Daily.byTodayDailyDungeonCnt = ++acc.Daily.byDailyEnterClearCnt;
+				m.Write(acc.Daily.byDailyEnterClearCnt);
+				m.Write(acc.Info.iStamina);
+				m.Write(0);
+				m.Write(acc.Info.iPlayPoint);
+			}
+			return m.data;
 		}
 
 		static int _SpecialCount(Account acc, StageTbl st)

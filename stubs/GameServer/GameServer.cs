@@ -157,6 +157,8 @@ namespace StandInServer
 			m_stub.RequestUserGetDailyCount = (remote, ctx) =>
 			{
 				Account acc = Of(remote);
+				// Today's daily dungeon, as LobbyDailyDungeon's eDailyDungeon counts the days: Sunday 1 to Saturday 7.
+				if (acc != null) acc.Daily.byTodayDailyDungeonType = (byte)((int)DateTime.Today.DayOfWeek + 1);
 				m_proxy.ReplyUserGetDailyCount(remote, RmiContext.ReliableSend, Result(acc), acc != null ? acc.Daily : new NetDailyInfoData());
 				return true;
 			};
