@@ -295,8 +295,8 @@ namespace Game.Tests
 			Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btnHero");
 			Program.Command("click LobbyNGUIRoot/Cam03.UI/teammgmt/HeroStatus/Buttons/btnSkill");
 			string list = Program.Show();
-			// The hero's first skill heads the list, then the tester's two skills.
-			Assert.Equal(3, Program.Find("LobbyNGUIRoot/Cam06.Message/heroskillmanager/HeroSkillLevelUp/ScrollView/Grid").transform.childCount);
+			// The hero's first skill heads the list, then the six skills the hero's row gives the tester.
+			Assert.Equal(7, Program.Find("LobbyNGUIRoot/Cam06.Message/heroskillmanager/HeroSkillLevelUp/ScrollView/Grid").transform.childCount);
 			Assert.Contains("skilllevelupwidget#2/lbPrice \"" + HeroSkillManager.GetSkillLevelUpCost(new NetSkillData { iTableID = 10011, iLevel = 2 }) + "\"", list);
 
 			// The row's upgrade button, then the popup's OK: the row's level and the top bar's gold change.
