@@ -508,10 +508,10 @@ public enum PvpRankType
 
 public enum PvpResult
 {
-    NONE,
-    WIN,
-    LOSE,
-    TIME_OVER,
+    NONE = -1,
+    WIN = 1,
+    LOSE = 0,
+    TIME_OVER = 2,
 }
 
 public enum PvpSquadType

@@ -7,7 +7,7 @@ namespace StandInServer
 {
 	public partial class GameServer
 	{
-		const int SEASON = 7 * 86400, PVP_STAMINA_MAX = 5, PVP_RECOVERY = 1800, PVP_WIN = 20, PVP_LOSS = 10;
+		const int SEASON = 7 * 86400, PVP_STAMINA_MAX = 5, PVP_RECOVERY = 1800, PVP_WIN = 10, PVP_LOSS = 10;
 		const int MODE_STAMINA = 6, BOSS_HP = 100000, INF_TOP = 100, FARM_REFRESH = 600, FARM_RUBY = 5, FARM_BUY_CASH = 50, FARM_CASH_ATTACKS = 4;
 		static readonly int[] FarmMapTime = { 0, 3600, 7200, 14400 }, FarmMapGold = { 0, 1000, 2000, 4000 };
 		// Rank rewards: rank n takes the n-th rank reward row (itype 1) of PvpReward / WorldBossReward, the
@@ -466,7 +466,7 @@ namespace StandInServer
 				return true;
 			};
 
-			// A cleared floor scores ten points a floor number, pays 100 gold a floor and opens the next one.
+			// A cleared floor scores ten points a floor number, pays 100 gold a floor (no exp) and opens the next one.
 			m_stub.RequestInfinityClear = (remote, ctx, floor) =>
 			{
 				Account acc = Of(remote);
@@ -486,7 +486,7 @@ namespace StandInServer
 					data = Pack(m =>
 					{
 						m.Write(acc.Info.iAccountLv);
-						m.Write(acc.Info.iAccountExp);
+						m.Write(0);
 						m.Write(acc.Info.iGold);
 						Epic.Marshaler.Write(m, new List<ItemInfo> { new ItemInfo { iTableID = (int)eITEM.GOLD, iCount = floor * 100 } });
 						Epic.Marshaler.Write(m, hero);
@@ -746,9 +746,10 @@ namespace StandInServer
 				return true;
 			};
 
-			// 1 won, 2 lost. A win takes a tenth of the target map's gold and FARM_RUBY rubies. Both logs get the
-			// plunder (the attacker's won/lost, the target's defence lost/won); a won one pushes the target,
-			// when online, NotifyFarmRevenge naming the attacker with the id of its log entry.
+			// 1 won, 2 lost. A win takes fPlunderGold percent of iRewardGold of the attacker's map row (as
+			// FarmVictoryRewardPopup shows it) and FARM_RUBY rubies. Both logs get the plunder (the attacker's
+			// won/lost, the target's defence lost/won); a won one pushes the target, when online,
+			// NotifyFarmRevenge naming the attacker with the id of its log entry, its revenge open (result 0).
 			m_stub.RequestFarmPlunderResult = (remote, ctx, res) =>
 			{
 				Account acc = Of(remote);
@@ -762,12 +763,14 @@ namespace StandInServer
 					bool win = res == (byte)NetFarmPlunderInfo.RESULT.SUCCESS;
 					target._Result = win ? 1 : 2;
 					acc.FarmPlunderTarget = 0;
-					NetFarmPlunderInfo attacker = FarmView(acc, ++m_farmLogId, target._Result);
+					NetFarmPlunderInfo attacker = FarmView(acc, ++m_farmLogId, 0);
 					owner.FarmLogs.Insert(0, FarmLog(m_farmLogId, acc, attacker, win ? FarmBattleRecordItem.BattleResult.DEF_LOSE : FarmBattleRecordItem.BattleResult.DEF_WIN, win));
 					acc.FarmLogs.Insert(0, FarmLog(++m_farmLogId, owner, FarmView(owner, 0, 0), win ? FarmBattleRecordItem.BattleResult.ATK_WIN : FarmBattleRecordItem.BattleResult.ATK_LOSE, win));
 					if (win)
 					{
-						int gold = FarmMapGold[owner.Farm._MapID] / 10;
+						FarmMapDataTblMgr.PTR.Init();
+						FarmMapDataTbl row = FarmMapDataTblMgr.PTR.Find(acc.Farm._MapID);
+						int gold = (int)((row.fPlunderGold / 100f) * row.iRewardGold);
 						acc.Farm._WinCnt++;
 						acc.Farm._RubyGain += FARM_RUBY;
 						acc.FarmPlunderGold += gold;

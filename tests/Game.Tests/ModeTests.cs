@@ -109,6 +109,54 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J29_PvpFightLostShowsTheLossPictureAndItsPointsThenTheNewScoreOnThePvpPanel()
+		{
+			// No seeded team beats champion's: Farmer, level with it in score, fights with a weapon that outdoes it
+			// (the client reads a PvP rival's gear by server id from its own inventory, so champion holds it too).
+			Account champion = Server("champion"), farmer = Server("farmer");
+			ItemInfo weapon = new ItemInfo { iServerId = 9029, iTableID = 23130364, iCount = 1, iHP = 100000, iAttack_Physical = 100000 };
+			lock (Fx.Server.SyncRoot)
+			{
+				farmer.Items.Add(weapon);
+				champion.Items.Add(weapon);
+				farmer.Heroes[0].pEquip.iWeaponR = weapon.iServerId;
+				champion.PvpScore = farmer.PvpScore;
+			}
+			try
+			{
+				EnterLobby("champion", "champion1");
+				Stadium("btnPvp");
+				Assert.True(Shows(UI + "pvppanelnew/Buttons/btnStartGame"));
+				int listed = InfoMgr.PTR._vecPvPEnemyList.FindIndex(e => e.srAccount == "Farmer");
+				Assert.InRange(listed, 0, 2);
+				Click(UI + "pvppanelnew/UserPvpInfos/UserList/PvpUserInfo" + (listed + 1));
+				Click(UI + "pvppanelnew/Buttons/btnStartGame");
+				Click(MSG + "teamcheckpopup/Buttons/btnStartPvp");
+				Assert.True(Wait(() => Application.loadedLevelName == "StagePvP", 20f));
+				// Champion's side falls: the loss picture, and the score less the stand-in's PVP_LOSS (10), as the panel shows it.
+				int score = champion.PvpScore, loses = champion.PvpLose;
+				Assert.True(Wait(() => Program.Find("pvpingameui/Camera/PvpResultPanel/spLose") != null, 90f), Program.Show());
+				Assert.Null(Program.Find("pvpingameui/Camera/PvpResultPanel/spTimeOver"));
+				Assert.True(Wait(() => champion.PvpLose == loses + 1, 20f));
+				Assert.Equal(score - 10, champion.PvpScore);
+				Assert.True(Shows(Quoted("pvpingameui/Camera/PvpResultPanel/lbPvpPointValue", "[EEEEEE]" + (score - 10) + "[-] [CA1D1D](-10)[-]")));
+				// Ok: back to the PvP panel with the new score.
+				Click("pvpingameui/Camera/PvpResultPanel/btnOk");
+				Assert.True(Wait(() => Application.loadedLevelName == "Lobby", 20f));
+				Assert.True(Shows(Quoted(UI + "pvppanelnew/MyPvpInfo/lbScore", score - 10)));
+			}
+			finally
+			{
+				lock (Fx.Server.SyncRoot)
+				{
+					farmer.Heroes[0].pEquip.iWeaponR = 0;
+					farmer.Items.Remove(weapon);
+					champion.Items.Remove(weapon);
+				}
+			}
+		}
+
+		[Fact]
 		public void J29_PvpGivenUpFromItsOptionPanelCountsALossAndReturnsToThePvpPanel()
 		{
 			EnterLobby("champion", "champion1");
