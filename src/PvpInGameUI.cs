@@ -147,7 +147,7 @@ public class PvpInGameUI : BaseIngameUI
     /// <param name="result">결과</param>
     public void SmPvpResult(PvpResult result)
     {
-        // Passed as the enum's integer value, so ShowResult depends on the PvpResult member order.
+        // Passed as the enum's integer value, so ShowResult depends on the PvpResult values (0 loss, 1 win, 2 time over).
         _PvpResultPanel.ShowResult((int)result);
     }
 
