@@ -94,8 +94,6 @@ namespace Game.Tests
 		{
 			File.Delete(OptionFile);
 			EnterLobby();
-			// The day's attendance reward, shown as the lobby opens, is closed first (back would close it).
-			Program.Command("click LobbyNGUIRoot/Cam06.Message/rewardviewpopup/btnOk");
 			Assert.Equal(1f, OpenOptionPopup());
 			// The popup hides its language picker as it is made.
 			Assert.DoesNotContain(OPTION + "Language", Program.Show());

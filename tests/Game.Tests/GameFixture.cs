@@ -66,9 +66,11 @@ namespace Game.Tests
 			Program.RegisterScenes();
 			Application.LoadLevel(Program.FIRST_SCENE);
 			Assert.True(Wait(() => Application.loadedLevelName == "Lobby", 30f), "lobby not reached");
-			// The seed's event notices open over the lobby at each start; closed as the player closes them.
-			const string NOTICE = "LobbyNGUIRoot/Cam06.Message/noticepanel";
+			// The seed's event notices open over the lobby at each start, then the day's attendance reward tells of
+			// its mail; closed as the player closes them (the back key would close them first).
+			const string NOTICE = "LobbyNGUIRoot/Cam06.Message/noticepanel", REWARD = "LobbyNGUIRoot/Cam06.Message/rewardviewpopup";
 			while (Wait(() => Program.Find(NOTICE) != null, 3f)) Program.Command("click " + NOTICE + "/btnClose");
+			if (Wait(() => Program.Find(REWARD) != null, 3f)) Program.Command("click " + REWARD + "/btnOk");
 		}
 
 		/// <summary>Runs frames until the condition holds (at most 10 simulated seconds).</summary>

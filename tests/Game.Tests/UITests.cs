@@ -205,8 +205,6 @@ namespace Game.Tests
 			EnterLobby();
 			GameObject loader = null;
 			Assert.True(Wait(() => (loader = GameObject.Find("LobbyUIController")) != null && loader.GetComponent<LobbySceneLoader>() == null), "lobby not loaded");
-			// The day's attendance reward, once the notices are closed, tells of its mail; closed as the player closes it.
-			if (Wait(() => Program.Find(MSG + "rewardviewpopup") != null, 3f)) Program.Command("click " + MSG + "rewardviewpopup/btnOk");
 			return Program.Show();
 		}
 
