@@ -236,12 +236,12 @@ namespace Game.Tests
 			Program.Command("click LobbyNGUIRoot/Cam06.Message/itemcombinepopup/spFadeBg");
 
 			// Six more item slots for 100 rubies, as PurchaseInvenSlotPopup shows.
-			int slots = mine.iItemInventoryMax, cash = mine.iCash;
+			int slots = InfoMgr.PTR._kAccountInfo.iItemInventoryMax, cash = InfoMgr.PTR._kAccountInfo.iCash;
 			Program.Command("click " + Inven + "TotalItemCount/btnPlus");
 			Program.Command("click LobbyNGUIRoot/Cam06.Message/purchaseinvenslotpopup/btnOk");
-			Assert.Equal(slots + GameServer.SlotStep, mine.iItemInventoryMax);
-			Assert.Equal(cash - GameServer.SlotRuby, mine.iCash);
-			Assert.EndsWith("/" + mine.iItemInventoryMax, Text(Inven + "TotalItemCount/lbCount"));
+			Assert.Equal(slots + GameServer.SlotStep, InfoMgr.PTR._kAccountInfo.iItemInventoryMax);
+			Assert.Equal(cash - GameServer.SlotRuby, InfoMgr.PTR._kAccountInfo.iCash);
+			Assert.EndsWith("/" + InfoMgr.PTR._kAccountInfo.iItemInventoryMax, Text(Inven + "TotalItemCount/lbCount"));
 		}
 
 		[Fact]
