@@ -69,8 +69,9 @@ namespace Game.Tests
 			// The seed's event notices open over the lobby at each start, then the day's attendance reward tells of
 			// its mail; closed as the player closes them (the back key would close them first).
 			const string NOTICE = "LobbyNGUIRoot/Cam06.Message/noticepanel", REWARD = "LobbyNGUIRoot/Cam06.Message/rewardviewpopup";
-			while (Wait(() => Program.Find(NOTICE) != null, 3f)) Program.Command("click " + NOTICE + "/btnClose");
-			if (Wait(() => Program.Find(REWARD) != null, 3f)) Program.Command("click " + REWARD + "/btnOk");
+			if (Wait(() => Program.Find(NOTICE) != null, 5f))
+				while (Program.Find(NOTICE) != null) Program.Command("click " + NOTICE + "/btnClose");
+			if (Wait(() => Program.Find(REWARD) != null, 2.5f)) Program.Command("click " + REWARD + "/btnOk");
 		}
 
 		/// <summary>Runs frames until the condition holds (at most 10 simulated seconds).</summary>
