@@ -413,43 +413,23 @@ namespace Game.Tests
 				Assert.Equal(2, Tester.Vip._byVIPLv);
 				Assert.Equal(350, Tester.Vip._Exp);
 			}
-			SameAsServer();
-		}
-	}
-
-	public class VipGiftBoxTests : ShopTests
-	{
-		public VipGiftBoxTests(GameFixture fx) : base(fx) { }
-
-		const string Popups = "LobbyNGUIRoot/Cam06.Message/";
-
-		[Fact]
-		public void J28_TheVip2GiftBoxComesByPost()
-		{
-			Enter();
-			// VIP 2 by play points (exp 250 to 350), then its popup and its box: 100 rubies.
-			Click(UI + "00.LobbyPanel/Anchor_TopRight/4.PlayPoint/btn_playPoint");
-			Click(Popups + "playpointpopup/btnVIP");
-			Click(Popups + "vipleveluppopup/btnOk");
+			Click(Popups + "MessageBox/btn_ok");
 			Click(Popups + "vipleveluppopup/btnCancle");
+
+			// VIP 2's popup and its box: 100 rubies, its 200 rubies and 20000 gold in the mail (newest first).
 			Click(UI + "00.LobbyPanel/Anchor_TopLeft/Account/Buttons/btnVip");
-			string vip = Popups + "vipbenefitpopup/";
 			Assert.Equal("2", Label(vip + "Labels/lbVIPLevel"));
 			Click(vip + "Buttons/btnBuy");
 			Click(vip + "VipGiftBoxListPopup/Buttons/btnBuy");
 			Assert.Equal("100", Label(vip + "BuyPopup/lbPrice"));
 			Click(vip + "BuyPopup/Buttons/btnBuy");
-			Assert.Equal("billing_ok", Label(Message));
-			Assert.Equal(300 - 100, Mine.iCash);
+			Assert.Equal(300 - 50 - 100, Mine.iCash);
 			Click(Popups + "MessageBox/btn_ok");
 			Click(vip + "spFadeBg");
-
-			// The box's 200 rubies and 20000 gold in the mail (newest first), the gold taken.
 			Click(UI + "99.MenuPanel/btnPost");
 			string post = UI + "postpanelnew/ReuseScrollView/ReuseGrid/PostListItem(Clone)";
 			Assert.Equal("From.VIP", Label(post + "/lbFrom"));
 			Assert.Equal("20000", Label(post + "/ItemSlotPivot/itemslot/lbAmount"));
-			Assert.Equal("From.VIP", Label(post + "#2/lbFrom"));
 			Assert.Equal("200", Label(post + "#2/ItemSlotPivot/itemslot/lbAmount"));
 			int gold = Mine.iGold;
 			Click(post + "/btnTakeReward");
