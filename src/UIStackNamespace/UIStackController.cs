@@ -123,7 +123,8 @@ namespace UIStackNamespace
 		}
 
 		/// <summary>
-		/// Back: pops the top when the handler allows it, and opens what is then on top.
+		/// Back: pops the top when the handler allows it, and opens what is then on top. A handler
+		/// that changed the stack while it was asked keeps what it set.
 		/// </summary>
 		public void goPrev()
 		{
@@ -133,7 +134,7 @@ namespace UIStackNamespace
 			}
 
 			Entry top = mStack[mStack.Count - 1];
-			if (!mHandler.canGoPrev(top.key, top.value))
+			if (!mHandler.canGoPrev(top.key, top.value) || mStack.Count == 0 || mStack[mStack.Count - 1] != top)
 			{
 				return;
 			}

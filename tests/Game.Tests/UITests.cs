@@ -273,6 +273,22 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J8_BackFromTheMercenaryScreenKeepsTheHomeItSet()
+		{
+			Home();
+			Program.Command("click " + UI + "99.MenuPanel/LoginEventPanel/Base/spFadeBg");
+			Program.Command("click " + UI + "99.MenuPanel/btnMercenary");
+			Assert.NotEqual(UIKey.Home, LobbyUIController.Inst.topKey);
+			Program.Command("back");
+			string home = Program.Show();
+			Assert.Contains(UI + "00.LobbyPanel/m_lbGold", home);
+			Assert.Contains(UI + "99.MenuPanel/btnMercenary", home);
+			// Home is still on the stack: the next back asks before quitting.
+			Program.Command("back");
+			Assert.Contains(MSG + "QuestionBox/lb_msg \"" + Localize.Get("lobby_msg_quit_game") + "\"", Program.Show());
+		}
+
+		[Fact]
 		public void J8_BuyQuestionOpensOverATradeShopAndItsCancelBuysNothing()
 		{
 			Home();
