@@ -140,7 +140,7 @@ namespace Game.Tests
 			Program.Command("type " + CHEAT + "mIpTblId 4/7");
 			Program.Command("click " + CHEAT + "Tools/Etc/btnOk");
 			Assert.True(Wait(() => InfoMgr.PTR.GetItemInfoFromItemId(4).iCount == potions + 7));
-			Assert.Contains(MESSAGE + "lb_msg \"Created Exp Potion S\"", Program.Show());
+			Assert.Contains(MESSAGE + "lb_msg \"Created Exp Potion L\"", Program.Show());
 			int hp = InfoMgr.PTR.GetItemInfoFromItemId(1).iCount;
 			Program.Command("click " + CHEAT + "Tools/Etc/btnHpPotionBig");
 			Assert.True(Wait(() => InfoMgr.PTR.GetItemInfoFromItemId(1).iCount == hp + 100));
@@ -156,7 +156,7 @@ namespace Game.Tests
 			string list = "LobbyNGUIRoot/Cam03.UI/cheatviewfordevnew/";
 			Assert.True(Wait(() => Program.Find(list + "ScrollView/Grid/Item 0-0") != null));
 			Program.Find(list + "ScrollView/Grid/Item 0-0").SendMessage("OnClick");
-			Assert.Contains(list + "lbItemName \"HP Potion S\"", Program.Show());
+			Assert.Contains(list + "lbItemName \"HP Potion L\"", Program.Show());
 			hp = InfoMgr.PTR.GetItemInfoFromItemId(1).iCount;
 			Program.Command("click " + list + "Buttons/btn_1");
 			Assert.True(Wait(() => InfoMgr.PTR.GetItemInfoFromItemId(1).iCount == hp + 1));
