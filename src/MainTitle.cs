@@ -23,6 +23,9 @@ public class MainTitle : MonoBehaviour
 		// Its stack is made as the lobby's loader makes it, for the pushes that ask for the top screen.
 		LobbyUIController.Inst = FindObjectOfType<LobbyUIController>();
 		LobbyUIController.Inst.init();
+		// The sign-up form shows only without a stored ID (CbVersion).
+		m_pMembershipPopup = FindObjectOfType<MembershipPopup>();
+		m_pMembershipPopup.Hide();
 
 		NetworkMain.Instance.InitializeNetworkSystem();
 		NetworkMain.Instance.SetupErrorMessageCallback(NotifyMgr.PTR._CbReceiveSystemMsg);
@@ -90,7 +93,6 @@ public class MainTitle : MonoBehaviour
 		InitialInfoLoader.Instance.LoadData();
 		if (string.IsNullOrEmpty(InitialInfoLoader.Instance.UserID))
 		{
-			m_pMembershipPopup = FindObjectOfType<MembershipPopup>();
 			m_pMembershipPopup.Show(OnRegister);
 			return;
 		}

@@ -213,16 +213,16 @@ namespace Game.Tests
 		public void J26_NormalEquipmentAndSoulShops()
 		{
 			Enter();
-			// The normal shop: a gold row (3 HP potions S for 500), then a free refresh draws a new list.
+			// The normal shop: a gold row (3 HP potions L for 500), then a free refresh draws a new list.
 			Click(UI + "99.MenuPanel/btnRandomShop");
 			string shop = UI + "normaltradeshop/";
-			Assert.Equal("HP Potion S", Label(shop + "ItemGrid/Item1/lbItemName"));
+			Assert.Equal("HP Potion L", Label(shop + "ItemGrid/Item1/lbItemName"));
 			int potions = Held(1), gold = Mine.iGold;
 			Click(shop + "ItemGrid/Item1/btnBuy");
 			Click(Question);
 			Assert.Equal(potions + 3, Held(1));
 			Assert.Equal(gold - 500, Mine.iGold);
-			Assert.Equal("HP Potion S", Label(Reward + "lbItemName"));
+			Assert.Equal("HP Potion L", Label(Reward + "lbItemName"));
 			Click(Reward + "btnOk");
 			Assert.NotNull(Program.Find(shop + "ItemGrid/Item1/LockPanel"));
 			Click(shop + "btnReflash");
