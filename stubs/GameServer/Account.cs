@@ -110,7 +110,6 @@ namespace StandInServer
 				merc.iTableId = I(m, "tableId");
 				merc.iGrade = I(m, "grade", 1);
 				merc.iLv = I(m, "level", 1);
-				merc.iSkillAtkId = GameServer.MercAtk(merc.iTableId);
 				acc.Mercenaries.Add(merc);
 			}
 			foreach (JsonElement t in List(a, "transformers"))

@@ -15,7 +15,6 @@ namespace StandInServer
 
 		static ItemTbl ItemRow(int id) { ItemTblMgr.PTR.Init(); return ItemTblMgr.PTR.Find(id); }
 		static MercenaryTbl MercRow(int id) { MercenaryTblMgr.PTR.Init(); return MercenaryTblMgr.PTR.Find(id); }
-		internal static int MercAtk(int id) { MercenaryTbl row = MercRow(id); return row != null ? row.iskill_normak_attack : 0; }
 		/// <summary>A mercenary's skills as its table row names them, at level 1 until raised (MercenaryFusionPopup
 		/// reads the ids and levels; the levels are kept through an evolve).</summary>
 		internal static void MercSkills(MercenaryInfo merc)
