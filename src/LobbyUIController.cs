@@ -333,7 +333,7 @@ public class LobbyUIController : BaseBehaviour, UIStackNamespace.IUIStackChanged
 
         if (_missionPanel != null)
         {
-            _missionPanel.show(null);
+            _missionPanel.show(cb);
         }
         SoundSpeaker.Inst.Play("Sound/UI/sound_popup_open_close");
     }

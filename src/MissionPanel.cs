@@ -628,6 +628,7 @@ public class MissionPanel : BaseUI
 			// completion message.
 			yield return new WaitForSeconds(1f);
 		}
+		bIsTakeAll = false;
 
 		_pMissionRewardPopup.SwitchPopup(false);
 

@@ -210,6 +210,33 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J36_AClaimAfterATakeAllShowsItsRewardAndTheLobbysNewGold()
+		{
+			const string MISSION = MESSAGE + "missionpanel/";
+			const string REWARD = MESSAGE + "rewardviewpopup/";
+			// Champion, given the done daily stage mission and story level mission.
+			Account acc = Acc("champion");
+			lock (Fx.Server.SyncRoot)
+				acc.Missions.AddRange(new[] {
+					new NetMissionData { iTableID = 101, iRemainTimeOut = 86400, byCurStageClearCount = 3 },
+					new NetMissionData { iTableID = 103, iRemainTimeOut = 86400, byCurAccountLevel = 10 } });
+			EnterLobby("champion", "champion1");
+
+			// The daily tab's take all, to its closing message.
+			Click(MENU + "btnMission");
+			Click(MISSION + "btnTakeAll");
+			Assert.True(Wait(() => Program.Find(MESSAGE + "MessageBox/btn_ok") != null));
+			Click(MESSAGE + "MessageBox/btn_ok");
+
+			// Then the level mission alone: its reward shows, and its Ok shows the lobby the package's gold.
+			Click(MISSION + "Tabs/btnStory");
+			Click(MISSION + "ReuseScrollView/ReuseGrid/MissionListItem(Clone)/btnReward");
+			Assert.True(Wait(() => Program.Find(REWARD + "btnOk") != null && InfoMgr.PTR._kAccountInfo.iGold == acc.Info.iGold));
+			Click(REWARD + "btnOk");
+			Assert.Equal(acc.Info.iGold.ToString(), Program.Find("LobbyNGUIRoot/Cam03.UI/00.LobbyPanel/m_lbGold").GetComponent<UILabel>().text);
+		}
+
+		[Fact]
 		public void J36_MissionStatesFollowTheTableGoalAndMerge()
 		{
 			Mission_QuestTblMgr.PTR.Init();
