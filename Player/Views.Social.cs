@@ -52,6 +52,9 @@ public static partial class Views
 			Part(go, "FriendsCount/lbCount", typeof(UILabel));
 			foreach (string tab in new[] { "tabAccountFriends", "tabSnsFriends", "tabAddFriends", "tabRequestList" })
 				Part<UIToggle>(go, "Tabs/" + tab).group = 41;
+			// Each tab shows its list while it is on (the SNS tab has none: the code turns it back to the account tab).
+			foreach (string tab in new[] { "AccountFriends", "AddFriends", "RequestList" })
+				Part<UIToggledObjects>(go, "Tabs/tab" + tab).activate = Part(go, "Lists/List" + tab);
 			Part(go, "Base/spBgFade");
 			ReuseList(go, "Lists/ListAccountFriends/ReuseScrollView", item);
 			Part(go, "Lists/ListAccountFriends/btnGiftAll");
@@ -88,9 +91,13 @@ public static partial class Views
 			}
 			Part(go, "SelectFriend/lbFriend", typeof(UILabel));
 			Part(go, "SelectFriend/btnSelectFriend");
-			// The tabs are one group: the whisper tab is on until another tab is tapped.
-			foreach (string tab in new[] { "tabTotal", "tabCommon", "tabSystem", "tabWhisper", "tabGuild" })
-				Part<UIToggle>(go, "Tabs/" + tab).group = 42;
+			// The tabs are one group, each showing its list while on: the whisper tab is on until another tab is tapped.
+			string[] lists = { "Total", "Server", "System", "Whisper", "Guild" }, tabs = { "tabTotal", "tabCommon", "tabSystem", "tabWhisper", "tabGuild" };
+			for (int i = 0; i < tabs.Length; i++)
+			{
+				Part<UIToggle>(go, "Tabs/" + tabs[i]).group = 42;
+				Part<UIToggledObjects>(go, "Tabs/" + tabs[i]).activate = Part(go, "ChatList/" + lists[i]);
+			}
 			Part(go, "Base/spBgFade");
 			Part(go, "btnSendMsg");
 		});
