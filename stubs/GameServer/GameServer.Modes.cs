@@ -8,7 +8,7 @@ namespace StandInServer
 	public partial class GameServer
 	{
 		const int SEASON = 7 * 86400, PVP_STAMINA_MAX = 5, PVP_RECOVERY = 1800, PVP_WIN = 10, PVP_LOSS = 10;
-		const int MODE_STAMINA = 6, BOSS_HP = 100000, INF_TOP = 100, FARM_REFRESH = 600, FARM_RUBY = 5, FARM_BUY_CASH = 50, FARM_CASH_ATTACKS = 4;
+		const int MODE_STAMINA = 6, BOSS_HP = 100000, INF_TOP = 100, INF_GOLD = 100, INF_POINTS = 10, FARM_REFRESH = 600, FARM_RUBY = 5, FARM_BUY_CASH = 50, FARM_CASH_ATTACKS = 4;
 		static readonly int[] FarmMapTime = { 0, 3600, 7200, 14400 }, FarmMapGold = { 0, 1000, 2000, 4000 };
 		// Rank rewards: rank n takes the n-th rank reward row (itype 1) of PvpReward / WorldBossReward, the
 		// last row any lower rank; the tower's the InfinityRankingReward row whose iMinRank-iMaxRank holds it.
@@ -466,7 +466,7 @@ namespace StandInServer
 				return true;
 			};
 
-			// A cleared floor scores ten points a floor number, pays 100 gold a floor (no exp) and opens the next one.
+			// A cleared floor scores INF_POINTS a floor number, pays INF_GOLD a floor (no exp) and opens the next one.
 			m_stub.RequestInfinityClear = (remote, ctx, floor) =>
 			{
 				Account acc = Of(remote);
@@ -476,11 +476,11 @@ namespace StandInServer
 				if (result == 0)
 				{
 					acc.InfStarted = 0;
-					acc.InfScore += floor * 10;
+					acc.InfScore += floor * INF_POINTS;
 					acc.InfSaveFloor = floor;
 					acc.InfMaxFloor = Math.Max(acc.InfMaxFloor, floor);
 					acc.InfFloor = Math.Max(acc.InfFloor, Math.Min(floor + 1, INF_TOP));
-					acc.Info.iGold += floor * 100;
+					acc.Info.iGold += floor * INF_GOLD;
 					TeamInfo t = TeamOf(acc, 5);
 					HeroInfo hero = acc.Heroes.Find(h => t != null && h.iTableId == t.iHero) ?? new HeroInfo();
 					data = Pack(m =>
@@ -488,7 +488,7 @@ namespace StandInServer
 						m.Write(acc.Info.iAccountLv);
 						m.Write(0);
 						m.Write(acc.Info.iGold);
-						Epic.Marshaler.Write(m, new List<ItemInfo> { new ItemInfo { iTableID = (int)eITEM.GOLD, iCount = floor * 100 } });
+						Epic.Marshaler.Write(m, new List<ItemInfo> { new ItemInfo { iTableID = (int)eITEM.GOLD, iCount = floor * INF_GOLD } });
 						Epic.Marshaler.Write(m, hero);
 						Epic.Marshaler.Write(m, t == null ? new List<MercenaryInfo>() : MercsOf(acc, t.lsMercenary));
 						m.Write((byte)0);
@@ -747,9 +747,10 @@ namespace StandInServer
 			};
 
 			// 1 won, 2 lost. A win takes fPlunderGold percent of iRewardGold of the attacker's map row (as
-			// FarmVictoryRewardPopup shows it) and FARM_RUBY rubies. Both logs get the plunder (the attacker's
-			// won/lost, the target's defence lost/won); a won one pushes the target, when online,
-			// NotifyFarmRevenge naming the attacker with the id of its log entry, its revenge open (result 0).
+			// FarmVictoryRewardPopup shows it) and FARM_RUBY rubies, the target's account losing them as its log
+			// shows. Both logs get the plunder (the attacker's won/lost, the target's defence lost/won); a won
+			// one pushes the target, when online, NotifyFarmRevenge naming the attacker with the id of its log
+			// entry, its revenge open (result 0).
 			m_stub.RequestFarmPlunderResult = (remote, ctx, res) =>
 			{
 				Account acc = Of(remote);
@@ -775,6 +776,7 @@ namespace StandInServer
 						acc.Farm._RubyGain += FARM_RUBY;
 						acc.FarmPlunderGold += gold;
 						owner.FarmLostGold += gold;
+						owner.Info.iCash -= FARM_RUBY;
 						owner.Farm._DefenceFailCnt++;
 						foreach (HostID h in SessionsOf(owner))
 							m_proxy.NotifyFarmRevenge(h, RmiContext.ReliableSend, Pack(m => Epic.Marshaler.Write(m, attacker)));
