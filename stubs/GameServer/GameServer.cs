@@ -104,7 +104,8 @@ namespace StandInServer
 			{
 				int result = (int)eSE_TYPE.eSE_OK;
 				Account acc = null;
-				if (string.IsNullOrEmpty(id) || Accounts.ContainsKey(id)) result = (int)eSE_TYPE.eSE_NewUserFailed_Exist;
+				if (string.IsNullOrEmpty(id)) result = (int)eSE_TYPE.eSE_NewUserFailed_InvalidAccountLength;
+				else if (Accounts.ContainsKey(id)) result = (int)eSE_TYPE.eSE_NewUserFailed_Exist;
 				else
 				{
 					acc = Account.New(SeedPath, id, pw);
