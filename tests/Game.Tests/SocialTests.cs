@@ -107,6 +107,7 @@ namespace Game.Tests
 			{
 				Assert.True(Wait(() => { other.FrameMove(); return group != HostID.HostID_None; }));
 				c2c.NotifyChatMsg(group, RmiContext.ReliableSend, "Rival", "hello all");
+				Click(CHAT + "Tabs/tabCommon");
 				Assert.True(Wait(() => Program.Find(CHAT + "ChatList/Server/Label").GetComponent<UILabel>().text.Contains("Rival[-] [A3B0BF]: hello all")));
 
 				// What the player types goes filtered to the server and the group.
@@ -125,6 +126,7 @@ namespace Game.Tests
 				Assert.True(Fx.Server.Chat.Whisper("Rival", "Tester", "back"));
 				Assert.True(Wait(() => Program.Find(CHAT + "ChatList/Whisper/Label").GetComponent<UILabel>().text.Contains("Rival[-] [A3B0BF]: back")));
 				Fx.Server.Chat.SystemMessage("maintenance at noon");
+				Click(CHAT + "Tabs/tabSystem");
 				Assert.True(Wait(() => Program.Find(CHAT + "ChatList/System/Label").GetComponent<UILabel>().text.Contains("maintenance at noon")));
 
 				// A channel out of the range is refused by the popup; one in range is joined.
