@@ -107,6 +107,7 @@ namespace Game.Tests
 			{
 				Assert.True(Wait(() => { other.FrameMove(); return group != HostID.HostID_None; }));
 				c2c.NotifyChatMsg(group, RmiContext.ReliableSend, "Rival", "hello all");
+				Click(CHAT + "Tabs/tabCommon");
 				Assert.True(Wait(() => Program.Find(CHAT + "ChatList/Server/Label").GetComponent<UILabel>().text.Contains("Rival[-] [A3B0BF]: hello all")));
 
 				// What the player types goes filtered to the server and the group.
@@ -125,6 +126,7 @@ namespace Game.Tests
 				Assert.True(Fx.Server.Chat.Whisper("Rival", "Tester", "back"));
 				Assert.True(Wait(() => Program.Find(CHAT + "ChatList/Whisper/Label").GetComponent<UILabel>().text.Contains("Rival[-] [A3B0BF]: back")));
 				Fx.Server.Chat.SystemMessage("maintenance at noon");
+				Click(CHAT + "Tabs/tabSystem");
 				Assert.True(Wait(() => Program.Find(CHAT + "ChatList/System/Label").GetComponent<UILabel>().text.Contains("maintenance at noon")));
 
 				// A channel out of the range is refused by the popup; one in range is joined.
@@ -207,6 +209,33 @@ namespace Game.Tests
 			Assert.Equal((int)eSE_TYPE.eSE_MissionClearFailed, result);
 			Call<ByteArray>(cb => NetworkMain.Instance.RequestMissionClear(101, (r, p) => cb(r, p)), out result);
 			Assert.Equal((int)eSE_TYPE.eSE_MissionClearFailed_AlreadyCleared, result);
+		}
+
+		[Fact]
+		public void J36_AClaimAfterATakeAllShowsItsRewardAndTheLobbysNewGold()
+		{
+			const string MISSION = MESSAGE + "missionpanel/";
+			const string REWARD = MESSAGE + "rewardviewpopup/";
+			// Champion, given the done daily stage mission and story level mission.
+			Account acc = Acc("champion");
+			lock (Fx.Server.SyncRoot)
+				acc.Missions.AddRange(new[] {
+					new NetMissionData { iTableID = 101, iRemainTimeOut = 86400, byCurStageClearCount = 3 },
+					new NetMissionData { iTableID = 103, iRemainTimeOut = 86400, byCurAccountLevel = 10 } });
+			EnterLobby("champion", "champion1");
+
+			// The daily tab's take all, to its closing message.
+			Click(MENU + "btnMission");
+			Click(MISSION + "btnTakeAll");
+			Assert.True(Wait(() => Program.Find(MESSAGE + "MessageBox/btn_ok") != null));
+			Click(MESSAGE + "MessageBox/btn_ok");
+
+			// Then the level mission alone: its reward shows, and its Ok shows the lobby the package's gold.
+			Click(MISSION + "Tabs/btnStory");
+			Click(MISSION + "ReuseScrollView/ReuseGrid/MissionListItem(Clone)/btnReward");
+			Assert.True(Wait(() => Program.Find(REWARD + "btnOk") != null && InfoMgr.PTR._kAccountInfo.iGold == acc.Info.iGold));
+			Click(REWARD + "btnOk");
+			Assert.Equal(acc.Info.iGold.ToString(), Program.Find("LobbyNGUIRoot/Cam03.UI/00.LobbyPanel/m_lbGold").GetComponent<UILabel>().text);
 		}
 
 		[Fact]
