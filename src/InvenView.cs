@@ -1663,10 +1663,12 @@ public class InvenView : UIRootInvenPanel.InvenChildPanel
 			case ItemParts.WEAPON:
 			case ItemParts.SHIELD:
 			{
+				// Read before the mercenary screen opens: leaving the inventory (onTopReleased) clears the selection.
+				long lItemId = _selectedItemInfo.iServerId;
 				UIRootMercManagePanel mercManagePanel = LobbyUIController.Inst.setUI<UIRootMercManagePanel>(UIKey.Merc, StackOption.HideBackStack);
 				// Merc gear is equipped from the mercenary screen. Only helmet, armor, weapon and
 				// shield parts go there; other parts do nothing.
-				mercManagePanel.setItemEquipMode(_selectedItemInfo.iServerId);
+				mercManagePanel.setItemEquipMode(lItemId);
 				break;
 			}
 			}

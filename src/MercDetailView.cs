@@ -218,6 +218,10 @@ public class MercDetailView : UIRootMercManagePanel.MercManageChildPanel
     public void EquipItem(long itemSvrId)
     {
         ItemInfo item = InfoMgr.PTR.GetItemInfoFromServerId(itemSvrId);
+        // From the inventory no slot was tapped: the item's own part (ItemParts and PartsNew share the
+        // values) is the slot, and its list opens as a tap on an empty slot opens it, for the pick to close.
+        _eParts = (PartsNew)ItemTblMgr.PTR.Find(item.iTableID).iParts;
+        _pItemInven.showList(_mMercData, (ItemParts)_eParts, _cbOnClickItem);
         _cbOnClickItem(item);
     }
 
