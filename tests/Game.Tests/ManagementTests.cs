@@ -149,6 +149,24 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J17_AMercenaryHelmEquippedFromTheInventoryGoesOnTheMercenaryPicked()
+		{
+			lock (Fx.Server.SyncRoot) Tester.Mercenaries.Find(m => m.iServerId == 201).pEquip = new EquipInfo();
+			Give(162, 21131362, 1, 60);
+			SeededLobby();
+			Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btnInventory");
+			Pick(162);
+			// Equip opens the mercenary list; the row picked wears the helm, its detail counting the helm's HP.
+			OpenMercenary("Swordsman", Inven + "ItemInfo/Buttons/btnEquip");
+			MercenaryInfo merc = InfoMgr.PTR.GetMercenaryInfo(201);
+			Assert.Equal(162, merc.pEquip.iHelm);
+			Assert.Equal(162, Tester.Mercenaries.Find(m => m.iServerId == 201).pEquip.iHelm);
+			Assert.Equal(201, Item(162).lEquipHeroID);
+			Assert.Equal(60, merc.pStats.pEquip.iHp);
+			Assert.Equal(merc.pStats.pMax.iHp.ToString(), Text(Front + "FrontUI/AnchorLeft/Status/lbStatus01"));
+		}
+
+		[Fact]
 		public void J18_SellAtTheTablePriceDecomposeAndRefuseWornGear()
 		{
 			OpenInventory();
@@ -218,6 +236,7 @@ namespace Game.Tests
 			Program.Command("click LobbyNGUIRoot/Cam06.Message/itemlvupview/Base/spFadeBg");
 
 			gold = mine.iGold;
+			int pdef = Item(112).iDefense_Physical, hp = Item(112).iHP;
 			Program.Command("click " + Inven + "ItemInfo/Buttons/btnEnchant");
 			Program.Command("click LobbyNGUIRoot/Cam06.Message/itemevolveview/btnOk");
 			ItemGrowTbl grow = InfoMgr.PTR.GetItemGrowTbl(21130362, 1);
@@ -225,6 +244,8 @@ namespace Game.Tests
 			Assert.Equal(gold - grow.ienchant_need_gold, mine.iGold);
 			Assert.Equal(stones - grow.ienchant_starstone_amount, Tester.Items.Find(i => i.iServerId == 120).iCount);
 			Assert.Equal(Tester.Info.iGold, mine.iGold);
+			// +1 raises the helm's figures (its table row at its level, times enchant row 1).
+			Assert.True(Item(112).iDefense_Physical > pdef && Item(112).iHP > hp);
 			Program.Command("click LobbyNGUIRoot/Cam06.Message/resultpopup/spTouchBg");
 			Program.Command("click LobbyNGUIRoot/Cam06.Message/itemevolveview/Base/spFadeBg");
 
@@ -260,6 +281,21 @@ namespace Game.Tests
 			Assert.Equal(pdef, Item(102).iDefense_Physical.ToString());
 			Assert.Equal(itemHp, Item(102).iHP.ToString());
 			Assert.True(Item(102).iHP > 50);
+
+			// Two enchant steps: each raises the armour's defence and HP to the figures the enchant screen previewed.
+			const string Evolve = "LobbyNGUIRoot/Cam06.Message/itemevolveview/";
+			Program.Command("click " + Inven + "ItemInfo/Buttons/btnEnchant");
+			for (int step = 1; step <= 2; ++step)
+			{
+				pdef = Text(Evolve + "Info/lbAfterStatus01"); itemHp = Text(Evolve + "Info/lbAfterStatus03");
+				Assert.True(int.Parse(pdef) > Item(102).iDefense_Physical && int.Parse(itemHp) > Item(102).iHP);
+				Program.Command("click " + Evolve + "btnOk");
+				Assert.Equal(step, Item(102).iEnchant);
+				Assert.Equal(pdef + " " + itemHp, Item(102).iDefense_Physical + " " + Item(102).iHP);
+				Program.Command("wait 2");
+				Program.Command("click LobbyNGUIRoot/Cam06.Message/resultpopup/spTouchBg");
+			}
+			Program.Command("click " + Evolve + "Base/spFadeBg");
 
 			// The hero screen (the menu's hero button) counts the armour's new figures.
 			Program.Command("back");
