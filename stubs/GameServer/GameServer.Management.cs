@@ -90,7 +90,7 @@ namespace StandInServer
 			return gold;
 		}
 
-		/// <summary>Gold for a skill's next level: the skill level row of its group at that level.</summary>
+		/// <summary>Gold for a skill's next level: the skill level row of its group at that level (-1: no row, the skill is at its top).</summary>
 		static int SkillCost(NetSkillData skill)
 		{
 			SkillTblMgr.PTR.Init();
@@ -98,7 +98,7 @@ namespace StandInServer
 			SkillTbl tbl = SkillTblMgr.PTR.Find(skill.iTableID);
 			foreach (SkillLevelTbl row in SkillLevelTblMgr.PTR.LISTS.Values)
 				if (tbl != null && row.iGroupID == tbl.iLevelGroupID && row.iLevel == skill.iLevel + 1) return row.iGoldCost;
-			return 0;
+			return -1;
 		}
 
 		/// <summary>True when the account holds count of each (item table id, count) pair.</summary>
@@ -438,6 +438,7 @@ namespace StandInServer
 				NetSkillData skill = acc == null ? null : acc.Skills.Find(s => s.iServerID == skillIdx);
 				int result = Result(acc);
 				if (result == 0 && skill == null) result = (int)eSE_TYPE.eSE_SkillLevelupFailed_SkillIdx;
+				else if (result == 0 && SkillCost(skill) < 0) result = (int)eSE_TYPE.eSE_SkillLevelupFailed_LimitSkillLevel;
 				else if (result == 0 && !Spend(acc, SkillCost(skill))) result = (int)eSE_TYPE.eSE_SkillLevelupFailed_LimitGold;
 				Message m = new Message();
 				if (result == 0)
