@@ -285,6 +285,7 @@ namespace StandInServer
 			ThemeInfo t = acc.ThemeOf(st.itheme);
 			t.lstStage.RemoveAll(x => x.iStageID == s.iStageID);
 			t.lstStage.Add(s);
+			OpenTreasures(acc, t);
 			return s;
 		}
 

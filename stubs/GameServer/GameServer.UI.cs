@@ -1,7 +1,7 @@
 // Stand-in game server, UI area: the world map's progress by theme, stage play start (laid out as the
-// world map's WorldmapStageInfo reads it; the special dungeon start is the battle area's), stage
-// treasures and their rewards (the StageTreasureReward and PackageItem rows), event notice URLs and
-// the developer views' item grants.
+// world map's WorldmapStageInfo reads it, refused for a stage the map shows locked; the special dungeon
+// start is the battle area's), stage treasures (opened by the clears that reach them) and their rewards
+// (the StageTreasureReward and PackageItem rows), event notice URLs and the developer views' item grants.
 // Invented: a play of a stage whose row allows a random monster (iCanRandomEnemy) always meets one, the
 // first RandomEnemy row, in step RANDOM_MONSTER_STEP (GameServer.Battle.cs).
 using System.Collections.Generic;
@@ -30,6 +30,7 @@ namespace StandInServer
 				StageTbl tbl = _Stage(stageId);
 				int result = Result(acc);
 				if (result == 0 && tbl == null) result = (int)eSE_TYPE.eSE_Stage_TargetStageNotFound;
+				else if (result == 0 && _Locked(acc, tbl)) result = (int)eSE_TYPE.eSE_Stage_PlayMarkingFailed;
 				else if (result == 0 && acc.Info.iStamina < tbl.ineed_stamina) result = (int)eSE_TYPE.eSE_Stage_LimitStamina;
 				Message m = new Message();
 				if (result == 0)
@@ -116,6 +117,33 @@ namespace StandInServer
 		{
 			RandomEnemyTblMgr.PTR.Init();
 			return st.iCanRandomEnemy == 0 || RandomEnemyTblMgr.PTR.LISTS.Count == 0 ? 0 : RandomEnemyTblMgr.PTR.LISTS.Keys[0];
+		}
+
+		// A story stage the world map shows locked (WorldmapStageIcon.SetStageData): not cleared, and not the one
+		// after the last cleared (WorldmapManager.GetNetxtStageTableId; special dungeons are not counted).
+		static bool _Locked(Account acc, StageTbl st)
+		{
+			int last = 0;
+			foreach (StageInfo s in acc.ClearedStages.Values)
+				if (s.iTheme > 0 && !WorldmapManager.IsSpecialStageId(s.iStageID) && s.iStageID > last) last = s.iStageID;
+			return st.itheme > 0 && !acc.ClearedStages.ContainsKey(st.i_id) && st.i_id != last + 1;
+		}
+
+		/// <summary>A clear opens the theme's treasures it reaches, as StageTreasureReward's columns name them: the
+		/// stage treasures at the theme's 4th and 8th cleared stage, the star treasures at 10, 20 and 30 of its stars
+		/// (special dungeons not counted). An open or used one stays as it is.</summary>
+		internal static void OpenTreasures(Account acc, ThemeInfo t)
+		{
+			int stages = 0, stars = 0;
+			int[] need = { 4, 8, 10, 20, 30 };
+			foreach (StageInfo s in acc.ClearedStages.Values)
+				if (s.iTheme == t.iThemeId && !WorldmapManager.IsSpecialStageId(s.iStageID))
+				{
+					stages++;
+					stars += s.bMissionCondition1 + s.bMissionCondition2 + s.bMissionCondition3;
+				}
+			for (int kind = 1; kind <= 5; kind++)
+				if (_Treasure(t, kind) == StageUseState.Disable && (kind <= 2 ? stages : stars) >= need[kind - 1]) _Treasure(t, kind) = StageUseState.Open;
 		}
 
 		// Kind is StageRewardPopup.eREWARD_TYPE: 1, 2 the stage treasures, 3-5 the star treasures.

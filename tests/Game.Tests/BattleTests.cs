@@ -677,7 +677,8 @@ namespace Game.Tests
 		public void Battle_RandomMonsterOfferedByTheStageRowAndRewardedOnceStarsKeptOnceEarned()
 		{
 			EnterLobby();
-			lock (Fx.Server.SyncRoot) Tester.Info.iStamina = 60;
+			// Stage 2 opens once stage 1 is cleared.
+			lock (Fx.Server.SyncRoot) { Tester.Info.iStamina = 60; Tester.ClearedStages[1] = new StageInfo { iStageID = 1, iTheme = 1 }; }
 			int result, id;
 			byte flag, step;
 			// Stage 1's row allows no random monster: no reward is owed.
