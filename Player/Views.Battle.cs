@@ -19,8 +19,9 @@ public static partial class Views
 
 	/// <summary>Missing art: each fighter of the tables is a blank model with its body collider, the state
 	/// clips' holder, the spots its HP bar hangs at and blows aim at and, for its normal attack (the table's skill), a weapon
-	/// collider reaching ahead of it and the attack's clip with the frames it hits in; effects and obstacles
-	/// are blank placeholders.</summary>
+	/// collider reaching ahead of it and the attack's clip with the frames it hits in (a shot: the frame its
+	/// projectile leaves at, the projectile and the point it leaves from); effects and obstacles are blank
+	/// placeholders.</summary>
 	static void Actors()
 	{
 		// The tables are read in the title: every stage is reached through the loading scene.
@@ -44,6 +45,8 @@ public static partial class Views
 					t.iown_skill_5, t.iown_skill_6, t.iown_skill_7, t.iown_skill_8, t.iown_skill_9, t.iown_skill_10 };
 			foreach (MercenaryTbl t in MercenaryTblMgr.PTR.LISTS.Values) add(t.srPrefab, t.iskill_normak_attack);
 			foreach (TransformerTbl t in TransformerTblMgr.PTR.LISTS.Values) add(t.srPrefab, t.iBasic_skill_table_id);
+			// A shot's projectile: a blank object.
+			GameObject shot = (GameObject)Resources.Load("Prefab/Effects/Shot");
 			foreach (KeyValuePair<string, List<int>> model in attacks)
 				Host.RegisterPrefab(model.Key, go =>
 				{
@@ -62,8 +65,22 @@ public static partial class Views
 					SkillInfoTarget skills = Part<SkillInfoTarget>(go, "Skill");
 					foreach (int attack in model.Value)
 					{
-						SkillInfo hit = new SkillInfo { iTblId = attack, AnimClip = new AnimationClip { name = "ATTACK" + attack, length = 1f }, bRightAttack = true };
-						hit.lsRightHitFrame.Add(new I2(10, 20));
+						SkillInfo hit = new SkillInfo { iTblId = attack, AnimClip = new AnimationClip { name = "ATTACK" + attack, length = 1f }, ScriptName = "" };
+						// Its script name is empty, as the editor serializes an unset string. A SHOT's projectile leaves its
+						// point ahead of the model at frame 10 (ActorSkill._Shot gives it its collider, rigidbody and
+						// ShotCollider); other attacks hit with the right hand's weapon.
+						if (SkillTblMgr.PTR.Find(attack).srType == SkillType.SHOT.ToString())
+						{
+							GameObject point = Part(go, "Model/SHOTPOINT");
+							point.transform.localPosition = new Vector3(0f, 1f, 0.5f);
+							hit.bProjectile = true;
+							hit.lsProjectiles.Add(new I1F1G2 { i = 10, g1 = shot, g2 = point });
+						}
+						else
+						{
+							hit.bRightAttack = true;
+							hit.lsRightHitFrame.Add(new I2(10, 20));
+						}
 						ani.AddClip(hit.AnimClip, hit.AnimClip.name);
 						skills.ls.Add(hit);
 					}
@@ -87,6 +104,7 @@ public static partial class Views
 				});
 		});
 		Host.RegisterPrefab("Prefab/Effects/TeamMarking_Our", go => { });
+		Host.RegisterPrefab("Prefab/Effects/Shot", go => { });
 		Host.RegisterPrefab("Prefab/Stage/ClearCamera", go => Script<ClearCamera>(go, (g, c) => Part(g, "Camera", typeof(Animation), typeof(Camera))));
 	}
 

@@ -97,6 +97,7 @@ public class EffectPool : BaseBehaviour
         for (int i = 0; i < _iDefaultCnt; i++)
         {
             GameObject temp = ObjectUtils.CreateObject(prefab, trf);
+            temp.name = prefab.name;
             temp.SetActive(false);
             saveListPool(temp);
         }
@@ -176,6 +177,7 @@ public class EffectPool : BaseBehaviour
         for (int i = 0; i < _iDefaultCnt; i++)
         {
             GameObject temp = ObjectUtils.CreateObject(prefab, trf);
+            temp.name = prefab.name;
             // Only the first of the three instances is switched on. All three are parked at 80% of
             // the far clip distance along the camera's forward axis, measured from the world
             // origin (far clip 1000 gives 800 units).

@@ -264,9 +264,9 @@ namespace Game.Tests
 		/// <summary>Enters stage 1 as the player does (the menu's adventure button, the stage on the world map,
 		/// its ready button, the team check's start), noting each scene on the way, skips a first play's
 		/// story with a tap and returns the stage's monster once a respawn rule has switched it on.</summary>
-		static Enemy EnterStage(List<string> scenes = null)
+		static Enemy EnterStage(List<string> scenes = null, string id = "tester", string pw = "tester1")
 		{
-			EnterLobby();
+			EnterLobby(id, pw);
 			// Auto battle is a kept option, which an earlier test's stage may have left on: these stages start without it.
 			OptionMgr.PTR._bAutoBattle = false;
 			if (scenes != null) Host.FrameHook = () =>
@@ -769,6 +769,25 @@ namespace Game.Tests
 			Assert.True(Wait(() => Program.Find(CLEAR + "Buttons/btnWorldmap") != null, 10f), Program.Show());
 			Assert.Equal(0, mon.pStats.iHp);
 			Assert.NotEqual(StateType.DEATH, hero._eState);
+		}
+
+		[Fact]
+		public void J11_Hero2sShotFliesFromItsSpotAndHitsTheMonster()
+		{
+			// Rival fields hero 2 alone, whose normal attack (20001) is a SHOT: tapped from its spot, five steps
+			// from stage 1's monster, the projectile flies to the monster and the hero's hit shows.
+			Enemy mon = EnterStage(null, "rival", "rival1");
+			Assert.True(Wait(() => !StageMgr.PTR.GetGameStart(), 10f), "the stage's title still shows");
+			Hero hero = TeamMgr.PTR.GetHero();
+			Assert.Equal(2, hero._pInfo.iTableId);
+			Assert.Empty(TeamMgr.PTR.GetMercenaryList());
+			hero.pStats.pMax.fCriticalRatio = 0f;	// no critical hit is rolled
+			int hp = mon.pStats.iHp, dmg = Formula.Damage(hero.pStats.pMax.iPatk, mon.pStats.pMax.iPdef, mon.pStats.pMax.iHp);
+			Program.Command("click ingameui/Camera/WidgetPanel/AncRB/ButtonMain");
+			Assert.True(Wait(() => mon.pStats.iHp < hp, 3f), "the shot never landed");
+			Assert.Equal(hp - dmg, mon.pStats.iHp);
+			Assert.True((hero.transform.position - mon.transform.position).magnitude > 3f);
+			Assert.Contains("ingameui/Camera/WidgetPanel/DamageUI/damagetext/lbAtk \"" + dmg + "\"", Program.Show());
 		}
 	}
 }
