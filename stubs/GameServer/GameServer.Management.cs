@@ -436,10 +436,10 @@ namespace StandInServer
 			{
 				Account acc = Of(remote);
 				NetSkillData skill = acc == null ? null : acc.Skills.Find(s => s.iServerID == skillIdx);
-				int result = Result(acc);
+				int result = Result(acc), cost = skill == null ? 0 : SkillCost(skill);
 				if (result == 0 && skill == null) result = (int)eSE_TYPE.eSE_SkillLevelupFailed_SkillIdx;
-				else if (result == 0 && SkillCost(skill) < 0) result = (int)eSE_TYPE.eSE_SkillLevelupFailed_LimitSkillLevel;
-				else if (result == 0 && !Spend(acc, SkillCost(skill))) result = (int)eSE_TYPE.eSE_SkillLevelupFailed_LimitGold;
+				else if (result == 0 && cost < 0) result = (int)eSE_TYPE.eSE_SkillLevelupFailed_LimitSkillLevel;
+				else if (result == 0 && !Spend(acc, cost)) result = (int)eSE_TYPE.eSE_SkillLevelupFailed_LimitGold;
 				Message m = new Message();
 				if (result == 0)
 				{
