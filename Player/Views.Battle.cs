@@ -362,12 +362,12 @@ public static partial class Views
 		});
 		Prefab<LobbyDailyDungeon>("Prefab/UINew/LobbyDailyDungeon", (go, panel) =>
 		{
-			// The tabs and the monster grids, five each, in the dungeons' order.
+			// The tabs (one group: the chosen one is on) and the monster grids, five each, in the dungeons' order.
 			string[] tabs = { "ExpDungeon", "GoldDungeon", "EnchantDungeon", "StarstoneDungeon", "SibelonDungeon" };
 			for (int i = 0; i < tabs.Length; i++)
 			{
 				Part(go, "DailyDungeonList/" + tabs[i] + "/spDim");
-				Part(go, "DailyDungeonList/" + tabs[i], typeof(UIToggle));
+				Part<UIToggle>(go, "DailyDungeonList/" + tabs[i]).group = 51;
 				Part(go, "DungeonInfo/Monster/Grid" + (i + 1), typeof(UIGrid));
 			}
 			Part(go, "DungeonInfo/Reward");

@@ -344,8 +344,12 @@ public static partial class Views
 		Prefab<OptionPopup>("Prefab/UINew/OptionPopup", (go, popup) =>
 		{
 			Part(go, "Base/spFade");
-			foreach (string tab in new[] { "tabAccountSetting", "tabGameSetting", "tabAlarmSetting" })
-				Part<UIToggle>(go, "Tabs/" + tab).group = 1;
+			// The tabs are one group, each showing its page while on (show() turns the account tab on).
+			foreach (string page in new[] { "AccountSetting", "GameSetting", "AlarmSetting" })
+			{
+				Part<UIToggle>(go, "Tabs/tab" + page).group = 1;
+				Part<UIToggledObjects>(go, "Tabs/tab" + page).activate = Part(go, page);
+			}
 			foreach (string language in new[] { "Korean", "English", "Chinese" })
 				Part<UIToggle>(go, "Language/" + language).group = 2;
 			CouponPanel coupon = Coupon(Part(go, "CouponPanel"));
