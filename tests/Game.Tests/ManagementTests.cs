@@ -628,7 +628,7 @@ namespace Game.Tests
 			const string Manage = "LobbyNGUIRoot/Cam03.UI/transformermanagenew/";
 			const string Detail = "LobbyNGUIRoot/Cam03.UI/transformerdetailnew/";
 			Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btnTransformer");
-			Assert.Equal("Elizabeth+", Text(Manage + "Stat/lbName"));
+			Assert.Equal("Elizabeth+++", Text(Manage + "Stat/lbName"));
 			Assert.NotNull(Program.Find(Manage + "TransformerScrollView/Grid/Transformer1/Active"));
 			Assert.Null(Program.Find(Manage + "TransformerScrollView/Grid/Transformer1/Lock"));
 
@@ -644,7 +644,7 @@ namespace Game.Tests
 			TransformerGrowTbl grow = TransformerGrowTblMgr.PTR.Find(TransformerTblMgr.PTR.Find(14).iinfo_grow_table_id);
 			int gold = InfoMgr.PTR._kAccountInfo.iGold, red = Item(131).iCount;
 			Program.Command("click " + Manage + "TransformerScrollView/Grid/Transformer1/spIcon");
-			Assert.Equal("Elizabeth+", Text(Detail + "lbName"));
+			Assert.Equal("Elizabeth+++", Text(Detail + "lbName"));
 			Program.Command("click " + Detail + "Buttons/btnUpgrade");
 			Program.Command("click LobbyNGUIRoot/Cam06.Message/transformerenchantpopup/btnEnchant");
 			Program.Command("wait 1");
