@@ -304,6 +304,38 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J19_AMercenaryHelmsEnchantFromTheInventoryTakesThePreviewedStonesAndGold()
+		{
+			Give(163, 21131362, 1, 60);
+			SeededLobby();
+			Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btnInventory");
+			Pick(163);
+			// Mercenary gear reads the ItemGrow rows of equip type 0: two steps, each taking the stones and gold
+			// the enchant screen shows and giving the helm the enchant and figures it previews (no labels for a
+			// helm's category, so the figures are the screen's own CalcMercEquipStatus of the next enchant).
+			const string Evolve = "LobbyNGUIRoot/Cam06.Message/itemevolveview/";
+			Program.Command("click " + Inven + "ItemInfo/Buttons/btnEnchant");
+			for (int step = 1; step <= 2; ++step)
+			{
+				string[] stones = Text(Evolve + "Material/lbMaterialCnt").Split('/');
+				int gold = InfoMgr.PTR._kAccountInfo.iGold, price = int.Parse(Text(Evolve + "Info/lbPrice"));
+				string after = Text(Evolve + "Info/AfterItemSlotPivot/itemslot/lbEnchant");
+				StatsType st = new StatsType();
+				new EquipInfo().CalcMercEquipStatus(Item(163), Item(163).iLv, step, ref st);
+				Program.Command("click " + Evolve + "btnOk");
+				Assert.Equal(after, "+" + Item(163).iEnchant);
+				Assert.Equal(gold - price, InfoMgr.PTR._kAccountInfo.iGold);
+				Assert.Equal(Tester.Info.iGold, InfoMgr.PTR._kAccountInfo.iGold);
+				Assert.Equal(int.Parse(stones[0]) - int.Parse(stones[1]), Tester.Items.Find(i => i.iServerId == 120).iCount);
+				Assert.Equal(st.iPdef + " " + st.iHp, Item(163).iDefense_Physical + " " + Item(163).iHP);
+				Assert.Equal(st.iPdef + " " + st.iHp, Text(Inven + "ItemInfo/ItemData/EquipItemLables/lbStatusValue1") + " " + Text(Inven + "ItemInfo/ItemData/EquipItemLables/lbStatusValue3"));
+				Program.Command("wait 2");
+				Program.Command("click LobbyNGUIRoot/Cam06.Message/resultpopup/spTouchBg");
+			}
+			Assert.Equal(2, Item(163).iEnchant);
+		}
+
+		[Fact]
 		public void J19_CombineMakesTheRowsNextGradeAndLimitsAreRefused()
 		{
 			for (int sid = 150; sid < 155; ++sid) Give(sid, 21130362);
