@@ -496,6 +496,9 @@ namespace Game.Tests
 			MercenaryGrowTbl grow = MercenaryGrowTblMgr.PTR.Find(MercenaryTblMgr.PTR.Find(101).iinfo_grow_table_id);
 			int gold = InfoMgr.PTR._kAccountInfo.iGold, souls = Tester.Items.Find(i => i.iTableID == 72).iCount;
 			Program.Command("click " + Front + "FrontUI/AnchorLeft/Summary/btn_enchant");
+			// The enchant screen previews a higher HP (grow row 1's percent), and the detail then shows it.
+			string hp = Text(Front + "mercenchantview/Status/After/lbStatus1");
+			Assert.True(int.Parse(hp) > int.Parse(Text(Front + "mercenchantview/Status/Before/lbStatus1")));
 			Program.Command("click " + Front + "mercenchantview/btnEnchant");
 			Assert.Equal("1", Text("LobbyNGUIRoot/Cam06.Message/resultpopup/Enchant/EnchantUp/lbAfterValue"));
 			Assert.Equal(1, Tester.Mercenaries.Find(m => m.iServerId == 201).iEnchantLv);
@@ -503,6 +506,7 @@ namespace Game.Tests
 			Assert.Equal(souls - grow.iitem_base_amount, Tester.Items.Find(i => i.iTableID == 72).iCount);
 			Program.Command("click LobbyNGUIRoot/Cam06.Message/resultpopup/spTouchBg");
 			Program.Command("click " + Front + "mercenchantview/Base/spBgFade");
+			Assert.Equal(hp, Text(Front + "FrontUI/AnchorLeft/Status/lbStatus01"));
 
 			// Below the maximum level and enchant, evolving opens the help popup and sends nothing.
 			Program.Command("click " + Front + "FrontUI/AnchorLeft/Summary/btn_evolve");
@@ -732,7 +736,7 @@ namespace Game.Tests
 				hero.pEquip = new EquipInfo { iWeaponL = 103, iWeaponR = 103, iArmor = 102 };
 				hero.CalculateStats();
 				Assert.Equal(Item(103).iHP + Item(102).iHP, hero.pStats.pEquip.iHp);
-				Assert.Equal(1000 + Item(103).iHP + Item(102).iHP, hero.pStats.pMax.iHp);
+				Assert.Equal(1200 + Item(103).iHP + Item(102).iHP, hero.pStats.pMax.iHp);
 
 				// A supporter's team-buff skill adds its percentage of the maximum.
 				MercenaryTblMgr.PTR.Find(102).iskill_teambuff = 10011;
@@ -753,8 +757,9 @@ namespace Game.Tests
 			}
 			finally
 			{
-				// The tables are loaded once for the run; these cells are 0 in them.
-				GrowVariableTblMgr.PTR.Find(1).fstatus_hp = MercenaryGrowTblMgr.PTR.Find(1).fstatus_hp = SkillTblMgr.PTR.Find(10011).fm_status_hp = 0f;
+				// The tables are loaded once for the run; these cells are 5, 5 and 0 in them.
+				GrowVariableTblMgr.PTR.Find(1).fstatus_hp = MercenaryGrowTblMgr.PTR.Find(1).fstatus_hp = 5f;
+				SkillTblMgr.PTR.Find(10011).fm_status_hp = 0f;
 				MercenaryTblMgr.PTR.Find(102).iskill_teambuff = 0;
 			}
 		}
