@@ -455,8 +455,9 @@ namespace Game.Tests
 		public void Battle_DotTicksAndBuffTimers()
 		{
 			Enemy mon = EnterStage();
-			// Its own AI stays off: its fight would change its figures too.
+			// Its own AI stays off, and the mercenaries stay out (grown, they would fell it): a fight would change its figures too.
 			mon.sendMgrAiEnd();
+			TeamMgr.PTR._lsMercenarys.ForEach(m => m.SetActive(false));
 			// Poison (skill 30001): 30% of 300 HP over 5 s in 1 s ticks is five ticks (of 17: 0.3f truncates), not six.
 			mon.DotDmg(new SkillInfo { iTblId = 30001 });
 			Wait(() => false, 7f);
