@@ -50,6 +50,7 @@ namespace StandInServer
 			if (item == null)
 			{
 				item = new ItemInfo { iServerId = NextServerId++, iTableID = tableId, iLv = 1 };
+				GameServer.ItemStats(item);
 				Items.Add(item);
 			}
 			item.iCount += count;

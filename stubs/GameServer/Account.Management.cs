@@ -25,6 +25,8 @@ namespace StandInServer
 				item.iHP = I(i, "hp");
 				item.iAttack_Physical = I(i, "patk");
 				item.iDefense_Physical = I(i, "pdef");
+				// An item that names no figures has its table row's at its level (an Iron Helm at level 1: 55 HP).
+				if (item.iHP == 0 && item.iAttack_Physical == 0 && item.iDefense_Physical == 0) GameServer.ItemStats(item);
 			}
 			n = 0;
 			foreach (JsonElement m in List(a, "mercenaries"))

@@ -20,6 +20,7 @@ namespace StandInServer
 			}
 			if (Items.Count >= Info.iItemInventoryMax) return null;
 			item = new ItemInfo { iServerId = NextServerId++, iTableID = tableId, iCount = overlap ? amount : 1, iLv = 1 };
+			GameServer.ItemStats(item);
 			Items.Add(item);
 			return item;
 		}

@@ -62,8 +62,9 @@ namespace StandInServer
 
 		/// <summary>An item's stats at its level and enchant, as the level-up and enchant screens preview them
 		/// (EquipInfo.CalcEquipStatus from its table row).</summary>
-		static void ItemStats(ItemInfo item)
+		internal static void ItemStats(ItemInfo item)
 		{
+			ItemTblMgr.PTR.Init();
 			DefineTblMgr.PTR.Init();
 			StatsType st = new StatsType();
 			new EquipInfo().CalcEquipStatus(item, item.iLv, item.iEnchant, ref st);
@@ -288,6 +289,7 @@ namespace StandInServer
 				if (result == 0)
 				{
 					ItemInfo made = new ItemInfo { iServerId = acc.NextServerId++, iTableID = next, iCount = 1, iLv = 1, iIsNew = 1 };
+					ItemStats(made);
 					acc.Items.RemoveAll(i => ids.Contains(i.iServerId));
 					acc.Items.Add(made);
 					Epic.Marshaler.Write(m, made);

@@ -150,6 +150,7 @@ namespace StandInServer
 				item.iServerId = acc.NextServerId++;
 				item.iTableID = tableId;
 				item.iLv = 1;
+				ItemStats(item);
 				acc.Items.Add(item);
 			}
 			item.iCount += count;

@@ -85,26 +85,27 @@ namespace Game.Tests
 		[Fact]
 		public void J17_EquipAHelmFromTheInventory()
 		{
-			Give(140, 21130362, 1, 30);
 			OpenInventory();
 			HeroInfo hero = InfoMgr.PTR.PlayHero();
 			int hp = hero.pStats.pMax.iHp;
 
-			Pick(140);
+			// The spare seed Iron Helm 111 (J18 sells or decomposes 113 to 116) has the figures the server gives it:
+			// its row's 50 HP at level 1, times 1.1 (Define row 1: 0.1 a level), 55.
+			Pick(111);
 			Program.Command("click " + Inven + "ItemInfo/Buttons/btnEquip");
 			Assert.Equal("msg_item_equip_completed", Text(Msg));
-			Assert.Equal(140, hero.pEquip.iHelm);
-			Assert.Equal(hp + 30, hero.pStats.pMax.iHp);
+			Assert.Equal(111, hero.pEquip.iHelm);
+			Assert.Equal(hp + 55, hero.pStats.pMax.iHp);
 
 			// The message's OK opens the hero screen, whose status shows the new maximum.
 			Program.Command("click LobbyNGUIRoot/Cam06.Message/MessageBox/btn_ok");
-			Assert.Equal((hp + 30).ToString(), Text("LobbyNGUIRoot/Cam03.UI/teammgmt/HeroStatus/Status/Value/lbHealthPoint"));
-			Assert.Equal(140, Tester.Heroes[0].pEquip.iHelm);
+			Assert.Equal((hp + 55).ToString(), Text("LobbyNGUIRoot/Cam03.UI/teammgmt/HeroStatus/Status/Value/lbHealthPoint"));
+			Assert.Equal(111, Tester.Heroes[0].pEquip.iHelm);
 
 			// Released from the inventory: the helm comes off the hero it was worn by.
 			Program.Command("back");
 			Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btnInventory");
-			Pick(140);
+			Pick(111);
 			Program.Command("click " + Inven + "ItemInfo/Buttons/btnRelease");
 			Assert.Equal(0, Tester.Heroes[0].pEquip.iHelm);
 			Assert.Equal(0, hero.pEquip.iHelm);
