@@ -70,8 +70,7 @@ public class Actor : ActorBase
 
 	protected virtual void _FindBodyCollider()
 	{
-		// Without a BODYCOLLIDER child, _mbBodyCollider stays null, and the layer setup reads its
-		// goMine.
+		// Without a BODYCOLLIDER child, _mbBodyCollider stays null, and the layer setup is skipped.
 		Transform trfmBodyCollider = _tModel.Find("BODYCOLLIDER");
 		if (!trfmBodyCollider)
 			return;
@@ -135,6 +134,9 @@ public class Actor : ActorBase
 				_AtkColliderR.enabled = false;
 			}
 		}
+
+		if (!_AtkColliderR)
+			return;
 
 		_pAtkColliderR = _AtkColliderR.GetComponent<AtkCollider>();
 		if (!_pAtkColliderR)
@@ -448,6 +450,8 @@ public class Actor : ActorBase
 	/// </summary>
 	private void _SetLayerForPve()
 	{
+		if (_mbBodyCollider == null) return;
+
 		switch (_eActorType)
 		{
 			case ActorType.TRANSFORMER:
