@@ -1449,11 +1449,14 @@ public class ActorAi : ActorSkill
 				}
 
 				pMostValuable = TeamMgr.PTR.GetTransformer();
-				if( pMostValuable._NextStepMove == null )
-					yield break;
-				
-				pMostValuable.bStepMoveActionLock = true;
-                pMostValuable._bIsAtkPressed = false;
+				if(pMostValuable)
+				{
+					if( pMostValuable._NextStepMove == null )
+						yield break;
+					
+					pMostValuable.bStepMoveActionLock = true;
+					pMostValuable._bIsAtkPressed = false;
+				}
 			}
 
 			// Waits until an attack finishes before running to the next position; mercenaries use
