@@ -997,6 +997,7 @@ public class ActorBase : CAnimation
         {
             // Putting back the recorded shared materials drops the per-renderer copies made
             // through .material.
+            Destroy(_lsRenderer[i].material);
             _lsRenderer[i].material = _lsRecoverMaterial[i];
         }
 	}
@@ -1029,6 +1030,7 @@ public class ActorBase : CAnimation
 
         for (int i = 0; i < _lsRenderer.Count; ++i)
         {
+            Destroy(_lsRenderer[i].material);
             _lsRenderer[i].material = _lsRecoverMaterial[i];
         }
     }
@@ -1123,10 +1125,8 @@ public class ActorBase : CAnimation
             StateEffect fx = si.lsFx[i];
             GameObject Disappear = EffectPool.Inst.Get(fx.gFx);
 
-            if (Disappear)
-            {
-                Disappear.transform.position = pos;
-            }
+            if (!Disappear) continue;
+            Disappear.transform.position = pos;
 
             SelfDestructFx sdFx = Disappear.GetComponent<SelfDestructFx>();
             if (!sdFx)
