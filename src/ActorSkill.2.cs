@@ -973,12 +973,15 @@ public partial class ActorSkill : Actor
         // that the first stage has already fired.
         float   endTime = Time.deltaTime;
         float   levelTime = Time.deltaTime;
+        // Once the combo flag is seen, the shorter charging time holds for the rest of this charge.
+        float   fCurChargingTime = fChargingTime;
         while (true)
         {
             yield return null;
+            fCurChargingTime = Mathf.Min(fCurChargingTime, GetChargingTime());
             // Death, or a release before levelTime reaches the charging time, cancels the charge.
             // The start and loop effects are returned without firing a shot.
-            if (_eState == StateType.DEATH ||  (bPressResult == false && levelTime < GetChargingTime()) )
+            if (_eState == StateType.DEATH ||  (bPressResult == false && levelTime < fCurChargingTime) )
             {
 				EffectPoolReturn( info.info, "GeneralPosition/Point_Bottom", AniSetExSound.TYPE_ANI_START );
 				EffectPoolReturn( info.info, "GeneralPosition/Point_Bottom", AniSetExSound.TYPE_ANI_LOOP );
@@ -1001,7 +1004,7 @@ public partial class ActorSkill : Actor
                 // 여기서 모든 상태를 정리..
 
                 // 버튼이 UP이 되면 차징샷에 들어갑니다...
-                if (levelTime < GetChargingTime())
+                if (levelTime < fCurChargingTime)
                 {
 					EffectPoolReturn( info.info, "GeneralPosition/Point_Bottom", AniSetExSound.TYPE_ANI_START );
 
@@ -1050,9 +1053,9 @@ public partial class ActorSkill : Actor
                         // speed 2 gives 0.4 s.
                         float fTime = p.i / info.info.AnimClipThird.frameRate / info.info.AnimationSpeed;
                         bool bCharResult = false;
-                        // True only when the combo flag was set, because GetChargingTime then
-                        // returns 0.1, which is below fChargingTime.
-                        if( GetChargingTime() < fChargingTime )
+                        // True only when the combo flag was set, because fCurChargingTime then
+                        // holds 0.1, which is below fChargingTime.
+                        if( fCurChargingTime < fChargingTime )
                         {
                             bCharResult = true;
                         }
@@ -1072,7 +1075,7 @@ public partial class ActorSkill : Actor
 
             // Fires once. endTime is set to 0 here and stops growing, so the first stage's effect
             // and loop sound never repeat.
-            if (endTime != 0f && endTime > GetChargingTime())
+            if (endTime != 0f && endTime > fCurChargingTime)
             {
                 // 차징스킬 1차.
                 EffectPoolReturn( info.info, "GeneralPosition/Point_Bottom", AniSetExSound.TYPE_ANI_START );
@@ -1081,7 +1084,7 @@ public partial class ActorSkill : Actor
                 endTime = 0f;
                 // True only in the combo case. That ends the charge right after the first stage
                 // instead of waiting for the button to be released.
-                if( GetChargingTime() < fChargingTime )
+                if( fCurChargingTime < fChargingTime )
                 {
                     bCharging = false;
                 }
