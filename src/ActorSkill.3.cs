@@ -53,7 +53,7 @@ public partial class ActorSkill	: Actor
 			float _Dist = (transform.position - _TargetPos).sqrMagnitude;			
 			float _DistFloat = Vector3.Distance(transform.position, _TargetPos);
 			
-			if( range > (_Dist * _Dist)){ continue; }
+			if( (range * range) > _Dist){ continue; }
 			if( (range) > _DistFloat)	{ continue; }
 						
 			// A direction is kept only when its snapped point still lies at least range away, so a
@@ -62,8 +62,9 @@ public partial class ActorSkill	: Actor
 		}
 		
 		int _iCount = _lsDist.Count;
-		// The index is drawn from the kept directions only, so at least one of the eight must pass
-		// the filter above.
+		// The index is drawn from the kept directions only; when none of the eight passes the
+		// filter above, the actor's own position is returned.
+		if (0 == _iCount) { return transform.position; }
 		int _iRandomIdx = Utils.Random(0, _iCount-1);
 		
 		Vector3 _SubDefenceDir = (_lsDist[_iRandomIdx] - transform.position).normalized;
@@ -89,6 +90,7 @@ public partial class ActorSkill	: Actor
 
         // Started by name so it can be stopped by name; after iTime seconds the combo returns to
         // the first order.
+        StopCoroutine("CorComboOrderChange");
         StartCoroutine("CorComboOrderChange", _Tbl.iTime); // 콤보되돌림
 	}
 	
@@ -989,10 +991,10 @@ public partial class ActorSkill	: Actor
                 
 		if (_Ani.wrapMode != WrapMode.Loop)
 		{
-            // The next skill animation step is queued with the third clip, starting after the
-            // second clip's scaled length.
+            // The next skill animation step is queued with the third clip (none without one),
+            // starting after the second clip's scaled length.
             F1S1 p = new F1S1();
-            p.s = this.GuardSKill.AnimClipThird.name;
+            p.s = null != this.GuardSKill.AnimClipThird ? this.GuardSKill.AnimClipThird.name : string.Empty;
             p.f = _AnimationSecond(this.GuardSKill.AnimClipSecond.length, this.GuardSKill.AnimationSpeed);
             
 			this._SwitchCoroutine(CO_SKILL_ANI, p, true);
