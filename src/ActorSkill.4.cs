@@ -44,7 +44,14 @@ public partial class ActorSkill : Actor
         // One speed is fixed at dash start from the linear distance, so the dash lasts about the
         // second clip plus half the third. Example: dist 12, second clip 1.0 s, third clip 0.8 s
         // gives 12 / 1.4 ≈ 8.57 units per second.
-        moveSpeed = dist / (LiftSKill.AnimClipSecond.length + LiftSKill.AnimClipThird.length * 0.5f);
+        float moveTime = (LiftSKill.AnimClipSecond != null ? LiftSKill.AnimClipSecond.length : 0.0f)
+            + (LiftSKill.AnimClipThird != null ? LiftSKill.AnimClipThird.length * 0.5f : 0.0f);
+        if (moveTime <= 0.0f)
+        {
+            LiftSkillEnd();
+            yield break;
+        }
+        moveSpeed = dist / moveTime;
 
         bool endAniResulte = false;
 
