@@ -313,9 +313,9 @@ public partial class ActorSkill : Actor
 
                 // 히어로 타겟 설정시 에러
                 if (enemyZone != null)
-                    transform.LookAt(_tTarget);
-                else
                     transform.LookAt(enemyZone);
+                else
+                    transform.LookAt(_tTarget);
 
             }
             return;
@@ -380,9 +380,9 @@ public partial class ActorSkill : Actor
             {
                 // 히어로 타겟 설정시 에러
                 if (enemyZone != null)
-                    transform.LookAt(_tTarget);
-                else
                     transform.LookAt(enemyZone);
+                else
+                    transform.LookAt(_tTarget);
             }
             else
             {
@@ -394,9 +394,9 @@ public partial class ActorSkill : Actor
                 {
                     // 히어로 타겟 설정시 에러
                     if (enemyZone != null)
-                        transform.LookAt(_tTarget);
-                    else
                         transform.LookAt(enemyZone);
+                    else
+                        transform.LookAt(_tTarget);
                 }
             }
         }
@@ -415,9 +415,9 @@ public partial class ActorSkill : Actor
                     enemyZone = _tTarget.transform.FindChild("GeneralPosition/Point_Center");
 
                     if (enemyZone != null)       // 히어로 타겟 설정시 에러
-                        transform.LookAt(_tTarget);
-                    else
                         transform.LookAt(enemyZone);
+                    else
+                        transform.LookAt(_tTarget);
                 }
                 else
                 {
@@ -429,9 +429,9 @@ public partial class ActorSkill : Actor
                         enemyZone = _tTarget.transform.FindChild("GeneralPosition/Point_Center");
 
                         if (enemyZone != null)
-                            transform.LookAt(_tTarget);
-                        else
                             transform.LookAt(enemyZone);
+                        else
+                            transform.LookAt(_tTarget);
                     }
                 }
             }
@@ -496,6 +496,7 @@ public partial class ActorSkill : Actor
 
             yield return null;
         }
+        bDirectionSkillMove = false;
     }
 
     IEnumerator ApproachAtackRange(int skillId, SkillInfo pSkill)
