@@ -23,6 +23,7 @@ public partial class ActorSkill : Actor
         AnimationClip clip = p.AnimClip;
 
         SkillTbl tbl = SkillTblMgr.PTR.Find(p.iTblId);
+        if (tbl == null) return;
         if (tbl != null)
         {
             // DASH skills play the third clip (see _PlaySkillAni), so their hit frames must be
