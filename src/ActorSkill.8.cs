@@ -732,7 +732,7 @@ public partial class ActorSkill : Actor {
                 if (tTrans && skill.lsSecondEffectSounds != null) {
                     int tempCount = 0;
                     for (int i = 0; i < skill.lsSecondEffectSounds.Count; i++) {
-                        Transform effect = tTrans.FindChild(skill.lsSecondEffectSounds[tempCount].gEffect.name);
+                        Transform effect = tTrans.FindChild(skill.lsSecondEffectSounds[i].gEffect.name);
                         if (effect != null) {
                             EffectPool.Inst.Return(effect.gameObject);
                         }
@@ -815,7 +815,7 @@ public partial class ActorSkill : Actor {
                 float distance = (transform.position - enemy.transform.position).sqrMagnitude;
                 if (distance > pSKill.fStunRange * pSKill.fStunRange) continue;
                 float targetAngle = Utils.ContAngle(transform.forward, enemy.transform.position - transform.position);
-                if (targetAngle > 45f || targetAngle < 270f) continue; //범위회전값
+                if (targetAngle > 45f && targetAngle < 270f) continue; //범위회전값
 
                 // The stun effect shows at once. The stun itself lands fStunFrame into the clip.
                 enemy.StateEffectAddToPlay(StateType.STUN, pSKill.gStunFx, null, _tfTopPosition);
