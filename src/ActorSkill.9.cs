@@ -865,7 +865,7 @@ public partial class ActorSkill : Actor
 			}
 		}
 
-		if(levelTbl == null)
+		if(levelTbl == null || levelTbl.iSkill_id != skillId)
 		{
 			return 0f;
 		}
@@ -1001,7 +1001,7 @@ public partial class ActorSkill : Actor
 			}
 		}
 
-		if(levelTbl == null)
+		if(levelTbl == null || levelTbl.iSkill_id != skillId)
 		{
 			return damage;
 		}
@@ -1132,7 +1132,7 @@ public partial class ActorSkill : Actor
 			}
 		}
 
-		if(levelTbl == null)
+		if(levelTbl == null || levelTbl.iSkill_id != skillId)
 		{
 			return damage;
 		}
