@@ -161,7 +161,7 @@ public partial class ActorSkill : Actor
                         corePos = targetPos.position;
                     }
 
-                    float dist = Vector3.Distance(Effect.transform.position, pos);
+                    float dist = Vector3.Distance(Effect.transform.position, corePos);
                     if (dist < 10)
                     {
                         Effect.transform.position = _tTarget.position;
@@ -171,7 +171,8 @@ public partial class ActorSkill : Actor
                         Transform Target = MonMgr.PTR.FindNearestMon(transform.position, 10, PlayMode.eGameMode);
                         if (Target)
                         {
-                            targetPos = _tTarget.transform.FindChild("ExtraPosition/Position_Center");
+                            corePos = Target.position;
+                            targetPos = Target.transform.FindChild("ExtraPosition/Position_Center");
                             if (targetPos)
                             {
                                 corePos = targetPos.position;
@@ -419,7 +420,8 @@ public partial class ActorSkill : Actor
                         Transform Target = MonMgr.PTR.FindNearestMon(transform.position, 10, PlayMode.eGameMode);
                         if (Target)
                         {
-                            targetPos = _tTarget.transform.FindChild("ExtraPosition/Position_Center");
+                            pos = Target.position;
+                            targetPos = Target.transform.FindChild("ExtraPosition/Position_Center");
                             if (targetPos)
                             {
                                 pos = targetPos.position;
