@@ -65,7 +65,7 @@ public class AiStateFindTargetOrFollowHero : AiStateFindTarget
         angle += 120 * (_iMyIdx + 1);
         Vector3 pos = _tHero.position;
         pos.x += Mathf.Sin(angle * Mathf.Deg2Rad) * DISTANCE;
-        pos.y += Mathf.Cos(angle * Mathf.Deg2Rad) * DISTANCE;
+        pos.z += Mathf.Cos(angle * Mathf.Deg2Rad) * DISTANCE;
 
 		float lenght = (_tHero.position - _tOwner.position).sqrMagnitude;
 
