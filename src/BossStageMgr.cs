@@ -348,7 +348,7 @@ public class BossStageMgr : CCoroutine
             int iStep = Utils.ToInt32(vals[o]);
             string srPrefab = vals[++o];
             int iTblid = Utils.ToInt32(vals[++o]);
-            lv += Utils.ToInt32(vals[++o]);
+            int iLv = lv + Utils.ToInt32(vals[++o]);
             float fX = Utils.ToFloat(vals[++o]);
             float fY = Utils.ToFloat(vals[++o]);
             // As with spots, targets are placed at y 0.
@@ -368,7 +368,7 @@ public class BossStageMgr : CCoroutine
             if (!goTarget) continue;
             // The "-t" suffix marks targets for _FindGoByTag. The index only advances for prefabs
             // that loaded.
-            goTarget.name += string.Format("-{0}-{1}-{2}-{3}", iTblid, lv, ++index, "t");
+            goTarget.name += string.Format("-{0}-{1}-{2}-{3}", iTblid, iLv, ++index, "t");
             goTarget.transform.parent = tfTarget;
             goTarget.transform.position = new Vector3(fX, fY, fZ);
         }
@@ -1337,7 +1337,7 @@ public class BossStageMgr : CCoroutine
             if (fCameraFov < fCameraFovMax)
                 StartCoroutine("CorCameraOut", fCameraFovMax);
             else
-                StartCoroutine("CorCameraIn", fCameraFov);
+                StartCoroutine("CorCameraIn", fCameraFovMax);
         }
         else
         {
@@ -1364,7 +1364,7 @@ public class BossStageMgr : CCoroutine
             if (fCameraFov < fCameraFovMax)
                 StartCoroutine("CorCameraIn", fCameraFov);
             else
-                StartCoroutine("CorCameraOut", fCameraFovMax);
+                StartCoroutine("CorCameraOut", fCameraFov);
         }
     }
 
