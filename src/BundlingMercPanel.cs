@@ -181,7 +181,8 @@ public class BundlingMercPanel : UIBase.MainPanel
             slot.SetReuseSlotPosition();
             // Lets drags that start on a slot scroll the reusable view, while taps toggle the
             // selection.
-            slot.gameObject.AddComponent<UIReuseDragScrollView>();
+            if (slot.gameObject.GetComponent<UIReuseDragScrollView>() == null)
+                slot.gameObject.AddComponent<UIReuseDragScrollView>();
             UIEventListener.Get(slot.gameObject, UIEffectSound.NONE).onJJClick = OnClickMercSlot;
         }
     }
