@@ -345,7 +345,6 @@ public class ChattingPopup : BaseUI
             string strMsg = Localize.Get("txt_nickname");
             _lbWhisperReceiver.text = string.Format(strMsg);
 
-            NetworkMain.Instance.ChatSend(NickName, _sChatMessage);
             return;
         }
 
@@ -454,7 +453,7 @@ public class ChattingPopup : BaseUI
         {
             c = nextChannel[i];
             // Characters rejected here are ASCII a–z, A–Z and '가' through U+D7AF. Everything else
-            // is passed on to int.Parse.
+            // is passed on to int.TryParse.
             if (('a' <= c && c <= 'z') || ('A' <= c && c <= 'Z') || ('가' <= c && c <= '\uD7AF'))
             {
                 string msg = Localize.Get("msg_request_only_input_number");
@@ -464,7 +463,14 @@ public class ChattingPopup : BaseUI
             }
         }
 
-        int uInChannel = int.Parse(_inputServer.value);
+        int uInChannel;
+        if (!int.TryParse(_inputServer.value, out uInChannel))
+        {
+            string msg = Localize.Get("msg_request_only_input_number");
+            LobbyUIController.Inst.showMsgWithBtn(msg, null);
+            _inputServer.value = string.Empty;
+            return;
+        }
         int maxSelectableServer = ChatMgr.PTR._iChannelMax;
         int minSelectableServer = ChatMgr.PTR._iChannelMin;
 
