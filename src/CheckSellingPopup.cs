@@ -42,7 +42,7 @@ public class CheckSellingPopup : SyriLix.JJPopupBase
 		this.m_lbSellingCost = Utils.GetGameObject(this.m_goSellingMsg, "lbPrice").GetComponent<UILabel>();
 		this.m_goWarningMsg = Utils.GetGameObject(this.obj, "WarningMsg");
 		this.m_lbWarningMsg = Utils.GetGameObject(this.m_goWarningMsg, "lbMessage").GetComponent<UILabel>();
-		this.m_btnSell = Utils.GetGameObject(this.obj, "Buttons/btnCancel");
+		this.m_btnSell = Utils.GetGameObject(this.obj, "Buttons/btnSell");
 		this.m_btnOk = Utils.GetGameObject(this.obj, "Buttons/btnOk");
 		Transform transform = Utils.GetGameObject(this.obj, "Buttons").transform;
 		this.JJButtonsEvent("Buttons", UIEffectSound.NONE);
