@@ -281,7 +281,7 @@ public static partial class Views
 		});
 		Prefab<ComboCalculation>("Prefab/UINew/ComboCalulatuion", (go, combo) =>
 			Part(go, "lbCombo", typeof(UILabel), typeof(TweenScale), typeof(TweenAlpha), typeof(TweenPosition)));
-		Prefab<DamageText>("Prefab/UINew/DamageText");
+		Prefab<DamageText>("Prefab/UINew/DamageText", (go, text) => text.totalTime = 1f);
 		Prefab<MonsterLifeGauge>("Prefab/UINew/GaugeBarForNormalEnemy", (go, gauge) =>
 		{
 			Part(go, "spBar", typeof(UISprite));

@@ -79,19 +79,19 @@ public class DamageText : BaseBehaviour
         if (_pGameCamera == null) // Caching 실패.
             return;
 
-        if (mStartWorldPos == Vector3.zero) //miss 인 상황. miss는 controller에서 start 호출 인자값 없이 호출..
-            return;
+        if (mStartWorldPos != Vector3.zero) //miss 인 상황. miss는 controller에서 start 호출 인자값 없이 호출..
+        {
+            // Projects through the game camera and back through the UI camera, so the text stays on
+            // the world point while the game camera moves.
+            Vector3 screenPos = _pGameCamera.WorldToScreenPoint(mStartWorldPos);
+            trf.position = _pUICamera.ScreenToWorldPoint(screenPos);
 
-        // Projects through the game camera and back through the UI camera, so the text stays on
-        // the world point while the game camera moves.
-        Vector3 screenPos = _pGameCamera.WorldToScreenPoint(mStartWorldPos);
-        trf.position = _pUICamera.ScreenToWorldPoint(screenPos);
-
-        // 드래곤 본 에디터에서 작업을 z depth 0 으로 실행이 되어 사라지는 경우가 있어. 
-        // 매번 체크해서 안나오는 경우에 대한 방어 코드 입니다.
-        Vector3 pos = transform.localPosition;
-        pos.z = 0f;
-        transform.localPosition = pos;
+            // 드래곤 본 에디터에서 작업을 z depth 0 으로 실행이 되어 사라지는 경우가 있어. 
+            // 매번 체크해서 안나오는 경우에 대한 방어 코드 입니다.
+            Vector3 pos = transform.localPosition;
+            pos.z = 0f;
+            transform.localPosition = pos;
+        }
 
         // Turning every child off means the next user of this pooled object starts with nothing
         // visible except what its own start call enables.
