@@ -32,7 +32,7 @@ public class EnemyPool : BaseBehaviour
 
         // Parks the enemy at 80% of the far clip distance along the camera's forward axis, then
         // deactivates it after one second.
-        enemy.tfMine.position = Camera.main.transform.forward * (Camera.main.farClipPlane * 0.8f);
+        enemy.tfMine.position = Camera.main.transform.position + Camera.main.transform.forward * (Camera.main.farClipPlane * 0.8f);
         StartCoroutine(DisableGameObject(enemy.gameObject));
     }
 
@@ -128,7 +128,7 @@ public class EnemyPool : BaseBehaviour
     private IEnumerator DisableGameObject(GameObject ob)
     {
         yield return new WaitForSeconds(1f);
-        if (ob != null)
+        if (ob != null && _lstPool.Exists(p => p.Value != null && p.Value.gameObject == ob))
         {
             ob.SetActive(false);
         }
