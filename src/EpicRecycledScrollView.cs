@@ -373,12 +373,24 @@ public class EpicRecycledScrollView : BaseBehaviour, IScrollViewtEventHandler
         }
         else
         {
-            // Only y is clamped, to the limits set by the last resetPosition.
+            // The position is clamped to the limits set by the last resetPosition. The slots were
+            // rebuilt from row 0, so headIdx starts again at 0.
+            headIdx = 0;
             Vector3 localPos = mGrid.transform.localPosition;
-            if (localPos.y > mScrollLimit.end)
-                localPos.y = mScrollLimit.end;
-            else if (localPos.y < mScrollLimit.start)
-                localPos.y = mScrollLimit.start;
+            if (mScrollType == ScrollType.Vertical)
+            {
+                if (localPos.y > mScrollLimit.end)
+                    localPos.y = mScrollLimit.end;
+                else if (localPos.y < mScrollLimit.start)
+                    localPos.y = mScrollLimit.start;
+            }
+            else
+            {
+                if (localPos.x > mScrollLimit.start)
+                    localPos.x = mScrollLimit.start;
+                else if (localPos.x < mScrollLimit.end)
+                    localPos.x = mScrollLimit.end;
+            }
 
             mGrid.transform.localPosition = localPos;
         }
@@ -550,7 +562,7 @@ public class EpicRecycledScrollView : BaseBehaviour, IScrollViewtEventHandler
             {
                 int n = (headIdx + i) * mGrid.maxPerLine + j;
                 if (n >= mTotalItemCnt)
-                    return;
+                    break;
 
                 makeItem(mListItems[i][j], n);
             }
@@ -783,7 +795,7 @@ public class EpicRecycledScrollView : BaseBehaviour, IScrollViewtEventHandler
             scrollHorizontal(delta.x);
 
         // The stored delta seeds the next fling on release.
-        if (Mathf.Abs(delta.y) > 0f)
+        if (Mathf.Abs(mScrollType == ScrollType.Vertical ? delta.y : delta.x) > 0f)
             mFlingBundle.backupDelta(delta);
     }
 
