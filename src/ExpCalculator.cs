@@ -31,8 +31,7 @@ public class ExpCalculator : MonoBehaviour {
             }
             else
             {
-                GameObject _go = GameObject.Find("ExpCalculator");
-                _instance = _go.GetComponent<ExpCalculator>();
+                _go = _instance.gameObject;
             }
             return _instance;
         }
