@@ -79,6 +79,7 @@ public class FarmBattleRecordItem : BaseBehaviour
                 SetReward(tempResult);
                 break;
             case BattleResult.ATK_LOSE:
+            case BattleResult.DEF_WIN:
                 ObjectUtils.SetActive(_spRewardRuby, false);
                 ObjectUtils.SetActive(_lbRewardRuby, false);
                 ObjectUtils.SetActive(_spRewardGold, false);
@@ -154,6 +155,10 @@ public class FarmBattleRecordItem : BaseBehaviour
                 break;
             case BattleResult.DEF_LOSE:
                 _spResult.spriteName = "ui_farm_imgtxt_lose";
+                _spBg.spriteName     = "ui_farm_info_bg_02";
+                break;
+            case BattleResult.DEF_WIN:
+                _spResult.spriteName = "ui_farm_imgtxt_win";
                 _spBg.spriteName     = "ui_farm_info_bg_02";
                 break;
         }
