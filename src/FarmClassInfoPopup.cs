@@ -45,7 +45,7 @@ public class FarmClassInfoPopup : JJPopupBase
 		}				
 		
         string className = FarmLobbyPanel.GetFarmClassName(InfoMgr.PTR._pFarmUserInfo._Level);
-        _lbClassNameAndExp.text = string.Format("{0}(EXP {1}/{2})", className, exp, InfoMgr.PTR._pFarmUserInfo._Exp);                
+        _lbClassNameAndExp.text = string.Format("{0}(EXP {1}/{2})", className, InfoMgr.PTR._pFarmUserInfo._Exp, exp);                
 
         MakeFarmResultListItems();
         MakeFarmVIPResultListItems();
