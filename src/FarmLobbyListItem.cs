@@ -232,7 +232,7 @@ public class FarmLobbyListItem : BaseBehaviour
                 // The tutorial advances even when entry is then refused.
                 if (TutorialMgr.PTR.GetTutorialGroup() == TutorialOrder.FARM) TutorialMgr.PTR.TutorialNextStep();
                 //레벨에 따른 입장 제약
-                if (_pTbl.iLimitAccountLevel >= InfoMgr.PTR._kAccountInfo.iAccountLv)
+                if (_pTbl.iLimitAccountLevel > InfoMgr.PTR._kAccountInfo.iAccountLv)
                 {
                     string msg = Localize.Get("msg_cant_enter");
                     string lvMsg = Localize.Get("msg_pvp_limited_account_level");
