@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -83,16 +84,16 @@ public class FarmMapDataTbl
 		srstrDesc = values[++offset];
 		iCompleteTime	= int.Parse(values[++offset]);
 		iRewardGold	= int.Parse(values[++offset]);
-		fPlunderGold	= float.Parse(values[++offset]);
+		fPlunderGold	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
 		iPlunderRubyMin	= int.Parse(values[++offset]);
 		iPlunderRubyMax	= int.Parse(values[++offset]);
 		iPlunderRubyRatio	= int.Parse(values[++offset]);
 		iLimitAccountLevel	= int.Parse(values[++offset]);
 		iLimitFarmLevel	= int.Parse(values[++offset]);
-        fFarmLevelAddReward = float.Parse(values[++offset]);
-		fFarmLevelAddRewardMax = float.Parse(values[++offset]);
-        fMercenaryCountAddReward = float.Parse(values[++offset]);
-        fMercenaryGradeAddReward = float.Parse(values[++offset]);
+        fFarmLevelAddReward = float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fFarmLevelAddRewardMax = float.Parse(values[++offset], CultureInfo.InvariantCulture);
+        fMercenaryCountAddReward = float.Parse(values[++offset], CultureInfo.InvariantCulture);
+        fMercenaryGradeAddReward = float.Parse(values[++offset], CultureInfo.InvariantCulture);
 		iMercenaryExp	= int.Parse(values[++offset]);
 		iFarmExp	= int.Parse(values[++offset]);
         iBackGroundImageID = int.Parse(values[++offset]);
