@@ -154,8 +154,8 @@ namespace Game.Tests
 				Program.Command("click " + WORLDMAP + "WorldmapStageInfo/Buttons/btnFastAutoBattle");
 				Assert.Contains(SWEEP + "Select/HavingCount/lbCount \"x" + InfoMgr.PTR.GetItemInfoFromItemId(Const.FAST_AUTO_TIKET).iCount + "\"", Program.Show());
 				Program.Command("click " + SWEEP + "Select/" + (runs == 1 ? "btnOnce" : "btnFiveTimes"));
-				// One reward row a run (added under the earlier ones), each with the stage's exp.
-				rows += runs;
+				// One reward row a run (the earlier sweep's rows are removed), each with the stage's exp.
+				rows = runs;
 				Assert.True(Wait(() => Rows() == rows, 5f), Program.Show());
 				Assert.Contains("/Base/MainTitle/lbTxt \"" + Localize.Get("txt_battle") + " " + runs + "\"", Program.Show());
 				lock (Fx.Server.SyncRoot)
