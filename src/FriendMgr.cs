@@ -294,8 +294,11 @@ public class FriendMgr : MonoBehaviour
 		int iCount = _lsFriendInfo.Count;
 		if ( iCount >= _iFriendsInfoCount )
 		{
-			_pFriendsPopup.CheckOverlapData ();
-			_pFriendsPopup.PrintFriendsCount ();
+			if ( _pFriendsPopup != null )
+			{
+				_pFriendsPopup.CheckOverlapData ();
+				_pFriendsPopup.PrintFriendsCount ();
+			}
 			_iFriendsInfoCount = 0;
 		}
 		else
