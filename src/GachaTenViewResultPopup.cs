@@ -83,7 +83,8 @@ public class GachaTenViewResultPopup : BaseBehaviour
 		// _list must hold at least one entry and no more entries than there are slots.
 		for(int i=0; i<_list.Count;i++)
 		{
-			_list[i].transform.position = Vector3.zero;
+			if (_list[i] != null)
+				_list[i].transform.position = Vector3.zero;
 			
 			_AddChild(m_slot[i], _list[i]);
 		}
