@@ -18,6 +18,11 @@ public class HpGauge : MonoBehaviour {
 
     private bool _bIsActiveCoroutine = false;
 
+    void OnDisable() {
+        StopAllCoroutines();
+        _bIsActiveCoroutine = false;
+    }
+
     void LoadObject() {
         _slHp = Utils.GetGameObject(this.gameObject, "HpSlider").GetComponent<UISlider>();
         _slSubHp = Utils.GetGameObject(this.gameObject, "SubHpSlider").GetComponent<UISlider>();
@@ -82,7 +87,10 @@ public class HpGauge : MonoBehaviour {
 
             // 0이 되면 코루틴을 나간다.
             if(_slHp.value <= 0.0f)
+            {
+                _bIsActiveCoroutine = false;
                 yield break;
+            }
 
             // This gives roughly 30 updates per second.
             yield return new WaitForSeconds(0.0333f);
