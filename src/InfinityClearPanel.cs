@@ -264,7 +264,7 @@ public class InfinityClearPanel : BaseBehaviour
 
     private void UpdateHeroInfo(HeroInfo currHeroInfo)
     {
-        if (currHeroInfo == null)
+        if (currHeroInfo == null || _pHeroInfo == null)
             return;
 
         // LEVEL UP이 발생했는데 이전 레벨과 다르면, 이전 레벨 기준으로 능력치 재계산 해야 함.
