@@ -882,7 +882,7 @@ public class InfinityStageMgr : BaseBehaviour
 			cam.Begin();
 		}
 
-		Hero hero = TeamMgr.PTR.GetHero();
+		Hero hero = TeamMgr.PTR.GetActiveHero();
 		if (hero)
 			hero.SetMoveLock(false);
     }
@@ -1004,7 +1004,7 @@ public class InfinityStageMgr : BaseBehaviour
 		switch (SkillZoomInfo.eSkillCameraZoonType)
 		{
 		case SkillCameraInOut.SKILL_CAMERA_OUT:
-			if (fCameraFovMax < pMainCamera.fieldOfView)
+			if (Mathf.Max(fCameraFov, fCameraFovMax) < pMainCamera.fieldOfView)
 			{
                 SkillZoomInfo.bSkillCameraOut = false;
                 SkillZoomInfo.bSkillCameraIn = false;
@@ -1072,7 +1072,7 @@ public class InfinityStageMgr : BaseBehaviour
 		switch (SkillZoomInfo.eSkillCameraZoonType)
 		{
 		case SkillCameraInOut.SKILL_CAMERA_IN:
-			if (fCameraFov > pMainCamera.fieldOfView)
+			if (Mathf.Min(fCameraFov, fCameraFovMax) > pMainCamera.fieldOfView)
 			{
                 SkillZoomInfo.bSkillCameraIn = false;
                 SkillZoomInfo.bSkillCameraOut = false;
