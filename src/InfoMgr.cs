@@ -720,7 +720,7 @@ public sealed class InfoMgr : MonoBehaviour
 			int iMercID = teamInfo.lsMercenary[i];
 			if( iMercID < 1 ) continue;
 			
-			HeroInfo pMercInfo = GetHeroInfo( iMercID );
+			MercenaryInfo pMercInfo = GetMercenaryInfo( iMercID );
 			if( pMercInfo == null )
 			{
 				return null;
