@@ -1012,9 +1012,9 @@ public class InvenView : UIRootInvenPanel.InvenChildPanel
 			return;
 		}
 		int rewardCount = 0;
-		// The item is found through iSelectedIdx in the shown list, not through _selectedItemInfo.
-		// The index must still point at the decomposed item when the reply arrives.
-		ItemInfo selectedItem = currItem;
+		// The item is found through _selectedItemInfo, whose server id was sent with the request.
+		// The selection must still be the decomposed item when the reply arrives.
+		ItemInfo selectedItem = _selectedItemInfo;
 		InfoMgr.PTR.RemoveItemInfoFromServerId(selectedItem.iServerId);
 		Message message = new Message(packet);
 		int bonusCount = 0;
