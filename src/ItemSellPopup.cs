@@ -85,6 +85,7 @@ public class ItemSellPopup : JJPopupBase
 		}
 
 		_pItemInfo = info;
+		_iSellAmount = 0;
 		_cb = cb;
 		_cb2 = cb2;
 
