@@ -230,7 +230,7 @@ public class ItemSlotNew : BaseBehaviour
         ItemTbl tbl = ItemTblMgr.PTR.Find(_iTableId);
         // Category 99 items show the piece sprite instead of stars. The grade container is not
         // switched on for them.
-        if (tbl.iinfo_category == 99)
+        if (tbl != null && tbl.iinfo_category == 99)
         {
             ObjectUtils.SetActive(_spPiece, true);
             _spPiece.spriteName = _ePiece.ToString();
