@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
+using System.Globalization;
 using UnityEngine;
 using System.Runtime.InteropServices;
 using System.Collections;
@@ -162,8 +163,8 @@ public class ItemTbl
 		istatus_attack_physical		= int.Parse(tkStr[++i]);
         istatus_attack_magic		= int.Parse(tkStr[++i]);
         istatus_attack_speed		= int.Parse(tkStr[++i]);
-        fstatus_dodge               = float.Parse(tkStr[++i]);
-        fstatus_critical_rate       = float.Parse(tkStr[++i]);
+        fstatus_dodge               = float.Parse(tkStr[++i], CultureInfo.InvariantCulture);
+        fstatus_critical_rate       = float.Parse(tkStr[++i], CultureInfo.InvariantCulture);
 		istatus_critical_damage     = int.Parse(tkStr[++i]);
 		iinfo_theme					= int.Parse(tkStr[++i]);
 		iuse_character				= int.Parse(tkStr[++i]);
@@ -180,7 +181,7 @@ public class ItemTbl
 		iinfo_can_destroy			= int.Parse(tkStr[++i]);
 		iinfo_destroy_result		= int.Parse(tkStr[++i]);
 		srReward					= tkStr[++i];
-		finfo_destroy_probability	= float.Parse(tkStr[++i]);
+		finfo_destroy_probability	= float.Parse(tkStr[++i], CultureInfo.InvariantCulture);
 	}
 }
 
