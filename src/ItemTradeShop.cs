@@ -169,7 +169,7 @@ public class ItemTradeShop : UIBase.MainPanel
 	/// </summary>
 	void GetItemList()
 	{
-		// Set before sending. It is cleared only in the success path of _cbGetItemList.
+		// Set before sending. It is cleared when _cbGetItemList receives the response.
 		_bRequestItemList = true;
 		LobbyUIController.Inst.mLoading.show();
 		NetworkMain.Instance.Exshop_RequestItemGetList(_cbGetItemList);
@@ -184,6 +184,7 @@ public class ItemTradeShop : UIBase.MainPanel
 
 		if (Result != 0)
 		{
+			_bRequestItemList = false;
 			string strErrorMsg = Localize.Get(((eSE_TYPE)Result).ToString());
 			LobbyUIController.Inst.showMsgWithBtn(strErrorMsg, null);
 			return;
