@@ -128,7 +128,7 @@ public class JoysticHandler : BaseBehaviour
 	
 	void OnPress(bool isPressed)
 	{
-		if (!enabled) return ; //└┌╝¡═¼Í▀╝ý╩ž▓├└¸║┘Í▀
+		if (!enabled && isPressed) return ; //└┌╝¡═¼Í▀╝ý╩ž▓├└¸║┘Í▀
 		
 		if (isPressed) 
 		{
