@@ -29,7 +29,7 @@ public class LobbySceneLoader : BaseBehaviour
 		TempCharacterController.Inst = charController;
 
 		GameObject nguiVieLobbyUIController = GameObject.Find("LobbyNGUIRoot");
-		characterVieLobbyUIController.transform.position = Vector3.zero;
+		nguiVieLobbyUIController.transform.position = Vector3.zero;
 		
 		BackgroundMgr mgr = ObjectUtils.GetChild<BackgroundMgr>(nguiVieLobbyUIController, "Cam01.Background");
 		// The background scroller also drives the character camera.
