@@ -94,7 +94,7 @@ public class LoginEventItem : MonoBehaviour
             
             SetVipRibbonText(_pTbl.iRewardGold, _pTbl.iVipRewardCount);
 
-            _iItemAmount = _pTbl.iRewardItemCount + _pTbl.iVipRewardCount;
+            _iItemAmount = _pTbl.iRewardGold + _pTbl.iVipRewardCount;
         }
         else if (_pTbl.iRewardRuby != 0)
         {
@@ -105,16 +105,15 @@ public class LoginEventItem : MonoBehaviour
             
             SetVipRibbonText(_pTbl.iRewardRuby, _pTbl.iVipRewardCount);
 
-            _iItemAmount = _pTbl.iRewardItemCount + _pTbl.iVipRewardCount;
+            _iItemAmount = _pTbl.iRewardRuby + _pTbl.iVipRewardCount;
         }
         else if (_pTbl.iRewardMercenary != 0)
         {
-            ObjectUtils.SetActive(_pItemSlot.gameObject, false);
-
             _pMercTbl = MercenaryTblMgr.PTR.Find(_pTbl.iRewardMercenary);
             if (_pMercTbl == null)
                 return;
 
+            ObjectUtils.SetActive(_pItemSlot.gameObject, true);
             _pItemSlot.SetSlotMercenary(_pMercTbl.i_id, 0, 1);
             _pItemSlot.SetIconMakePixelPerfect();
         }
