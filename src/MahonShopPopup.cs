@@ -119,6 +119,13 @@ public class MahonShopPopup : SyriLix.JJPopupBase
         _arrMercTbls = new MercenaryTbl[listTemp.Count];
         listTemp.CopyTo(_arrMercTbls);
 
+        for (int i = 0; i < _vecMercCards.Count; i++)
+        {
+            _vecMercCards[i].transform.parent = null;
+            GameObject.Destroy(_vecMercCards[i].gameObject);
+        }
+        _vecMercCards.Clear();
+
         for (int i = 0; i < listTemp.Count; i++)
         {
             MakeCard(listTemp[i], i);
