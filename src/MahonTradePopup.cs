@@ -86,6 +86,7 @@ public class MahonTradePopup : SyriLix.JJPopupBase
             _cbUpdate = cb;
         }
 
+        _iUseSuperMahonAmount = 0;
         SetMahonData();
         UpdateUI();
     }
