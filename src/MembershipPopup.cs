@@ -69,7 +69,12 @@ public class MembershipPopup : BaseBehaviour
         m_srPW = m_pInputPW.value;
         m_srReconfirmPW = m_pInputReconfirmPW.value;
 
-        // Only the ID is validated before the callback runs.
+        // A typed password confirmation and the ID are validated before the callback runs.
+        if (m_srReconfirmPW.Length > 0 && m_srPW != m_srReconfirmPW)
+        {
+            return;
+        }
+
         if (!CheckID())
         {
             string msg = Localize.Get("msg_llimited_create_nick_name");
