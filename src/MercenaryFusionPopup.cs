@@ -106,6 +106,7 @@ public class MercenaryFusionPopup : SyriLix.JJPopupBase
 
 		m_pMercTbl = null;
 		m_pMercInfo = null;
+		m_pSourceMercInfo = null;
 
 		ObjectUtils.SetActive(obj, false);
 	}
@@ -136,9 +137,11 @@ public class MercenaryFusionPopup : SyriLix.JJPopupBase
 		switch (ButtonObj.name) {
 		case "SkillInfo1":
 			m_iTargetSkillId = m_pMercInfo.iSkillAutoActive;
+			SetSkillUpgradeCost ();
 			break;
 		case "SkillInfo2":
 			m_iTargetSkillId = m_pMercInfo.iSkillUserActive;
+			SetSkillUpgradeCost ();
 			break;
 		case "btnShortcut":
 			LobbyUIController.Inst.CbOpenTotalShop (eTotalShopType.SUMMON);
@@ -312,7 +315,8 @@ public class MercenaryFusionPopup : SyriLix.JJPopupBase
 		{
 			ItemSlot pItemSlot = m_gdReuseGrid.CellListData[i] as ItemSlot;
 			pItemSlot.SetSlotScale(0.5f);
-			pItemSlot.gameObject.AddComponent< UIReuseDragScrollView >();
+			if (pItemSlot.gameObject.GetComponent< UIReuseDragScrollView >() == null)
+				pItemSlot.gameObject.AddComponent< UIReuseDragScrollView >();
 
 			// Assigning with = replaces any earlier handler on the reused slot.
 			UIEventListener.Get(pItemSlot.gameObject).onJJClick = OnClickMercSlot;
@@ -441,6 +445,7 @@ public class MercenaryFusionPopup : SyriLix.JJPopupBase
 		// The whole roster is replaced from the reply, so any MercenaryInfo held from before now
 		// points into the discarded list.
 		InfoMgr.PTR._lsMercenaryInfos.Clear();
+		m_pSourceMercInfo = null;
 		Epic.Marshaler.Read (kMessage, out InfoMgr.PTR._lsMercenaryInfos);
 
 		//Pop-up에서 다시 찾아준다..
