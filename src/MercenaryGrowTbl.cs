@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Globalization;
 using UnityEngine;
 using System.Runtime.InteropServices;
 using System.Collections;
@@ -79,7 +80,7 @@ public class MercenaryGrowTbl
 		if(string.IsNullOrEmpty(str))
 			return;
 
-		// 21 columns, in the same order as the binary row. float.Parse follows the current
+		// 21 columns, in the same order as the binary row. float.Parse uses the invariant
 		// culture.
 		string[]		tkStr = str.Split(',');
 		int				i = -1;
@@ -95,16 +96,16 @@ public class MercenaryGrowTbl
 		iitem_need_amount_2			= int.Parse(tkStr[++i]);
 		iitem_need_id_3				= int.Parse(tkStr[++i]);
 		iitem_need_amount_3			= int.Parse(tkStr[++i]);
-		fstatus_hp					= float.Parse(tkStr[++i]);
-		fstatus_hp_recovery			= float.Parse(tkStr[++i]);
-		fstatus_defense_physical	= float.Parse(tkStr[++i]);
-		fstatus_defense_magic		= float.Parse(tkStr[++i]);
-		fstatus_attack_physical		= float.Parse(tkStr[++i]);
-		fstatus_attack_magic		= float.Parse(tkStr[++i]);
-		fstatus_attack_speed		= float.Parse(tkStr[++i]);
-		fstatus_dodge				= float.Parse(tkStr[++i]);
-		fstatus_critical_rate		= float.Parse(tkStr[++i]);
-		fstatus_critical_damage		= float.Parse(tkStr[++i]);
+		fstatus_hp					= float.Parse(tkStr[++i], CultureInfo.InvariantCulture);
+		fstatus_hp_recovery			= float.Parse(tkStr[++i], CultureInfo.InvariantCulture);
+		fstatus_defense_physical	= float.Parse(tkStr[++i], CultureInfo.InvariantCulture);
+		fstatus_defense_magic		= float.Parse(tkStr[++i], CultureInfo.InvariantCulture);
+		fstatus_attack_physical		= float.Parse(tkStr[++i], CultureInfo.InvariantCulture);
+		fstatus_attack_magic		= float.Parse(tkStr[++i], CultureInfo.InvariantCulture);
+		fstatus_attack_speed		= float.Parse(tkStr[++i], CultureInfo.InvariantCulture);
+		fstatus_dodge				= float.Parse(tkStr[++i], CultureInfo.InvariantCulture);
+		fstatus_critical_rate		= float.Parse(tkStr[++i], CultureInfo.InvariantCulture);
+		fstatus_critical_damage		= float.Parse(tkStr[++i], CultureInfo.InvariantCulture);
 	}
 }
 
