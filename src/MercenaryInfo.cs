@@ -129,6 +129,8 @@ public class MercenaryInfo : ActorInfo
 
     // An enchant of 0 means "use this mercenary's own enchant level".
     if (enchant != 0) { calc_enchant = enchant; } else { calc_enchant = iEnchantLv; }
+    if (calc_enchant == 0)
+      return stat;
 
     // The grow row for enchant level n is iinfo_grow_table_id + n - 1. For example, base row 3000
     // with enchant 2 reads row 3001.
@@ -253,6 +255,9 @@ public class MercenaryInfo : ActorInfo
     pStatsType.fDodge = pTbl.fstatus_dodge;
     pStatsType.fCriticalRatio = pTbl.fstatus_cri_probability;
     pStatsType.fCriticalDamage = pTbl.fstatus_cri_damage;
+
+    if (enchantLv == 0)
+      return;
 
     int tblId = pTbl.iinfo_grow_table_id + enchantLv - 1;
     MercenaryGrowTbl pEnchantTbl
