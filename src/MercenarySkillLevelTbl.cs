@@ -98,11 +98,11 @@ public class MercenarySkillLevelTbl
         iSkillValue_integer_Lv3 = int.Parse(buff[++intbuff]);
         iSkillValue_integer_Lv4 = int.Parse(buff[++intbuff]);
         iSkillValue_integer_Lv5 = int.Parse(buff[++intbuff]);
-        fSkillValue_Per_Lv1 = float.Parse(buff[++intbuff]);
-        fSkillValue_Per_Lv2 = float.Parse(buff[++intbuff]);
-        fSkillValue_Per_Lv3 = float.Parse(buff[++intbuff]);
-        fSkillValue_Per_Lv4 = float.Parse(buff[++intbuff]);
-        fSkillValue_Per_Lv5 = float.Parse(buff[++intbuff]);
+        fSkillValue_Per_Lv1 = float.Parse(buff[++intbuff], System.Globalization.CultureInfo.InvariantCulture);
+        fSkillValue_Per_Lv2 = float.Parse(buff[++intbuff], System.Globalization.CultureInfo.InvariantCulture);
+        fSkillValue_Per_Lv3 = float.Parse(buff[++intbuff], System.Globalization.CultureInfo.InvariantCulture);
+        fSkillValue_Per_Lv4 = float.Parse(buff[++intbuff], System.Globalization.CultureInfo.InvariantCulture);
+        fSkillValue_Per_Lv5 = float.Parse(buff[++intbuff], System.Globalization.CultureInfo.InvariantCulture);
     }
 }
 
