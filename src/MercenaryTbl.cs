@@ -4,6 +4,7 @@ using System.Text;
 using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
+using System.Globalization;
 using UnityEngine;
 using ObteVex;
 
@@ -169,15 +170,15 @@ public class MercenaryTbl
         istatus_matk = int.Parse(buff[++intbuff]);
         istatus_pdef = int.Parse(buff[++intbuff]);
         istatus_mdef = int.Parse(buff[++intbuff]);
-        fstatus_cri_probability = float.Parse(buff[++intbuff]);
-        fstatus_cri_damage = float.Parse(buff[++intbuff]);
-        fstatus_dodge = float.Parse(buff[++intbuff]);
+        fstatus_cri_probability = float.Parse(buff[++intbuff], CultureInfo.InvariantCulture);
+        fstatus_cri_damage = float.Parse(buff[++intbuff], CultureInfo.InvariantCulture);
+        fstatus_dodge = float.Parse(buff[++intbuff], CultureInfo.InvariantCulture);
         istatus_power = int.Parse(buff[++intbuff]);
         istatus_dexterity = int.Parse(buff[++intbuff]);
         istatus_intelligence = int.Parse(buff[++intbuff]);
         istatus_stamina = int.Parse(buff[++intbuff]);
         iclass_main = int.Parse(buff[++intbuff]);
-        fbody_size = float.Parse(buff[++intbuff]);
+        fbody_size = float.Parse(buff[++intbuff], CultureInfo.InvariantCulture);
         iclass_speed = int.Parse(buff[++intbuff]);
         iclass_sight = int.Parse(buff[++intbuff]);
         iclass_range = int.Parse(buff[++intbuff]);
