@@ -690,6 +690,7 @@ public class MonMgr : CCoroutine
         {
             for (int i = 0; i < _lsAllMon.Count; i++)
             {
+                if (!_lsAllMon[i]) continue;
                 Transform gCenterPosition = _lsAllMon[i].transform.FindChild("ExtraPosition/Position_Center");
                 if (!gCenterPosition) continue;
 
@@ -702,6 +703,7 @@ public class MonMgr : CCoroutine
             Vector3 v3Target;
             for (int i = 0; i < _lsAllMon.Count; i++)
             {
+                if (!_lsAllMon[i]) continue;
                 v3Target = _lsAllMon[i].transform.position;
                 fDist = (basePos - v3Target).sqrMagnitude;
                 // Squares the int range, e.g. 4 accepts squared distances below 16; the edge
@@ -1920,8 +1922,9 @@ public class MonMgr : CCoroutine
             GameObject gMon = _lsAllMon[i];
             if (!gMon) continue;
             if(gMon.activeSelf) continue;
-            // Matches the first hidden monster whose name contains the id digits.
-            if (!gMon.name.Contains(tblId.ToString())) continue;
+            // Matches the first hidden monster whose table id equals tblId.
+            Enemy eMon = gMon.GetComponent<Enemy>();
+            if (eMon == null || eMon._pTbl == null || eMon._pTbl.i_id != tblId) continue;
            
             // Remove runs before Destroy because it reads g's transform to update rules and lists.
             Remove(gMon);
