@@ -107,8 +107,11 @@ public class MoneyInfoUpdater : BaseBehaviour
         if (InfoMgr.PTR._kAccountInfo.iStamina >= InfoMgr.PTR._iMaxStamina
             && InfoMgr.PTR.gameMode == GameMode.OUT_GAME)
         {
-            this.m_lbKeyTime.text = "MAX";
-            this.m_lbKeyTime.color = new Color32(255, 143, 22, 255);
+            if (m_lbKeyTime != null)
+            {
+                this.m_lbKeyTime.text = "MAX";
+                this.m_lbKeyTime.color = new Color32(255, 143, 22, 255);
+            }
         }
         else
         {
