@@ -47,6 +47,7 @@ public partial class NetworkMain : MonoBehaviour
 
         if (bNeedNewConnection)
         {
+            m_NetChatClient.Disconnect();
             ConnectChatServer();
         }
         else
