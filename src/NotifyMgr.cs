@@ -108,6 +108,11 @@ public class NotifyMgr : MonoBehaviour
         // Packet must be a boxed bool; the flag is stored before any UI is touched.
         _bIsPvpOpen = (bool)Packet;
 
+        if (LobbyUIController.Inst == null)
+        {
+            return;
+        }
+
         UIKey pvpKey = LobbyUIController.Inst.topKey;
 
         if (_bIsPvpOpen == false && pvpKey == UIKey.pvpNew)
