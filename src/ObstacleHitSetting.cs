@@ -57,7 +57,10 @@ public class ObstacleHitSetting : GmCollider
         {
             pSkillTble = SkillTblMgr.PTR.Find(iSkillid);
 
-            if (_sphere)
+            if (!_sphere)
+                _sphere = GetComponent<SphereCollider>();
+
+            if (_sphere && pSkillTble != null)
             {
                 _sphere.radius = pSkillTble.fShotHitRange;
             }
