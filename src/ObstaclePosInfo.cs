@@ -61,12 +61,14 @@ public class ObstaclePosInfo : GmCollider
 				fPlayTime = 0;
 			}
 		}
-		// Timer mode. Once fTempLoopTime runs out, it restarts from the skill table cooldown.
+		// Timer mode. Once fTempLoopTime runs out, it restarts from the skill table cooldown,
+		// or from fLoopTime when iSkillId has no table row.
 		if( 0 != fTempLoopTime )
 		{
 			fTempLoopTime -= Time.deltaTime;
 			if( 0 >= fTempLoopTime )
 			{
+				fTempLoopTime = fLoopTime;
 				if(mTbl!=null)
 				{
 					fTempLoopTime = mTbl.fCooltime;
