@@ -114,7 +114,7 @@ public class ObstacleSetting : MonoBehaviour {
 					}
 					tmpDist += dist;
 				}
-				barrier.transform.position = new Vector3(barrier.transform.position.x + tmpDist,barrier.transform.position.y,barrier.transform.position.z);
+				barrier.transform.localPosition = new Vector3(tmpDist,0.0f,0.0f);
 				SphereCollider sph = barrier.AddComponent<SphereCollider>();
 				sph.radius = 1.0f;
 			}	
