@@ -138,13 +138,16 @@ public class OperatorMove : CAnimation
             return;
         }
 
-        // Walking is put on hold while the regular tip is requested.
-        fMoveTime = 0f;
-
         string msg3 = OperatorController.Inst.TooltipShow();
-        // With no tip returned, the expired timer makes this request repeat every frame.
+        // With no tip returned, the next request is scheduled 15 to 20 seconds later.
         if (msg3 == string.Empty)
+        {
+            fTooltipTime = Utils.Random(15f, 20f, 1) + Time.time;
             return;
+        }
+
+        // Walking is put on hold while the regular tip is shown.
+        fMoveTime = 0f;
 
         UILobbyPanel.Inst.SetBandiMsg(true, msg3);
 
@@ -222,7 +225,7 @@ public class OperatorMove : CAnimation
 
                 idleCount--;
 
-                transform.LookAt(vforward);
+                transform.LookAt(transform.position + vforward);
 
                 yield break;
             }
@@ -245,7 +248,7 @@ public class OperatorMove : CAnimation
 
                 SetState(StateType.IDLE, WrapMode.Loop);
 
-                transform.LookAt(vforward);
+                transform.LookAt(transform.position + vforward);
 
                 yield break;
             }
@@ -358,7 +361,7 @@ public class OperatorMove : CAnimation
 
         fMoveTime += Time.time;
 
-        transform.LookAt(vforward);
+        transform.LookAt(transform.position + vforward);
     }
 
     void OnTriggerEnter(Collider c)
@@ -379,7 +382,7 @@ public class OperatorMove : CAnimation
 
             SetState(StateType.IDLE, WrapMode.Loop);
 
-            transform.LookAt(vforward);
+            transform.LookAt(transform.position + vforward);
 
             fMoveTime = 0f;
 
@@ -407,7 +410,7 @@ public class OperatorMove : CAnimation
 
             SetState(StateType.IDLE, WrapMode.Loop);
 
-            transform.LookAt(vforward);
+            transform.LookAt(transform.position + vforward);
 
             fMoveTime = 0f;
 
@@ -464,12 +467,12 @@ public class OperatorMove : CAnimation
             {
                 SetState(StateType.IDLE, WrapMode.Loop);
 
-                transform.LookAt(vforward);
+                transform.LookAt(transform.position + vforward);
 
                 break;
             }
 
-            transform.position += direction * 2.0f * Time.deltaTime;
+            transform.position = Vector3.MoveTowards(transform.position, pos, 2.0f * Time.deltaTime);
             
         }
 
@@ -527,6 +530,12 @@ public class OperatorMove : CAnimation
         OperatorController.Inst.bTooltipArea = true;
 
         fTooltipTime = Utils.Random(15f, 20f, 1) + Time.time;
+
+        if (rectInfo.tCentorPos == null)
+        {
+            StartCoroutine("ReturnIdle", 0f);
+            yield break;
+        }
 
         SetState(StateType.WALK, WrapMode.Loop);
 
@@ -619,7 +628,7 @@ public class OperatorMove : CAnimation
 
         SetState(StateType.TALK, WrapMode.Loop);
 
-        transform.LookAt(vforward);
+        transform.LookAt(transform.position + vforward);
 
         Invoke("tooltipHide", time);
     }
