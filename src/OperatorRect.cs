@@ -49,10 +49,10 @@ public class OperatorRect : CComponent {
         else if (_v3.x < fMaxPosX)
             _v3.x = fMaxPosX;
 
-        if (_v3.z < fMinPosZ)
+        if (_v3.z > fMinPosZ)
             _v3.z = fMinPosZ;
 
-        else if (_v3.z > fMaxPosZ)
+        else if (_v3.z < fMaxPosZ)
             _v3.z = fMaxPosZ;
 
         return _v3;
