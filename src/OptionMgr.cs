@@ -167,6 +167,7 @@ public class OptionMgr : MonoBehaviour {
 
     void _SetDefault()
     {
+        _iVersion = CURRENT_VERSION;
         eLanguage = Language.Chinese;
         fEffVolume = 1.0f;
         fBgmVolume = 1.0f;
