@@ -60,8 +60,8 @@ public class ParticleScale : MonoBehaviour
  
    			if(fSacle < 1)
    			{
-	    		particle.startSpeed = fSacle;
-	    		// The stored speed is skipped so the index stays aligned.
+	    		particle.startSpeed = initialSizes[size] * fSacle;
+	    		// The index advances past the stored speed so it stays aligned.
 	    		size++;
    			}
    			else
