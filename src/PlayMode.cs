@@ -69,7 +69,11 @@ public class PlayMode : BaseBehaviour
         {
             if (_mUi == null)
             {
-                _mUi = gUi.GetComponent<BaseIngameUI>();
+                GameObject ui = gUi;
+                if (ui != null)
+                {
+                    _mUi = ui.GetComponent<BaseIngameUI>();
+                }
             }
 
             return _mUi;
