@@ -275,23 +275,23 @@ public class PostListItem : UIReuseScrollViewCell
                     int postBoxItemTablieId;
                     Marshaler.Read(cPacket, out postBoxItemTablieId);
                     
-                    MercenaryTbl tbInfo  = MercenaryTblMgr.PTR.Find(postBoxItemTablieId);
+                    ItemTbl tbInfo  = ItemTblMgr.PTR.Find(postBoxItemTablieId);
 
                     ItemInfo pInfo;
                     Epic.Marshaler.Read(cPacket, out pInfo);
 
                     ItemInfo itemInfo = InfoMgr.PTR.GetItemInfoFromServerId(pInfo.iServerId);
-                    if (itemInfo == null)
+                    if (itemInfo != null)
                     {
-                        asksCount += pInfo.iCount;
+                        asksCount = itemInfo.iCount;
                     }
                 
                     AddReceiveItem(pInfo);
 
                     if (tbInfo == null)
-                        return;
+                        continue;
 
-                    LobbyUIController.Inst.DisplayRewardItem(tbInfo, _cbReseiveContents);
+                    LobbyUIController.Inst.DisplayRewardItem(tbInfo.i_id, pInfo.iCount - asksCount, _cbReseiveContents);
                 }
 
                 else if (bItemType == (int)ePostItembox.eItemOther)
