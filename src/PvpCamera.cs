@@ -218,10 +218,8 @@ public class PvpCamera : CAnimation {
 		{
 			yield return null;
 			
-			var direction = v3SkillDirectionOffset - tfMine.position;
-			direction.Normalize();
 			// Fixed at 50 units per second; it stops within 0.1 of the goal. obj must not be null.
-			var move = direction * (50 * Time.deltaTime);
+			var move = Vector3.MoveTowards(tfMine.position, v3SkillDirectionOffset, 50 * Time.deltaTime) - tfMine.position;
 			
 			this.tfMine.position +=  move;
 			
