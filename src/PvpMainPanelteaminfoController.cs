@@ -129,7 +129,7 @@ public class PvpMainPanelteaminfoController : MonoBehaviour
 	/// </summary>
 	public IEnumerator ActionCountingTransformerGuage(bool team)
 	{
-		TransformerTbl trans = PvpMgr.PTR.GetTransTbl(true);
+		TransformerTbl trans = PvpMgr.PTR.GetTransTbl(team);
 		fTotalTransformTime = trans.istatus_cooltime;
 		fRemainTransformTime = fTotalTransformTime;
 		_HeroWidget.SwitchHeroIcon(true, _ePvpTeam);
