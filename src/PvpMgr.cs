@@ -923,7 +923,7 @@ public class PvpMgr : CCoroutine
             trans.SendMessage("SendmgrDisappearEffect", hero.transform.position);
 			if(myTeam)
 				realTrans.EndCameraSkillDirection();
-			realTrans.ClearBuffDebuff();
+			(myTeam ? realTrans : realOtherTrans).ClearBuffDebuff();
 			
             trans.SetActive(false);
 
@@ -950,7 +950,7 @@ public class PvpMgr : CCoroutine
 
 			if(myTeam)
 				realHero.EndCameraSkillDirection();
-			realHero.ClearBuffDebuff();
+			(myTeam ? realHero : realOtherHero).ClearBuffDebuff();
 
             hero.SetActive(false);
 
@@ -1003,7 +1003,7 @@ public class PvpMgr : CCoroutine
                 trans.SendMessage("SendmgrTransformerAiChange", true);
                 trans.SendMessage("SmAttachWeapon");
                 trans.SendMessage("SmHeroState", StateType.NONE);
-                trans.SendMessage("SmTransFormStartSkill", realTrans._pTblTrans.iskill_table_id);
+                trans.SendMessage("SmTransFormStartSkill", realOtherTrans._pTblTrans.iskill_table_id);
                 
                 if (myTeam)
 					_gUi.SendMessage("sendMsgTransTimeStart", true);
@@ -2002,7 +2002,7 @@ public class PvpMgr : CCoroutine
 		switch (SkillZoomInfo.eSkillCameraZoonType)
 		{
 			case SkillCameraInOut.SKILL_CAMERA_OUT:
-				if (fCameraFovMax < pMainCamera.fieldOfView)
+				if (Mathf.Max(fCameraFov, fCameraFovMax) < pMainCamera.fieldOfView)
 				{
 					SkillZoomInfo.bSkillCameraOut = false;
 					SkillZoomInfo.bSkillCameraIn = false;
@@ -2038,12 +2038,10 @@ public class PvpMgr : CCoroutine
 		if (pMainCamera == null)
 			return;
 
-		if (fZoomInDelay == 0.0f)
-			return;
-
 		// The delay drains at 0.1 per second, so a delay value of 0.5 holds the zoom for about 5
 		// seconds.
-		fZoomInDelay -= 0.1f * Time.deltaTime;
+		if (fZoomInDelay != 0.0f)
+			fZoomInDelay -= 0.1f * Time.deltaTime;
 
 		if (fZoomInDelay <= 0.0f)
 		{
@@ -2069,7 +2067,7 @@ public class PvpMgr : CCoroutine
 		switch (SkillZoomInfo.eSkillCameraZoonType)
 		{
 			case SkillCameraInOut.SKILL_CAMERA_IN:
-				if (fCameraFov > pMainCamera.fieldOfView)
+				if (Mathf.Min(fCameraFov, fCameraFovMax) > pMainCamera.fieldOfView)
 				{
 					SkillZoomInfo.bSkillCameraIn = false;
 					SkillZoomInfo.bSkillCameraOut = false;
