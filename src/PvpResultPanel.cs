@@ -104,6 +104,9 @@ public class PvpResultPanel : BaseBehaviour
         {
             string msg = Localize.Get( ((eSE_TYPE)result).ToString() );
             LobbyUIController.Inst.showMsgWithBtn(msg , null);
+            ObjectUtils.SetActive(_btnOk, true);
+            ActionUI.ActionAlphaOn(_btnOk, 0.5f);
+            canGoLobby = true;
             return;
 		}
         
