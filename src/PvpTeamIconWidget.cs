@@ -61,7 +61,7 @@ public class PvpTeamIconWidget : MonoBehaviour
         }
         else
         {
-            _spActiveSkillEffect.enabled = true;
+            _spActiveSkillEffect.enabled = _spSkillGauge.fillAmount >= 1f;
         }
 
         StartCoroutine(ActionHpGage());
