@@ -112,13 +112,14 @@ public class QuestionBox : BaseAlert
 	}
 
 	/// <summary>
-	/// Container visibility is left as the last show set it, so the custom labels appear only if
-	/// the two-button layout is active.
+	/// Always uses the two-button layout with the given labels.
 	/// </summary>
 	public void show(string msg, string positiveTxt, string negativeTxt, Action<Select> cb)
 	{
 		SoundSpeaker.Inst.Play("Sound/UI/sound_popup_open_close");
 		ObjectUtils.SetActive(obj, _on: true);
+		ObjectUtils.SetActive(oneButtonContainer, _on: false);
+		ObjectUtils.SetActive(twoButtonContainer, _on: true);
 		mCallback = cb;
 		lbMsg.text = msg;
 		btnPositive.label.text = positiveTxt;
@@ -129,10 +130,11 @@ public class QuestionBox : BaseAlert
 	{
 		if (mCallback != null)
 		{
-			mCallback(select);
-			// Cleared after the call, so a second click before hiding does not fire the callback
-			// again.
+			Action<Select> callback = mCallback;
+			// Cleared before the call, so a second click before hiding does not fire the callback
+			// again, and a show made by the callback keeps its own callback.
 			mCallback = null;
+			callback(select);
 		}
 	}
 
@@ -146,15 +148,24 @@ public class QuestionBox : BaseAlert
 		case "btn_positive":
 			// The callback runs before hide, while the dialog is still active.
 			dispatchSelect(Select.Positive);
-			hide();
+			if (mCallback == null)
+			{
+				hide();
+			}
 			break;
 		case "btn_negative":
 			dispatchSelect(Select.Negative);
-			hide();
+			if (mCallback == null)
+			{
+				hide();
+			}
 			break;
 		case "btn_ok":
 			dispatchSelect(Select.Ok);
-			hide();
+			if (mCallback == null)
+			{
+				hide();
+			}
 			break;
 		}
 	}
