@@ -34,7 +34,8 @@ public class RangeCollier : AtkCollider
 	{
 		if (owner._eActorType == ActorType.MON)
 		{
-			_ls = TeamMgr.PTR.PlayingTeam();
+			_ls = new List<Transform>(TeamMgr.PTR.PlayingTeam());
+			_ls.RemoveAll(c => !c || Vector3.Distance(c.position, tfMine.position) > _fRadius);
 		}
 		else
 		{
