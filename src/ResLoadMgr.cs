@@ -153,10 +153,11 @@ public sealed class ResLoadMgr
                 _text[j] = _text[j].Trim('\r');
             }
 
-            // Drops the last element, which a trailing newline leaves empty. "a\nb\n" yields
-            // ["a","b"], but without a trailing newline the real last line is lost. Empty text
+            // Drops the last element when a trailing newline leaves it empty. "a\nb\n" yields
+            // ["a","b"], and without a trailing newline the real last line is kept. Empty text
             // yields an empty array.
-            Array.Resize(ref _text, _text.Length - 1);
+            if (_text[_text.Length - 1].Length == 0)
+                Array.Resize(ref _text, _text.Length - 1);
 
             return (_text);
         }
