@@ -38,6 +38,7 @@ public class ShotCollider : GmCollider
 		_fElapsed = 0f;
 		_fLife = 1.0f;
 		maxDist = 100f;
+		bConflictEffectResult = false;
 
 		if (_sphere == null) _sphere = collider as SphereCollider;
 		if (shotRadius != 0)
