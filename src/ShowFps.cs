@@ -30,8 +30,8 @@ public class ShowFps : MonoBehaviour
 	private void Update()
 	{
 		this._fFrames += 1f;
-		// Uses scaled delta time, so the window stretches when Time.timeScale is below 1.
-		this._fElapsedTime += Time.deltaTime;
+		// Uses unscaled delta time, so the window is independent of Time.timeScale.
+		this._fElapsedTime += Time.unscaledDeltaTime;
 		if (this._fElapsedTime <= this._fUpdateInterval)
 		{
 			return;
