@@ -29,11 +29,11 @@ public class SkillButtonHandler : BaseBehaviour
     {
         get
         {
-            return _bIsDisable;
+            return _bIsCooltime;
         }
         set
         {
-            _bIsDisable = value;
+            _bIsCooltime = value;
 
             _sprCooltime.cachedGameObject.SetActive(_bIsCooltime);
             ObjectUtils.SetActive(_spSkillActiveFrame, true);
