@@ -57,7 +57,7 @@ public class SkillListItem : BaseBehaviour
         else _btnSKill3.sprite.color = Color.white;
 
         // Level 3 gives arrow1 0.6 and arrow2 0. Level 7 gives arrow1 1 and arrow2 0.4. At level
-        // 10 or above neither branch runs, so the arrows keep their previous values.
+        // 10 or above both arrows are full.
         if (skillLv < 5)
         {
             _slArrow2.value = 0f;
@@ -67,6 +67,11 @@ public class SkillListItem : BaseBehaviour
         {
             _slArrow1.value = 1f;
             _slArrow2.value = (float)(skillLv-5) / 5f;
+        }
+        else
+        {
+            _slArrow1.value = 1f;
+            _slArrow2.value = 1f;
         }
     }
 
