@@ -1288,7 +1288,7 @@ public class StageClearPopup : BaseBehaviour
 		
 		// 일반 던전인 경우와 특수 던전인 경우(특성던전에서 보상을 이미 받음)
 		if (WorldmapManager.IsHighSpecialDungeon(_pStageTbl.i_id) == false &&
-		    WorldmapManager.IsHighSpecialDungeon(_pStageTbl.i_id) == false &&
+		    WorldmapManager.IsLowSpecialDungeon(_pStageTbl.i_id) == false &&
 		    WorldmapManager.IsDailyDungeon(_pStageTbl.i_id) == false)
 		{
 			// For other stages the reward flag, and when it is set a point value and a second
