@@ -1621,7 +1621,7 @@ public class StageMgr : CCoroutine
 			int		q	= Utils.ToInt32(cvs[n]);
 			string	r	= cvs[++n];
 			int		id	= Utils.ToInt32(cvs[++n]);
-			lv	= Utils.ToInt32(cvs[++n]) + lv;
+			int		tlv	= Utils.ToInt32(cvs[++n]) + lv;
 			float	x	= Utils.ToFloat(cvs[++n]);
 			float	y	= Utils.ToFloat(cvs[++n]);
 			y = 0;
@@ -1642,7 +1642,7 @@ public class StageMgr : CCoroutine
 			{
 				continue;
 			}
-			o.name		+= string.Format("-{0}-{1}-{2}-{3}", id, lv, ++i, "t");
+			o.name		+= string.Format("-{0}-{1}-{2}-{3}", id, tlv, ++i, "t");
 			o.transform.parent		= p;
 			o.transform.position	= new Vector3(x, y, z);
 		}
@@ -3407,7 +3407,7 @@ public class StageMgr : CCoroutine
         if (_iStep != 3)
             return false;
 
-        if (gBossCamera.activeSelf == true)
+        if (gBossCamera == null || gBossCamera.activeSelf == true)
             return false;
 
         Transform transCamera = gBossCamera.transform.FindChild("Boss_cam");
@@ -3972,7 +3972,7 @@ public class StageMgr : CCoroutine
         {
             case SkillCameraInOut.SKILL_CAMERA_OUT:
                 {
-                    if (fCameraFovMax < pMainCamera.fieldOfView)
+                    if (Mathf.Max(fCameraFov, fCameraFovMax) < pMainCamera.fieldOfView)
                     {
                         SkillZoomInfo.bSkillCameraOut = false;
                         SkillZoomInfo.bSkillCameraIn = false;
@@ -4010,12 +4010,10 @@ public class StageMgr : CCoroutine
         if (pMainCamera == null)
             return;
 
-        if( fZoomInDelay == 0 )
-			return;
-
         // The delay drops by 0.1 per second, so a delay of 0.5 lasts 5 s. It stays at 0 afterwards
         // until CameraZoom sets it again.
-        fZoomInDelay -= (0.1f * Time.deltaTime);
+        if( fZoomInDelay != 0 )
+            fZoomInDelay -= (0.1f * Time.deltaTime);
         if (fZoomInDelay <= 0)
         {
             SkillZoomInfo.bSkillCameraDelay = false;
@@ -4038,7 +4036,7 @@ public class StageMgr : CCoroutine
         {
             case SkillCameraInOut.SKILL_CAMERA_IN:
                 {
-                    if (fCameraFov > pMainCamera.fieldOfView)
+                    if (Mathf.Min(fCameraFov, fCameraFovMax) > pMainCamera.fieldOfView)
                     {
                         SkillZoomInfo.bSkillCameraIn = false;
                         SkillZoomInfo.bSkillCameraOut = false;
