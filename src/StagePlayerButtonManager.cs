@@ -144,6 +144,10 @@ public class StagePlayerButtonManager : BaseBehaviour
         // 용병
         foreach (StageFaceButton mb in _mbMercenarys)
         {
+            if (mb == null)
+            {
+                continue;
+            }
             mb.obj.SetActive(false);
         }
         _arMercObject = new GameObject[TeamMgr.PTR.Mercenarys.Count];
@@ -165,7 +169,7 @@ public class StagePlayerButtonManager : BaseBehaviour
             }
 
             // 용병이 소환된 적 없으면 all zero
-            if (_arMercId[i] == null)
+            if (_arMercId == null || _arMercId[i] == null)
                 continue;
             // i1 is the server id. Zero means this mercenary was never summoned.
             if (_arMercId[i].i1 == 0)
