@@ -87,7 +87,7 @@ public class StageRewardPopup : BaseUI
 
 	void SetRewardSlot()
 	{
-		// Slots start as BAN, then are all overwritten below from the package list.
+		// Slots start as BAN, then are overwritten below from the package list where it has rows.
 		m_arrItemSlots[0].SetOnlyIcon(ItemSlot.eSlotType.BAN, 0.5f);
 		m_arrItemSlots[1].SetOnlyIcon(ItemSlot.eSlotType.BAN, 0.5f);
 		m_arrItemSlots[2].SetOnlyIcon(ItemSlot.eSlotType.BAN, 0.5f);
@@ -128,11 +128,12 @@ public class StageRewardPopup : BaseUI
 				break;
 		}
 
-		// The group must have at least three rows. Only the first three are shown, in table
+		// Slots without a row stay BAN. Only the first three are shown, in table
 		// enumeration order. With NONE the list stays empty.
-		m_arrItemSlots[0].SetSlotItem(olPackageItem[0].iItem_Id, olPackageItem[0].iItem_Amount, 0, 0);
-		m_arrItemSlots[1].SetSlotItem(olPackageItem[1].iItem_Id, olPackageItem[1].iItem_Amount, 0, 0);
-		m_arrItemSlots[2].SetSlotItem(olPackageItem[2].iItem_Id, olPackageItem[2].iItem_Amount, 0, 0);
+		for (int i = 0; i < olPackageItem.Count && i < m_arrItemSlots.Length; ++i)
+		{
+			m_arrItemSlots[i].SetSlotItem(olPackageItem[i].iItem_Id, olPackageItem[i].iItem_Amount, 0, 0);
+		}
 	}
 
 	/// <summary>
