@@ -72,7 +72,7 @@ public class StageTitle : MonoBehaviour {
     {
         if (topStr == string.Empty && bottonStr == string.Empty)
         {
-            _cbEnd();
+            cbEnd();
             ObjectUtils.SetActive(gameObject, false);
             return;
         }
