@@ -645,17 +645,15 @@ public sealed class RandomEnemyTblMgr
 	}
 
 	/// <summary>
-	/// Probes ids 1 to Count in order rather than walking the stored rows. Only rows whose id falls
-	/// in that range can be found, and the lowest such id with a matching itableId wins. With ids
-	/// 1, 2 and 5 the count is 3, so row 5 is never checked. Returns null when nothing matches.
+	/// Walks the stored rows in ascending id order, so every row is checked and the lowest id with
+	/// a matching itableId wins. Returns null when nothing matches.
 	/// </summary>
 	public RandomEnemyTbl FindTableId(int key)
 	{
 		int sz = _Lists.Count;
 		for (int i = 0; i < sz; ++i)
 		{
-			RandomEnemyTbl ptr = null;
-			_Lists.TryGetValue(i + 1, out ptr);
+			RandomEnemyTbl ptr = _Lists.Values[i];
 			if (null != ptr && ptr.itableId == key) return ptr;
 		}
 
