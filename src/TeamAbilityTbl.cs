@@ -2,6 +2,7 @@ using KSPlugins;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Runtime.InteropServices;
 using UnityEngine;
@@ -85,10 +86,10 @@ public class TeamAbilityTbl
 		i_id = int.Parse(args[++arg_idx]);
 		iString = int.Parse(args[++arg_idx]);
 		iNedLv = int.Parse(args[++arg_idx]);
-		// float.Parse reads with the current culture's number format.
-		fTeam3 = float.Parse(args[++arg_idx]);
-		fTeam4 = float.Parse(args[++arg_idx]);
-		fTeam5 = float.Parse(args[++arg_idx]);
+		// float.Parse reads with the invariant culture's number format.
+		fTeam3 = float.Parse(args[++arg_idx], CultureInfo.InvariantCulture);
+		fTeam4 = float.Parse(args[++arg_idx], CultureInfo.InvariantCulture);
+		fTeam5 = float.Parse(args[++arg_idx], CultureInfo.InvariantCulture);
 		iNedItm1 = int.Parse(args[++arg_idx]);
 		iNedItm2 = int.Parse(args[++arg_idx]);
 		iNedItm3 = int.Parse(args[++arg_idx]);
@@ -104,8 +105,8 @@ public class TeamAbilityTbl
 		byFatk = byte.Parse(args[++arg_idx]);
 		byMatk = byte.Parse(args[++arg_idx]);
 		byAtkSpd = byte.Parse(args[++arg_idx]);
-		fDge = float.Parse(args[++arg_idx]);
-		fCriRat = float.Parse(args[++arg_idx]);
+		fDge = float.Parse(args[++arg_idx], CultureInfo.InvariantCulture);
+		fCriRat = float.Parse(args[++arg_idx], CultureInfo.InvariantCulture);
 		byCriDmg = byte.Parse(args[++arg_idx]);
 	}
 }
