@@ -103,7 +103,7 @@ public class TempLobbyScroller : ScrollDetector
                 for (int l = 0; l < subScrollCamera[i].lookObject.Length; ++l)
                 {
                     subScrollCamera[i].lookObject[l].LookAt(subScrollCamera[i].camera.transform);
-                    Vector3 conv = QuaternionToEuclidean(subScrollCamera[i].lookObject[l].rotation);
+                    Vector3 conv = subScrollCamera[i].lookObject[l].eulerAngles;
                     conv.x = 0;
                     subScrollCamera[i].lookObject[l].rotation = Quaternion.Euler(conv);
                 }
@@ -131,7 +131,7 @@ public class TempLobbyScroller : ScrollDetector
         }
         else
         {
-            ret.y = Mathf.Atan(2 * (rotation.w * rotation.z + rotation.y * rotation.y) / (1 - 2 * (rotation.y * rotation.y + rotation.z * rotation.z)));
+            ret.y = Mathf.Atan(2 * (rotation.w * rotation.z + rotation.x * rotation.y) / (1 - 2 * (rotation.y * rotation.y + rotation.z * rotation.z)));
             ret.z = Mathf.Atan(2 * (rotation.w * rotation.x + rotation.y * rotation.z) / (1 - 2 * (rotation.x * rotation.x + rotation.y * rotation.y)));
         }
 
