@@ -366,10 +366,10 @@ public sealed class Timer : BaseBehaviour
 	{
 		Networks.Log("_CbBaseInfo result : " + result);
 		// A non-zero result is cast to eSE_TYPE, and its name is used as the localization key.
-		// This path returns with _bIsRequestBaseInfo still true, so CheckStamina sends no further
-		// request.
+		// This path clears _bIsRequestBaseInfo, so CheckStamina may request again after 10 s.
 		if(result != 0)
 		{
+			_bIsRequestBaseInfo = false;
 			string msg = Localize.Get(((eSE_TYPE)result).ToString());
 			LobbyUIController.Inst.showMsgWithBtn(msg, null);
 			return;
@@ -378,7 +378,7 @@ public sealed class Timer : BaseBehaviour
 			
 		InfoMgr.PTR.UpdateTopbar();
 
-		// Cleared only on success, which lets the next zero-stamina tick request again.
+		// Cleared on success, which lets the next zero-stamina tick request again.
 		_bIsRequestBaseInfo = false;
 	}
 
