@@ -122,10 +122,9 @@ public class TouchEventHandler : MonoBehaviour
         }
         else
         {
-            // With useSelf false, the pause handler becomes the current singleton, whose
-            // _ApplicationPauseHandler hides the blocker and forwards to the blocker object.
-            ApplicationPauseHandler = TouchEventHandler._Instance.gameObject;
-            PauseHandleFunc = "_ApplicationPauseHandler";
+            // With useSelf false, the pause handler is the input blocker object.
+            ApplicationPauseHandler = UITouchblocker.GetInstance();
+            PauseHandleFunc = "onClickEvent";
         }
 	}
 
