@@ -234,6 +234,7 @@ public class TradeShopSlot : MonoBehaviour
 			return;
 
 		pPanel.depth = deapth;
+		_iDepth = deapth;
 
 		// Keeps the slot icon at the same depth as this panel.
 		_pItemSlot.SetDepth(deapth);
