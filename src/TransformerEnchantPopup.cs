@@ -125,8 +125,8 @@ public class TransformerEnchantPopup : JJPopupBase
 		{
 			case "btnEnchant":
 				{
-					// Blocks repeat requests while one is in flight. PlayEffect clears it once the
-					// result popup has been shown.
+					// Blocks repeat requests while one is in flight. An error reply clears it, and
+					// PlayEffect clears it once the result popup has been shown.
 					if (m_bIsEnchanting == true)
 						return;
 
@@ -166,6 +166,7 @@ public class TransformerEnchantPopup : JJPopupBase
 		}
 
 		// If several owned transformers share the table id, the last one enumerated wins.
+		_pTransformerInfo = null;
 		List<TransformerInfo> _list = InfoMgr.PTR._dicTransformerInfos.Values.ToList();
 		for (int i = 0; i < _list.Count; i++)
 		{
@@ -173,6 +174,11 @@ public class TransformerEnchantPopup : JJPopupBase
 				continue;
 
 			_pTransformerInfo = _list[i];
+		}
+
+		if (_pTransformerInfo == null)
+		{
+			return;
 		}
 
 		UpdatePopup();
@@ -298,13 +304,14 @@ public class TransformerEnchantPopup : JJPopupBase
 		Networks.Log("_CbEnchantTrans result : " + ((eSE_TYPE)result));
 		LobbyUIController.Inst.mLoading.hide();
 
-		// Any non-default result only hides loading and shows the localized error text, if there
-		// is one. Inventory and level stay untouched.
+		// Any non-default result hides loading, shows the localized error text, if there is one,
+		// and lets the button send again. Inventory and level stay untouched.
 		if (result != (int)eSE_TYPE.eSE_OK)
 		{
 			var errorstring = Localize.Get(((eSE_TYPE)result).ToString());
 			if (errorstring != null)
 				LobbyUIController.Inst.showMsgWithBtn(errorstring);
+			m_bIsEnchanting = false;
 			return;
 		}
 
