@@ -329,7 +329,7 @@ public class TransformerEvolutionPopup : JJPopupBase
 	// 진화금액 확인
 	int GetEvolutionCost()
 	{
-		var tfTbl = TransformerTblMgr.PTR.Find(_pTransformerInfo.iTableId);
+		var tfTbl = _pTransformerInfo != null ? TransformerTblMgr.PTR.Find(_pTransformerInfo.iTableId) : _pTransformerTbl;
 		if (tfTbl == null)
 		{
 			return 0;
