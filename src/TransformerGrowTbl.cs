@@ -2,6 +2,7 @@ using KSPlugins;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Runtime.InteropServices;
 using UnityEngine;
@@ -71,10 +72,10 @@ public class TransformerGrowTbl
 		int arg_idx = -1;
 		i_id = int.Parse(args[++arg_idx]);
 		ienchant_need_gold = int.Parse(args[++arg_idx]);
-		// float.Parse uses the current culture's number format, while the binary path reads raw
+		// float.Parse uses the invariant culture's number format, while the binary path reads raw
 		// IEEE singles.
-		fstatus_patk_increase_ratio = float.Parse(args[++arg_idx]);
-		fstatus_matk_increase_ratio = float.Parse(args[++arg_idx]);
+		fstatus_patk_increase_ratio = float.Parse(args[++arg_idx], CultureInfo.InvariantCulture);
+		fstatus_matk_increase_ratio = float.Parse(args[++arg_idx], CultureInfo.InvariantCulture);
 		iitem_id_1 = int.Parse(args[++arg_idx]);
 		iitem_amount_1 = int.Parse(args[++arg_idx]);
 		iitem_id_2 = int.Parse(args[++arg_idx]);
