@@ -131,7 +131,7 @@ public class UILobbyPanel : UIBase.MainPanel {
         }
 
 
-        if (_goBandiMsgBox != null && _lbBandiMsg != null)
+        if (_goBandiMsgBox != null && _lbBandiMsg != null && _goBandi != null)
         {
             Vector3 screenLabelPos = TempCharacterController.Inst.characterCamera.WorldToScreenPoint(_goBandi.transform.position);
 
