@@ -24,6 +24,8 @@ public class UIWidgetResizer : BaseBehaviour
 		float t = fElapsedTime / duration;
 		if (t >= 1f)
 		{
+			mTarget.width = (int)to.x;
+			mTarget.height = (int)to.y;
 			if (cbFinished != null)
 				cbFinished();
 			enabled = false;
