@@ -199,7 +199,7 @@ public struct Utils
     
     public static int Random10000I()
     {
-        return Random(1, 1000);
+        return Random(1, 10000);
     }
     
     public static float Random10000F(int i = 5)
@@ -1050,7 +1050,7 @@ public struct Utils
             return true;
         }
 
-        catch (UnityException e)
+        catch (Exception e)
         {
             Debug.LogWarning(e.Message);
             return false;
