@@ -66,6 +66,13 @@ public class WorldBossHpGauge : MonoBehaviour
         }
     }
 
+    void OnEnable()
+    {
+        // Hiding the gauge stops the trailing coroutine; it resumes when the gauge shows again.
+        if (_bIsActiveCoroutine)
+            StartCoroutine(DecreaseHpEffect());
+    }
+
     void InitBossHp(int MaxHp)
     {
         if (_bGetOk)
