@@ -88,7 +88,7 @@ public class WorldBossTradeShop : UIBase.MainPanel
 		UIEventListener.Get(btnIns).onClick = OnClickRefresh;
         _pShopRefreshPopup = Utils.GetGameObject(this.gameObject, "ShopRefreshPopup").GetComponent<ShopRefreshPopup>();
 
-        _pMoveNotice = Utils.GetGameObject(obj, "MoveNotice").GetComponent<MoveNotice>();
+        _pMoveNotice = Utils.GetGameObject(this.gameObject, "MoveNotice").GetComponent<MoveNotice>();
     }
 
     public override void onTopRegistered(UIKey topPanel)
