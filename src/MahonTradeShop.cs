@@ -174,6 +174,7 @@ public class MahonTradeShop : UIBase.MainPanel
 
         if (Result != (int)eSE_TYPE.eSE_OK)
         {
+            _bRequestItemList = false;
             string msg = Localize.Get(((eSE_TYPE)Result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(msg, null);  
             return;

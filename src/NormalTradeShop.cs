@@ -149,8 +149,7 @@ public class NormalTradeShop : UIBase.MainPanel
 	
 	private void GetItemList()
 	{
-		// This is cleared only in the success path of _cbGetItemList. After an error response no
-		// further list request is sent from here.
+		// This is cleared when _cbGetItemList receives the response.
 		_bRequestItemList = true;
 		LobbyUIController.Inst.mLoading.show();
 		
@@ -166,6 +165,7 @@ public class NormalTradeShop : UIBase.MainPanel
 
 		if ((eSE_TYPE)Result != eSE_TYPE.eSE_OK)
 		{
+			_bRequestItemList = false;
 			string strText = Localize.Get(((eSE_TYPE)Result).ToString());
 			LobbyUIController.Inst.showMsgWithBtn(strText);
 			return;

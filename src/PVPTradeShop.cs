@@ -180,6 +180,7 @@ public class PVPTradeShop : UIBase.MainPanel
         LobbyUIController.Inst.mLoading.hide();
         if (Result != (int)eSE_TYPE.eSE_OK)
         {
+            _bRequestItemList = false;
             string strCloseErrorMsg = Localize.Get(((eSE_TYPE)Result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(strCloseErrorMsg);
             return;

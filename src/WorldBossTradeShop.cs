@@ -189,6 +189,7 @@ public class WorldBossTradeShop : UIBase.MainPanel
 
         if (Result != (int)eSE_TYPE.eSE_OK)
         {
+            _bRequestItemList = false;
             string sMessage = Localize.Get("" + (eSE_TYPE)Result);
             LobbyUIController.Inst.showMsgWithBtn(sMessage);
             return;
