@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Runtime.InteropServices;
+using System.Globalization;
 
 /// <summary>
 /// One row of AI behaviour settings, keyed by i_id. Both Read methods consume the 31 fields in
@@ -286,8 +287,8 @@ public class AiTypeTbl
         iSecondActionDetail_2 = int.Parse(splitStr[++iSplitIndex]);
         iStateApplyCondition = int.Parse(splitStr[++iSplitIndex]);
         srStateKind = splitStr[++iSplitIndex];
-        // float.Parse uses the current culture's decimal separator.
-        fStateApplyPersend = float.Parse(splitStr[++iSplitIndex]);
+        // float.Parse uses the invariant culture's decimal point.
+        fStateApplyPersend = float.Parse(splitStr[++iSplitIndex], CultureInfo.InvariantCulture);
         srAttackMoveRule = splitStr[++iSplitIndex];
         iAttackIntervalFrameMin = int.Parse(splitStr[++iSplitIndex]);
         iAttackIntervalFrameMax = int.Parse(splitStr[++iSplitIndex]);

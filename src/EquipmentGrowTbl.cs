@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// One row of the equipment growth table: three ids followed by one float per level from 1 to 60. A
@@ -159,8 +160,8 @@ public class EquipmentGrowTbl
 	/// Fills the row from comma-separated text, using the same field order as the binary form. Null
 	/// or empty text leaves the row unchanged. Fewer than 63 values throws
 	/// IndexOutOfRangeException, and a non-numeric value throws FormatException. Values past the
-	/// 63rd are ignored. float.Parse uses the current culture, so the decimal separator it accepts
-	/// depends on the device locale.
+	/// 63rd are ignored. float.Parse uses the invariant culture, so it takes a decimal point on every
+	/// device.
 	/// </summary>
 	public void Read(string str)
 	{
@@ -173,66 +174,66 @@ public class EquipmentGrowTbl
 		i_id	= int.Parse(values[++offset]);
 		iGroupId	= int.Parse(values[++offset]);
 		iIndividual_id	= int.Parse(values[++offset]);
-		fLv1	= float.Parse(values[++offset]);
-		fLv2	= float.Parse(values[++offset]);
-		fLv3	= float.Parse(values[++offset]);
-		fLv4	= float.Parse(values[++offset]);
-		fLv5	= float.Parse(values[++offset]);
-		fLv6	= float.Parse(values[++offset]);
-		fLv7	= float.Parse(values[++offset]);
-		fLv8	= float.Parse(values[++offset]);
-		fLv9	= float.Parse(values[++offset]);
-		fLv10	= float.Parse(values[++offset]);
-		fLv11	= float.Parse(values[++offset]);
-		fLv12	= float.Parse(values[++offset]);
-		fLv13	= float.Parse(values[++offset]);
-		fLv14	= float.Parse(values[++offset]);
-		fLv15	= float.Parse(values[++offset]);
-		fLv16	= float.Parse(values[++offset]);
-		fLv17	= float.Parse(values[++offset]);
-		fLv18	= float.Parse(values[++offset]);
-		fLv19	= float.Parse(values[++offset]);
-		fLv20	= float.Parse(values[++offset]);
-		fLv21	= float.Parse(values[++offset]);
-		fLv22	= float.Parse(values[++offset]);
-		fLv23	= float.Parse(values[++offset]);
-		fLv24	= float.Parse(values[++offset]);
-		fLv25	= float.Parse(values[++offset]);
-		fLv26	= float.Parse(values[++offset]);
-		fLv27	= float.Parse(values[++offset]);
-		fLv28	= float.Parse(values[++offset]);
-		fLv29	= float.Parse(values[++offset]);
-		fLv30	= float.Parse(values[++offset]);
-		fLv31	= float.Parse(values[++offset]);
-		fLv32	= float.Parse(values[++offset]);
-		fLv33	= float.Parse(values[++offset]);
-		fLv34	= float.Parse(values[++offset]);
-		fLv35	= float.Parse(values[++offset]);
-		fLv36	= float.Parse(values[++offset]);
-		fLv37	= float.Parse(values[++offset]);
-		fLv38	= float.Parse(values[++offset]);
-		fLv39	= float.Parse(values[++offset]);
-		fLv40	= float.Parse(values[++offset]);
-		fLv41	= float.Parse(values[++offset]);
-		fLv42	= float.Parse(values[++offset]);
-		fLv43	= float.Parse(values[++offset]);
-		fLv44	= float.Parse(values[++offset]);
-		fLv45	= float.Parse(values[++offset]);
-		fLv46	= float.Parse(values[++offset]);
-		fLv47	= float.Parse(values[++offset]);
-		fLv48	= float.Parse(values[++offset]);
-		fLv49	= float.Parse(values[++offset]);
-		fLv50	= float.Parse(values[++offset]);
-		fLv51	= float.Parse(values[++offset]);
-		fLv52	= float.Parse(values[++offset]);
-		fLv53	= float.Parse(values[++offset]);
-		fLv54	= float.Parse(values[++offset]);
-		fLv55	= float.Parse(values[++offset]);
-		fLv56	= float.Parse(values[++offset]);
-		fLv57	= float.Parse(values[++offset]);
-		fLv58	= float.Parse(values[++offset]);
-		fLv59	= float.Parse(values[++offset]);
-		fLv60	= float.Parse(values[++offset]);
+		fLv1	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv2	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv3	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv4	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv5	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv6	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv7	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv8	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv9	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv10	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv11	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv12	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv13	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv14	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv15	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv16	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv17	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv18	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv19	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv20	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv21	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv22	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv23	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv24	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv25	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv26	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv27	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv28	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv29	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv30	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv31	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv32	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv33	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv34	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv35	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv36	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv37	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv38	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv39	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv40	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv41	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv42	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv43	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv44	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv45	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv46	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv47	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv48	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv49	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv50	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv51	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv52	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv53	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv54	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv55	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv56	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv57	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv58	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv59	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fLv60	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
 	}
 }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// Growth factors per row: two ints then eight floats. That is 2×4 + 8×4 = 40 bytes in binary and
@@ -47,7 +48,7 @@ public class GrowVariableTbl
 	}
 	
 	/// <summary>
-	/// Needs 10 values, and the eight floats parse with the current culture. Missing values throw
+	/// Needs 10 values, and the eight floats parse with the invariant culture. Missing values throw
 	/// IndexOutOfRangeException, and non-numeric ones throw FormatException.
 	/// </summary>
 	public void Read(string str)
@@ -59,14 +60,14 @@ public class GrowVariableTbl
 		int	offset = -1;
 		i_id	= int.Parse(values[++offset]);
 		iDataIndex	= int.Parse(values[++offset]);
-		fMecernaryVariable	= float.Parse(values[++offset]);
-		fMecernaryTypeVariable	= float.Parse(values[++offset]);
-		fstatus_hp	= float.Parse(values[++offset]);
-		fstatus_patk	= float.Parse(values[++offset]);
-		fstatus_matk	= float.Parse(values[++offset]);
-		fstatus_pdef	= float.Parse(values[++offset]);
-		fstatus_mdef	= float.Parse(values[++offset]);
-		fWeaponVariable	= float.Parse(values[++offset]);
+		fMecernaryVariable	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fMecernaryTypeVariable	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fstatus_hp	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fstatus_patk	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fstatus_matk	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fstatus_pdef	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fstatus_mdef	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
+		fWeaponVariable	= float.Parse(values[++offset], CultureInfo.InvariantCulture);
 	}
 }
 

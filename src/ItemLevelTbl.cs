@@ -4,6 +4,7 @@ using UnityEngine;
 using System.Runtime.InteropServices;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// One 20-byte row. It holds five 4-byte values, read in the order they are declared, and this
@@ -44,13 +45,13 @@ public class ItemLevelTbl
 		if(string.IsNullOrEmpty(str))
 			return;
 
-		// Five columns are expected. float.Parse uses the current culture's decimal separator.
+		// Five columns are expected. float.Parse uses the invariant culture's decimal point.
 		string[]		tkStr = str.Split(',');
 		int				i = -1;
 
 		i_id						= int.Parse(tkStr[++i]);
-		fHeroItemRatio				= float.Parse(tkStr[++i]);
-		fMercenaryItemRatio			= float.Parse(tkStr[++i]);
+		fHeroItemRatio				= float.Parse(tkStr[++i], CultureInfo.InvariantCulture);
+		fMercenaryItemRatio			= float.Parse(tkStr[++i], CultureInfo.InvariantCulture);
 		iHeroItemLvCost				= int.Parse(tkStr[++i]);
 		iMercenaryItemLvCost		= int.Parse(tkStr[++i]);
 	}

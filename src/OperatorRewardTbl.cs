@@ -4,6 +4,7 @@ using System;
 using System.Text;
 using System.Collections.Generic;
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// One reward row. The binary and CSV readers take the fields in the same order, and a change to
@@ -67,7 +68,7 @@ public class OperatorRewardTbl
 
     /// <summary>
     /// Comma-separated, so the name can't hold commas. Too few fields throws
-    /// IndexOutOfRangeException, and float.Parse follows the current culture.
+    /// IndexOutOfRangeException, and float.Parse uses the invariant culture.
     /// </summary>
     public void Read(string str)
     {
@@ -84,11 +85,11 @@ public class OperatorRewardTbl
         iOperation_Condition = int.Parse(datas[++iIdx]);
         iReward_Item_Id = int.Parse(datas[++iIdx]);
         iReward_amount = int.Parse(datas[++iIdx]);
-        fReward_Ratio = float.Parse(datas[++iIdx]);
+        fReward_Ratio = float.Parse(datas[++iIdx], CultureInfo.InvariantCulture);
         iString = int.Parse(datas[++iIdx]);
         iReward2_Item_Id = int.Parse(datas[++iIdx]);
         iReward2_amount = int.Parse(datas[++iIdx]);
-        fReward2_Ratio = float.Parse(datas[++iIdx]);
+        fReward2_Ratio = float.Parse(datas[++iIdx], CultureInfo.InvariantCulture);
     }
 }
 

@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
+using System.Globalization;
 
 
 /// -----------------------------------------------------------
@@ -258,15 +259,14 @@ public class SkillTbl
 		i_id = int.Parse(strArray[++nRead]);
 		ibase_id = int.Parse(strArray[++nRead]);
 		iSkillActorType = int.Parse(strArray[++nRead]);
-		// int.Parse and float.Parse use the current culture, so "1.5" can fail or misread where
-		// the decimal separator is a comma.
-		fAttackValidRange = float.Parse(strArray[++nRead]);
+		// Floats parse with the invariant culture, so "1.5" reads the same on every device.
+		fAttackValidRange = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
 		iAttackerStiffen = int.Parse(strArray[++nRead]);
 		iHitStiffen = int.Parse(strArray[++nRead]);
-		fShotSpeed = float.Parse(strArray[++nRead]);
-		fShotRange = float.Parse(strArray[++nRead]);
-		fShotHitRange = float.Parse(strArray[++nRead]);
-		fShotLiftTime = float.Parse(strArray[++nRead]);
+		fShotSpeed = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fShotRange = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fShotHitRange = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fShotLiftTime = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
 		iString = int.Parse(strArray[++nRead]);
 		iAtk = int.Parse(strArray[++nRead]);
 		// String columns are taken verbatim. They cannot contain a comma, and any surrounding
@@ -274,22 +274,22 @@ public class SkillTbl
 		srSkillFtype = strArray[++nRead];
 		srType = strArray[++nRead];
 		iAtkSkillType = int.Parse(strArray[++nRead]);
-		fHealHPPer = float.Parse(strArray[++nRead]);
+		fHealHPPer = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
 		iHealHP = int.Parse(strArray[++nRead]);
-		fCooltime = float.Parse(strArray[++nRead]);
+		fCooltime = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
 		srIcon = strArray[++nRead];
 		iLevelGroupID = int.Parse(strArray[++nRead]);
-		fStunPercent = float.Parse(strArray[++nRead]);
-		fStunTime = float.Parse(strArray[++nRead]);
-		fDownPer = float.Parse(strArray[++nRead]);
-		fDownDistance = float.Parse(strArray[++nRead]);
-		fDownSpeed = float.Parse(strArray[++nRead]);
+		fStunPercent = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fStunTime = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fDownPer = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fDownDistance = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fDownSpeed = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
 		iPenetrateNumber = int.Parse(strArray[++nRead]);
 		iAfterPenetrateDmgRatio = int.Parse(strArray[++nRead]);
-		fDmgRatio = float.Parse(strArray[++nRead]);
+		fDmgRatio = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
 		srTarget = strArray[++nRead];
 		srFormula = strArray[++nRead];
-		fFormulaRatio = float.Parse(strArray[++nRead]);
+		fFormulaRatio = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
 		iFormulaFixed = int.Parse(strArray[++nRead]);
 		iTime = int.Parse(strArray[++nRead]);
 		iShotPattern = int.Parse(strArray[++nRead]);
@@ -298,39 +298,39 @@ public class SkillTbl
 		iShotObjtNumblr = int.Parse(strArray[++nRead]);
 		iShotObjtInterval = int.Parse(strArray[++nRead]);
 		iSkillType = int.Parse(strArray[++nRead]);
-		fh_status_attack_physical = float.Parse(strArray[++nRead]);
-		fh_status_defense_physical = float.Parse(strArray[++nRead]);
-		fh_status_attack_magic = float.Parse(strArray[++nRead]);
-		fh_status_defense_magic = float.Parse(strArray[++nRead]);
-		fh_status_critical_rate = float.Parse(strArray[++nRead]);
-		fh_status_critical_damage = float.Parse(strArray[++nRead]);
-		fh_status_dodge = float.Parse(strArray[++nRead]);
-		fh_status_hp = float.Parse(strArray[++nRead]);
-		fm_status_attack_physical = float.Parse(strArray[++nRead]);
-		fm_status_defense_physical = float.Parse(strArray[++nRead]);
-		fm_status_attack_magic = float.Parse(strArray[++nRead]);
-		fm_status_defense_magic = float.Parse(strArray[++nRead]);
-		fm_status_critical_rate = float.Parse(strArray[++nRead]);
-		fm_status_critical_damage = float.Parse(strArray[++nRead]);
-		fm_status_dodge = float.Parse(strArray[++nRead]);
-		fm_status_hp = float.Parse(strArray[++nRead]);
+		fh_status_attack_physical = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fh_status_defense_physical = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fh_status_attack_magic = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fh_status_defense_magic = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fh_status_critical_rate = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fh_status_critical_damage = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fh_status_dodge = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fh_status_hp = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fm_status_attack_physical = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fm_status_defense_physical = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fm_status_attack_magic = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fm_status_defense_magic = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fm_status_critical_rate = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fm_status_critical_damage = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fm_status_dodge = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fm_status_hp = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
 		im_camera_type = int.Parse(strArray[++nRead]);
-		fm_camera_frame = float.Parse(strArray[++nRead]);
-		fm_camera_EndFrame = float.Parse(strArray[++nRead]);
+		fm_camera_frame = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fm_camera_EndFrame = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
 		im_camera_kind = int.Parse(strArray[++nRead]);
-		fm_camera_Zoom = float.Parse(strArray[++nRead]);
-		fm_camera_ZoomOut = float.Parse(strArray[++nRead]);
-		fm_camera_ZoomIn = float.Parse(strArray[++nRead]);
-		fm_camera_ZoomDelay = float.Parse(strArray[++nRead]);
-		fm_transPoint_sub = float.Parse(strArray[++nRead]);
+		fm_camera_Zoom = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fm_camera_ZoomOut = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fm_camera_ZoomIn = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fm_camera_ZoomDelay = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fm_transPoint_sub = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
 		srm_dotType = strArray[++nRead];
-		fm_dotFrame = float.Parse(strArray[++nRead]);
-		fm_dotPersent = float.Parse(strArray[++nRead]);
-		fm_dotTotalPersent = float.Parse(strArray[++nRead]);
-		fm_dotTotalTime = float.Parse(strArray[++nRead]);
-		fm_dotRepeatTime = float.Parse(strArray[++nRead]);
+		fm_dotFrame = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fm_dotPersent = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fm_dotTotalPersent = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fm_dotTotalTime = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
+		fm_dotRepeatTime = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
 		srm_PropertyType = strArray[++nRead];
-		fm_PropertyPersent = float.Parse(strArray[++nRead]);
+		fm_PropertyPersent = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
     }
 }
 

@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
+using System.Globalization;
 
 /// -----------------------------------------------------------
 /// <summary> Stage </summary>
@@ -173,9 +174,8 @@ public class StageTbl
 		iMission3String = int.Parse(strArray[++nRead]);
 		istep_count = int.Parse(strArray[++nRead]);
 		iCanRandomEnemy = int.Parse(strArray[++nRead]);
-		// float.Parse follows the current culture, so a dot decimal can fail where the separator
-		// is a comma.
-		fStage_accumulate = float.Parse(strArray[++nRead]);
+		// float.Parse uses the invariant culture, so a dot decimal reads the same on every device.
+		fStage_accumulate = float.Parse(strArray[++nRead], CultureInfo.InvariantCulture);
     }
 }
 

@@ -5,6 +5,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
 using KSPlugins;
+using System.Globalization;
 
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
 public class DefineTbl
@@ -39,8 +40,8 @@ public class DefineTbl
 		int idx = -1;
 				
 		i_id = int.Parse(words[++idx]);
-		// float.Parse uses the current culture's decimal separator.
-		fDefCont = float.Parse(words[++idx]);
+		// float.Parse uses the invariant culture's decimal point.
+		fDefCont = float.Parse(words[++idx], CultureInfo.InvariantCulture);
 	}
 }
 

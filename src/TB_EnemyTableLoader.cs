@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Collections.Generic;
 using KSPlugins;
+using System.Globalization;
 
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
 public class EnemyTbl
@@ -127,10 +128,10 @@ public class EnemyTbl
 		istatus_matk = int.Parse(words[++idx]);
 		istatus_pdef = int.Parse(words[++idx]);
 		istatus_mdef = int.Parse(words[++idx]);
-		// Float columns are parsed with the current culture's number format.
-		fstatus_cri_probability = float.Parse(words[++idx]);
-		fstatus_cri_damage = float.Parse(words[++idx]);
-		fstatus_dodge = float.Parse(words[++idx]);
+		// Float columns are parsed with the invariant culture's number format.
+		fstatus_cri_probability = float.Parse(words[++idx], CultureInfo.InvariantCulture);
+		fstatus_cri_damage = float.Parse(words[++idx], CultureInfo.InvariantCulture);
+		fstatus_dodge = float.Parse(words[++idx], CultureInfo.InvariantCulture);
 		istatus_power = int.Parse(words[++idx]);
 		istatus_dexterity = int.Parse(words[++idx]);
 		istatus_intelligence = int.Parse(words[++idx]);
@@ -144,7 +145,7 @@ public class EnemyTbl
 		srIcon = words[++idx];
 		srPrefab = words[++idx];
 		iinfo_race = int.Parse(words[++idx]);
-		fbody_size = float.Parse(words[++idx]);
+		fbody_size = float.Parse(words[++idx], CultureInfo.InvariantCulture);
 		iEnermy_info_theme = int.Parse(words[++idx]);
 		iskill_normak_attack = int.Parse(words[++idx]);
 		iskill_user_active = int.Parse(words[++idx]);

@@ -6,6 +6,7 @@ using UnityEngine;
 using System.Runtime.InteropServices;
 using Object = UnityEngine.Object;
 using KSPlugins;
+using System.Globalization;
 
 /// <summary>
 /// The layout attribute only affects interop marshalling. The binary and comma-separated formats
@@ -163,11 +164,10 @@ public class HeroTbl
         istatus_matk                    = Int32.Parse(t[++Row]);;
         istatus_pdef                    = Int32.Parse(t[++Row]);;
         istatus_mdef                    = Int32.Parse(t[++Row]);;
-        // Single.Parse uses the current culture. A decimal written as "0.5" only parses where the
-        // culture's decimal separator is a period.
-        fstatus_cri_probability         = Single.Parse(t[++Row]);;
-        fstatus_cri_damage              = Single.Parse(t[++Row]);;
-        fstatus_dodge                   = Single.Parse(t[++Row]);;
+        // Single.Parse uses the invariant culture, so a decimal written as "0.5" parses on every device.
+        fstatus_cri_probability         = Single.Parse(t[++Row], CultureInfo.InvariantCulture);;
+        fstatus_cri_damage              = Single.Parse(t[++Row], CultureInfo.InvariantCulture);;
+        fstatus_dodge                   = Single.Parse(t[++Row], CultureInfo.InvariantCulture);;
         istatus_power                   = Int32.Parse(t[++Row]);;
         istatus_dexterity               = Int32.Parse(t[++Row]);;
         istatus_intelligence            = Int32.Parse(t[++Row]);;
@@ -983,8 +983,8 @@ public class ItemGrowTbl
         ienchant_statstone_id = Int32.Parse(t[++Row]);
         ienchant_starstone_amount = Int32.Parse(t[++Row]);
         ienchant_need_gold = Int32.Parse(t[++Row]);
-        // Parsed with the current culture, as in HeroTbl.
-        fEnchantRatio = Single.Parse(t[++Row]);
+        // Parsed with the invariant culture, as in HeroTbl.
+        fEnchantRatio = Single.Parse(t[++Row], CultureInfo.InvariantCulture);
         srEquipEffect = t[++Row];
     }
 }

@@ -6,6 +6,7 @@ using System.Text;
 using System.Runtime.InteropServices;
 using KSPlugins;
 using UnityEngine;
+using System.Globalization;
 [StructLayout(LayoutKind.Sequential, Pack = 1)] public class PvpExchangeShopTbl
 {
 	public int i_id;
@@ -413,9 +414,8 @@ public sealed class PvpRewardTblMgr
 		i_id = int.Parse(args[++iIndex]);
 		srname = args[++iIndex];
 		iReqMinPoint = int.Parse(args[++iIndex]);
-		// float.Parse uses the current culture, so the decimal separator expected in this column
-		// follows the device locale.
-		fReqRankRatio = float.Parse(args[++iIndex]);
+		// float.Parse uses the invariant culture, so this column takes a decimal point on every device.
+		fReqRankRatio = float.Parse(args[++iIndex], CultureInfo.InvariantCulture);
 		iReqRank = int.Parse(args[++iIndex]);
 		srIcon = args[++iIndex];
 		srPrefab = args[++iIndex];
@@ -553,11 +553,11 @@ public sealed class PvpTblMgr
 		srStringMsg = args[++iIndex];
 		itableId = int.Parse(args[++iIndex]);
 		iLevel = int.Parse(args[++iIndex]);
-		// float.Parse follows the current culture's decimal separator, as in PvpTbl.
-		f1StepZ = float.Parse(args[++iIndex]);
-		f2StepZ = float.Parse(args[++iIndex]);
-		f3StepZ = float.Parse(args[++iIndex]);
-		fEndTime = float.Parse(args[++iIndex]);
+		// float.Parse uses the invariant culture's decimal point, as in PvpTbl.
+		f1StepZ = float.Parse(args[++iIndex], CultureInfo.InvariantCulture);
+		f2StepZ = float.Parse(args[++iIndex], CultureInfo.InvariantCulture);
+		f3StepZ = float.Parse(args[++iIndex], CultureInfo.InvariantCulture);
+		fEndTime = float.Parse(args[++iIndex], CultureInfo.InvariantCulture);
 		iRewardGroupID = int.Parse(args[++iIndex]);
 	}
 }
@@ -1156,23 +1156,23 @@ public sealed class SkillEffectTblMgr
 		iGroupID = int.Parse(args[++iIndex]);
 		iLevel = int.Parse(args[++iIndex]);
 		iGoldCost = int.Parse(args[++iIndex]);
-		// float.Parse follows the current culture's decimal separator, as in PvpTbl.
-		fID_12 = float.Parse(args[++iIndex]);
-		fID_13 = float.Parse(args[++iIndex]);
-		fID_16 = float.Parse(args[++iIndex]);
-		fID_46 = float.Parse(args[++iIndex]);
-		fID_7200 = float.Parse(args[++iIndex]);
-		fID_7400 = float.Parse(args[++iIndex]);
-		fID_7500 = float.Parse(args[++iIndex]);
-		fID_7600 = float.Parse(args[++iIndex]);
-		fID_10 = float.Parse(args[++iIndex]);
-		fID_19 = float.Parse(args[++iIndex]);
-		fID_47 = float.Parse(args[++iIndex]);
-		fID_8200 = float.Parse(args[++iIndex]);
-		fID_8400 = float.Parse(args[++iIndex]);
-		fID_8600 = float.Parse(args[++iIndex]);
-		fID_8800 = float.Parse(args[++iIndex]);
-		fID_9200 = float.Parse(args[++iIndex]);
+		// float.Parse uses the invariant culture's decimal point, as in PvpTbl.
+		fID_12 = float.Parse(args[++iIndex], CultureInfo.InvariantCulture);
+		fID_13 = float.Parse(args[++iIndex], CultureInfo.InvariantCulture);
+		fID_16 = float.Parse(args[++iIndex], CultureInfo.InvariantCulture);
+		fID_46 = float.Parse(args[++iIndex], CultureInfo.InvariantCulture);
+		fID_7200 = float.Parse(args[++iIndex], CultureInfo.InvariantCulture);
+		fID_7400 = float.Parse(args[++iIndex], CultureInfo.InvariantCulture);
+		fID_7500 = float.Parse(args[++iIndex], CultureInfo.InvariantCulture);
+		fID_7600 = float.Parse(args[++iIndex], CultureInfo.InvariantCulture);
+		fID_10 = float.Parse(args[++iIndex], CultureInfo.InvariantCulture);
+		fID_19 = float.Parse(args[++iIndex], CultureInfo.InvariantCulture);
+		fID_47 = float.Parse(args[++iIndex], CultureInfo.InvariantCulture);
+		fID_8200 = float.Parse(args[++iIndex], CultureInfo.InvariantCulture);
+		fID_8400 = float.Parse(args[++iIndex], CultureInfo.InvariantCulture);
+		fID_8600 = float.Parse(args[++iIndex], CultureInfo.InvariantCulture);
+		fID_8800 = float.Parse(args[++iIndex], CultureInfo.InvariantCulture);
+		fID_9200 = float.Parse(args[++iIndex], CultureInfo.InvariantCulture);
 	}
 }
 /// <summary>

@@ -6,6 +6,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
 using UnityEngine;
+using System.Globalization;
 [StructLayout(LayoutKind.Sequential,Pack = 1)]
 public class TotalShopTbl
 {
@@ -103,9 +104,9 @@ public class TotalShopTbl
 		iItemID = int.Parse(args[++arg_idx]);
 		iItemAmount = int.Parse(args[++arg_idx]);
 		iBitemAmount = int.Parse(args[++arg_idx]);
-		fMoneyK = float.Parse(args[++arg_idx]);
-		fMoneyA = float.Parse(args[++arg_idx]);
-		fMoneyC = float.Parse(args[++arg_idx]);
+		fMoneyK = float.Parse(args[++arg_idx], CultureInfo.InvariantCulture);
+		fMoneyA = float.Parse(args[++arg_idx], CultureInfo.InvariantCulture);
+		fMoneyC = float.Parse(args[++arg_idx], CultureInfo.InvariantCulture);
 		iPlaypoint = int.Parse(args[++arg_idx]);
 		iRuby = int.Parse(args[++arg_idx]);
 		iGold = int.Parse(args[++arg_idx]);

@@ -6,6 +6,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
 using UnityEngine;
+using System.Globalization;
 /// <summary>
 /// Read fills the fields one at a time; this attribute does not define the file layout.
 /// </summary>
@@ -170,9 +171,9 @@ public class TransformerTbl
 		istatus_matk = int.Parse(args[++arg_idx]);
 		istatus_pdef = int.Parse(args[++arg_idx]);
 		istatus_mdef = int.Parse(args[++arg_idx]);
-		fstatus_cri_probability = float.Parse(args[++arg_idx]);
-		fstatus_cri_damage = float.Parse(args[++arg_idx]);
-		fstatus_dodge = float.Parse(args[++arg_idx]);
+		fstatus_cri_probability = float.Parse(args[++arg_idx], CultureInfo.InvariantCulture);
+		fstatus_cri_damage = float.Parse(args[++arg_idx], CultureInfo.InvariantCulture);
+		fstatus_dodge = float.Parse(args[++arg_idx], CultureInfo.InvariantCulture);
 		istatus_power = int.Parse(args[++arg_idx]);
 		istatus_dexterity = int.Parse(args[++arg_idx]);
 		istatus_intelligence = int.Parse(args[++arg_idx]);

@@ -6,6 +6,7 @@ using KSPlugins;
 using LitJson;
 using SimpleJSON;
 using UnityEngine;
+using System.Globalization;
 
 
 /// <summary>
@@ -296,18 +297,18 @@ public struct Utils
 
     public static float ToFloat(string s)
     {
-        return  Convert.ToSingle(s);
+        return  Convert.ToSingle(s, CultureInfo.InvariantCulture);
     }
     // format
     // \d+.\d+,\d+.\d+,\d+.\d+
     public static Vector3 ToVector3(string s)
     {
         // The first and last characters are dropped, so input like "(1.5,2,3)" is expected.
-        // Parsing uses the current culture, and parts after the third are ignored.
+        // Parsing uses the invariant culture, and parts after the third are ignored.
         string v = s.Substring(1, s.Length - 2);
         string[] a = v.Split(',');
 
-        Vector3 result = new Vector3(float.Parse(a[0]), float.Parse(a[1]), float.Parse(a[2]));
+        Vector3 result = new Vector3(float.Parse(a[0], CultureInfo.InvariantCulture), float.Parse(a[1], CultureInfo.InvariantCulture), float.Parse(a[2], CultureInfo.InvariantCulture));
         return result;
     }
 

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.IO;
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// One row of VIP level perks. Every field is 4 bytes wide, so a binary row is always 25 values,
@@ -78,8 +79,8 @@ public class VipTbl
 		iFarmRubyAddRate = br.ReadInt32();
     }
     /// <summary>
-    /// Same 25 columns, comma-separated. float.Parse follows the current culture's number format,
-    /// and a decimal comma cannot be used because commas split the columns. Missing columns throw
+    /// Same 25 columns, comma-separated. float.Parse uses the invariant culture's number format,
+    /// so a decimal comma cannot be used because commas split the columns. Missing columns throw
     /// IndexOutOfRangeException.
     /// </summary>
     public void Read( string str ) {
@@ -92,9 +93,9 @@ public class VipTbl
         i_id = int.Parse( split_data[ ++w_p ] );
 		iVipLv = int.Parse( split_data[ ++w_p ] );
 		iRubyGainExp = int.Parse( split_data[ ++w_p ] );
-		fMoneyK = float.Parse( split_data[ ++w_p ] );
-		fMoneyA = float.Parse( split_data[ ++w_p ] );
-		fMoneyC = float.Parse( split_data[ ++w_p ] );
+		fMoneyK = float.Parse( split_data[ ++w_p ], CultureInfo.InvariantCulture );
+		fMoneyA = float.Parse( split_data[ ++w_p ], CultureInfo.InvariantCulture );
+		fMoneyC = float.Parse( split_data[ ++w_p ], CultureInfo.InvariantCulture );
 		iBenefitContents = int.Parse( split_data[ ++w_p ] );
 		iFastAutoCount = int.Parse( split_data[ ++w_p ] );
 		iStaminaBuyCount = int.Parse( split_data[ ++w_p ] );
@@ -110,9 +111,9 @@ public class VipTbl
 		iMahonId = int.Parse( split_data[ ++w_p ] );
 		iMahonCnt = int.Parse( split_data[ ++w_p ] );
 		iEquipmentGive = int.Parse( split_data[ ++w_p ] );
-		fFarmResultAddGold = float.Parse( split_data[ ++w_p ] );
-		fFarmAttackAddGold = float.Parse( split_data[ ++w_p ] );
-		fFarmLooseGoldRate = float.Parse( split_data[ ++w_p ] );
+		fFarmResultAddGold = float.Parse( split_data[ ++w_p ], CultureInfo.InvariantCulture );
+		fFarmAttackAddGold = float.Parse( split_data[ ++w_p ], CultureInfo.InvariantCulture );
+		fFarmLooseGoldRate = float.Parse( split_data[ ++w_p ], CultureInfo.InvariantCulture );
 		iFarmRubyAddRate = int.Parse( split_data[ ++w_p ] );
     }
 };

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.IO;
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// One world boss row holding boss stats and reward settings.
@@ -105,9 +106,9 @@ public class WorldBossTbl
 		istatus_matk = int.Parse( split_data[ ++w_p ] );
 		istatus_pdef = int.Parse( split_data[ ++w_p ] );
 		istatus_mdef = int.Parse( split_data[ ++w_p ] );
-		fstatus_cri_probability = float.Parse( split_data[ ++w_p ] );
-		fstatus_cri_damage = float.Parse( split_data[ ++w_p ] );
-		fstatus_dodge = float.Parse( split_data[ ++w_p ] );
+		fstatus_cri_probability = float.Parse( split_data[ ++w_p ], CultureInfo.InvariantCulture );
+		fstatus_cri_damage = float.Parse( split_data[ ++w_p ], CultureInfo.InvariantCulture );
+		fstatus_dodge = float.Parse( split_data[ ++w_p ], CultureInfo.InvariantCulture );
 		ireward_term_1 = int.Parse( split_data[ ++w_p ] );
 		ireward_term_2 = int.Parse( split_data[ ++w_p ] );
 		ireward_min_amount = int.Parse( split_data[ ++w_p ] );
