@@ -199,9 +199,9 @@ public static class Localize
 				// Trimming '\r' lets files saved with CRLF endings parse the same as LF.
 				temp [i] = temp [i].Trim (new char[] { '\r' });
 			}
-            // Drops the last piece, the empty one after a trailing newline; a file must end with a
-            // newline or its final row is lost.
-            System.Array.Resize<string>(ref temp, temp.Length - 1);
+            // Drops the last piece when it is the empty one after a trailing newline.
+            if (temp[temp.Length - 1].Length == 0)
+                System.Array.Resize<string>(ref temp, temp.Length - 1);
 			return temp;
 		}
 
