@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 
 /// <summary>
@@ -1331,16 +1332,14 @@ public sealed class StringMgr : CEnumerator
     /// </summary>
     public List<int> getOperatorType(int type)
     {
-        int count = _dicOperatorStr.Count;
         List<int> result = new List<int>();
         result.Clear();
 
-        // Only ids 1 to Count are probed, so every entry is found only when ids run 1..N with no
-        // gaps. With ids {1, 2, 5}, Count is 3 and id 5 is never checked.
-        for (int i = 0; i < count; i++)
+        // Every entry is checked, in ascending id order.
+        foreach (int id in _dicOperatorStr.Keys.OrderBy(k => k))
         {
             OperatorStr data;
-            if (_dicOperatorStr.TryGetValue(i + 1, out data))
+            if (_dicOperatorStr.TryGetValue(id, out data))
             {
                 if (data.iTooltipType == type)
                     result.Add(data.iTableId);
