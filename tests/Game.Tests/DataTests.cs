@@ -133,6 +133,21 @@ namespace Game.Tests
 				Assert.Equal(1f, OptionMgr.PTR.fBgmVolume);
 				Assert.True(OptionMgr.PTR._bActiveSound);
 			}
+
+			// After the fallback from a file without a version, sound turned off in the popup, then the
+			// next start: the choice holds.
+			File.WriteAllText(OptionFile, "{}");
+			OptionMgr.PTR.Clear();
+			EnterLobby();
+			Assert.Equal(1f, OpenOptionPopup());
+			Program.Command("click " + OPTION + "Tabs/tabGameSetting");
+			Program.Command("click " + OPTION + "GameSetting/Sound");
+			NetworkMain.ReleaseInstance();
+			Host.Reset();
+			EnterLobby();
+			Assert.Equal(0f, OpenOptionPopup());
+			Program.Command("click " + OPTION + "Tabs/tabGameSetting");
+			Assert.Contains(OPTION + "GameSetting/Sound [off]", Program.Show());
 			File.Delete(OptionFile);
 		}
 	}
