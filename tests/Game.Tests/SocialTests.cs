@@ -133,6 +133,12 @@ namespace Game.Tests
 				Type(CHAT + "SelectServer/InputServer", "99");
 				Click(CHAT + "SelectServer/btnSelectServer");
 				Assert.Contains("1 ~ 10", Message());
+				// One that is not a whole number gets the numbers-only message; the channel stays.
+				int channel = ChatMgr.PTR._iChatChannelNum;
+				Type(CHAT + "SelectServer/InputServer", "1.5");
+				Click(CHAT + "SelectServer/btnSelectServer");
+				Assert.Equal(Localize.Get("msg_request_only_input_number"), Message());
+				Assert.Equal(channel, ChatMgr.PTR._iChatChannelNum);
 				Type(CHAT + "SelectServer/InputServer", "3");
 				Click(CHAT + "SelectServer/btnSelectServer");
 				Assert.True(Wait(() => ChatMgr.PTR._iChatChannelNum == 3));
