@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using ObteVex;
 using UnityEngine;
 using Nettention.Proud;
 using KSPlugins;

@@ -5,7 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using UnityEngine;
-using ObteVex;
+using KSPlugins;
 
 /// <summary>
 /// One row of the MercenarySkillLevel table, holding a gold cost, an integer value and a fractional
@@ -155,7 +155,7 @@ public sealed class MercenarySkillLevelTblMgr
         if (_bInit == true)
             return;
 
-        TextAsset textAssetbuff = ObdaTra.AssetBundleInstantiate<TextAsset>("TblBytes/" + "MercenarySkillLevel", false);
+        TextAsset textAssetbuff = KSResource.AssetBundleInstantiate<TextAsset>("TblBytes/" + "MercenarySkillLevel", false);
         MemoryStream memString = new MemoryStream(textAssetbuff.bytes);
         BinaryReader memBin = new BinaryReader(memString);
         uint TotalSize = memBin.ReadUInt32();

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Globalization;
 using UnityEngine;
-using ObteVex;
+using KSPlugins;
 
 /// <summary>
 /// One row of the Mercenary table: base stats, class data, upgrade limits, skill ids, AI ids and
@@ -274,7 +274,7 @@ public sealed class MercenaryTblMgr
         if (_bInit == true)
             return;
 
-        TextAsset textAssetbuff = ObdaTra.AssetBundleInstantiate<TextAsset>("TblBytes/" + "Mercenary", false);
+        TextAsset textAssetbuff = KSResource.AssetBundleInstantiate<TextAsset>("TblBytes/" + "Mercenary", false);
         MemoryStream memString = new MemoryStream(textAssetbuff.bytes);
         BinaryReader memBin = new BinaryReader(memString);
         // The first four bytes hold the row count, not a byte size.

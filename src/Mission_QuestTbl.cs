@@ -5,7 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using UnityEngine;
-using ObteVex;
+using KSPlugins;
 
 /// <summary>
 /// One row of the Mission_Quest table: unlock order, clear conditions, rewards, schedule and
@@ -291,7 +291,7 @@ public sealed class Mission_QuestTblMgr
         if (_bInit == true)
             return;
 
-        TextAsset textAssetbuff = ObdaTra.AssetBundleInstantiate<TextAsset>("TblBytes/" + "Mission_Quest", false);
+        TextAsset textAssetbuff = KSResource.AssetBundleInstantiate<TextAsset>("TblBytes/" + "Mission_Quest", false);
         MemoryStream memString = new MemoryStream(textAssetbuff.bytes);
         BinaryReader memBin = new BinaryReader(memString);
         // The first four bytes hold the row count, not a byte size.

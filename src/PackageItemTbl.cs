@@ -5,7 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using UnityEngine;
-using ObteVex;
+using KSPlugins;
 
 /// <summary>
 /// One row of the PackageItem table. Several rows can share iGroup_Id, but rows are keyed only by
@@ -105,7 +105,7 @@ public sealed class PackageItemTblMgr
         if (_bInit == true)
             return;
 
-        TextAsset textAssetbuff = ObdaTra.AssetBundleInstantiate<TextAsset>("TblBytes/" + "PackageItem", false);
+        TextAsset textAssetbuff = KSResource.AssetBundleInstantiate<TextAsset>("TblBytes/" + "PackageItem", false);
         MemoryStream memString = new MemoryStream(textAssetbuff.bytes);
         BinaryReader memBin = new BinaryReader(memString);
         uint TotalSize = memBin.ReadUInt32();

@@ -5,7 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using UnityEngine;
-using ObteVex;
+using KSPlugins;
 
 /// <summary>
 /// One row of the PostTemplete table, used as a template for in-game mail.
@@ -108,7 +108,7 @@ public sealed class PostTempleteTblMgr
         if (_bInit == true)
             return;
 
-        TextAsset textAssetbuff = ObdaTra.AssetBundleInstantiate<TextAsset>("TblBytes/" + "PostTemplete", false);
+        TextAsset textAssetbuff = KSResource.AssetBundleInstantiate<TextAsset>("TblBytes/" + "PostTemplete", false);
         MemoryStream memString = new MemoryStream(textAssetbuff.bytes);
         BinaryReader memBin = new BinaryReader(memString);
         uint TotalSize = memBin.ReadUInt32();

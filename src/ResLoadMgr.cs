@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using ObteVex;
+using KSPlugins;
 
 /// <summary>
-/// Plain singleton, not a component. It loads through ObdaTra asset bundles and caches atlases by
-/// path.
+/// Plain singleton, not a component. It loads through KSResource asset bundles and caches atlases
+/// by path.
 /// </summary>
 public sealed class ResLoadMgr
 {
@@ -111,7 +111,7 @@ public sealed class ResLoadMgr
     {
         // Loads from a bundle by path, whereas the overload below copies an object that is already
         // loaded.
-        return ObdaTra.AssetBundleInstantiate(path, false);
+        return KSResource.AssetBundleInstantiate(path, false);
     }
     
     public GameObject LoadGo(GameObject go)
@@ -128,7 +128,7 @@ public sealed class ResLoadMgr
     {
         // Prefixes "Prefab/" and passes false, whereas LoadPrefabFromPath uses the path as given
         // and passes true.
-        return ObdaTra.AssetBundleInstantiate("Prefab/" + name, false);
+        return KSResource.AssetBundleInstantiate("Prefab/" + name, false);
     }
 
     /// <summary>
@@ -136,12 +136,12 @@ public sealed class ResLoadMgr
     /// </summary>
     public GameObject LoadPrefabFromPath(string fullPath)
     {
-        return ObdaTra.AssetBundleInstantiate(fullPath, true);
+        return KSResource.AssetBundleInstantiate(fullPath, true);
     }
 
     public string[] LoadText(string path, string file)
     {
-        var result = ObdaTra.AssetBundleInstantiate<TextAsset>(path + file, true);
+        var result = KSResource.AssetBundleInstantiate<TextAsset>(path + file, true);
         
         if (result != null)
         {
@@ -167,7 +167,7 @@ public sealed class ResLoadMgr
 
     public Material LoadMaterial(string name)
     {
-        UnityEngine.Object result = ObdaTra.AssetBundleInstantiate<Material>("Materials/" + name, false);
+        UnityEngine.Object result = KSResource.AssetBundleInstantiate<Material>("Materials/" + name, false);
 
         return result != null ? result as Material : null;
     }
@@ -208,7 +208,7 @@ public sealed class ResLoadMgr
 
     public TextAsset LoadTextAsset(string path, string file)
     {
-        return ObdaTra.AssetBundleInstantiate<TextAsset>(path + file, true);
+        return KSResource.AssetBundleInstantiate<TextAsset>(path + file, true);
     }
 
     /// <summary>

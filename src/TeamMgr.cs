@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using ObteVex;
+using KSPlugins;
 
 public class TeamMgr : MonoBehaviour
 {
@@ -292,7 +292,7 @@ public class TeamMgr : MonoBehaviour
 
         prefab = tbl.srPrefab1;
 
-        GameObject go = ObdaTra.DontDestroyAssetBundleInstantiate(prefab, false);
+        GameObject go = KSResource.DontDestroyAssetBundleInstantiate(prefab, false);
 
         if (!go)
             return null;
