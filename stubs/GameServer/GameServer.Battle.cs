@@ -15,8 +15,6 @@ namespace StandInServer
 {
 	public partial class GameServer
 	{
-		public const int FAST_TICKET_ID = 75;		// the fast battle ticket FastBattlePopup counts
-		public const int REVIVE_CASH = 10;			// invented: the client asks for more than 10 cash before it sends
 		public const int RANDOM_MONSTER_GOLD = 100;	// invented: a random monster gives this gold (E_TreasureType.POINT_GOLD)
 		public const int RANDOM_MONSTER_STEP = 1;	// invented: the step a random monster comes in
 		// Invented: the mission names a stage row's srMission1-3 may hold and what each asks of the play
@@ -68,10 +66,10 @@ namespace StandInServer
 				Account acc = Of(remote);
 				int result = Result(acc);
 				Message m = new Message();
-				if (acc != null && acc.Info.iCash < REVIVE_CASH) result = (int)eSE_TYPE.eSE_HeroReviveFailed_LimitCost;
+				if (acc != null && acc.Info.iCash < Const.RIVIAL_NEED_RUBY_AMOUNT) result = (int)eSE_TYPE.eSE_HeroReviveFailed_LimitCost;
 				if (result == 0)
 				{
-					acc.Info.iCash -= REVIVE_CASH;
+					acc.Info.iCash -= Const.RIVIAL_NEED_RUBY_AMOUNT;
 					m.Write(acc.Info.iCash);
 				}
 				m_proxy.ReplyHeroRevive(remote, RmiContext.ReliableSend, result, m.data);
@@ -339,7 +337,7 @@ namespace StandInServer
 		{
 			StageTbl st = _Stage(stageId);
 			StageInfo s = null;
-			ItemInfo ticket = acc == null ? null : acc.Items.Find(i => i.iTableID == FAST_TICKET_ID);
+			ItemInfo ticket = acc == null ? null : acc.Items.Find(i => i.iTableID == Const.FAST_AUTO_TIKET);
 			result = Result(acc);
 			if (result == 0 && (st == null || !acc.ClearedStages.TryGetValue(stageId, out s))) result = (int)eSE_TYPE.eSE_Stage_FastAutoFailed_ClearInfoNotFound;
 			else if (result == 0 && s.bMissionCondition1 + s.bMissionCondition2 + s.bMissionCondition3 < 3) result = (int)eSE_TYPE.eSE_Stage_FastAutoFailed_LimitStar;

@@ -11,7 +11,7 @@ namespace StandInServer
 	{
 		// A hero costs 100 rubies, a team-buff slot 100 a slot open, and a slot purchase adds 6 slots for 100
 		// rubies up to 200, as HeroSelect, BuySuppoterSlotPopup and PurchaseInvenSlotPopup show.
-		public const int NewHeroRuby = 100, SlotRuby = 100, SlotStep = 6, SlotMax = 200, LockedBuff = -99999;
+		public const int NewHeroRuby = 100, SlotRuby = 100, SlotStep = 6, SlotMax = 200;
 
 		static ItemTbl ItemRow(int id) { ItemTblMgr.PTR.Init(); return ItemTblMgr.PTR.Find(id); }
 		static MercenaryTbl MercRow(int id) { MercenaryTblMgr.PTR.Init(); return MercenaryTblMgr.PTR.Find(id); }
@@ -740,7 +740,7 @@ namespace StandInServer
 		{
 			if (acc == null) return (int)eSE_TYPE.eSE_AccessDeny;
 			if (team == null || slot < 1 || slot > team.lsTeamBuff.Count) return (int)eSE_TYPE.eSE_EquipMercenaryForTeamBuffFailed_UnknownSlot;
-			if (team.lsTeamBuff[slot - 1] == LockedBuff) return (int)eSE_TYPE.eSE_EquipMercenaryForTeamBuffFailed_NotOpen;
+			if (team.lsTeamBuff[slot - 1] == Const.SuppoterSlotLockedServerId) return (int)eSE_TYPE.eSE_EquipMercenaryForTeamBuffFailed_NotOpen;
 			if (mercIdx != 0 && MercOf(acc, mercIdx) == null) return (int)eSE_TYPE.eSE_EquipMercenaryForTeamBuffFailed_MercenaryNotExist;
 			team.lsTeamBuff[slot - 1] = mercIdx;
 			return 0;
@@ -837,7 +837,7 @@ namespace StandInServer
 			{
 				Account acc = Of(remote);
 				int result = Result(acc);
-				int open = result == 0 && acc.Teams.Count > 0 ? acc.Teams[0].lsTeamBuff.FindAll(b => b != LockedBuff).Count : 0;
+				int open = result == 0 && acc.Teams.Count > 0 ? acc.Teams[0].lsTeamBuff.FindAll(b => b != Const.SuppoterSlotLockedServerId).Count : 0;
 				if (result == 0 && (acc.Teams.Count == 0 || open >= acc.Teams[0].lsTeamBuff.Count)) result = (int)eSE_TYPE.eSE_TeamBuffSlotOpendFailed_SlotCountError;
 				else if (result == 0 && !Spend(acc, 0, SlotRuby * (open + 1))) result = (int)eSE_TYPE.eSE_TeamBuffSlotOpendFailed_LimitCash;
 				Message m = new Message();
@@ -845,7 +845,7 @@ namespace StandInServer
 				{
 					foreach (TeamInfo team in acc.Teams)
 					{
-						int i = team.lsTeamBuff.IndexOf(LockedBuff);
+						int i = team.lsTeamBuff.IndexOf(Const.SuppoterSlotLockedServerId);
 						if (i >= 0) team.lsTeamBuff[i] = 0;
 					}
 					m.Write(acc.Info.iCash);

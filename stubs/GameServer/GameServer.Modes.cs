@@ -7,7 +7,7 @@ namespace StandInServer
 {
 	public partial class GameServer
 	{
-		const int SEASON = 7 * 86400, PVP_STAMINA_MAX = 5, PVP_RECOVERY = 1800, PVP_WIN = 10, PVP_LOSS = 10;
+		const int SEASON = 7 * 86400, PVP_RECOVERY = 1800, PVP_WIN = 10, PVP_LOSS = 10;
 		const int MODE_STAMINA = 6, BOSS_HP = 100000, INF_TOP = 100, INF_GOLD = 100, INF_POINTS = 10, FARM_REFRESH = 600, FARM_RUBY = 5, FARM_BUY_CASH = 50, FARM_CASH_ATTACKS = 4;
 		static readonly int[] FarmMapTime = { 0, 3600, 7200, 14400 }, FarmMapGold = { 0, 1000, 2000, 4000 };
 		// Rank rewards: rank n takes the n-th rank reward row (itype 1) of PvpReward / WorldBossReward, the
@@ -138,14 +138,14 @@ namespace StandInServer
 		static int PvpRecover(Account a)
 		{
 			DateTime now = DateTime.UtcNow;
-			if (a.Info.iPVPStamina >= PVP_STAMINA_MAX) return 0;
+			if (a.Info.iPVPStamina >= Const.PVP_STAMINA_MAX) return 0;
 			if (a.PvpRecoverAt == default(DateTime)) a.PvpRecoverAt = now.AddSeconds(PVP_RECOVERY);
-			while (a.Info.iPVPStamina < PVP_STAMINA_MAX && now >= a.PvpRecoverAt)
+			while (a.Info.iPVPStamina < Const.PVP_STAMINA_MAX && now >= a.PvpRecoverAt)
 			{
 				a.Info.iPVPStamina++;
 				a.PvpRecoverAt = a.PvpRecoverAt.AddSeconds(PVP_RECOVERY);
 			}
-			return a.Info.iPVPStamina >= PVP_STAMINA_MAX ? 0 : (int)(a.PvpRecoverAt - now).TotalSeconds;
+			return a.Info.iPVPStamina >= Const.PVP_STAMINA_MAX ? 0 : (int)(a.PvpRecoverAt - now).TotalSeconds;
 		}
 
 		void InitPvp()
@@ -199,7 +199,7 @@ namespace StandInServer
 				ByteArray data = new ByteArray();
 				if (result == 0)
 				{
-					if (acc.Info.iPVPStamina-- >= PVP_STAMINA_MAX) acc.PvpRecoverAt = DateTime.UtcNow.AddSeconds(PVP_RECOVERY);
+					if (acc.Info.iPVPStamina-- >= Const.PVP_STAMINA_MAX) acc.PvpRecoverAt = DateTime.UtcNow.AddSeconds(PVP_RECOVERY);
 					acc.PvpEnemy = enemy.Nick;
 					TeamInfo t = TeamOf(enemy, 2);
 					HeroInfo hero = enemy.Heroes.Find(h => t != null && h.iTableId == t.iHero) ?? new HeroInfo();

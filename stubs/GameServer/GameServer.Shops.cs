@@ -18,8 +18,6 @@ namespace StandInServer
 		const int PlayPointUse = 100;
 		/// <summary>Hours from a free draw to the next one of its kind.</summary>
 		const int FreeDrawHours = 24;
-		/// <summary>The all-round soul stone that RequestExMahon trades (MahonTradePopup's item 76).</summary>
-		const int AllRoundSoulStone = 76;
 		/// <summary>Days a VIP gift box's mails stand (as the stand-in's other mails), sent by "VIP".</summary>
 		const int GiftBoxMailDays = 7;
 
@@ -548,12 +546,12 @@ namespace StandInServer
 				Account acc = Of(remote);
 				int result = Result(acc);
 				Message m = new Message();
-				if (result == 0 && (count <= 0 || HeldOf(acc, AllRoundSoulStone) < count)) result = (int)eSE_TYPE.eSE_MahonChangeFailed_LimitCost;
+				if (result == 0 && (count <= 0 || HeldOf(acc, Const.ITEM_TABLE_ID_SUPER_MAHON) < count)) result = (int)eSE_TYPE.eSE_MahonChangeFailed_LimitCost;
 				else if (result == 0 && !m_itemTbl.ContainsKey(target)) result = (int)eSE_TYPE.eSE_MahonChangeFailed_ItemAddFailed;
 				else if (result == 0)
 				{
-					m.Write(TakeItem(acc, AllRoundSoulStone, count));
-					m.Write(HeldOf(acc, AllRoundSoulStone));
+					m.Write(TakeItem(acc, Const.ITEM_TABLE_ID_SUPER_MAHON, count));
+					m.Write(HeldOf(acc, Const.ITEM_TABLE_ID_SUPER_MAHON));
 					Epic.Marshaler.Write(m, GiveItem(acc, target, count));
 				}
 				m_proxy.ReplyExMahon(remote, RmiContext.ReliableSend, result, m.data);

@@ -47,7 +47,7 @@ namespace Game.Tests
 			Assert.Contains("ingameui/Camera/RevivalPopup/Ruby/lbhavingRubyCnt \"txt_having_ruby_count : " + cash + "\"", Program.Show());
 			Program.Command("click ingameui/Camera/RevivalPopup/btnOk");
 			Assert.True(Wait(() => Program.Find("ingameui/Camera/RevivalPopup") == null, 5f));
-			Assert.Equal(cash - GameServer.REVIVE_CASH, InfoMgr.PTR._kAccountInfo.iCash);
+			Assert.Equal(cash - Const.RIVIAL_NEED_RUBY_AMOUNT, InfoMgr.PTR._kAccountInfo.iCash);
 			Assert.Equal(Tester.Info.iCash, InfoMgr.PTR._kAccountInfo.iCash);
 			Assert.Equal(hero.pStats.pMax.iHp, hero.pStats.iHp);
 
@@ -191,7 +191,7 @@ namespace Game.Tests
 			{
 				Tester.ClearedStages[1] = new StageInfo { iStageID = 1, iTheme = 1, bMissionCondition1 = 1, bMissionCondition2 = 1, bMissionCondition3 = 1 };
 				Tester.Info.iStamina = 60;
-				Tester.Items.Find(i => i.iTableID == GameServer.FAST_TICKET_ID).iCount = 2;
+				Tester.Items.Find(i => i.iTableID == Const.FAST_AUTO_TIKET).iCount = 2;
 			}
 			Rmi(cb => NetworkMain.Instance.Stage_RequestClearFastAutoFiveTimes(1, cb), out result);
 			Assert.Equal((int)eSE_TYPE.eSE_Stage_FastAutoFailed_LimitTicket, result);
