@@ -118,7 +118,7 @@ public class FastBattlePopup : SyriLix.JJPopupBase
 		int havingKeyCount = 0;
 		// Shows the count of item 75, the same item CheckPossibleFastBattle reads as tickets; no
 		// entry shows x0.
-		ItemInfo key_item_info = InfoMgr.PTR.GetItemInfoFromItemId( 75 );
+		ItemInfo key_item_info = InfoMgr.PTR.GetItemInfoFromItemId( Const.FAST_AUTO_TIKET );
 		if( key_item_info != null )
 			havingKeyCount = key_item_info.iCount;
 
@@ -165,7 +165,7 @@ public class FastBattlePopup : SyriLix.JJPopupBase
 
 		int havingTicket = 0;
 		int fastTicket = (int)_eFastBattleCount;
-		ItemInfo ticket_item_info = InfoMgr.PTR.GetItemInfoFromItemId( 75 );
+		ItemInfo ticket_item_info = InfoMgr.PTR.GetItemInfoFromItemId( Const.FAST_AUTO_TIKET );
 		if( ticket_item_info != null )
 			havingTicket = ticket_item_info.iCount;
 		
@@ -348,7 +348,7 @@ public class FastBattlePopup : SyriLix.JJPopupBase
 		}
 		else
 		{
-			 ItemInfo ticketItemInfo = InfoMgr.PTR.GetItemInfoFromItemId(75);
+			 ItemInfo ticketItemInfo = InfoMgr.PTR.GetItemInfoFromItemId(Const.FAST_AUTO_TIKET);
 			 ticketItemInfo.iCount = ticketInfo.iCount;
 		}
 

@@ -841,7 +841,7 @@ public class InvenView : UIRootInvenPanel.InvenChildPanel
 				ObjectUtils.SetActive(_spDimBtnSell, active: false);
 				ObjectUtils.SetActive(_spDimBtnDecompose, active: true);
 				// Only table id 75 keeps Use dimmed among consumables.
-				if (itemTbl.i_id == 75)
+				if (itemTbl.i_id == Const.FAST_AUTO_TIKET)
 				{
 					ObjectUtils.SetActive(_spDimBtnUse, active: true);
 				}
