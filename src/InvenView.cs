@@ -1189,7 +1189,7 @@ public class InvenView : UIRootInvenPanel.InvenChildPanel
 			_selectedPotion = (PotionType)itemTbl.i_id;
 			LobbyUIController.Inst.CbMercListPopup(SelectedTargetUseExpPotion, null, MercListPopup.SelectMercPopupType.EXP_POTION);
 		}
-		else if (itemTbl.i_id == 76)
+		else if (itemTbl.i_id == Const.ITEM_TABLE_ID_SUPER_MAHON)
 		{
 			LobbyUIController.Inst.ShowMahonShopPopup(updateUI);
 		}

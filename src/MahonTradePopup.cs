@@ -133,7 +133,7 @@ public class MahonTradePopup : SyriLix.JJPopupBase
     void SetSuperMahonAmount(bool isMaxAmount = false)
     {
         // The held count is re-read on every call, so the limit follows the current inventory.
-        ItemInfo pItem = InfoMgr.PTR.GetItemInfoFromItemId(76);
+        ItemInfo pItem = InfoMgr.PTR.GetItemInfoFromItemId(Const.ITEM_TABLE_ID_SUPER_MAHON);
         if (pItem != null)
         {
             _iHavingSuperMahonAmount = pItem.iCount;
