@@ -995,7 +995,7 @@ public sealed class InfoMgr : MonoBehaviour
 	}
 	
 	public int GetItemTokenCnt() {
-		ItemInfo info = GetItemInfoFromItemId( 70 );
+		ItemInfo info = GetItemInfoFromItemId( Const.ITEM_TOKKEN );
 		if( info == null ) {
 			return 0;
 		}
@@ -1007,7 +1007,7 @@ public sealed class InfoMgr : MonoBehaviour
 	/// keeps its original server id, and only the first entry with this table id is touched.
 	/// </summary>
 	public void SetItemTokenCount( int serverId, int cnt ) {
-		ItemInfo info = GetItemInfoFromItemId( 70 );
+		ItemInfo info = GetItemInfoFromItemId( Const.ITEM_TOKKEN );
 		
 		if( cnt == 0 && info != null )
 		{
@@ -1027,14 +1027,14 @@ public sealed class InfoMgr : MonoBehaviour
 	
 	
 	public int GetPvpTokenCnt() {
-		ItemInfo info = GetItemInfoFromItemId( 68 );
+		ItemInfo info = GetItemInfoFromItemId( Const.PVP_TOKKEN );
 		if( info == null ) {
 			return 0;
 		}
 		return info.iCount;
 	}
 	public void SetPvpTokenCount( int serverId, int cnt ) {
-		ItemInfo info = GetItemInfoFromItemId( 68 );
+		ItemInfo info = GetItemInfoFromItemId( Const.PVP_TOKKEN );
 		
 		if( cnt == 0 && info != null )
 		{
@@ -1052,7 +1052,7 @@ public sealed class InfoMgr : MonoBehaviour
 	}	
 	
 	public int GetWorldbossTokenCnt() {
-		ItemInfo info = GetItemInfoFromItemId( 69 );
+		ItemInfo info = GetItemInfoFromItemId( Const.WORLDBOSS_TOKEN );
 		if( info == null ) {
 			return 0;
 		}
@@ -1060,7 +1060,7 @@ public sealed class InfoMgr : MonoBehaviour
 	}
 	
 	public void SetWorldbossTokenCnt( int serverId, int cnt ) {
-		ItemInfo info = GetItemInfoFromItemId( 69 );
+		ItemInfo info = GetItemInfoFromItemId( Const.WORLDBOSS_TOKEN );
 		
 		if( cnt == 0 && info != null )
 		{

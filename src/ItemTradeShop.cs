@@ -586,8 +586,8 @@ public class ItemTradeShop : UIBase.MainPanel
         int iMyItemCoinPieceCount = 0;
         int iMyItemMileageCount = 0;
 
-		ItemInfo myItem_pieceCoin = InfoMgr.PTR.GetItemInfoFromItemId(71);
-		ItemInfo myItem_mileage = InfoMgr.PTR.GetItemInfoFromItemId(70);
+		ItemInfo myItem_pieceCoin = InfoMgr.PTR.GetItemInfoFromItemId(Const.ITEMPIECE_TABLEID);
+		ItemInfo myItem_mileage = InfoMgr.PTR.GetItemInfoFromItemId(Const.ITEM_TOKKEN);
 
 		if (null != myItem_pieceCoin)
 			iMyItemCoinPieceCount = myItem_pieceCoin.iCount;

@@ -481,7 +481,7 @@ public class PVPTradeShop : UIBase.MainPanel
         if( iPvpToken == 0  ) iPvpToken = TempUtils.GetItemCnt((int)ItemRewardTblId.PVP_EXCHANGE_COUPON_ID);
         else
         {
-            InfoMgr.PTR.GetItemInfoFromItemId(68).iCount = iPvpToken;
+            InfoMgr.PTR.GetItemInfoFromItemId(Const.PVP_TOKKEN).iCount = iPvpToken;
         }
 
         _lbBuyCost1.text = string.Format("{0}", iPvpPoint);
