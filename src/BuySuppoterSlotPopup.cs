@@ -81,7 +81,7 @@ public class BuySuppoterSlotPopup : BaseUI
 		// is 300.
 		for (int i = 0; i < teamInfo.lsTeamBuff.Count; i++)
 		{
-			if (teamInfo.lsTeamBuff[i] != -99999)
+			if (teamInfo.lsTeamBuff[i] != Const.SuppoterSlotLockedServerId)
 			{
 				num++;
 			}

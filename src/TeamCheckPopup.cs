@@ -289,7 +289,7 @@ public class TeamCheckPopup : BaseUI
 			int iMercennaryId	= _pTeamInfo.lsTeamBuff[i];
 			// The id -99999 marks a locked slot and shows a LOCK icon without any mercenary
 			// lookup.
-			if(iMercennaryId == -99999)
+			if(iMercennaryId == Const.SuppoterSlotLockedServerId)
 			{
 				_arrSupporterSlots[i].SetOnlyIcon(ItemSlot.eSlotType.LOCK, 0.5f);
 				continue;
