@@ -157,9 +157,8 @@ public class AccountInfoPopup : BaseUI
     {
         ObjectUtils.SetActive(_goChangeNickNamePopup, true);
         _ipNickName.value = InfoMgr.PTR.strNickName;
-        // The price 300 also appears in the confirm text and the ruby check; all three literals
-        // must agree.
-        _lbChangeNickPrice.text = string.Format("{0:0}", 300);
+        // The confirm text and the ruby check use the same price constant.
+        _lbChangeNickPrice.text = string.Format("{0:0}", Const.CHANGE_NICKNAME_NEED_RUBY_AMOUNT);
     }
 
     private void RequestCheckOverlapNickName()
@@ -227,7 +226,7 @@ public class AccountInfoPopup : BaseUI
         {
             // {0:0}루비를 사용하여 닉네임을 변경하시겠습니까?
             message = Localize.Get("txt_ask_change_nickname");
-            message = string.Format(message, 300);
+            message = string.Format(message, Const.CHANGE_NICKNAME_NEED_RUBY_AMOUNT);
 
             LobbyUIController.Inst.showOkCancelQuestion(message, (sel) =>
             {
@@ -253,7 +252,7 @@ public class AccountInfoPopup : BaseUI
         }
 
         // 루비 개수 확인
-        int ruby = 300;
+        int ruby = Const.CHANGE_NICKNAME_NEED_RUBY_AMOUNT;
         int currentRuby = InfoMgr.PTR._kAccountInfo.iCash;
         // Checked against the cached iCash before any request is sent.
         if (ruby > currentRuby)
