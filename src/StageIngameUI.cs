@@ -1129,7 +1129,7 @@ public class StageIngameUI : BaseIngameUI
         _bIsActiveRevivalPopup = true;
 
         // The cost label is always 10, formatted with no decimals.
-        _lbRevivalNeedRubyCnt.text = string.Format("{0:0}", 10);
+        _lbRevivalNeedRubyCnt.text = string.Format("{0:0}", Const.RIVIAL_NEED_RUBY_AMOUNT);
 
         string txt = Localize.Get("txt_having_ruby_count");
 
@@ -1386,7 +1386,7 @@ public class StageIngameUI : BaseIngameUI
                     }
                     
                     int iCurRubyCnt = InfoMgr.PTR._kAccountInfo.iCash;
-                    if ( iCurRubyCnt <= 10 )
+                    if ( iCurRubyCnt <= Const.RIVIAL_NEED_RUBY_AMOUNT )
                     {
                         string msg = Localize.Get( "msg_not_enough_ruby" );
                         _mMsgBox.showWithButton( msg, null );
