@@ -608,7 +608,7 @@ public class StageIngameUI : BaseIngameUI
     /// </summary>
     public void SetTutorialMode()
     {
-        if (StageMgr.PTR._iStageId != 2222)
+        if (StageMgr.PTR._iStageId != Const.TUTORIAL_STAGE_ID)
             return;
 
         _goTutorialPanel = ResourceMgr.PTR.LoadUIGo("Prefab/UINew/TutorialInGame");
@@ -1821,7 +1821,7 @@ public class StageIngameUI : BaseIngameUI
         {
             ObjectUtils.SetActive(_goPauseExitBtn, false);
             // Cut scene id matches the tutorial stage id that SetTutorialMode checks.
-            StoryPanel.ShowStageStartCutScene(2222, () =>
+            StoryPanel.ShowStageStartCutScene(Const.TUTORIAL_STAGE_ID, () =>
             {
                 SetStapCount(StageMgr.PTR._iStepCnt, StageMgr.PTR._iStep);
                 SetTutorialMode();

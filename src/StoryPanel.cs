@@ -96,7 +96,7 @@ public class StoryPanel : MonoBehaviour
         switch (stageId)
         {
             // Each stage id selects a prefab and the story group whose lines it shows.
-            case 2222:
+            case Const.TUTORIAL_STAGE_ID:
                 finalPrefab = ResourceMgr.PTR.LoadGo("Prefab/UI/StoryPanel00");
                 _iGroupId = 1;
                 break;
