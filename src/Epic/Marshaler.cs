@@ -248,15 +248,15 @@ namespace Epic
 			byte tempEnchant = ( byte )Data.iEnchant; Msg.Write( tempEnchant );
 			byte tempIsNew = ( byte )Data.iIsNew; Msg.Write( tempIsNew );
 
-			int tempGrowId = ( int )Data.iGrowID; Msg.Write( tempGrowId );
-			int tempHP = ( int )Data.iHP; Msg.Write( tempHP );
-			int tempAtkPhy = ( int )Data.iAttack_Physical; Msg.Write( tempAtkPhy );
-			int tempAtkMagic = ( int )Data.iAttack_Magic; Msg.Write( tempAtkMagic );
-			int tempDefPhy = ( int )Data.iDefense_Physical; Msg.Write( tempDefPhy );
-			int tempDefMagic = ( int )Data.iDefense_Magic; Msg.Write( tempDefMagic );
-			float tempDodge = ( float )Data.fDodge; Msg.Write( tempDodge );
-			float tempCritRate = ( float )Data.fCritical_Rate; Msg.Write( tempCritRate );
-			float tempCritDmg = ( float )Data.fCritical_Damage; Msg.Write( tempCritDmg );
+			Msg.Write( Data.iGrowID );
+			Msg.Write( Data.iHP );
+			Msg.Write( Data.iAttack_Physical );
+			Msg.Write( Data.iAttack_Magic );
+			Msg.Write( Data.iDefense_Physical );
+			Msg.Write( Data.iDefense_Magic );
+			Msg.Write( Data.fDodge );
+			Msg.Write( Data.fCritical_Rate );
+			Msg.Write( Data.fCritical_Damage );
 		}
 		
 		public static void Read( Nettention.Proud.Message Msg, out ItemInfo Data )
