@@ -52,7 +52,7 @@ namespace StandInServer
 		{
 			// Epic.Marshaler's AccountInfo record reads the recovery times from the Timer; make it here,
 			// not on a connection thread.
-			Timer timer = Timer.PTR;
+			_ = Timer.PTR;
 			Chat.Start(chatPort);
 			m_server.Start(port, Protocol);
 		}
