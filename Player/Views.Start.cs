@@ -340,7 +340,7 @@ public static partial class Views
 	static void Worldmap()
 	{
 		// The option popup: three setting tabs, the hidden language picker and the coupon panel (its
-		// parts: the social area's job).
+		// parts: Coupon below).
 		Prefab<OptionPopup>("Prefab/UINew/OptionPopup", (go, popup) =>
 		{
 			Part(go, "Base/spFade");

@@ -1,4 +1,4 @@
-// Stand-in game server: heroes, items, mercenaries, transformers and teams (jobs J16 to J23).
+// Stand-in game server: heroes, items, mercenaries, transformers and teams.
 // Prices, costs, materials and results come from the table rows the client's screens read; every
 // reply is laid out as the client's screen reads it. Invented values: a decomposition gives one
 // of the item table's destroy result.
