@@ -12,8 +12,6 @@ namespace StandInServer
 	{
 		/// <summary>Social points a friend gets for each gift.</summary>
 		public const int SOCIAL_POINT_GIFT = 10;
-		/// <summary>Rubies a nickname change costs (AccountInfoPopup's price).</summary>
-		public const int CHANGE_NICK_COST = 300;
 
 		/// <summary>A redeemable coupon: its event type and the mail it sends.</summary>
 		public class Coupon { public byte Type; public byte Contents; public int Id; public int Amount; }
@@ -427,11 +425,11 @@ namespace StandInServer
 				int result = acc == null ? (int)eSE_TYPE.eSE_ChangeNick_Error : 0;
 				if (result == 0 && (string.IsNullOrEmpty(nick) || nick.Length > 12)) result = (int)eSE_TYPE.eSE_ChangeNick_LengthError;
 				else if (result == 0 && FindByNick(nick) != null) result = (int)eSE_TYPE.eSE_ChangeNick_NickExist;
-				else if (result == 0 && acc.Info.iCash < CHANGE_NICK_COST) result = (int)eSE_TYPE.eSE_ChangeNick_LimitCost;
+				else if (result == 0 && acc.Info.iCash < Const.CHANGE_NICKNAME_NEED_RUBY_AMOUNT) result = (int)eSE_TYPE.eSE_ChangeNick_LimitCost;
 				Message m = new Message();
 				if (result == 0)
 				{
-					acc.Info.iCash -= CHANGE_NICK_COST;
+					acc.Info.iCash -= Const.CHANGE_NICKNAME_NEED_RUBY_AMOUNT;
 					acc.Nick = nick;
 					m.Write(nick);
 					m.Write(acc.Info.iCash);

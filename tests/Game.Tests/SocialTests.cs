@@ -346,7 +346,7 @@ namespace Game.Tests
 				Yes();
 				Assert.True(Wait(() => acc.Nick == "Newbie"));
 				Assert.Equal("Newbie", Program.Find(INFO + "Labels/lbNickName").GetComponent<UILabel>().text);
-				Assert.Equal(cash - GameServer.CHANGE_NICK_COST, InfoMgr.PTR._kAccountInfo.iCash);
+				Assert.Equal(cash - Const.CHANGE_NICKNAME_NEED_RUBY_AMOUNT, InfoMgr.PTR._kAccountInfo.iCash);
 
 				Type(INFO + "Greetings", "Nice day");
 				Click(INFO + "Buttons/btnChangeGreetings");
@@ -354,7 +354,7 @@ namespace Game.Tests
 			}
 			finally
 			{
-				lock (Fx.Server.SyncRoot) { acc.Nick = "Tester"; acc.Info.sGreetings = "Hello!"; acc.Info.iCash += GameServer.CHANGE_NICK_COST; }
+				lock (Fx.Server.SyncRoot) { acc.Nick = "Tester"; acc.Info.sGreetings = "Hello!"; acc.Info.iCash += Const.CHANGE_NICKNAME_NEED_RUBY_AMOUNT; }
 			}
 		}
 
