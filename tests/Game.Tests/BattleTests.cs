@@ -790,6 +790,9 @@ namespace Game.Tests
 			Assert.Equal(hp - dmg, mon.pStats.iHp);
 			Assert.True((hero.transform.position - mon.transform.position).magnitude > 3f);
 			Assert.Contains("ingameui/Camera/WidgetPanel/DamageUI/damagetext/lbAtk \"" + dmg + "\"", Program.Show());
+			// Past its second, with nothing hit again, the number hides (its monster has no Point_Top to follow).
+			Assert.True(Wait(() => !Program.Show().Contains("/lbAtk \"" + dmg + "\""), 2f), Program.Show());
+			Assert.Equal(hp - dmg, mon.pStats.iHp);
 		}
 	}
 }
