@@ -199,6 +199,19 @@ namespace Game.Tests
 			Program.Command("click " + Yes);
 			Assert.Equal("eSE_ItemSellFailed", Text(Msg));
 			Assert.NotNull(Item(102));
+
+			// The quantity popup is reused: the amount raised on one stack is not the next item's start.
+			const string Amount = "LobbyNGUIRoot/Cam06.Message/itemsellpopup/ItemInfo/lbAmount";
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/MessageBox/btn_ok");
+			Pick(104);
+			Program.Command("click " + Inven + "ItemInfo/Buttons/btnSell");
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/itemsellpopup/Buttons/btnMax");
+			Assert.Equal(Item(104).iCount + "/" + Item(104).iCount, Text(Amount));
+			Program.Command("back");
+			Pick(106);
+			Program.Command("click " + Inven + "ItemInfo/Buttons/btnSell");
+			Assert.Equal("0/" + Item(106).iCount, Text(Amount));
+			Program.Command("back");
 		}
 
 		[Fact]
