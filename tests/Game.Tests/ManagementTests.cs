@@ -559,6 +559,19 @@ namespace Game.Tests
 			Program.Command("click " + Front + "mercevolveview/btnEvolution");
 			Assert.Equal("Swordsman", Text("LobbyNGUIRoot/Cam06.Message/helppopup/Evolve/lbName"));
 			Assert.Equal(101, Tester.Mercenaries.Find(m => m.iServerId == 201).iTableId);
+
+			// The fusion popup's skill tabs each show their skill's next-level gold (MercenarySkillLevel row): the
+			// user skill 30002 at level 1 its level-2 cost, the auto tab (the swordsman's row names none) nothing.
+			const string Fusion = "LobbyNGUIRoot/Cam06.Message/mercenaryfusionpopup/";
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/helppopup/btnOk");
+			Program.Command("click " + Front + "mercevolveview/Base/spBgFade");
+			Program.Command("click " + Front + "FrontUI/AnchorRightBtm/Transcend/btnFusion");
+			string next = MercenarySkillLevelTblMgr.PTR.LISTS.Values.First(r => r.iSkill_id == 30002).iLv2_GoldCost.ToString();
+			Assert.Equal(next, Text(Fusion + "MercInfo/lbCost"));
+			Program.Command("click " + Fusion + "MercInfo/SkillUpgrades/SkillInfo1");
+			Assert.Equal("0", Text(Fusion + "MercInfo/lbCost"));
+			Program.Command("click " + Fusion + "MercInfo/SkillUpgrades/SkillInfo2");
+			Assert.Equal(next, Text(Fusion + "MercInfo/lbCost"));
 		}
 
 		[Fact]
