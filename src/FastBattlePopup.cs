@@ -282,16 +282,8 @@ public class FastBattlePopup : SyriLix.JJPopupBase
 
 
 
-		for( int i = 0; i < _lsRewardItems.Count; ++i )
-		{
-			if( _lsRewardItems[i] != null )
-			{
-				// Unparented first, as the grid below still counts a child until its destroy lands.
-				_lsRewardItems[i].transform.parent = null;
-				Destroy( _lsRewardItems[i].gameObject );
-			}
-		}
-		_lsRewardItems.Clear();
+		// The earlier run's rows go, unparented at once so that the grid below no longer counts them.
+		_gdRewardList.transform.ClearChilds();
 
 		for( int reward_count = 0, max_count = (int) _eFastBattleCount; reward_count < max_count; ++reward_count )
 		{
@@ -304,7 +296,6 @@ public class FastBattlePopup : SyriLix.JJPopupBase
 				FastBattleReward newFastItem = Instantiate( _pOriginRewardItem ) as FastBattleReward;
 				Utils.AddChild( _gdRewardList.gameObject, newFastItem.gameObject );
 				newFastItem.SetData( _iStageId, listRewardItemInfo, reward_count + 1 );
-				_lsRewardItems.Add( newFastItem );
 			}
 		}
 

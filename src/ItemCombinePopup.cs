@@ -248,12 +248,7 @@ public class ItemCombinePopup : JJPopupBase
 		if (_lsItemInfos == null)
 			return;
 
-		for (int i=0; i < _lsItemSlots.Count; ++i)
-		{
-			if (_lsItemSlots[i] == null) continue;
-			_lsItemSlots[i].transform.parent = null;
-			Destroy(_lsItemSlots[i].gameObject);
-		}
+		_gdItemList.transform.ClearChilds();
 		_lsItemSlots.Clear();
 
 		Transform tf = _gdItemList.transform;

@@ -119,11 +119,7 @@ public class MahonShopPopup : SyriLix.JJPopupBase
         _arrMercTbls = new MercenaryTbl[listTemp.Count];
         listTemp.CopyTo(_arrMercTbls);
 
-        for (int i = 0; i < _vecMercCards.Count; i++)
-        {
-            _vecMercCards[i].transform.parent = null;
-            GameObject.Destroy(_vecMercCards[i].gameObject);
-        }
+        _gdList.transform.ClearChilds();
         _vecMercCards.Clear();
 
         for (int i = 0; i < listTemp.Count; i++)
