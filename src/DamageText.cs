@@ -79,7 +79,7 @@ public class DamageText : BaseBehaviour
         if (_pGameCamera == null) // Caching 실패.
             return;
 
-        if (mStartWorldPos != Vector3.zero) //miss 인 상황. miss는 controller에서 start 호출 인자값 없이 호출..
+        if (mStartWorldPos != Vector3.zero) // Zero is a miss: the controller starts it with no position.
         {
             // Projects through the game camera and back through the UI camera, so the text stays on
             // the world point while the game camera moves.
