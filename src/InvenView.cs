@@ -164,18 +164,6 @@ public class InvenView : UIRootInvenPanel.InvenChildPanel
 
 	private UILabel _lbTotalItemCount;
 
-	private ItemInfo currItem
-	{
-		get
-		{
-			if (iSelectedIdx < 0)
-			{
-				return null;
-			}
-			return lstShowingItem[iSelectedIdx];
-		}
-	}
-
 	public InvenView()
 	{
 		lstShowingItem = new List<ItemInfo>();
