@@ -252,7 +252,7 @@ public class TransformerManageNew : MainPanel
 
         int att = info.pStats.pMax.iPatk;
         _lbPhysicAtt.text = string.Format("{0}", att);
-        att = info.pStats.pMax.iPatk;
+        att = info.pStats.pMax.iMatk;
         _lbMagicAtt.text = string.Format("{0}", att);
 
         string strSecond = Localize.Get("txt_time_second");

@@ -692,6 +692,9 @@ namespace Game.Tests
 			const string Detail = "LobbyNGUIRoot/Cam03.UI/transformerdetailnew/";
 			Program.Command("click LobbyNGUIRoot/Cam03.UI/99.MenuPanel/btnTransformer");
 			Assert.Equal("Elizabeth+++", Text(Manage + "Stat/lbName"));
+			// The stats show the equipped transformer's physical and magic attack.
+			Stats st = InfoMgr.PTR.TransInfos.Values.First(t => t.iServerId == 1).pStats;
+			Assert.Equal(st.pMax.iPatk + " " + st.pMax.iMatk, Text(Manage + "Stat/lbPhysicAtk") + " " + Text(Manage + "Stat/lbMagicAtk"));
 			Assert.NotNull(Program.Find(Manage + "TransformerScrollView/Grid/Transformer1/Active"));
 			Assert.Null(Program.Find(Manage + "TransformerScrollView/Grid/Transformer1/Lock"));
 
