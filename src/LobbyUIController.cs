@@ -340,7 +340,7 @@ public class LobbyUIController : BaseBehaviour, UIStackNamespace.IUIStackChanged
 
     public bool IsOpenMissionPanel()
     {
-        return Utils.isOpen(_missionPanel.gameObject);
+        return Utils.isOpen(_missionPanel);
     }
 
     public void ShowChattingPopup(System.Action cb = null)
