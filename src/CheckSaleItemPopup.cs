@@ -238,12 +238,14 @@ public class CheckSaleItemPopup : BaseUI
         Networks.Log("ReqeustSelectedItemSell result : " + result);
         LobbyUIController.Inst.mLoading.hide();
         // This is set before the result check, so it is set on failure too. On failure the popup
-        // stays open with the dim overlay still shown.
+        // stays open and the dim overlay is hidden, so Cancel and Ok take taps again.
         _isSendOk = true;
 
         // 실패했을 경우
         if (result != (int)eSE_TYPE.eSE_OK)
         {
+            ObjectUtils.SetActive(_goDimButtons, false);
+
             // ResultCodeMsg 얻기
             string message = Localize.Get(((eSE_TYPE)result).ToString());
 

@@ -217,12 +217,24 @@ namespace Game.Tests
 		[Fact]
 		public void J18_BulkSaleOfTheChosenItemsAtTheirTablePrices()
 		{
+			Give(117, 21130362);
 			OpenInventory();
 			int gold = InfoMgr.PTR._kAccountInfo.iGold, count = InfoMgr.PTR._lsItemInfos.Count;
 			Program.Command("click " + Inven + "TotalItemCount/btnBundling");
 			// With nothing chosen the sale button stays dimmed and nothing opens.
 			Program.Command("click " + Inven + "SaleByBulkItem/btnSell");
 			Assert.Null(Program.Find(Inven + "SaleByBulkItem/CheckSaleItemPopup"));
+			// A refused sale (the server no longer has the item) lifts the popup's dim, so Cancel closes it.
+			lock (Fx.Server.SyncRoot) Tester.Items.RemoveAll(i => i.iServerId == 117);
+			Pick(117);
+			Program.Command("click " + Inven + "SaleByBulkItem/btnSell");
+			Program.Command("click " + Inven + "SaleByBulkItem/CheckSaleItemPopup/Buttons/btnOk");
+			Assert.Equal(eSE_TYPE.eSE_ItemSellFailed_NotExist.ToString(), Text(Msg));
+			Assert.Null(Program.Find(Inven + "SaleByBulkItem/CheckSaleItemPopup/DimButtons"));
+			Program.Command("click LobbyNGUIRoot/Cam06.Message/MessageBox/btn_ok");
+			Program.Command("click " + Inven + "SaleByBulkItem/CheckSaleItemPopup/Buttons/btnCancel");
+			Assert.Null(Program.Find(Inven + "SaleByBulkItem/CheckSaleItemPopup"));
+			Pick(117);
 			Pick(113);
 			Pick(114);
 			int price = 2 * ItemTblMgr.PTR.Find(21130362).iinfo_sell_price;
