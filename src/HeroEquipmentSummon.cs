@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Summon screen for single, multi and VIP equipment draws. Costs come from DrawRulesTbl rows 1, 2
-/// and 7, and draw requests are sent with ids 1 and 2.
+/// and 7, and draw requests are sent with the same ids.
 /// </summary>
 public class HeroEquipmentSummon : BaseUI
 {	
@@ -250,6 +250,7 @@ public class HeroEquipmentSummon : BaseUI
 							// leads the packet.
 							_bIsVipDraw = true;
 							LobbyUIController.Inst.mLoading.show();
+							NetworkMain.Instance.Shop_RequestDrawHeroItem(7, _CbBuyResult);
 						}
 				});
 				break;
