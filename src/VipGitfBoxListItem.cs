@@ -143,6 +143,9 @@ public class VipGitfBoxListItem : BaseBehaviour
             case eTooltipType.ETC_ITEM:
                 tooltip.SetEtcItemInfo(_iItemTblId, bgSize, pos, scale, Tooltip.eShowDirection.BASIC);
                 break;
+            case eTooltipType.MERCENARY:
+                tooltip.SetMercenarytInfo(_iMercTblId, bgSize, pos, scale, 1, Tooltip.eShowDirection.BASIC);
+                break;
         }
 
     }
