@@ -56,6 +56,7 @@ public class MercListView : BaseBehaviour {
 
   private GameObject m_goEmptyList = null;
   private Action<DataBundle> onClick;
+  private List<long> ignoreIds;
   #endregion
 
   #region unity func
@@ -150,6 +151,7 @@ public class MercListView : BaseBehaviour {
   // 마켓이나 용병선택적에서 보유한용병리스트 부르기 위해 외부에서 부른다.
   public void makeList(List<long> ids, bool ignoreNotMine, Action<DataBundle> cb) {
     onClick = cb;
+    ignoreIds = ids;
     HavingMercenaryList();
 
     // Shows the empty-list panel with its summon shortcut when no entry is shown.
@@ -302,8 +304,9 @@ public class MercListView : BaseBehaviour {
   }
 
   /// <summary>
-  /// Lists owned mercenaries only, deduplicated by server id, so two copies of the same table entry
-  /// both show. Clears both lists first, so it can be called for every refresh.
+  /// Lists owned mercenaries only, less the ids last given to makeList, deduplicated by server id,
+  /// so two copies of the same table entry both show. Clears both lists first, so it can be called
+  /// for every refresh.
   /// </summary>
   void HavingMercenaryList()
   {
@@ -316,6 +319,9 @@ public class MercListView : BaseBehaviour {
     // SVR DATA생성
     foreach (MercenaryInfo sdata in InfoMgr.PTR.MercenaryInfos)
     {
+      if (ignoreIds != null && ignoreIds.Contains(sdata.iServerId))
+        continue;
+
       DataBundle wrap = new DataBundle();
 
       wrap.svrData = sdata;
