@@ -79,8 +79,8 @@ public class MahonTradeShop : UIBase.MainPanel
         UpdateCostCount();
         GetShopRefreshCostTbl();
         CheckPossibleRefresh();
-        // GetItemList sets the flag, and it is cleared only after a successful list reply, so
-        // reopening the panel does not send a second request.
+        // GetItemList sets the flag, and the list reply clears it, so reopening the panel while a
+        // request is pending does not send a second one.
         if (!_bRequestItemList)
         {
             GetItemList();
