@@ -253,7 +253,7 @@ public class FriendsPopup : BaseUI
     {
         LobbyUIController.Inst.mLoading.hide();
 
-        if (result == (int)eSE_TYPE.eSE_RecommendFriendFailed_CountZero)
+        if (result != (int)eSE_TYPE.eSE_OK)
         {
             string msg = Localize.Get(((eSE_TYPE)result).ToString());
             LobbyUIController.Inst.showMsgWithBtn(msg, null);
