@@ -438,6 +438,9 @@ public class FriendsPopup : BaseUI
             listServerIndex.Add(listFriendsRequest[i]._Index);
         }
         NetworkMain.Instance.Friend_RequestFriendingAccept(listServerIndex);
+        // Accepting has no reply, and NotifyFriendAdd comes only when someone was added, so the
+        // overlay goes once the request is sent.
+        LobbyUIController.Inst.mLoading.hide();
 
         // 클라이언트 상 '받은 요청' 리스트 초기화
         FriendMgr.PTR._lsFriendRequestInfo.Clear();
