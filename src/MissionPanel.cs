@@ -615,8 +615,16 @@ public class MissionPanel : BaseUI
 			// claim.
 			bIsTakeAll = true;
 			RequestMissionClear(lsMissionData[i]);
-            while (!bIsRewardSendToServer)
+            while (bIsTakeAll && !bIsRewardSendToServer)
                 yield return null;
+
+			// A claim refused by the server or not sent for lack of room clears bIsTakeAll, and
+			// Take All stops at its message.
+			if (!bIsTakeAll)
+			{
+				_pMissionRewardPopup.SwitchPopup(false);
+				yield break;
+			}
 
 			// The mission is looked up again by table id so the popup shows the entry refreshed
 			// from the reply, not the copy taken before the request.
@@ -686,12 +694,16 @@ public class MissionPanel : BaseUI
                 bIsRewardEnough = true;
         }
 
-        // Without room the request is never sent and the loading indicator is not shown.
+        // Without room the request is never sent and the loading indicator is not shown; a Take
+        // All stops here.
         if (!bIsRewardEnough)
+        {
+            bIsTakeAll = false;
             return;
+        }
 
         // Cleared here and set only by a successful reply in cbMissionClear. TakeAll waits on this
-        // flag before moving to the next mission.
+        // flag, or on a refusal clearing bIsTakeAll, before moving to the next mission.
         bIsRewardSendToServer = false;
 
         LobbyUIController.Inst.mLoading.show();
@@ -711,6 +723,7 @@ public class MissionPanel : BaseUI
 		{
 			string strlog = Networks.Msg.Get(((eSE_TYPE)result).ToString());
 			LobbyUIController.Inst.showMsgWithBtn(strlog);
+			bIsTakeAll = false;
 			return;
 		}
 
