@@ -97,6 +97,7 @@ public class InfinityPointRewardPopup : BaseBehaviour
             data.Index = i;
             data.iUserPoint = point;                    // 유저가 보유한 포인트.
             data.pRewardTbl = listTbl[i];               // 테이블 정보.
+            data.byRewardState = rewardBtnState[i];     // The server's state for this row, in the same order.
             _grGrid.AddItem(data);
         }
 
@@ -171,6 +172,7 @@ public class ReuseInfinityDungeonRewardData : IReuseCellData
 
     public int iUserPoint;
     public InfinityPointRewardTbl pRewardTbl;
+    public byte byRewardState;      // 0 not reached, 1 to take, 2 taken.
 
     public int Index
     {

@@ -49,6 +49,8 @@ public class InfinityPointRewardPopupItem : UIReuseScrollViewCell
         // without a check.
         ReuseInfinityDungeonRewardData pItemCellData = CellData as ReuseInfinityDungeonRewardData;
         SetItemData(pItemCellData.iUserPoint, pItemCellData.pRewardTbl);
+        // Only a reward to take has its button undimmed.
+        SwitchBtnDim(pItemCellData.byRewardState != 1);
     }
 
     public void SetItemData(int userPoint, InfinityPointRewardTbl tbl)
