@@ -50,7 +50,7 @@ namespace Game.Tests
 		public void J33_FriendsPopupAcceptsSearchesRequestsAndRemoves()
 		{
 			Account tester = Acc("tester"), rival = Acc("rival"), duelist = Acc("duelist");
-			lock (Fx.Server.SyncRoot) tester.FriendRequests[rival.UserNo] = DateTime.Now;
+			lock (Fx.Server.SyncRoot) { tester.FriendRequests[rival.UserNo] = DateTime.Now; tester.FriendRequests[duelist.UserNo] = DateTime.Now; }
 			EnterLobby();
 			Click(LOBBY + "btn_Friends");
 			Click(FRIENDS + "Tabs/tabRequestList");
@@ -58,6 +58,11 @@ namespace Game.Tests
 			Click(FRIENDS + "Lists/ListRequestList" + ROW + "Buttons/btnAccept");
 			Yes();
 			Assert.True(Wait(() => FriendMgr.PTR.FindFriendInfo("Rival") != null));
+			// Accept all on a request gone from the server (nobody is added, so no push comes) leaves the screen usable.
+			lock (Fx.Server.SyncRoot) tester.FriendRequests.Remove(duelist.UserNo);
+			Click(FRIENDS + "Lists/ListRequestList/Buttons/btnAcceptAll");
+			Yes();
+			Click(MESSAGE + "MessageBox/btn_ok");
 			Assert.True(tester.Friends.ContainsKey(rival.UserNo) && rival.Friends.ContainsKey(tester.UserNo));
 
 			// An unknown nickname gets the search's own message; a found one can be asked.
@@ -242,6 +247,26 @@ namespace Game.Tests
 			Assert.True(Wait(() => Program.Find(REWARD + "btnOk") != null && InfoMgr.PTR._kAccountInfo.iGold == acc.Info.iGold));
 			Click(REWARD + "btnOk");
 			Assert.Equal(acc.Info.iGold.ToString(), Program.Find("LobbyNGUIRoot/Cam03.UI/00.LobbyPanel/m_lbGold").GetComponent<UILabel>().text);
+
+			// Farmer's take all, whose daily mission was taken elsewhere since login, stops at the refusal; the level
+			// mission claimed then shows its reward.
+			Account farmer = Acc("farmer");
+			lock (Fx.Server.SyncRoot)
+				farmer.Missions.AddRange(new[] {
+					new NetMissionData { iTableID = 101, iRemainTimeOut = 86400, byCurStageClearCount = 3 },
+					new NetMissionData { iTableID = 103, iRemainTimeOut = 86400, byCurAccountLevel = 10 } });
+			NetworkMain.ReleaseInstance();
+			Host.Reset();
+			EnterLobby("farmer", "farmer1");
+			lock (Fx.Server.SyncRoot) farmer.Missions.Find(m => m.iTableID == 101).byCleared = 1;
+			Click(MENU + "btnMission");
+			Click(MISSION + "btnTakeAll");
+			Assert.True(Wait(() => Program.Find(MESSAGE + "MessageBox/btn_ok") != null));
+			Assert.Equal(Networks.Msg.Get(eSE_TYPE.eSE_MissionClearFailed_AlreadyCleared.ToString()), Message());
+			Click(MESSAGE + "MessageBox/btn_ok");
+			Click(MISSION + "Tabs/btnStory");
+			Click(MISSION + "ReuseScrollView/ReuseGrid/MissionListItem(Clone)/btnReward");
+			Assert.True(Wait(() => Program.Find(REWARD + "btnOk") != null));
 		}
 
 		[Fact]
