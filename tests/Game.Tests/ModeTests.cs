@@ -387,6 +387,13 @@ namespace Game.Tests
 			Click(TOWER + "Buttons/btnRank");
 			Assert.True(Shows(Quoted(TOWER + "InfinityRankPopup/ReuseScrollView/ReuseGrid/InfinityRankPopupItem(Clone)/lbName", "Rival")));
 			Assert.True(Shows(Quoted(TOWER + "InfinityRankPopup/ReuseScrollView/ReuseGrid/InfinityRankPopupItem(Clone)/lbPoint", rival.InfScore + Localize.Get("txt_score"))));
+
+			// The point rewards: the one of 100 points (rival has 150) can be taken, the one of 300 is dimmed.
+			lock (Fx.Server.SyncRoot) rival.InfPointTaken.Remove(1);
+			Click(TOWER + "Buttons/btnReward");
+			const string REWARD = TOWER + "InfinityPointRewardPopup/ReuseScrollView/ReuseGrid/InfinityPointRewardPopupItem(Clone)";
+			Assert.True(Shows(REWARD + "#2/btnTake/spDim"));
+			Assert.DoesNotContain(REWARD + "/btnTake/spDim", Program.Show());
 		}
 
 		const string FARM = UI + "farmlobbypanel/ScrollView/Grid/";
