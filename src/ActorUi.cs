@@ -227,13 +227,13 @@ public class ActorUi : ActorAi
 		bool result = pStats.SetDamagedGuardHp(dmg);
 		// For example, 30 guard HP left out of 120 gives 0.25.
 		float ratio = (float)pStats.iGuardHp / (float)pStats.iGuardMaxHp;
+		if(result == false)
+		{
+			OnShieldSkill = false;
+		}
+
 		if (_hpBar != null)
 		{
-			if(result == false)
-			{
-				OnShieldSkill = false;
-			}
-
 			if (_hpBar.activeSelf == true && _hpBar.activeInHierarchy == true)
 			{
 				_hpBar.SendMessage("SetGuardDamage", ratio);
