@@ -143,9 +143,6 @@ public class MonsterLifeGauge : BaseBehaviour
     /// </summary>
     public void AddBuffIconInfo( int skillId )
     {
-        // 최대 표시 갯수(3개) 체크
-        if( _lsBuffIconInfo.Count >= 3 ) _lsBuffIconInfo.RemoveAt( 0 );
-
         // 이미 같은 스킬의 정보가 포함되어 있으면 리턴
         int iBuffCnt = _lsBuffIconInfo.Count;
         for( int i = 0; i < iBuffCnt; i++ )
@@ -156,6 +153,9 @@ public class MonsterLifeGauge : BaseBehaviour
         // 스킬 테이블에 해당 스킬이 없으면 리턴
         SkillTbl psktTbl = SkillTblMgr.PTR.Find( skillId );
         if( psktTbl == null ) return;
+
+        // 최대 표시 갯수(3개) 체크
+        if( _lsBuffIconInfo.Count >= 3 ) _lsBuffIconInfo.RemoveAt( 0 );
 
         // 리스트에 추가
         BuffIconInfo sBuffInfo = new BuffIconInfo();
