@@ -537,11 +537,11 @@ public class PvpInGameUI : BaseIngameUI
             case ActorType.MERCENARY:
                 if (actor._eMercIdx == MercenaryIndex.FIRST)
                 {
-                    _PvpMainPanel.PlayerTeamCtrl()._Merc1Widget.AddBuffIcon(skillId);
+                    _PvpMainPanel.PlayerTeamCtrl()._Merc1Widget.RemoveBuffIcon(skillId);
                 }
                 else if (actor._eMercIdx == MercenaryIndex.SECOND)
                 {
-                    _PvpMainPanel.PlayerTeamCtrl()._Merc2Widget.AddBuffIcon(skillId);
+                    _PvpMainPanel.PlayerTeamCtrl()._Merc2Widget.RemoveBuffIcon(skillId);
                 }
                 break;
         }
