@@ -125,15 +125,15 @@ public class SkillInfoTarget : BaseBehaviour
     /// </summary>
     public SkillInfo GetCombo(ref int cnt)
     {
+        if(cnt == 0)
+        {
+            cnt = 1;
+        }
+
         if (_lsCombos.Count < cnt)
         {
             cnt = _lsCombos.Count;
             return null;
-        }
-
-        if(cnt == 0)
-        {
-            cnt = 1;
         }
 
         int index = cnt - 1;
