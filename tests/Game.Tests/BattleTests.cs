@@ -383,6 +383,20 @@ namespace Game.Tests
 			heroHp = hero.pStats.iHp;
 			hero.gameObject.SendMessage("SmDmg", new AtkHelper(mon, null, (int)AtkSkillType.PHYSICS, 0, 200, (int)ActorType.MON, 50f, 101f, 1f, mon.goMine, null, null));
 			Assert.True(heroHp - hero.pStats.iHp == Formula.CriticalDamage(200, def, maxHp, 50f) || heroHp == hero.pStats.iHp);	// or dodged
+			// A shield takes a blow past its guard HP: the hero's HP is spared, the shield is off (the hero has no bar
+			// of its own) and its guard HP full again.
+			hero.pStats.pMax.fDodge = 0f;
+			hero.pStats.SetGuardHp(50);
+			hero.OnShieldSkill = true;
+			heroHp = hero.pStats.iHp;
+			Fell(hero, mon);
+			Assert.Equal(heroHp, hero.pStats.iHp);
+			Assert.False(hero.OnShieldSkill);
+			Assert.Equal(hero.pStats.iGuardMaxHp, hero.pStats.iGuardHp);
+			// Its skills hold no combo: the combo counter at 0 asks for none and is left at 0.
+			int cnt = 0;
+			Assert.Null(hero._mbSkillInfoTarget.GetCombo(ref cnt));
+			Assert.Equal(0, cnt);
 		}
 
 		[Fact]
