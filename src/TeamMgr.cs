@@ -1381,10 +1381,10 @@ public class TeamMgr : MonoBehaviour
                 if (target)
             {
                 //1인 경우
-                float f1 = (target1.position - v3).sqrMagnitude;
+                float f1 = (target.position - v3).sqrMagnitude;
 
                 //1와 2 조건 비교
-                float f2 = (owner.position - v3).sqrMagnitude;
+                float f2 = (target1.position - v3).sqrMagnitude;
 
                 switch (serchType)
                 {

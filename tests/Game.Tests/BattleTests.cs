@@ -522,6 +522,12 @@ namespace Game.Tests
 			Assert.Equal(rival.transform, hero.TargetMonSerch(20f, AttackTarget.ATTACK_NEAR));
 			Assert.Equal(rival.transform, hero.TargetMonSerch(20f, AttackTarget.ATTACK_HPMIN));
 			Assert.Equal(a.transform, hero.TargetMonSerch(20f, AttackTarget.ATTACK_HPMAX));
+			// A monster weighs the team by distance alike: the hero a step from it is the nearest, the last mercenary the farthest.
+			List<Mercenary> mercs = TeamMgr.PTR.GetMercenaryList();
+			hero.transform.position = a.transform.position + new Vector3(0, 0, 1);
+			for (int i = 0; i < mercs.Count; ++i) mercs[i].transform.position = a.transform.position + new Vector3(0, 0, 2 + i);
+			Assert.Same(hero.transform, a.TargetTeamSerch(20f, AttackTarget.ATTACK_NEAR));
+			Assert.Same(mercs[mercs.Count - 1].transform, a.TargetTeamSerch(20f, AttackTarget.ATTACK_DISTANT));
 		}
 
 		[Fact]
