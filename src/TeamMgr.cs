@@ -573,14 +573,11 @@ public class TeamMgr : MonoBehaviour
 
     public void HeroAiReset()
     {
-        for (int i = 0; i < _lsMercenarys.Count; ++i)
-        {
-            GameObject go = _lsMercenarys[i];
-            if (go == null || !go.activeInHierarchy)
-                continue;
+        GameObject hero = ActiveHero();
+        if (hero == null || !hero.activeInHierarchy)
+            return;
 
-            go.SendMessage("SmAiResetOn");
-        }
+        hero.SendMessage("SmAiResetOn");
     }
 
     public void MemberAiReset()

@@ -312,6 +312,11 @@ namespace Game.Tests
 			float gauge = StageMgr.PTR.pStatistics.pTransPoint.fCurrent;
 			Program.Command("click ingameui/Camera/WidgetPanel/AncRT/btnAutoBtl");
 			Assert.True(TeamMgr.PTR.bIsAutoBattle);
+			// With auto on, the team's AI reset restarts the hero's AI too.
+			hero.SendMessage("SmSwitchAiOnOff", false);
+			Assert.True(Wait(() => !hero.getAiOnOff, 5f));
+			TeamMgr.PTR.MemberAiReset();
+			Assert.True(Wait(() => hero.getAiOnOff, 1f));
 			Assert.True(Wait(() => Program.Find(CLEAR + "Buttons/btnWorldmap") != null, 40f), Program.Show());
 			Assert.Equal(0, mon.pStats.iHp);
 			Assert.Empty(MonMgr.PTR.StepMon[1]);
