@@ -117,6 +117,9 @@ public class HeroFollowCamera : CAnimation {
 		// magnitude of 52 gives about 12.0.
 		horDistance = _v3Offset.magnitude * 0.2308682f;
 		
+		// The first placement starts from the destination, then the current point takes the
+		// destination as the clamps left it.
+		_v3CurrentPos = _v3Destination;
 		_UpdateCamera();
 		_v3CurrentPos = _v3Destination;
 		
