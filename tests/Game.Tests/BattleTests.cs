@@ -312,6 +312,11 @@ namespace Game.Tests
 			float gauge = StageMgr.PTR.pStatistics.pTransPoint.fCurrent;
 			Program.Command("click ingameui/Camera/WidgetPanel/AncRT/btnAutoBtl");
 			Assert.True(TeamMgr.PTR.bIsAutoBattle);
+			// With auto on, the team's AI reset restarts the hero's AI too.
+			hero.SendMessage("SmSwitchAiOnOff", false);
+			Assert.True(Wait(() => !hero.getAiOnOff, 5f));
+			TeamMgr.PTR.MemberAiReset();
+			Assert.True(Wait(() => hero.getAiOnOff, 1f));
 			Assert.True(Wait(() => Program.Find(CLEAR + "Buttons/btnWorldmap") != null, 40f), Program.Show());
 			Assert.Equal(0, mon.pStats.iHp);
 			Assert.Empty(MonMgr.PTR.StepMon[1]);
@@ -536,6 +541,12 @@ namespace Game.Tests
 			Assert.Equal(rival.transform, hero.TargetMonSerch(20f, AttackTarget.ATTACK_NEAR));
 			Assert.Equal(rival.transform, hero.TargetMonSerch(20f, AttackTarget.ATTACK_HPMIN));
 			Assert.Equal(a.transform, hero.TargetMonSerch(20f, AttackTarget.ATTACK_HPMAX));
+			// A monster weighs the team by distance alike: the hero a step from it is the nearest, the last mercenary the farthest.
+			List<Mercenary> mercs = TeamMgr.PTR.GetMercenaryList();
+			hero.transform.position = a.transform.position + new Vector3(0, 0, 1);
+			for (int i = 0; i < mercs.Count; ++i) mercs[i].transform.position = a.transform.position + new Vector3(0, 0, 2 + i);
+			Assert.Same(hero.transform, a.TargetTeamSerch(20f, AttackTarget.ATTACK_NEAR));
+			Assert.Same(mercs[mercs.Count - 1].transform, a.TargetTeamSerch(20f, AttackTarget.ATTACK_DISTANT));
 		}
 
 		[Fact]
