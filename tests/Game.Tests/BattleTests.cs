@@ -416,7 +416,7 @@ namespace Game.Tests
 			Assert.Null(attacker);
 			Hit(hero, mon);
 			mon.gameObject.SendMessage("sencdmgrMyAttackerSetting", ask);
-			Assert.Equal(hero.transform, attacker);
+			Assert.Same(hero.transform, attacker);
 
 			// A hero fallen to damage over time gets the stage's revival popup once its death clip has played.
 			Assert.Null(Program.Find("ingameui/Camera/RevivalPopup"));
@@ -531,16 +531,16 @@ namespace Game.Tests
 			Hero hero = TeamMgr.PTR.GetHero();
 			hero.transform.position = Vector3.zero;
 
-			Assert.Equal(a.transform, hero.TargetMonSerch(20f, AttackTarget.ATTACK_NEAR));
-			Assert.Equal(c.transform, hero.TargetMonSerch(20f, AttackTarget.ATTACK_DISTANT));
-			Assert.Equal(b.transform, hero.TargetMonSerch(20f, AttackTarget.ATTACK_HPMIN));
-			Assert.Equal(a.transform, hero.TargetMonSerch(20f, AttackTarget.ATTACK_HPMAX));
+			Assert.Same(a.transform, hero.TargetMonSerch(20f, AttackTarget.ATTACK_NEAR));
+			Assert.Same(c.transform, hero.TargetMonSerch(20f, AttackTarget.ATTACK_DISTANT));
+			Assert.Same(b.transform, hero.TargetMonSerch(20f, AttackTarget.ATTACK_HPMIN));
+			Assert.Same(a.transform, hero.TargetMonSerch(20f, AttackTarget.ATTACK_HPMAX));
 			Assert.Null(hero.TargetMonSerch(4f, AttackTarget.ATTACK_HPMIN));
 			// The stage's rival mercenaries are weighed against the monster already picked.
 			StageMgr.PTR._dicOtherMercenary[1] = new List<Mercenary> { rival };
-			Assert.Equal(rival.transform, hero.TargetMonSerch(20f, AttackTarget.ATTACK_NEAR));
-			Assert.Equal(rival.transform, hero.TargetMonSerch(20f, AttackTarget.ATTACK_HPMIN));
-			Assert.Equal(a.transform, hero.TargetMonSerch(20f, AttackTarget.ATTACK_HPMAX));
+			Assert.Same(rival.transform, hero.TargetMonSerch(20f, AttackTarget.ATTACK_NEAR));
+			Assert.Same(rival.transform, hero.TargetMonSerch(20f, AttackTarget.ATTACK_HPMIN));
+			Assert.Same(a.transform, hero.TargetMonSerch(20f, AttackTarget.ATTACK_HPMAX));
 			// A monster weighs the team by distance alike: the hero a step from it is the nearest, the last mercenary the farthest.
 			List<Mercenary> mercs = TeamMgr.PTR.GetMercenaryList();
 			hero.transform.position = a.transform.position + new Vector3(0, 0, 1);
