@@ -4,6 +4,9 @@ using System.Collections.Generic;
 
 public partial class ActorSkill : Actor
 {
+	// The speed the last move-stop saved. TargetAniStop puts it back when it stops CorTargetMoveStop.
+	float fMoveStopSpeed = 0f;
+
 	public void TargetMoveStop(SkillInfo info)
 	{
 		if(IsMyWorldBoss())
@@ -40,6 +43,7 @@ public partial class ActorSkill : Actor
 		// that message.
 		SendMessage("SendmsgRealSpeedSetting");
 		float fSpeed = MoveSpeed;
+		fMoveStopSpeed = fSpeed;
 		MoveSpeed = 0f;
 		transform.SendMessage("sendMgrAiOnOff", false);
 		_pNma.setSpeed(0f);
@@ -457,7 +461,13 @@ public partial class ActorSkill : Actor
 		{
 			// Stops every coroutine on this actor, including a pending CorTargetMoveStop or
 			// CorTeleportMove. CorTargetAniStop must be started after this call, or it would be
-			// stopped too.
+			// stopped too. The speed a pending move-stop saved is put back first, as its
+			// coroutine can no longer restore it.
+			if(MoveSpeed == 0f)
+			{
+				MoveSpeed = fMoveStopSpeed;
+				_pNma.setSpeed(MoveSpeed);
+			}
 			StopAllCoroutines();
 		}
 		else if(IsUser() == true)
