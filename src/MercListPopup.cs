@@ -206,10 +206,10 @@ public class MercListPopup : SyriLix.JJPopupBase
 
 			if( i < _lsMerc.Count )
 			{
-				bool bFlagEnter = CheckParticipationTeam( _lsMerc[i].iServerId );
+				bool bFlagEnter = CheckParticipationTeam( _lsMerc[_gdReuseGrid.DataList[i].Index].iServerId );
 				itemSlot.SetActiveParticipation( bFlagEnter );
 
-				CheckSelectedFarmMercenary( itemSlot, _lsMerc[i].iServerId );
+				CheckSelectedFarmMercenary( itemSlot, _lsMerc[_gdReuseGrid.DataList[i].Index].iServerId );
 			}
 
 			UIEventListener.Get( itemSlot.gameObject ).onClick = _ => onClickItem(_);

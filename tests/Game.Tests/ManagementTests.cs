@@ -499,6 +499,9 @@ namespace Game.Tests
 				Program.Command("click " + List + "btnOk");
 				Assert.DoesNotContain(merc, story.lsMercenary);
 				Program.Command("click " + Team + "Suppoters/Slots/Supporter1st");
+				// The buff list skips the kind still in the team, so its one cell is the freed member, without the team's mark.
+				Assert.Equal(merc, Program.Find(List + "ReuseScrollView/Grid/ItemSlot(Clone)").GetComponent<ItemSlot>().GetMercenaryInfo().iServerId);
+				Assert.Null(Program.Find(List + "ReuseScrollView/Grid/ItemSlot(Clone)/spEquip"));
 				Program.Command("click " + List + "ReuseScrollView/Grid/ItemSlot(Clone)");
 				Program.Command("click " + List + "btnOk");
 				Assert.Equal(merc, story.lsTeamBuff[0]);
