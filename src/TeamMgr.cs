@@ -1436,8 +1436,8 @@ public class TeamMgr : MonoBehaviour
                 continue;
             //체력 재는 부분 
 
-            if (target1.name == _tHero.name)
-                f1 = realHero.pStats.getHp();
+            if (target1.name == ActiveHeroTf().name)
+                f1 = GetActiveHero().pStats.getHp();
             else
             {
                 for (int k = 0, max = _lsMercenaryNew.Count; k < max; ++k)
