@@ -365,6 +365,10 @@ public partial class ActorSkill : Actor
         }
     }
 
+    // True while _FinalDestinationCorutn2 holds timeScale at 0.1; ActorUi.OnDisable puts it back to 1
+    // when disabling or destroying the actor cuts the coroutine off.
+    protected bool _bFinalDestinationSlow = false;
+
     protected IEnumerator _FinalDestinationCorutn2(float time)
     {
         yield return new WaitForSeconds(time);
@@ -372,9 +376,11 @@ public partial class ActorSkill : Actor
         // WaitForSeconds runs on scaled time, so at 0.1 the 0.3 s wait below lasts about 3 real
         // seconds before timeScale returns to 1.
         Time.timeScale = 0.1f;  
+        _bFinalDestinationSlow = true;
         yield return new WaitForSeconds(0.3f);
         BossStageMgr.PTR.StageCameraAniStop(BossStageMgr.PTR._gGCamera);
         Time.timeScale = 1f;
+        _bFinalDestinationSlow = false;
     }
 
     protected IEnumerator _WhiteScreen(float time)

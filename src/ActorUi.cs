@@ -180,6 +180,13 @@ public class ActorUi : ActorAi
 	{
 		if (_hpBar != null)
 			_hpBar.SetActive(false);
+
+		// The disable stops _FinalDestinationCorutn2; the slow motion it set ends with it.
+		if (_bFinalDestinationSlow)
+		{
+			Time.timeScale = 1f;
+			_bFinalDestinationSlow = false;
+		}
 	}
 
 	/*========================================================================================
