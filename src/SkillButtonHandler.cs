@@ -494,14 +494,14 @@ public class SkillButtonHandler : BaseBehaviour
 
         if (isPressed == true)
         {
-            // On a press the result flag is cleared again, including the value just set for
-            // Attack.
-            pHero.bPressResult = false;
+            // On a press the result flag keeps the value just set for Attack (held), and a skill
+            // press clears it.
+            pHero.bPressResult = ButtonType == SkillButtonType.Attack;
 
             // Fetched again, so after a hero swap the skill goes to the hero now active.
             pHero = TeamMgr.PTR.GetActiveHero();
-            fPressOnTime = 0;
-            fPressOffTime = 0;
+            fPressOnTime = Time.time;
+            fPressOffTime = Time.time;
             if (ButtonType == SkillButtonType.Attack)
             {
                 pHero.SendMessage("SmInvokeSkill3", SkillId);
